@@ -1,0 +1,42 @@
+namespace Norrizo.MwAccess.TradeVariability
+{
+	/// <summary>
+	/// Fixed leg receiver, normally set from the upcoming dividends payer; legal entity values pass
+	/// through the same XML and GUI processing as the other party fields.
+	/// </summary>
+	public class __EQ_DS__LEReceivingFixedNegociatedDividends : TypedPropertyInstance_String
+	{
+		// ====================================================================
+		// Reference to the instance of the enclosing typed document extension
+		public __EQ_DS_ __EQ_DS_;
+
+		// ====================================================================
+		// Constructor
+		public __EQ_DS__LEReceivingFixedNegociatedDividends(__EQ_DS_ __eq_ds_) : base(__eq_ds_, __eq_ds_.TypedExtension.LEReceivingFixedNegociatedDividends)
+		{
+			// ================================================================
+			__EQ_DS_ = __eq_ds_;
+		}
+
+		// ====================================================================		
+		public override void Delete()
+		{
+			__EQ_DS_ = null;
+			base.Delete();
+		}
+
+		// ====================================================================		
+		public override void ProcessXmlValue(ref string valueReadFromTheXML)
+		{
+			DocumentTypeInstance._ProductTypeSelecting_.ProcessXmlValueCorrespondingToLegalEntity(ref valueReadFromTheXML);
+		}
+
+
+		// ====================================================================		
+		public override void ProcessGuiValue(ref string valueReadFromTheGUI)
+		{
+			DocumentTypeInstance._ProductTypeSelecting_.ProcessGuiValueCorrespondingToLegalEntity(ref valueReadFromTheGUI);
+		}
+	}
+
+}

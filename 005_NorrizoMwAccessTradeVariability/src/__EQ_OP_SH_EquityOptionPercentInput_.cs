@@ -1,0 +1,3 @@
+namespace Norrizo.MwAccess.TradeVariability
+{
+}

@@ -1,0 +1,29 @@
+namespace Norrizo.MwAccess.TradeVariability
+{
+	/// <summary>
+	/// "No" choice of InterestLegDriven: the return leg drives the schedule. It joins the
+	/// return-leg screen group and the interest-leg document group, each keyed by the frequency
+	/// property it attaches to.
+	/// </summary>
+	public class __EQ_SW_SchedulingMethodParameterDriven_BEFRNoNo_InterestLegDrivenNo : MonoInheritingModeSupplementExtensionOptional
+	{
+		public __EQ_SW_SchedulingMethodParameterDriven_BEFRNoNo_InterestLegDriven __EQ_SW_SchedulingMethodParameterDriven_BEFRNoNo_InterestLegDriven;
+
+		public SharedInfoExtensionSubscribing __subscribing__EQ_SW_SchedulingMethodParameterDriven_BEFR_RCReturnGui;
+		public SharedInfoExtensionSubscribing __subscribing__EQ_SW_SchedulingMethodParameterDriven_BEFR_RCInterestXml;
+
+		public __EQ_SW_SchedulingMethodParameterDriven_BEFRNoNo_InterestLegDrivenNo(RuleSet ruleSet)
+			: base(ruleSet, "EQ_SW_SchedulingMethodParameterDriven_BEFRNoNo_InterestLegDrivenNo", ruleSet.__EQ_SW_SchedulingMethodParameterDriven_BEFRNoNo_InterestLegDriven, "No")
+		{
+			__EQ_SW_SchedulingMethodParameterDriven_BEFRNoNo_InterestLegDriven = ruleSet.__EQ_SW_SchedulingMethodParameterDriven_BEFRNoNo_InterestLegDriven;
+			// Registers itself on the parent choice so the parent can reach the "No" option.
+			__EQ_SW_SchedulingMethodParameterDriven_BEFRNoNo_InterestLegDriven._No = this;
+
+			__EQ_SW_SchedulingMethodParameterDriven_BulletEquityNo _BulletEquityNo = __EQ_SW_SchedulingMethodParameterDriven_BEFRNoNo_InterestLegDriven.__EQ_SW_SchedulingMethodParameterDriven_BEFRNoNo.__EQ_SW_SchedulingMethodParameterDriven_BEFR.__EQ_SW_SchedulingMethodParameterDriven._BulletEquityNo;
+			__EQ_SW_SchedulingMethodParameterDriven __EQ_SW_SchedulingMethodParameterDriven = __EQ_SW_SchedulingMethodParameterDriven_BEFRNoNo_InterestLegDriven.__EQ_SW_SchedulingMethodParameterDriven_BEFRNoNo.__EQ_SW_SchedulingMethodParameterDriven_BEFR.__EQ_SW_SchedulingMethodParameterDriven;
+
+			__subscribing__EQ_SW_SchedulingMethodParameterDriven_BEFR_RCReturnGui = new SharedInfoExtensionSubscribing(this, RuleSet.__EQ_SW_SchedulingMethodParameterDriven_BEFR_RCReturnGui, "NoNo_InterestLegDrivenNo", new SharedInfoExtensionSubscribingComplement(null, null, null, _BulletEquityNo.returnLeg_rateOfReturn_valuationPriceInterim_valuationRules_valuationDates_periodicDates_calculationPeriodFrequency, null, null));
+			__subscribing__EQ_SW_SchedulingMethodParameterDriven_BEFR_RCInterestXml = new SharedInfoExtensionSubscribing(this, RuleSet.__EQ_SW_SchedulingMethodParameterDriven_BEFR_RCInterestXml, "NoNo_InterestLegDrivenNo", new SharedInfoExtensionSubscribingComplement(null, null, null, __EQ_SW_SchedulingMethodParameterDriven.interestLeg_interestLegCalculationPeriodDates_interestLegPaymentDates_periodicDates_calculationPeriodFrequency, null, null));
+		}
+	}
+}

@@ -1,0 +1,33 @@
+using Norrizo.IbGuiAccess;
+using System.Windows.Forms;
+
+namespace Norrizo.MwAccess.TradeVariability {
+	/// <summary>
+	/// Holds the multiplier half of the interest leg's payment frequency; the period sibling reads
+	/// it to recompute the leg's periodicity.
+	/// </summary>
+	public class __EQ_SW_SchedulingMethodParameterDriven_FixedRateNo__interestLeg_interestLegCalculationPeriodDates_interestLegPaymentDates_periodicDates_calculationPeriodFrequency_PeriodMultiplier : TypedPropertyInstance_String {
+        public __EQ_SW_SchedulingMethodParameterDriven_FixedRateNo_ __EQ_SW_SchedulingMethodParameterDriven_FixedRateNo_;
+		public __EQ_SW_SchedulingMethodParameterDriven_FixedRateNo__interestLeg_interestLegCalculationPeriodDates_interestLegPaymentDates_periodicDates_calculationPeriodFrequency_PeriodMultiplier(__EQ_SW_SchedulingMethodParameterDriven_FixedRateNo_ __eq_sw_schedulingMethodParameterDriven_FixedRateNo_):
+			base(__eq_sw_schedulingMethodParameterDriven_FixedRateNo_, __eq_sw_schedulingMethodParameterDriven_FixedRateNo_.TypedExtension.interestLeg_interestLegCalculationPeriodDates_interestLegPaymentDates_periodicDates_calculationPeriodFrequency_PeriodMultiplier) {
+			this.__EQ_SW_SchedulingMethodParameterDriven_FixedRateNo_ = __eq_sw_schedulingMethodParameterDriven_FixedRateNo_;
+		}
+
+		// ============================================================
+		// LIFE CYCLE
+		// ============================================================
+		public override void Delete() {
+            // Drop the parent link before base cleanup so this field no longer reaches the trade
+            // once deleted.
+            this.__EQ_SW_SchedulingMethodParameterDriven_FixedRateNo_ = null;
+            base.Delete();
+        }
+
+		// ============================================================
+		// INITIALIZE VALUE
+		// ============================================================
+		// __EQ_SW_SchedulingMethodParameterDriven_FixedRateNo__interestLeg_interestLegCalculationPeriodDates_interestLegPaymentDates_periodicDates_calculationPeriodFrequency_PeriodMultiplier.InitializeValue
+		public override void InitializeValue() {
+		}
+	}
+}

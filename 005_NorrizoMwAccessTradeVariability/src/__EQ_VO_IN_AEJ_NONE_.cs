@@ -1,0 +1,72 @@
+//--- System extension Using directives --------------------
+using System.Data.SqlClient;
+using System.IO.Compression;
+using System.Windows.Forms;
+using System.Xml.XPath;
+
+//--- Norrizo extension Using directives --------------------
+using DataSetFactory;
+using Eclipse.Common;
+using Eclipse.Product;
+using Eclipse.TCPlus.Product;
+using GenericCode;
+using GenericCode.Trade;
+using GenericCode.Trade.Extension;
+using MwAccessCommon;
+using Norrizo.MwAccess.TCPlusCommon;
+
+
+
+namespace Norrizo.MwAccess.TradeVariability
+{
+/// <summary>
+/// Per-trade "NONE" instance for the AEJ combination, holding the initialized flag.
+/// </summary>
+public class __EQ_VO_IN_AEJ_NONE_ : TypedExtensionInstance
+{
+  public __EQ_VO_IN_AEJ_ __EQ_VO_IN_AEJ_;
+  public __EQ_VO_IN_AEJ_NONE TypedExtension;
+  
+  public __EQ_VO_IN_AEJ_NONE__initialized initialized;
+
+  public __EQ_VO_IN_AEJ_NONE_(__EQ_VO_IN_AEJ_ __eq_op_sh_eu_)
+    : base(__eq_op_sh_eu_, __eq_op_sh_eu_.RuleSet.__EQ_VO_IN_AEJ_NONE)
+  {
+    this.__EQ_VO_IN_AEJ_ = __eq_op_sh_eu_;
+    this.__EQ_VO_IN_AEJ_._NONE_ = this;
+
+    this.TypedExtension = this.RuleSet.__EQ_VO_IN_AEJ_NONE;
+    initialized = new __EQ_VO_IN_AEJ_NONE__initialized(this);
+  }
+  
+  /// <summary>
+  /// Builds the whole parent chain first, since this constructor needs the AEJ combined instance to
+  /// exist.
+  /// </summary>
+  public static void Build(_MasterAgreementSelectingTail_ _mast_)
+  {
+    __EQ_VO_IN_AEJ_.Build(_mast_);
+    new __EQ_VO_IN_AEJ_NONE_(_mast_.___._EQ_._VO_._IN_._AEJ_);
+  }
+
+  
+  public override void Delete()
+  {
+    initialized.Delete();
+    initialized = null;
+    
+    this.TypedExtension = null;
+
+    // The tail is read before the parent link is cleared, because it is reached through that link.
+    _MasterAgreementSelectingTail_ _mast_ = this.__EQ_VO_IN_AEJ_.__EQ_AEJ_VO_.__EQ_AEJ.__EQ.__._MasterAgreementSelectingTail_;
+
+    this.__EQ_VO_IN_AEJ_._NONE_ = null;
+    this.__EQ_VO_IN_AEJ_ = null; 
+    
+    base.Delete();
+    // Deleting the combined instance after the base cascades through the rest of the chain built
+    // by Build.
+    _mast_.___._EQ_._AEJ_._VO_._IN_.Delete();
+  }
+}
+}

@@ -1,0 +1,47 @@
+//--- System extension Using directives --------------------
+using System.Data.SqlClient;
+using System.IO.Compression;
+using System.Windows.Forms;
+using System.Xml.XPath;
+
+//--- Norrizo extension Using directives --------------------
+using DataSetFactory;
+using Eclipse.Common;
+using Eclipse.Product;
+using Eclipse.TCPlus.Product;
+using GenericCode;
+using GenericCode.Trade;
+using GenericCode.Trade.Extension;
+using MwAccessCommon;
+
+
+
+namespace Norrizo.MwAccess.TradeVariability
+{
+/// <summary>
+/// Boolean initialized flag of the AEJ "NONE" instance.
+/// </summary>
+public class __EQ_VO_IN_AEJ_NONE__initialized : TypedPropertyInstance_Boolean
+{
+  public __EQ_VO_IN_AEJ_NONE_ __EQ_VO_IN_AEJ_NONE_;
+  
+  public __EQ_VO_IN_AEJ_NONE__initialized(__EQ_VO_IN_AEJ_NONE_ __eq_op_sh_eu_none_)
+    : base(__eq_op_sh_eu_none_, __eq_op_sh_eu_none_.TypedExtension.initialized)
+  {
+    this.__EQ_VO_IN_AEJ_NONE_ = __eq_op_sh_eu_none_;
+  }
+  
+  public override void Delete()
+  {
+    this.__EQ_VO_IN_AEJ_NONE_ = null;
+    base.Delete();
+  }
+  
+  /// <summary>
+  /// The empty override leaves the base default in place; nothing is set when a trade is created.
+  /// </summary>
+  public override void InitializeValue()
+  {
+  }
+}
+}

@@ -1,0 +1,38 @@
+using log4net;
+
+namespace Norrizo.MwAccess.TradeVariability
+{
+    // PSP 12 ---------------------------------------------------------------------------------
+    public class __EQ_VS__VegaNotionalAmount : TypedPropertyInstance_Decimal
+    {
+        /// <summary>
+        /// Vega notional feeds the variance amount and the deal description.
+        /// </summary>
+        public __EQ_VS_ __EQ_VS_;
+
+        #region Constructor
+        public __EQ_VS__VegaNotionalAmount(__EQ_VS_ __eq_vs_) : base(__eq_vs_, __eq_vs_.TypedExtension.VegaNotionalAmount)
+        {
+            this.__EQ_VS_ = __eq_vs_;
+        }
+        #endregion
+        #region Deleting
+        public override void Delete()
+        {
+            // For each property which corresponds to a framework control, unregister the events you registered for it in the constructor.
+            __EQ_VS_ = null; // Set to null any member which need to be set to null.
+            base.Delete();
+        }
+        #endregion
+        #region ValueChanged
+        public override void ValueChanged_OccuringInTheGui()
+        {
+            __EQ_VS_.VarianceAmountValue.Compute();
+
+            __EQ_VS_.DealDescription.Compute();
+        }
+        #endregion 
+        #region Specific
+        #endregion
+    }
+}
