@@ -19,9 +19,7 @@ using Norrizo.MwAccess.MwAccessCommon;
 using DataSetFactory=Norrizo.MwAccess.DataSetFactory;
 using TradeVariability=Norrizo.MwAccess.TradeVariability;
 using MwAccessCommon=Norrizo.MwAccess.MwAccessCommon;
-using Commons          =Norrizo.MwAccess.MwAccessCommon.Commons;
 using Tools            =Norrizo.MwAccess.MwAccessCommon.Tools;
-using MwAccessException=Norrizo.MwAccess.MwAccessCommon.MwAccessException;
 
 
 namespace Norrizo.MwAccess.Client

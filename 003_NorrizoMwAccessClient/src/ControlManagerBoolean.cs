@@ -1,7 +1,6 @@
 using System;
 
 using Norrizo.MwAccess.TradeVariability;
-using Server;
 
 namespace Norrizo.MwAccess.Client
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using Norrizo.MwAccess.TradeVariability;
-using Server;
 using Norrizo.MwAccess.MwAccessCommon;
 
 namespace Norrizo.MwAccess.Client

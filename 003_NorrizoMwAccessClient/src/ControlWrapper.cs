@@ -1,5 +1,4 @@
 using System;
-using Norrizo.MwAccess.Communications;
 
 using System.Windows.Forms;
 using Norrizo.MwAccess.MwAccessCommon;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Norrizo.MwAccess.Communications;
 using Norrizo.MwAccess.TradeVariability;
 
 using System.Windows.Forms;

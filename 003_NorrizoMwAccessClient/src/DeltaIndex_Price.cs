@@ -1,5 +1,3 @@
-using Norrizo.MwAccess.Client.CommonWinForm;
-using Norrizo.MwAccess.Client.Kernel;
 using Norrizo.MwAccess.TradeVariability;
 
 namespace Norrizo.MwAccess.Client

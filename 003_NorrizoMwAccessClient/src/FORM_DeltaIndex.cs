@@ -1,6 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
-using Norrizo.MwAccess.DataSetFactory.Equity;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
 using Norrizo.MwAccess.TradeVariability;
 
 namespace Norrizo.MwAccess.Client {

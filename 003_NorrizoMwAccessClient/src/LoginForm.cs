@@ -314,7 +314,7 @@ namespace Norrizo.MwAccess.Client {
                 publicKeyXml = MwAccessServer.GetRsaPublicKey();
                 // The server's RSA public key wraps the credential's symmetric key, and only the
                 // wrapped key and the encrypted payload are sent.
-                RSAEncrypt.Initialize(null, publicKeyXml);
+                RSAEncrypt.Initialize(null, publicKeyXml, false);
                 MwCredential credential = new MwCredential(textEdit_BrokerCode.Text, textEdit_BrokerCode.Text, textEdit_Password.Text);
                 byte[] encryptedData = credential.Encrypt();
                 byte[] Key = credential.GetEncrytpionKey();

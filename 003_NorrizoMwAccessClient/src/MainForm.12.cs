@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Norrizo.DataSetFactory;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
@@ -10,7 +9,6 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraTab;
 using DevExpress.XtraLayout;
 using Norrizo.MwAccess;
-using Norrizo.MwAccess.Service;
 using Microsoft.Win32;
 using System.Drawing;
 using System.ServiceModel;
@@ -20,16 +18,8 @@ using DevExpress.XtraRichEdit;
 using DevExpress.XtraSpreadsheet;
 
 using DevExpress.XtraBars;
-using Scs.Core.Ballistic.Dialogs.LanguageConverter;
-using MwVersioning;
 using Norrizo.MwAccess.Client;
-using SkinUTS;
-using SharedData;
 using DevExpress.XtraRichEdit.Boxes;
-using Require;
-using LicFactory;
-using Excel = Microsoft.Office.Interop.Excel;
-using ValidationRuleDefinition;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 namespace Norrizo.MwAccess.Client

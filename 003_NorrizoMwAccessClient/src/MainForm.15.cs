@@ -1,30 +1,21 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Norrizo.MwAccess.Client.Kernel;
 using Norrizo.MwAccess.Client.Properties;
-using Norrizo.MwAccess.DataSetFactory.BrokerActivity;
+using static Norrizo.MwAccess.DataSetFactory.BrokerActivity;
 using Norrizo.MwAccess.TradeVariability;
 using System.ServiceModel;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.MwAccessCommon.databindings.__MwAccessWsService;
 using System.Linq;
-using Norrizo.MwAccess.ArchivingTypes;
-using Norrizo.MwAccess.Client.CommonTypes;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
-using Norrizo.MwAccess.DataSetFactory.TraderActivity_EQ;
-using Norrizo.MwAccess.MwAccessCommon.databindings.__MwAccessWsService_0;
-using Norrizo.MwAccess.Client.CommonWinForm;
+using static Norrizo.MwAccess.DataSetFactory.TraderActivity_EQ;
 using DevExpress.XtraBars;
 using DevExpress.XtraTab;
 using DevExpress.XtraEditors.Controls;
 using System.ComponentModel;
 using System.Reflection;
-using Norrizo.MwAccess.TradeVariability.Converters;
-using Norrizo.MwAccess.MwAccessCommon.databindings.ToMwAccess;
-using TradeVarDoc;
 using DevExpress.CodeParser;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraLayout;
@@ -32,9 +23,7 @@ using System.Drawing;
 using DevExpress.Accessibility;
 using Exception = System.Exception;
 using log4net;
-using Norrizo.MwAccess.MwAccessCommon.databindings.__MwAccessWsService_2;
 using Action = System.Action;
-using Norrizo.MwAccess.Client.CommonWinForm.EQ.DerivativeClasses;
 using DevExpress.XtraBars.Ribbon;
 using Color = System.Drawing.Color;
 using DevExpress.XtraRichEdit.Extensions;
@@ -52,7 +41,7 @@ namespace Norrizo.MwAccess.Client
 
 		public static bool IsDebug = false;
 
-		public delegate void Import(SharedByUtsBrokerAndMwAccess.UtsDeal utsDeal);
+		public delegate void Import(MwAccessCommon.SharedByUtsBrokerAndMwAccess.UtsDeal utsDeal);
 
 		//---
 		public long? brokerSpecificIntradayTradeId

@@ -7,12 +7,10 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using MwAccessCommon.DataSetGenericFactory;
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.DataSetFactory.BrokerActivity;
-using Norrizo.MwAccess.DataSetFactory.Equity;
-using Norrizo.MwAccess.DataSetFactory.TradeSet_EQ_DataSetTableAdapters;
-using Norrizo.MwAccess.DataSetFactory.TraderActivity_EQ;
+using static Norrizo.MwAccess.DataSetFactory.BrokerActivity;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
+using static Norrizo.MwAccess.DataSetFactory.TraderActivity_EQ;
 using Norrizo.MwAccess.TradeVariability;
 
 namespace Norrizo.MwAccess.Client

@@ -29,14 +29,9 @@ namespace Norrizo.MwAccess.Client
     using DevExpress.XtraRichEdit;
     using DevExpress.XtraRichEdit.API.Native;
     using MwAccessCommon;
-    using Server;
-    using Server.Trades;
-    using Server.Trades.Statics;
-    using SkinUTS;
     using Color = System.Drawing.Color;
     using Control = System.Windows.Forms.Control;
     using Font = System.Drawing.Font;
-    using SetupKeyParameters.Statics;
 
     public partial class MainForm : DevExpress.XtraEditors.XtraForm
     {

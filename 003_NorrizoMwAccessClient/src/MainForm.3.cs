@@ -7,21 +7,9 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using DevExpress.RichEdit;
 using DevExpress.XtraGrid.Views.Base;
-using Norrizo.MwAccess.Client.Exceptions;
-using Norrizo.MwAccess.Client.Forms.CustomEditForms;
-using Norrizo.MwAccess.Client.Forms.DataSetsEdit;
-using Norrizo.MwAccess.Client.Forms.Misc;
-using Norrizo.MwAccess.Client.Forms.Reports;
-using Norrizo.MwAccess.Client.Managers;
 using Norrizo.MwAccess.Client.Properties;
-using Norrizo.MwAccess.Common.Enumerations.LinkTypes;
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.DataSetFactory.Tools.Exceptions;
-using Norrizo.MwAccess.TradeVariability.OnExpiry;
 using Norrizo.MwAccess.TradeVariability.Typed.Forms;
-using Norrizo.MwAccess.TradeVariability.Typed.Misc;
-using Norrizo.MwAccess.TradeVariability.Typed.Utility;
-using ZipLib.Zip;
 using log4net;
 using log4net.Appender;
 using log4net.Config;
@@ -30,15 +18,11 @@ using log4net.Layout;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using System.Drawing.Drawing2D;
-using Norrizo.MwAccess.Client.Controls;
-using static Norrizo.MwAccess.TradeVariability.Underlying;
 using DevExpress.XtraGrid;
 using System.ComponentModel.Design;
 using System.Data.SqlClient;
 using Norrizo.MwAccess.TradeVariability;
 using DevExpress.XtraGrid.Columns;
-using Norrizo.MwAccess.TradeVariability.Document;
-using Norrizo.MwAccess.Common.Enumerations;
 
 namespace Norrizo.MwAccess.Client
 {

@@ -23,10 +23,7 @@ using System.Windows.Forms;
 using Norrizo.MwAccess.Client.Properties;
 using Norrizo.MwAccess.DataSetFactory;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.MwAccessCommon.TradeSchema;
-using Norrizo.MwAccess.TradeDocumentGeneration;
 using Norrizo.MwAccess.TradeVariability;
-using Server;
 
 namespace Norrizo.MwAccess.Client
 {

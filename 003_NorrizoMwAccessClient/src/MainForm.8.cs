@@ -15,7 +15,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using log4net;
 using Norrizo.MwAccess.DataSetFactory;
 using System.Drawing;
-using SkinUTS;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Norrizo.MwAccess.TradeVariability;
 using Norrizo.MwAccess.MwAccessCommon;
@@ -185,7 +184,7 @@ namespace Norrizo.MwAccess.Client
 			// detail panes.
 			if (tradeManager.Info__BrokerSpecificIntradayTradeId == this.focusedTradeManager.Info__BrokerSpecificIntradayTradeId)
 			{
-				this.TradeListTableManager.RemoveTradeManager(tradeManager, lastSelectedRow: true);
+				this.TradeListTableManager.RemoveTradeManager(tradeManager, isTheRemovedTradeTheFocusedOne: true);
 				this.TradeList_FocusedRowChanged();
 			}
 			else
@@ -298,7 +297,7 @@ namespace Norrizo.MwAccess.Client
 				{
 					if (focusedTradeManagerTradeId.HasValue && tm.Info__BrokerSpecificIntradayTradeId == focusedTradeManagerTradeId) 
 					{
-						this.TradeListTableManager.RemoveTradeManager( tm, lastSelectedRow:true);
+						this.TradeListTableManager.RemoveTradeManager( tm, isTheRemovedTradeTheFocusedOne: true);
 						refreshedFocusedRow = true;
 					}
 					else
@@ -373,7 +372,7 @@ namespace Norrizo.MwAccess.Client
 			// none is left, and the focus handler runs only for a real row.
 			if (tradeSetManager.BrokerSpecificIntradayTradeSetId == this.focusedTradeSetManager.BrokerSpecificIntradayTradeSetId)
 			{
-				int selectedRow = this.TradeSetListTableManager.RemoveTradeSetManager(tradeSetManager, lastSelectedRow: true);
+				int selectedRow = this.TradeSetListTableManager.RemoveTradeSetManager(tradeSetManager, isTheRemovedTradeTheFocusedOne: true);
 				if (selectedRow != -1)
 				{
 					this.tradeSetList_FocusedRowChanged(selectedRow);

@@ -16,11 +16,9 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraRichEdit;
 
 using Norrizo.MwAccess.TradeVariability;
-using ZipLib;
 
 using Norrizo.MwAccess.DataSetFactory;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.MwAccessCommon.Db;
 using Norrizo.MwAccess.MwAccessCommon.SharedByUtsBrokerAndMwAccess;
 
 namespace Norrizo.MwAccess.Client
@@ -197,7 +195,7 @@ namespace Norrizo.MwAccess.Client
                             // local edits are discarded.
                             tradeManager.XmlDocumentDictionary[TypeOfXmlDocument.Info] = mwApiConfirmationXmlDocument;
                             this.saveTheInfoXmlDocument(tradeManager);
-                            this.discardAnyTradeChange(tradeManager, forceThisTradeSelection: true);
+                            this.discardAnyTradeChange(tradeManager, reloadSwbml: true);
                             break;
                         }
                 }
@@ -347,7 +345,7 @@ namespace Norrizo.MwAccess.Client
             // A Hidden trade is not reselected, so its pending edits are not discarded.
             if (this.focusedTradeManager != null && this.focusedTradeManager.Info__TradeStateEnum != TradeState.Hidden)
             {
-                this.discardAnyTradeChange(this.focusedTradeManager, forceThisTradeSelection: true);
+                this.discardAnyTradeChange(this.focusedTradeManager, reloadSwbml: true);
             }
 
             // focusedRowHandle_TradeList is captured but not used afterwards.

@@ -13,7 +13,6 @@ using DevExpress.CodeParser;
 using System.IO;
 using Norrizo.MwAccess.DataSetFactory;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.MwTradingSystemMonitor;
 using Norrizo.MwAccess.TradeVariability;
 
 

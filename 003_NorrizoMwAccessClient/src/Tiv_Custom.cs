@@ -13,7 +13,6 @@ using System.IO;
 using System.Net;
 using log4net;
 using DevExpress.Skins;
-using Norrizo.MwAccess.Icebreak;
 
 namespace Norrizo.MwAccess.Client
 {

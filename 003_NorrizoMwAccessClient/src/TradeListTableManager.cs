@@ -194,7 +194,7 @@ namespace Norrizo.MwAccess.Client
 		/// Returns the grid row handle to focus after the delete. The handle is computed before the
 		/// row is removed, while the row is still in the collection.
 		/// </summary>
-		public int RemoveTradeManager(TradeManager tradeManager, bool isTheRemovedTradeTheFocusedOne)
+		public int RemoveTradeManager(TradeManager tradeManager, bool isTheRemovedTradeTheFocusedOne = false)
 		{
 			string brokerSpecificIntradayTradeId = tradeManager.BuildKey();
 			this.TradeManagerDictionary.Remove(brokerSpecificIntradayTradeId);

@@ -14,8 +14,8 @@ namespace Norrizo.MwAccess.Client {
         // ==================
         // Properties
         // ==================
-        private readonly Dictionary<string, string> marketCodes_marketNames = new();
-        private readonly Dictionary<string, string> marketNames_marketCodes = new();
+        private Dictionary<string, string> marketCodes_marketNames = new();
+        private Dictionary<string, string> marketNames_marketCodes = new();
 
         // ===========
         // Constructor

@@ -9,15 +9,9 @@ using DevExpress.RichEdit.API.Native;
 
 using log4net;
 
-using Norrizo.Derivatives.SkinManagerTools;
 using Norrizo.MwAccess.Client.Properties;
-using Norrizo.MwAccess.ControlTools;
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.DiextraTools;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.Server.Hub;
-using Norrizo.MwAccess.TextCellTools;
-using Norrizo.MwAccess.XmlTools;
 using Norrizo.MwAccess.TradeVariability;
 #endregion
 namespace Norrizo.MwAccess.Client

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using log4net;
-using Norrizo.MwAccess.Common;
 using Norrizo.MwAccess.DataSetFactory;
 using DevExpress.XtraGrid.Columns;
 using Norrizo.MwAccess.TradeVariability;

@@ -86,7 +86,7 @@ namespace Norrizo.MwAccess.Client
                         // DerivativeType is a two-character code: the first character is the
                         // exercise type and the second is call or put. Changing one half rebuilds
                         // the code with the other half kept as it is.
-                        string callOrPut = this.EQ_TradeOption_Column_DerivativeType__ConvertOptionTypeNameToOptionTypeCode((string)proposedValue);
+                        string callOrPut = EQ_TradeOption_Column_DerivativeType__ConvertOptionTypeNameToOptionTypeCode((string)proposedValue);
                         // The exercise half is the first character of the current ExerciceType
                         // value. With no exercise type set yet there is no code to build, so this
                         // throws instead of guessing.
@@ -95,7 +95,7 @@ namespace Norrizo.MwAccess.Client
                     }
                     else if (propertyIdentification.Equals(new PropertyIdentification(caseExtensionIdentification, ruleSet.__EQ_OP.ExerciceType)))
                     {
-                        string ameOrEur = this.EQ_TradeOption_Column_DerivativeType__ConvertExerciceTypeNameToExerciceTypeCode((string)proposedValue);
+                        string ameOrEur = EQ_TradeOption_Column_DerivativeType__ConvertExerciceTypeNameToExerciceTypeCode((string)proposedValue);
                         // Keeps the current call/put character, which requires DerivativeType to
                         // hold at least two characters.
                         string callOrPut = tradeOptionRow.DerivativeType.Substring(1, 1);

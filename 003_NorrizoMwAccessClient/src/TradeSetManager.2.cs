@@ -5,7 +5,7 @@ using System.Linq;
 using System.Data;
 
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.DataSetFactory.Equity;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
 using Norrizo.MwAccess.MwAccessCommon;
 using Norrizo.MwAccess.TradeVariability;
 
@@ -189,7 +189,7 @@ namespace Norrizo.MwAccess.Client
 
 			var tradeManager = MainForm.CreateNewTrade(UtsDeal);
 
-			tradeManager.BuildDocumentTypeInstance(MainForm, TradeSetUpdater, _initializing: true, _selectingViewOnEndOfCreatingView: true);
+			tradeManager.BuildDocumentTypeInstance(MainForm, TradeSetUpdater, withControls: false, isNewTrade: true);
 
 			// The leg id keys the TradeManagers entry, and the column-changed handler looks
 			// managers up by row Id. Both must use the same value.

@@ -447,7 +447,7 @@ namespace Norrizo.MwAccess.Client
 
          tradeManager.BuildDocumentTypeInstance(
             this.MainForm,
-            this.TradeSetUpdater, documentCreated_viaPSH: false, addToTradeManagers: true);
+            this.TradeSetUpdater, withControls: false, isNewTrade: true);
 
          // TradeManagers.Add throws if legId is already present, so ids must already be shifted
          // before this call.

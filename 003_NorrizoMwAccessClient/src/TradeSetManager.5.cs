@@ -534,7 +534,7 @@ namespace Norrizo.MwAccess.Client
             if (EQ_TradeVarSwap__PerformingBusinessLogic == true)
                 return;
 
-            TradeSetManager.EQ_TradeVarSwap_Column_LegalEntityADirection__Enum legalEntityADirectionEnum_of_a_Strategy_Leg_with_a_positive_Multiplier;
+            EQ_TradeVarSwap_Column_LegalEntityADirection__Enum legalEntityADirectionEnum_of_a_Strategy_Leg_with_a_positive_Multiplier;
 
             // Only a leg with a set direction and a non-zero multiplier can drive the others. Its
             // direction is first normalised to the direction a +1 leg would have.

@@ -373,7 +373,7 @@ namespace Norrizo.MwAccess.Client
             MainForm.gridView_TradeList__SetOptionsNavigationAutoFocusNewRow(false);
             // create the new Trade (represented by a DocumentTypeInstance) that will be modifed during the edition
             TradeManager newTrade = MainForm.CreateNewTrade(UtsDeal);
-            newTrade.BuildDocumentTypeInstance(MainForm, TradeSetUpdater, initializeAllItAtNull: false, isVarianceSwap: true);
+            newTrade.BuildDocumentTypeInstance(MainForm, TradeSetUpdater, withControls: false, isNewTrade: true);
             // Trade managers and the intraday trade ids are keyed by leg id. This is the key that
             // the column handler and the deletion use to look them up.
             TradeManagers.Add(legId, newTrade);

@@ -144,7 +144,7 @@ namespace Norrizo.MwAccess.Client
 
             if (expiryDateYearObject is not null)
             {
-                int year = ((int)expiryDateYearObject).ToYear();
+                int year = Tools.ToYear((int)expiryDateYearObject);
                 // Worked example: if the creation date is 2024-12-20 and the December 2024 listed
                 // expiry computes to 2024-12-15, that expiry is already past, so 2024 is rejected.
                 // In any other creation month, a year equal to the creation year is accepted.

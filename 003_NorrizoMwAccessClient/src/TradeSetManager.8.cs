@@ -2,8 +2,6 @@ namespace Norrizo.MwAccess.Client {
     using System;
     using System.Windows.Forms;
     using Norrizo.MwAccess.DataSetFactory;
-    using Norrizo.MwAccess.Extensible.StockFuture;
-    using Norrizo.MwAccess.Generic;
     using Norrizo.MwAccess.TradeVariability;
 
     public partial class TradeSetManager		//	instances should be created ONLY by the  TradeManager  class

@@ -32,7 +32,7 @@ namespace Norrizo.MwAccess.Client
     public TradeSetListTableManager TradeSetListTableManager;
     public MainForm MainForm;
     public TradeSetPackage TradeSetPackage;
-    public readonly SharedByUtsBrokerAndMwAccess.UtsDeal UtsDeal;
+    public readonly MwAccessCommon.SharedByUtsBrokerAndMwAccess.UtsDeal UtsDeal;
     public SortedDictionary<int, TradeManager> TradeManagers;
     public TradeSet_EQ TradeSet_EQ;
     public bool IsLoadingOrUnloading;

@@ -6,7 +6,6 @@ using System.Drawing;
 using Norrizo.MwAccess.Client.Properties;
 using Norrizo.MwAccess.MwAccessCommon;
 using log4net;
-using Norrizo.MwAccess.Client.Core;
 
 namespace Norrizo.MwAccess.Client.Error
 {
