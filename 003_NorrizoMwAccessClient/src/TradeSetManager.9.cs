@@ -478,7 +478,7 @@ namespace Norrizo.MwAccess.Client
             string tradeKey_and_legId = "Added-Leg " + newId;
             // A new added leg starts with multiplier 1 and no buyer or seller, so its direction is
             // left to the direction logic.
-            EQ_TradeOption__CreateTrade(totalNumberOfTrades, newId, buyerOrSeller: null, tradeKey_and_legId, tradeKey_and_legId, multiplier: 1, this.EQ_TradeOption_Quantity.ValueLong, isAddedLeg: true, false, false, BrokerTradeSetId.ValueString);
+            EQ_TradeOption__CreateTrade(totalNumberOfTrades, newId, legDerivativeType: null, tradeKey_and_legId, tradeKey_and_legId, legMultiplier: 1, this.EQ_TradeOption_Quantity.ValueLong, isPriceEqualToZero: true, false, false, BrokerTradeSetId.ValueString);
 
             MainForm.CheckEdit_TradeSet_EQ_Selecting_Includes____Refresh();
 
