@@ -32,7 +32,111 @@ namespace Norrizo.MwAccess.TradeVariability
                 TradeState.Terminated.ToString(),
                 TradeState.Canceled.ToString(),
                 TradeState.Affirmed.ToString(),
-                TradeState.Released.ToString()
+                TradeState.Released.ToString(),
+                TradeState.ST_Unknown.ToString(),
+                TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown.ToString(),
+                TradeState.ST_WaitingAnswerFromMarkitwire_First_Withdrawn.ToString(),
+                TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed.ToString(),
+                TradeState.ST_WaitingAnswerFromMarkitwire_Second_Withdrawn.ToString(),
+                TradeState.ST_Confirmed_ThenModified_AndNotYetSentToMarkitwire.ToString(),
+                TradeState.ST_DoneForTrading.ToString(),
+                TradeState.ST_DoneForTrading_AcknowledgedModified.ToString(),
+                TradeState.ST_Withdrawn_Announced.ToString(),
+                TradeState.ST_Withdrawn_Acknowledged.ToString(),
+                TradeState.ST_Terminate_Announced.ToString(),
+                TradeState.ST_Terminated_Acknowledged.ToString(),
+                TradeState.ST_Term_PwaitingMWAPI.ToString(),
+                TradeState.ST_Term_UwaitingMWAPI.ToString(),
+                TradeState.PRETRADE.ToString(),
+                TradeState.Empty__.ToString(),
+                TradeState.Deleting__.ToString(),
+                TradeState.Waiting.ToString(),
+                TradeState.Checked.ToString(),
+                TradeState.Ready.ToString(),
+                TradeState.Downloaded.ToString(),
+                TradeState.Sent.ToString(),
+                TradeState.Processing.ToString(),
+                TradeState.Checking__.ToString(),
+                TradeState.Doing__.ToString(),
+                TradeState.Analyzing__.ToString(),
+                TradeState.Created.ToString(),
+                TradeState.ResultMatching.ToString(),
+                TradeState.Error.ToString(),
+                TradeState.Closed.ToString(),
+                TradeState.Displayed__Received_NotAccepted.ToString(),
+                TradeState.UtsError__Received_NotAccepted.ToString(),
+                TradeState.Displayed__NotReceived_Accepted.ToString(),
+                TradeState.UtsError__NotReceived_Accepted.ToString(),
+                TradeState.Displayed__NotReceived_NotAccepted.ToString(),
+                TradeState.Displayed__Received__Accepted__ErrorMessage.ToString(),
+                TradeState.Displayed__Received__Accepted__WarningMessage.ToString(),
+                TradeState.Displayed__Received__Rejected.ToString(),
+                TradeState.Displayed__Received__Accepted__PreAffirmed.ToString(),
+                TradeState.UtsSuspend__NotReceived.ToString(),
+                TradeState.MarkitWire__PartiallyMatched.ToString(),
+                TradeState.Displayed__Received__Rejected__Notified.ToString(),
+                TradeState.draft.ToString(),
+                TradeState.new_locked.ToString(),
+                TradeState.new_toSend.ToString(),
+                TradeState.new_sent.ToString(),
+                TradeState.new_waiting.ToString(),
+                TradeState.new_done.ToString(),
+                TradeState.new_error.ToString(),
+                TradeState.new_reusable.ToString(),
+                TradeState.cp_locked.ToString(),
+                TradeState.cp_toSend.ToString(),
+                TradeState.cp_waiting.ToString(),
+                TradeState.cp_sent.ToString(),
+                TradeState.cp_done.ToString(),
+                TradeState.cp_error.ToString(),
+                TradeState.Accepted.ToString(),
+                TradeState.New.ToString(),
+                TradeState.InventoryIncorrect.ToString(),
+                TradeState.Hidden.ToString(),
+                TradeState.NoTrade.ToString(),
+                TradeState.Empty.ToString(),
+                TradeState.NotSendedToMarkitWire.ToString(),
+                TradeState.SendToMarkitWire.ToString(),
+                TradeState.RegisteredInMwAccess.ToString(),
+                TradeState.HasAnError.ToString(),
+                TradeState.GivenUpByMarkitWire.ToString(),
+                TradeState.CancelationBlockedByMarkitWire.ToString(),
+                TradeState.ToBeReasked.ToString(),
+                TradeState.ReadyForRequoting.ToString(),
+                TradeState.ErrorWithRequoting.ToString(),
+                TradeState.TradeEnteredByUser.ToString(),
+                TradeState.ToBeRequested.ToString(),
+                TradeState.InputVerifiedSubmitted.ToString(),
+                TradeState.InputVerifiedParsedServer.ToString(),
+                TradeState.ConfirmationReceivedServer.ToString(),
+                TradeState.ConfirmationSuppliedVoid.ToString(),
+                TradeState.MARKET_CONFIRMED.ToString(),
+                TradeState.LOCKED_CNFIRMED.ToString(),
+                TradeState.REJECTED.ToString(),
+                TradeState.CANCELLED.ToString(),
+                TradeState.Valid.ToString(),
+                TradeState.Generated.ToString(),
+                TradeState.ModifiedNotGenerated.ToString(),
+                TradeState.Approved.ToString(),
+                TradeState.ApprovedCorrected.ToString(),
+                TradeState.Confirmed.ToString(),
+                TradeState.Submit.ToString(),
+                TradeState.Transmit.ToString(),
+                TradeState.Resubmit.ToString(),
+                TradeState.Failed_recovery.ToString(),
+                TradeState.Validated.ToString(),
+                TradeState.Agreed.ToString(),
+                TradeState.Completed.ToString(),
+                TradeState.ExecutedReadyToConfirm.ToString(),
+                TradeState.Submitted.ToString(),
+                TradeState.Matched.ToString(),
+                TradeState.Cloned.ToString(),
+                TradeState.Cancelled.ToString(),
+                TradeState.CancelledAndCloned.ToString(),
+                TradeState.SentOrPerformed.ToString(),
+                TradeState.CreatedAndSentOrPerformed.ToString(),
+                TradeState.TerminatedOrClosedOut.ToString(),
+                TradeState.CreatedAndTerminatedOrClosedOut.ToString()
             };
             return listTradeStates;
         }
@@ -60,7 +164,111 @@ namespace Norrizo.MwAccess.TradeVariability
                 ConvertTradeStateToString_Displayed(TradeState.Terminated),
                 ConvertTradeStateToString_Displayed(TradeState.Canceled),
                 ConvertTradeStateToString_Displayed(TradeState.Affirmed),
-                ConvertTradeStateToString_Displayed(TradeState.Released)
+                ConvertTradeStateToString_Displayed(TradeState.Released),
+                ConvertTradeStateToString_Displayed(TradeState.ST_Unknown),
+                ConvertTradeStateToString_Displayed(TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown),
+                ConvertTradeStateToString_Displayed(TradeState.ST_WaitingAnswerFromMarkitwire_First_Withdrawn),
+                ConvertTradeStateToString_Displayed(TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed),
+                ConvertTradeStateToString_Displayed(TradeState.ST_WaitingAnswerFromMarkitwire_Second_Withdrawn),
+                ConvertTradeStateToString_Displayed(TradeState.ST_Confirmed_ThenModified_AndNotYetSentToMarkitwire),
+                ConvertTradeStateToString_Displayed(TradeState.ST_DoneForTrading),
+                ConvertTradeStateToString_Displayed(TradeState.ST_DoneForTrading_AcknowledgedModified),
+                ConvertTradeStateToString_Displayed(TradeState.ST_Withdrawn_Announced),
+                ConvertTradeStateToString_Displayed(TradeState.ST_Withdrawn_Acknowledged),
+                ConvertTradeStateToString_Displayed(TradeState.ST_Terminate_Announced),
+                ConvertTradeStateToString_Displayed(TradeState.ST_Terminated_Acknowledged),
+                ConvertTradeStateToString_Displayed(TradeState.ST_Term_PwaitingMWAPI),
+                ConvertTradeStateToString_Displayed(TradeState.ST_Term_UwaitingMWAPI),
+                ConvertTradeStateToString_Displayed(TradeState.PRETRADE),
+                ConvertTradeStateToString_Displayed(TradeState.Empty__),
+                ConvertTradeStateToString_Displayed(TradeState.Deleting__),
+                ConvertTradeStateToString_Displayed(TradeState.Waiting),
+                ConvertTradeStateToString_Displayed(TradeState.Checked),
+                ConvertTradeStateToString_Displayed(TradeState.Ready),
+                ConvertTradeStateToString_Displayed(TradeState.Downloaded),
+                ConvertTradeStateToString_Displayed(TradeState.Sent),
+                ConvertTradeStateToString_Displayed(TradeState.Processing),
+                ConvertTradeStateToString_Displayed(TradeState.Checking__),
+                ConvertTradeStateToString_Displayed(TradeState.Doing__),
+                ConvertTradeStateToString_Displayed(TradeState.Analyzing__),
+                ConvertTradeStateToString_Displayed(TradeState.Created),
+                ConvertTradeStateToString_Displayed(TradeState.ResultMatching),
+                ConvertTradeStateToString_Displayed(TradeState.Error),
+                ConvertTradeStateToString_Displayed(TradeState.Closed),
+                ConvertTradeStateToString_Displayed(TradeState.Displayed__Received_NotAccepted),
+                ConvertTradeStateToString_Displayed(TradeState.UtsError__Received_NotAccepted),
+                ConvertTradeStateToString_Displayed(TradeState.Displayed__NotReceived_Accepted),
+                ConvertTradeStateToString_Displayed(TradeState.UtsError__NotReceived_Accepted),
+                ConvertTradeStateToString_Displayed(TradeState.Displayed__NotReceived_NotAccepted),
+                ConvertTradeStateToString_Displayed(TradeState.Displayed__Received__Accepted__ErrorMessage),
+                ConvertTradeStateToString_Displayed(TradeState.Displayed__Received__Accepted__WarningMessage),
+                ConvertTradeStateToString_Displayed(TradeState.Displayed__Received__Rejected),
+                ConvertTradeStateToString_Displayed(TradeState.Displayed__Received__Accepted__PreAffirmed),
+                ConvertTradeStateToString_Displayed(TradeState.UtsSuspend__NotReceived),
+                ConvertTradeStateToString_Displayed(TradeState.MarkitWire__PartiallyMatched),
+                ConvertTradeStateToString_Displayed(TradeState.Displayed__Received__Rejected__Notified),
+                ConvertTradeStateToString_Displayed(TradeState.draft),
+                ConvertTradeStateToString_Displayed(TradeState.new_locked),
+                ConvertTradeStateToString_Displayed(TradeState.new_toSend),
+                ConvertTradeStateToString_Displayed(TradeState.new_sent),
+                ConvertTradeStateToString_Displayed(TradeState.new_waiting),
+                ConvertTradeStateToString_Displayed(TradeState.new_done),
+                ConvertTradeStateToString_Displayed(TradeState.new_error),
+                ConvertTradeStateToString_Displayed(TradeState.new_reusable),
+                ConvertTradeStateToString_Displayed(TradeState.cp_locked),
+                ConvertTradeStateToString_Displayed(TradeState.cp_toSend),
+                ConvertTradeStateToString_Displayed(TradeState.cp_waiting),
+                ConvertTradeStateToString_Displayed(TradeState.cp_sent),
+                ConvertTradeStateToString_Displayed(TradeState.cp_done),
+                ConvertTradeStateToString_Displayed(TradeState.cp_error),
+                ConvertTradeStateToString_Displayed(TradeState.Accepted),
+                ConvertTradeStateToString_Displayed(TradeState.New),
+                ConvertTradeStateToString_Displayed(TradeState.InventoryIncorrect),
+                ConvertTradeStateToString_Displayed(TradeState.Hidden),
+                ConvertTradeStateToString_Displayed(TradeState.NoTrade),
+                ConvertTradeStateToString_Displayed(TradeState.Empty),
+                ConvertTradeStateToString_Displayed(TradeState.NotSendedToMarkitWire),
+                ConvertTradeStateToString_Displayed(TradeState.SendToMarkitWire),
+                ConvertTradeStateToString_Displayed(TradeState.RegisteredInMwAccess),
+                ConvertTradeStateToString_Displayed(TradeState.HasAnError),
+                ConvertTradeStateToString_Displayed(TradeState.GivenUpByMarkitWire),
+                ConvertTradeStateToString_Displayed(TradeState.CancelationBlockedByMarkitWire),
+                ConvertTradeStateToString_Displayed(TradeState.ToBeReasked),
+                ConvertTradeStateToString_Displayed(TradeState.ReadyForRequoting),
+                ConvertTradeStateToString_Displayed(TradeState.ErrorWithRequoting),
+                ConvertTradeStateToString_Displayed(TradeState.TradeEnteredByUser),
+                ConvertTradeStateToString_Displayed(TradeState.ToBeRequested),
+                ConvertTradeStateToString_Displayed(TradeState.InputVerifiedSubmitted),
+                ConvertTradeStateToString_Displayed(TradeState.InputVerifiedParsedServer),
+                ConvertTradeStateToString_Displayed(TradeState.ConfirmationReceivedServer),
+                ConvertTradeStateToString_Displayed(TradeState.ConfirmationSuppliedVoid),
+                ConvertTradeStateToString_Displayed(TradeState.MARKET_CONFIRMED),
+                ConvertTradeStateToString_Displayed(TradeState.LOCKED_CNFIRMED),
+                ConvertTradeStateToString_Displayed(TradeState.REJECTED),
+                ConvertTradeStateToString_Displayed(TradeState.CANCELLED),
+                ConvertTradeStateToString_Displayed(TradeState.Valid),
+                ConvertTradeStateToString_Displayed(TradeState.Generated),
+                ConvertTradeStateToString_Displayed(TradeState.ModifiedNotGenerated),
+                ConvertTradeStateToString_Displayed(TradeState.Approved),
+                ConvertTradeStateToString_Displayed(TradeState.ApprovedCorrected),
+                ConvertTradeStateToString_Displayed(TradeState.Confirmed),
+                ConvertTradeStateToString_Displayed(TradeState.Submit),
+                ConvertTradeStateToString_Displayed(TradeState.Transmit),
+                ConvertTradeStateToString_Displayed(TradeState.Resubmit),
+                ConvertTradeStateToString_Displayed(TradeState.Failed_recovery),
+                ConvertTradeStateToString_Displayed(TradeState.Validated),
+                ConvertTradeStateToString_Displayed(TradeState.Agreed),
+                ConvertTradeStateToString_Displayed(TradeState.Completed),
+                ConvertTradeStateToString_Displayed(TradeState.ExecutedReadyToConfirm),
+                ConvertTradeStateToString_Displayed(TradeState.Submitted),
+                ConvertTradeStateToString_Displayed(TradeState.Matched),
+                ConvertTradeStateToString_Displayed(TradeState.Cloned),
+                ConvertTradeStateToString_Displayed(TradeState.Cancelled),
+                ConvertTradeStateToString_Displayed(TradeState.CancelledAndCloned),
+                ConvertTradeStateToString_Displayed(TradeState.SentOrPerformed),
+                ConvertTradeStateToString_Displayed(TradeState.CreatedAndSentOrPerformed),
+                ConvertTradeStateToString_Displayed(TradeState.TerminatedOrClosedOut),
+                ConvertTradeStateToString_Displayed(TradeState.CreatedAndTerminatedOrClosedOut)
             };
             return listTradeStates;
         }
@@ -89,13 +297,119 @@ namespace Norrizo.MwAccess.TradeVariability
                 case "Canceled": return TradeState.Canceled;
                 case "Affirmed": return TradeState.Affirmed;
                 case "Released": return TradeState.Released;
+                case "ST_Unknown": return TradeState.ST_Unknown;
+                case "ST_WaitingAnswerFromMarkitwire_First_Unknown": return TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown;
+                case "ST_WaitingAnswerFromMarkitwire_First_Withdrawn": return TradeState.ST_WaitingAnswerFromMarkitwire_First_Withdrawn;
+                case "ST_WaitingAnswerFromMarkitwire_Second_Confirmed": return TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed;
+                case "ST_WaitingAnswerFromMarkitwire_Second_Withdrawn": return TradeState.ST_WaitingAnswerFromMarkitwire_Second_Withdrawn;
+                case "ST_Confirmed_ThenModified_AndNotYetSentToMarkitwire": return TradeState.ST_Confirmed_ThenModified_AndNotYetSentToMarkitwire;
+                case "ST_DoneForTrading": return TradeState.ST_DoneForTrading;
+                case "ST_DoneForTrading_AcknowledgedModified": return TradeState.ST_DoneForTrading_AcknowledgedModified;
+                case "ST_Withdrawn_Announced": return TradeState.ST_Withdrawn_Announced;
+                case "ST_Withdrawn_Acknowledged": return TradeState.ST_Withdrawn_Acknowledged;
+                case "ST_Terminate_Announced": return TradeState.ST_Terminate_Announced;
+                case "ST_Terminated_Acknowledged": return TradeState.ST_Terminated_Acknowledged;
+                case "ST_Term_PwaitingMWAPI": return TradeState.ST_Term_PwaitingMWAPI;
+                case "ST_Term_UwaitingMWAPI": return TradeState.ST_Term_UwaitingMWAPI;
+                case "PRETRADE": return TradeState.PRETRADE;
+                case "Empty__": return TradeState.Empty__;
+                case "Deleting__": return TradeState.Deleting__;
+                case "Waiting": return TradeState.Waiting;
+                case "Checked": return TradeState.Checked;
+                case "Ready": return TradeState.Ready;
+                case "Downloaded": return TradeState.Downloaded;
+                case "Sent": return TradeState.Sent;
+                case "Processing": return TradeState.Processing;
+                case "Checking__": return TradeState.Checking__;
+                case "Doing__": return TradeState.Doing__;
+                case "Analyzing__": return TradeState.Analyzing__;
+                case "Created": return TradeState.Created;
+                case "ResultMatching": return TradeState.ResultMatching;
+                case "Error": return TradeState.Error;
+                case "Closed": return TradeState.Closed;
+                case "Displayed__Received_NotAccepted": return TradeState.Displayed__Received_NotAccepted;
+                case "UtsError__Received_NotAccepted": return TradeState.UtsError__Received_NotAccepted;
+                case "Displayed__NotReceived_Accepted": return TradeState.Displayed__NotReceived_Accepted;
+                case "UtsError__NotReceived_Accepted": return TradeState.UtsError__NotReceived_Accepted;
+                case "Displayed__NotReceived_NotAccepted": return TradeState.Displayed__NotReceived_NotAccepted;
+                case "Displayed__Received__Accepted__ErrorMessage": return TradeState.Displayed__Received__Accepted__ErrorMessage;
+                case "Displayed__Received__Accepted__WarningMessage": return TradeState.Displayed__Received__Accepted__WarningMessage;
+                case "Displayed__Received__Rejected": return TradeState.Displayed__Received__Rejected;
+                case "Displayed__Received__Accepted__PreAffirmed": return TradeState.Displayed__Received__Accepted__PreAffirmed;
+                case "UtsSuspend__NotReceived": return TradeState.UtsSuspend__NotReceived;
+                case "MarkitWire__PartiallyMatched": return TradeState.MarkitWire__PartiallyMatched;
+                case "Displayed__Received__Rejected__Notified": return TradeState.Displayed__Received__Rejected__Notified;
+                case "draft": return TradeState.draft;
+                case "new_locked": return TradeState.new_locked;
+                case "new_toSend": return TradeState.new_toSend;
+                case "new_sent": return TradeState.new_sent;
+                case "new_waiting": return TradeState.new_waiting;
+                case "new_done": return TradeState.new_done;
+                case "new_error": return TradeState.new_error;
+                case "new_reusable": return TradeState.new_reusable;
+                case "cp_locked": return TradeState.cp_locked;
+                case "cp_toSend": return TradeState.cp_toSend;
+                case "cp_waiting": return TradeState.cp_waiting;
+                case "cp_sent": return TradeState.cp_sent;
+                case "cp_done": return TradeState.cp_done;
+                case "cp_error": return TradeState.cp_error;
+                case "Accepted": return TradeState.Accepted;
+                case "New": return TradeState.New;
+                case "InventoryIncorrect": return TradeState.InventoryIncorrect;
+                case "Hidden": return TradeState.Hidden;
+                case "NoTrade": return TradeState.NoTrade;
+                case "Empty": return TradeState.Empty;
+                case "NotSendedToMarkitWire": return TradeState.NotSendedToMarkitWire;
+                case "SendToMarkitWire": return TradeState.SendToMarkitWire;
+                case "RegisteredInMwAccess": return TradeState.RegisteredInMwAccess;
+                case "HasAnError": return TradeState.HasAnError;
+                case "GivenUpByMarkitWire": return TradeState.GivenUpByMarkitWire;
+                case "CancelationBlockedByMarkitWire": return TradeState.CancelationBlockedByMarkitWire;
+                case "ToBeReasked": return TradeState.ToBeReasked;
+                case "ReadyForRequoting": return TradeState.ReadyForRequoting;
+                case "ErrorWithRequoting": return TradeState.ErrorWithRequoting;
+                case "TradeEnteredByUser": return TradeState.TradeEnteredByUser;
+                case "ToBeRequested": return TradeState.ToBeRequested;
+                case "InputVerifiedSubmitted": return TradeState.InputVerifiedSubmitted;
+                case "InputVerifiedParsedServer": return TradeState.InputVerifiedParsedServer;
+                case "ConfirmationReceivedServer": return TradeState.ConfirmationReceivedServer;
+                case "ConfirmationSuppliedVoid": return TradeState.ConfirmationSuppliedVoid;
+                case "MARKET_CONFIRMED": return TradeState.MARKET_CONFIRMED;
+                case "LOCKED_CNFIRMED": return TradeState.LOCKED_CNFIRMED;
+                case "REJECTED": return TradeState.REJECTED;
+                case "CANCELLED": return TradeState.CANCELLED;
+                case "Valid": return TradeState.Valid;
+                case "Generated": return TradeState.Generated;
+                case "ModifiedNotGenerated": return TradeState.ModifiedNotGenerated;
+                case "Approved": return TradeState.Approved;
+                case "ApprovedCorrected": return TradeState.ApprovedCorrected;
+                case "Confirmed": return TradeState.Confirmed;
+                case "Submit": return TradeState.Submit;
+                case "Transmit": return TradeState.Transmit;
+                case "Resubmit": return TradeState.Resubmit;
+                case "Failed_recovery": return TradeState.Failed_recovery;
+                case "Validated": return TradeState.Validated;
+                case "Agreed": return TradeState.Agreed;
+                case "Completed": return TradeState.Completed;
+                case "ExecutedReadyToConfirm": return TradeState.ExecutedReadyToConfirm;
+                case "Submitted": return TradeState.Submitted;
+                case "Matched": return TradeState.Matched;
+                case "Cloned": return TradeState.Cloned;
+                case "Cancelled": return TradeState.Cancelled;
+                case "CancelledAndCloned": return TradeState.CancelledAndCloned;
+                case "SentOrPerformed": return TradeState.SentOrPerformed;
+                case "CreatedAndSentOrPerformed": return TradeState.CreatedAndSentOrPerformed;
+                case "TerminatedOrClosedOut": return TradeState.TerminatedOrClosedOut;
+                case "CreatedAndTerminatedOrClosedOut": return TradeState.CreatedAndTerminatedOrClosedOut;
                 default: throw new Exception("Unexpected string value for a TradeState (" + tradeStateString + ").");
             }
         }
 
         /// <summary>
         /// Several labels differ from the member names. For example, Saved_NeverSentYet shows as
-        /// "Saved" and AcceptedByBothParties shows as "Accepted".
+        /// "Saved" and AcceptedByBothParties shows as "Accepted". The appended states read as their
+        /// names; where that would repeat a label, ignoring case, a qualifier tells them apart
+        /// (Accepted is "Accepted (leg)", Error "In error", REJECTED "Rejected (set)").
         /// </summary>
         public static string ConvertTradeStateToString_Displayed(TradeState tradeState)
         {
@@ -119,6 +433,110 @@ namespace Norrizo.MwAccess.TradeVariability
                 case TradeState.Canceled: return "Canceled";
                 case TradeState.Affirmed: return "Affirmed";
                 case TradeState.Released: return "Released";
+                case TradeState.ST_Unknown: return "Unknown";
+                case TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown: return "Waiting MW answer (first, unknown)";
+                case TradeState.ST_WaitingAnswerFromMarkitwire_First_Withdrawn: return "Waiting MW answer (first, withdrawn)";
+                case TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed: return "Waiting MW answer (second, confirmed)";
+                case TradeState.ST_WaitingAnswerFromMarkitwire_Second_Withdrawn: return "Waiting MW answer (second, withdrawn)";
+                case TradeState.ST_Confirmed_ThenModified_AndNotYetSentToMarkitwire: return "Confirmed, modified, not sent yet";
+                case TradeState.ST_DoneForTrading: return "Done for trading";
+                case TradeState.ST_DoneForTrading_AcknowledgedModified: return "Done for trading (modification acknowledged)";
+                case TradeState.ST_Withdrawn_Announced: return "Withdrawal announced";
+                case TradeState.ST_Withdrawn_Acknowledged: return "Withdrawal acknowledged";
+                case TradeState.ST_Terminate_Announced: return "Termination announced";
+                case TradeState.ST_Terminated_Acknowledged: return "Termination acknowledged";
+                case TradeState.ST_Term_PwaitingMWAPI: return "Termination (P) waiting MW API";
+                case TradeState.ST_Term_UwaitingMWAPI: return "Termination (U) waiting MW API";
+                case TradeState.PRETRADE: return "Pre-trade";
+                case TradeState.Empty__: return "Empty...";
+                case TradeState.Deleting__: return "Deleting...";
+                case TradeState.Waiting: return "Waiting";
+                case TradeState.Checked: return "Checked";
+                case TradeState.Ready: return "Ready";
+                case TradeState.Downloaded: return "Downloaded";
+                case TradeState.Sent: return "Sent";
+                case TradeState.Processing: return "Processing";
+                case TradeState.Checking__: return "Checking...";
+                case TradeState.Doing__: return "Doing...";
+                case TradeState.Analyzing__: return "Analyzing...";
+                case TradeState.Created: return "Created";
+                case TradeState.ResultMatching: return "Result matching";
+                case TradeState.Error: return "In error";
+                case TradeState.Closed: return "Closed";
+                case TradeState.Displayed__Received_NotAccepted: return "Received, not accepted";
+                case TradeState.UtsError__Received_NotAccepted: return "Error: received, not accepted";
+                case TradeState.Displayed__NotReceived_Accepted: return "Not received, accepted";
+                case TradeState.UtsError__NotReceived_Accepted: return "Error: not received, accepted";
+                case TradeState.Displayed__NotReceived_NotAccepted: return "Not received, not accepted";
+                case TradeState.Displayed__Received__Accepted__ErrorMessage: return "Received, accepted, error message";
+                case TradeState.Displayed__Received__Accepted__WarningMessage: return "Received, accepted, warning message";
+                case TradeState.Displayed__Received__Rejected: return "Received, rejected";
+                case TradeState.Displayed__Received__Accepted__PreAffirmed: return "Received, accepted, pre-affirmed";
+                case TradeState.UtsSuspend__NotReceived: return "Suspended: not received";
+                case TradeState.MarkitWire__PartiallyMatched: return "MarkitWire: partially matched";
+                case TradeState.Displayed__Received__Rejected__Notified: return "Received, rejected, notified";
+                case TradeState.draft: return "Draft";
+                case TradeState.new_locked: return "New (locked)";
+                case TradeState.new_toSend: return "New (to send)";
+                case TradeState.new_sent: return "New (sent)";
+                case TradeState.new_waiting: return "New (waiting)";
+                case TradeState.new_done: return "New (done)";
+                case TradeState.new_error: return "New (error)";
+                case TradeState.new_reusable: return "New (reusable)";
+                case TradeState.cp_locked: return "CP (locked)";
+                case TradeState.cp_toSend: return "CP (to send)";
+                case TradeState.cp_waiting: return "CP (waiting)";
+                case TradeState.cp_sent: return "CP (sent)";
+                case TradeState.cp_done: return "CP (done)";
+                case TradeState.cp_error: return "CP (error)";
+                case TradeState.Accepted: return "Accepted (leg)";
+                case TradeState.New: return "New";
+                case TradeState.InventoryIncorrect: return "Inventory incorrect";
+                case TradeState.Hidden: return "Hidden";
+                case TradeState.NoTrade: return "No trade";
+                case TradeState.Empty: return "Empty";
+                case TradeState.NotSendedToMarkitWire: return "Not sent to MarkitWire";
+                case TradeState.SendToMarkitWire: return "Send to MarkitWire";
+                case TradeState.RegisteredInMwAccess: return "Registered in MwAccess";
+                case TradeState.HasAnError: return "Has an error";
+                case TradeState.GivenUpByMarkitWire: return "Given up by MarkitWire";
+                case TradeState.CancelationBlockedByMarkitWire: return "Cancelation blocked by MarkitWire";
+                case TradeState.ToBeReasked: return "To be reasked";
+                case TradeState.ReadyForRequoting: return "Ready for requoting";
+                case TradeState.ErrorWithRequoting: return "Error with requoting";
+                case TradeState.TradeEnteredByUser: return "Trade entered by user";
+                case TradeState.ToBeRequested: return "To be requested";
+                case TradeState.InputVerifiedSubmitted: return "Input verified, submitted";
+                case TradeState.InputVerifiedParsedServer: return "Input verified, parsed by server";
+                case TradeState.ConfirmationReceivedServer: return "Confirmation received by server";
+                case TradeState.ConfirmationSuppliedVoid: return "Confirmation supplied void";
+                case TradeState.MARKET_CONFIRMED: return "Market confirmed";
+                case TradeState.LOCKED_CNFIRMED: return "Locked confirmed";
+                case TradeState.REJECTED: return "Rejected (set)";
+                case TradeState.CANCELLED: return "Cancelled (set)";
+                case TradeState.Valid: return "Valid";
+                case TradeState.Generated: return "Generated";
+                case TradeState.ModifiedNotGenerated: return "Modified (not generated)";
+                case TradeState.Approved: return "Approved";
+                case TradeState.ApprovedCorrected: return "Approved (corrected)";
+                case TradeState.Confirmed: return "Confirmed";
+                case TradeState.Submit: return "Submit";
+                case TradeState.Transmit: return "Transmit";
+                case TradeState.Resubmit: return "Resubmit";
+                case TradeState.Failed_recovery: return "Failed recovery";
+                case TradeState.Validated: return "Validated";
+                case TradeState.Agreed: return "Agreed";
+                case TradeState.Completed: return "Completed";
+                case TradeState.ExecutedReadyToConfirm: return "Executed, ready to confirm";
+                case TradeState.Submitted: return "Submitted";
+                case TradeState.Matched: return "Matched";
+                case TradeState.Cloned: return "Cloned";
+                case TradeState.Cancelled: return "Cancelled";
+                case TradeState.CancelledAndCloned: return "Cancelled and cloned";
+                case TradeState.SentOrPerformed: return "Sent or performed";
+                case TradeState.CreatedAndSentOrPerformed: return "Created and sent or performed";
+                case TradeState.TerminatedOrClosedOut: return "Terminated or closed out";
+                case TradeState.CreatedAndTerminatedOrClosedOut: return "Created and terminated or closed out";
                 default: throw new Exception("Unexpected string value for a TradeState (" + tradeState.ToString() + ").");
             }
         }
@@ -147,6 +565,110 @@ namespace Norrizo.MwAccess.TradeVariability
                 case "Canceled": return TradeState.Canceled;
                 case "Affirmed": return TradeState.Affirmed;
                 case "Released": return TradeState.Released;
+                case "Unknown": return TradeState.ST_Unknown;
+                case "Waiting MW answer (first, unknown)": return TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown;
+                case "Waiting MW answer (first, withdrawn)": return TradeState.ST_WaitingAnswerFromMarkitwire_First_Withdrawn;
+                case "Waiting MW answer (second, confirmed)": return TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed;
+                case "Waiting MW answer (second, withdrawn)": return TradeState.ST_WaitingAnswerFromMarkitwire_Second_Withdrawn;
+                case "Confirmed, modified, not sent yet": return TradeState.ST_Confirmed_ThenModified_AndNotYetSentToMarkitwire;
+                case "Done for trading": return TradeState.ST_DoneForTrading;
+                case "Done for trading (modification acknowledged)": return TradeState.ST_DoneForTrading_AcknowledgedModified;
+                case "Withdrawal announced": return TradeState.ST_Withdrawn_Announced;
+                case "Withdrawal acknowledged": return TradeState.ST_Withdrawn_Acknowledged;
+                case "Termination announced": return TradeState.ST_Terminate_Announced;
+                case "Termination acknowledged": return TradeState.ST_Terminated_Acknowledged;
+                case "Termination (P) waiting MW API": return TradeState.ST_Term_PwaitingMWAPI;
+                case "Termination (U) waiting MW API": return TradeState.ST_Term_UwaitingMWAPI;
+                case "Pre-trade": return TradeState.PRETRADE;
+                case "Empty...": return TradeState.Empty__;
+                case "Deleting...": return TradeState.Deleting__;
+                case "Waiting": return TradeState.Waiting;
+                case "Checked": return TradeState.Checked;
+                case "Ready": return TradeState.Ready;
+                case "Downloaded": return TradeState.Downloaded;
+                case "Sent": return TradeState.Sent;
+                case "Processing": return TradeState.Processing;
+                case "Checking...": return TradeState.Checking__;
+                case "Doing...": return TradeState.Doing__;
+                case "Analyzing...": return TradeState.Analyzing__;
+                case "Created": return TradeState.Created;
+                case "Result matching": return TradeState.ResultMatching;
+                case "In error": return TradeState.Error;
+                case "Closed": return TradeState.Closed;
+                case "Received, not accepted": return TradeState.Displayed__Received_NotAccepted;
+                case "Error: received, not accepted": return TradeState.UtsError__Received_NotAccepted;
+                case "Not received, accepted": return TradeState.Displayed__NotReceived_Accepted;
+                case "Error: not received, accepted": return TradeState.UtsError__NotReceived_Accepted;
+                case "Not received, not accepted": return TradeState.Displayed__NotReceived_NotAccepted;
+                case "Received, accepted, error message": return TradeState.Displayed__Received__Accepted__ErrorMessage;
+                case "Received, accepted, warning message": return TradeState.Displayed__Received__Accepted__WarningMessage;
+                case "Received, rejected": return TradeState.Displayed__Received__Rejected;
+                case "Received, accepted, pre-affirmed": return TradeState.Displayed__Received__Accepted__PreAffirmed;
+                case "Suspended: not received": return TradeState.UtsSuspend__NotReceived;
+                case "MarkitWire: partially matched": return TradeState.MarkitWire__PartiallyMatched;
+                case "Received, rejected, notified": return TradeState.Displayed__Received__Rejected__Notified;
+                case "Draft": return TradeState.draft;
+                case "New (locked)": return TradeState.new_locked;
+                case "New (to send)": return TradeState.new_toSend;
+                case "New (sent)": return TradeState.new_sent;
+                case "New (waiting)": return TradeState.new_waiting;
+                case "New (done)": return TradeState.new_done;
+                case "New (error)": return TradeState.new_error;
+                case "New (reusable)": return TradeState.new_reusable;
+                case "CP (locked)": return TradeState.cp_locked;
+                case "CP (to send)": return TradeState.cp_toSend;
+                case "CP (waiting)": return TradeState.cp_waiting;
+                case "CP (sent)": return TradeState.cp_sent;
+                case "CP (done)": return TradeState.cp_done;
+                case "CP (error)": return TradeState.cp_error;
+                case "Accepted (leg)": return TradeState.Accepted;
+                case "New": return TradeState.New;
+                case "Inventory incorrect": return TradeState.InventoryIncorrect;
+                case "Hidden": return TradeState.Hidden;
+                case "No trade": return TradeState.NoTrade;
+                case "Empty": return TradeState.Empty;
+                case "Not sent to MarkitWire": return TradeState.NotSendedToMarkitWire;
+                case "Send to MarkitWire": return TradeState.SendToMarkitWire;
+                case "Registered in MwAccess": return TradeState.RegisteredInMwAccess;
+                case "Has an error": return TradeState.HasAnError;
+                case "Given up by MarkitWire": return TradeState.GivenUpByMarkitWire;
+                case "Cancelation blocked by MarkitWire": return TradeState.CancelationBlockedByMarkitWire;
+                case "To be reasked": return TradeState.ToBeReasked;
+                case "Ready for requoting": return TradeState.ReadyForRequoting;
+                case "Error with requoting": return TradeState.ErrorWithRequoting;
+                case "Trade entered by user": return TradeState.TradeEnteredByUser;
+                case "To be requested": return TradeState.ToBeRequested;
+                case "Input verified, submitted": return TradeState.InputVerifiedSubmitted;
+                case "Input verified, parsed by server": return TradeState.InputVerifiedParsedServer;
+                case "Confirmation received by server": return TradeState.ConfirmationReceivedServer;
+                case "Confirmation supplied void": return TradeState.ConfirmationSuppliedVoid;
+                case "Market confirmed": return TradeState.MARKET_CONFIRMED;
+                case "Locked confirmed": return TradeState.LOCKED_CNFIRMED;
+                case "Rejected (set)": return TradeState.REJECTED;
+                case "Cancelled (set)": return TradeState.CANCELLED;
+                case "Valid": return TradeState.Valid;
+                case "Generated": return TradeState.Generated;
+                case "Modified (not generated)": return TradeState.ModifiedNotGenerated;
+                case "Approved": return TradeState.Approved;
+                case "Approved (corrected)": return TradeState.ApprovedCorrected;
+                case "Confirmed": return TradeState.Confirmed;
+                case "Submit": return TradeState.Submit;
+                case "Transmit": return TradeState.Transmit;
+                case "Resubmit": return TradeState.Resubmit;
+                case "Failed recovery": return TradeState.Failed_recovery;
+                case "Validated": return TradeState.Validated;
+                case "Agreed": return TradeState.Agreed;
+                case "Completed": return TradeState.Completed;
+                case "Executed, ready to confirm": return TradeState.ExecutedReadyToConfirm;
+                case "Submitted": return TradeState.Submitted;
+                case "Matched": return TradeState.Matched;
+                case "Cloned": return TradeState.Cloned;
+                case "Cancelled": return TradeState.Cancelled;
+                case "Cancelled and cloned": return TradeState.CancelledAndCloned;
+                case "Sent or performed": return TradeState.SentOrPerformed;
+                case "Created and sent or performed": return TradeState.CreatedAndSentOrPerformed;
+                case "Terminated or closed out": return TradeState.TerminatedOrClosedOut;
+                case "Created and terminated or closed out": return TradeState.CreatedAndTerminatedOrClosedOut;
                 default: throw new Exception("Unexpected string value for a TradeState (" + tradeStateString + ").");
             }
         }
@@ -175,6 +697,110 @@ namespace Norrizo.MwAccess.TradeVariability
                 case TradeState.Canceled: return TradeState.Canceled.ToString();
                 case TradeState.Affirmed: return TradeState.Affirmed.ToString();
                 case TradeState.Released: return TradeState.Released.ToString();
+                case TradeState.ST_Unknown: return TradeState.ST_Unknown.ToString();
+                case TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown: return TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown.ToString();
+                case TradeState.ST_WaitingAnswerFromMarkitwire_First_Withdrawn: return TradeState.ST_WaitingAnswerFromMarkitwire_First_Withdrawn.ToString();
+                case TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed: return TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed.ToString();
+                case TradeState.ST_WaitingAnswerFromMarkitwire_Second_Withdrawn: return TradeState.ST_WaitingAnswerFromMarkitwire_Second_Withdrawn.ToString();
+                case TradeState.ST_Confirmed_ThenModified_AndNotYetSentToMarkitwire: return TradeState.ST_Confirmed_ThenModified_AndNotYetSentToMarkitwire.ToString();
+                case TradeState.ST_DoneForTrading: return TradeState.ST_DoneForTrading.ToString();
+                case TradeState.ST_DoneForTrading_AcknowledgedModified: return TradeState.ST_DoneForTrading_AcknowledgedModified.ToString();
+                case TradeState.ST_Withdrawn_Announced: return TradeState.ST_Withdrawn_Announced.ToString();
+                case TradeState.ST_Withdrawn_Acknowledged: return TradeState.ST_Withdrawn_Acknowledged.ToString();
+                case TradeState.ST_Terminate_Announced: return TradeState.ST_Terminate_Announced.ToString();
+                case TradeState.ST_Terminated_Acknowledged: return TradeState.ST_Terminated_Acknowledged.ToString();
+                case TradeState.ST_Term_PwaitingMWAPI: return TradeState.ST_Term_PwaitingMWAPI.ToString();
+                case TradeState.ST_Term_UwaitingMWAPI: return TradeState.ST_Term_UwaitingMWAPI.ToString();
+                case TradeState.PRETRADE: return TradeState.PRETRADE.ToString();
+                case TradeState.Empty__: return TradeState.Empty__.ToString();
+                case TradeState.Deleting__: return TradeState.Deleting__.ToString();
+                case TradeState.Waiting: return TradeState.Waiting.ToString();
+                case TradeState.Checked: return TradeState.Checked.ToString();
+                case TradeState.Ready: return TradeState.Ready.ToString();
+                case TradeState.Downloaded: return TradeState.Downloaded.ToString();
+                case TradeState.Sent: return TradeState.Sent.ToString();
+                case TradeState.Processing: return TradeState.Processing.ToString();
+                case TradeState.Checking__: return TradeState.Checking__.ToString();
+                case TradeState.Doing__: return TradeState.Doing__.ToString();
+                case TradeState.Analyzing__: return TradeState.Analyzing__.ToString();
+                case TradeState.Created: return TradeState.Created.ToString();
+                case TradeState.ResultMatching: return TradeState.ResultMatching.ToString();
+                case TradeState.Error: return TradeState.Error.ToString();
+                case TradeState.Closed: return TradeState.Closed.ToString();
+                case TradeState.Displayed__Received_NotAccepted: return TradeState.Displayed__Received_NotAccepted.ToString();
+                case TradeState.UtsError__Received_NotAccepted: return TradeState.UtsError__Received_NotAccepted.ToString();
+                case TradeState.Displayed__NotReceived_Accepted: return TradeState.Displayed__NotReceived_Accepted.ToString();
+                case TradeState.UtsError__NotReceived_Accepted: return TradeState.UtsError__NotReceived_Accepted.ToString();
+                case TradeState.Displayed__NotReceived_NotAccepted: return TradeState.Displayed__NotReceived_NotAccepted.ToString();
+                case TradeState.Displayed__Received__Accepted__ErrorMessage: return TradeState.Displayed__Received__Accepted__ErrorMessage.ToString();
+                case TradeState.Displayed__Received__Accepted__WarningMessage: return TradeState.Displayed__Received__Accepted__WarningMessage.ToString();
+                case TradeState.Displayed__Received__Rejected: return TradeState.Displayed__Received__Rejected.ToString();
+                case TradeState.Displayed__Received__Accepted__PreAffirmed: return TradeState.Displayed__Received__Accepted__PreAffirmed.ToString();
+                case TradeState.UtsSuspend__NotReceived: return TradeState.UtsSuspend__NotReceived.ToString();
+                case TradeState.MarkitWire__PartiallyMatched: return TradeState.MarkitWire__PartiallyMatched.ToString();
+                case TradeState.Displayed__Received__Rejected__Notified: return TradeState.Displayed__Received__Rejected__Notified.ToString();
+                case TradeState.draft: return TradeState.draft.ToString();
+                case TradeState.new_locked: return TradeState.new_locked.ToString();
+                case TradeState.new_toSend: return TradeState.new_toSend.ToString();
+                case TradeState.new_sent: return TradeState.new_sent.ToString();
+                case TradeState.new_waiting: return TradeState.new_waiting.ToString();
+                case TradeState.new_done: return TradeState.new_done.ToString();
+                case TradeState.new_error: return TradeState.new_error.ToString();
+                case TradeState.new_reusable: return TradeState.new_reusable.ToString();
+                case TradeState.cp_locked: return TradeState.cp_locked.ToString();
+                case TradeState.cp_toSend: return TradeState.cp_toSend.ToString();
+                case TradeState.cp_waiting: return TradeState.cp_waiting.ToString();
+                case TradeState.cp_sent: return TradeState.cp_sent.ToString();
+                case TradeState.cp_done: return TradeState.cp_done.ToString();
+                case TradeState.cp_error: return TradeState.cp_error.ToString();
+                case TradeState.Accepted: return TradeState.Accepted.ToString();
+                case TradeState.New: return TradeState.New.ToString();
+                case TradeState.InventoryIncorrect: return TradeState.InventoryIncorrect.ToString();
+                case TradeState.Hidden: return TradeState.Hidden.ToString();
+                case TradeState.NoTrade: return TradeState.NoTrade.ToString();
+                case TradeState.Empty: return TradeState.Empty.ToString();
+                case TradeState.NotSendedToMarkitWire: return TradeState.NotSendedToMarkitWire.ToString();
+                case TradeState.SendToMarkitWire: return TradeState.SendToMarkitWire.ToString();
+                case TradeState.RegisteredInMwAccess: return TradeState.RegisteredInMwAccess.ToString();
+                case TradeState.HasAnError: return TradeState.HasAnError.ToString();
+                case TradeState.GivenUpByMarkitWire: return TradeState.GivenUpByMarkitWire.ToString();
+                case TradeState.CancelationBlockedByMarkitWire: return TradeState.CancelationBlockedByMarkitWire.ToString();
+                case TradeState.ToBeReasked: return TradeState.ToBeReasked.ToString();
+                case TradeState.ReadyForRequoting: return TradeState.ReadyForRequoting.ToString();
+                case TradeState.ErrorWithRequoting: return TradeState.ErrorWithRequoting.ToString();
+                case TradeState.TradeEnteredByUser: return TradeState.TradeEnteredByUser.ToString();
+                case TradeState.ToBeRequested: return TradeState.ToBeRequested.ToString();
+                case TradeState.InputVerifiedSubmitted: return TradeState.InputVerifiedSubmitted.ToString();
+                case TradeState.InputVerifiedParsedServer: return TradeState.InputVerifiedParsedServer.ToString();
+                case TradeState.ConfirmationReceivedServer: return TradeState.ConfirmationReceivedServer.ToString();
+                case TradeState.ConfirmationSuppliedVoid: return TradeState.ConfirmationSuppliedVoid.ToString();
+                case TradeState.MARKET_CONFIRMED: return TradeState.MARKET_CONFIRMED.ToString();
+                case TradeState.LOCKED_CNFIRMED: return TradeState.LOCKED_CNFIRMED.ToString();
+                case TradeState.REJECTED: return TradeState.REJECTED.ToString();
+                case TradeState.CANCELLED: return TradeState.CANCELLED.ToString();
+                case TradeState.Valid: return TradeState.Valid.ToString();
+                case TradeState.Generated: return TradeState.Generated.ToString();
+                case TradeState.ModifiedNotGenerated: return TradeState.ModifiedNotGenerated.ToString();
+                case TradeState.Approved: return TradeState.Approved.ToString();
+                case TradeState.ApprovedCorrected: return TradeState.ApprovedCorrected.ToString();
+                case TradeState.Confirmed: return TradeState.Confirmed.ToString();
+                case TradeState.Submit: return TradeState.Submit.ToString();
+                case TradeState.Transmit: return TradeState.Transmit.ToString();
+                case TradeState.Resubmit: return TradeState.Resubmit.ToString();
+                case TradeState.Failed_recovery: return TradeState.Failed_recovery.ToString();
+                case TradeState.Validated: return TradeState.Validated.ToString();
+                case TradeState.Agreed: return TradeState.Agreed.ToString();
+                case TradeState.Completed: return TradeState.Completed.ToString();
+                case TradeState.ExecutedReadyToConfirm: return TradeState.ExecutedReadyToConfirm.ToString();
+                case TradeState.Submitted: return TradeState.Submitted.ToString();
+                case TradeState.Matched: return TradeState.Matched.ToString();
+                case TradeState.Cloned: return TradeState.Cloned.ToString();
+                case TradeState.Cancelled: return TradeState.Cancelled.ToString();
+                case TradeState.CancelledAndCloned: return TradeState.CancelledAndCloned.ToString();
+                case TradeState.SentOrPerformed: return TradeState.SentOrPerformed.ToString();
+                case TradeState.CreatedAndSentOrPerformed: return TradeState.CreatedAndSentOrPerformed.ToString();
+                case TradeState.TerminatedOrClosedOut: return TradeState.TerminatedOrClosedOut.ToString();
+                case TradeState.CreatedAndTerminatedOrClosedOut: return TradeState.CreatedAndTerminatedOrClosedOut.ToString();
                 default: throw new Exception("Unexpected string value for a TradeState (" + tradeState.ToString() + ").");
             }
         }
@@ -200,7 +826,11 @@ namespace Norrizo.MwAccess.TradeVariability
         /// <summary>
         /// False means the trade may be edited. That covers states before sending, after rejection,
         /// withdrawal or correction, both error states and Affirmed. Sent, accepted, terminated,
-        /// canceled and released trades are locked.
+        /// canceled and released trades are locked. The appended states follow the same rule, and
+        /// where their callers show it, the callers: a state the server still saves or resends from
+        /// is editable, a state whose edits the rules refuse ("can not be changed once the trade has
+        /// been submitted") is locked, and the menu states are locked exactly where the menu bar
+        /// disables saving.
         /// </summary>
         public static bool ComputeIsReadOnlyFromTradeState(TradeState tradeState)
         {
@@ -213,7 +843,47 @@ namespace Norrizo.MwAccess.TradeVariability
                 || (tradeState == TradeState.Corrected)
                 || (tradeState == TradeState.Saved_NotSentAgain)
                 || (tradeState == TradeState.HasErrorAfterMarkitwireRegistering)
-                || (tradeState == TradeState.Affirmed))
+                || (tradeState == TradeState.Affirmed)
+                || (tradeState == TradeState.ST_Unknown)
+                || (tradeState == TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown)
+                || (tradeState == TradeState.ST_WaitingAnswerFromMarkitwire_First_Withdrawn)
+                || (tradeState == TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed)
+                || (tradeState == TradeState.ST_WaitingAnswerFromMarkitwire_Second_Withdrawn)
+                || (tradeState == TradeState.ST_Confirmed_ThenModified_AndNotYetSentToMarkitwire)
+                || (tradeState == TradeState.ST_Withdrawn_Announced)
+                || (tradeState == TradeState.ST_Withdrawn_Acknowledged)
+                || (tradeState == TradeState.PRETRADE)
+                || (tradeState == TradeState.Empty__)
+                || (tradeState == TradeState.Checked)
+                || (tradeState == TradeState.Ready)
+                || (tradeState == TradeState.Downloaded)
+                || (tradeState == TradeState.Created)
+                || (tradeState == TradeState.Error)
+                || (tradeState == TradeState.UtsError__Received_NotAccepted)
+                || (tradeState == TradeState.UtsError__NotReceived_Accepted)
+                || (tradeState == TradeState.draft)
+                || (tradeState == TradeState.new_toSend)
+                || (tradeState == TradeState.new_sent)
+                || (tradeState == TradeState.new_reusable)
+                || (tradeState == TradeState.cp_toSend)
+                || (tradeState == TradeState.Hidden)
+                || (tradeState == TradeState.NoTrade)
+                || (tradeState == TradeState.Empty)
+                || (tradeState == TradeState.NotSendedToMarkitWire)
+                || (tradeState == TradeState.RegisteredInMwAccess)
+                || (tradeState == TradeState.HasAnError)
+                || (tradeState == TradeState.GivenUpByMarkitWire)
+                || (tradeState == TradeState.CancelationBlockedByMarkitWire)
+                || (tradeState == TradeState.ToBeReasked)
+                || (tradeState == TradeState.ReadyForRequoting)
+                || (tradeState == TradeState.ErrorWithRequoting)
+                || (tradeState == TradeState.TradeEnteredByUser)
+                || (tradeState == TradeState.ToBeRequested)
+                || (tradeState == TradeState.Valid)
+                || (tradeState == TradeState.Generated)
+                || (tradeState == TradeState.ModifiedNotGenerated)
+                || (tradeState == TradeState.Approved)
+                || (tradeState == TradeState.ApprovedCorrected))
             {
                 return false;
             }
@@ -222,7 +892,71 @@ namespace Norrizo.MwAccess.TradeVariability
                 || (tradeState == TradeState.AcceptedByBothParties)
                 || (tradeState == TradeState.Terminated)
                 || (tradeState == TradeState.Canceled)
-                || (tradeState == TradeState.Released))
+                || (tradeState == TradeState.Released)
+                || (tradeState == TradeState.ST_DoneForTrading)
+                || (tradeState == TradeState.ST_DoneForTrading_AcknowledgedModified)
+                || (tradeState == TradeState.ST_Terminate_Announced)
+                || (tradeState == TradeState.ST_Terminated_Acknowledged)
+                || (tradeState == TradeState.ST_Term_PwaitingMWAPI)
+                || (tradeState == TradeState.ST_Term_UwaitingMWAPI)
+                || (tradeState == TradeState.Deleting__)
+                || (tradeState == TradeState.Waiting)
+                || (tradeState == TradeState.Sent)
+                || (tradeState == TradeState.Processing)
+                || (tradeState == TradeState.Checking__)
+                || (tradeState == TradeState.Doing__)
+                || (tradeState == TradeState.Analyzing__)
+                || (tradeState == TradeState.ResultMatching)
+                || (tradeState == TradeState.Closed)
+                || (tradeState == TradeState.Displayed__Received_NotAccepted)
+                || (tradeState == TradeState.Displayed__NotReceived_Accepted)
+                || (tradeState == TradeState.Displayed__NotReceived_NotAccepted)
+                || (tradeState == TradeState.Displayed__Received__Accepted__ErrorMessage)
+                || (tradeState == TradeState.Displayed__Received__Accepted__WarningMessage)
+                || (tradeState == TradeState.Displayed__Received__Rejected)
+                || (tradeState == TradeState.Displayed__Received__Accepted__PreAffirmed)
+                || (tradeState == TradeState.UtsSuspend__NotReceived)
+                || (tradeState == TradeState.MarkitWire__PartiallyMatched)
+                || (tradeState == TradeState.Displayed__Received__Rejected__Notified)
+                || (tradeState == TradeState.new_locked)
+                || (tradeState == TradeState.new_waiting)
+                || (tradeState == TradeState.new_done)
+                || (tradeState == TradeState.new_error)
+                || (tradeState == TradeState.cp_locked)
+                || (tradeState == TradeState.cp_waiting)
+                || (tradeState == TradeState.cp_sent)
+                || (tradeState == TradeState.cp_done)
+                || (tradeState == TradeState.cp_error)
+                || (tradeState == TradeState.Accepted)
+                || (tradeState == TradeState.New)
+                || (tradeState == TradeState.InventoryIncorrect)
+                || (tradeState == TradeState.SendToMarkitWire)
+                || (tradeState == TradeState.InputVerifiedSubmitted)
+                || (tradeState == TradeState.InputVerifiedParsedServer)
+                || (tradeState == TradeState.ConfirmationReceivedServer)
+                || (tradeState == TradeState.ConfirmationSuppliedVoid)
+                || (tradeState == TradeState.MARKET_CONFIRMED)
+                || (tradeState == TradeState.LOCKED_CNFIRMED)
+                || (tradeState == TradeState.REJECTED)
+                || (tradeState == TradeState.CANCELLED)
+                || (tradeState == TradeState.Confirmed)
+                || (tradeState == TradeState.Submit)
+                || (tradeState == TradeState.Transmit)
+                || (tradeState == TradeState.Resubmit)
+                || (tradeState == TradeState.Failed_recovery)
+                || (tradeState == TradeState.Validated)
+                || (tradeState == TradeState.Agreed)
+                || (tradeState == TradeState.Completed)
+                || (tradeState == TradeState.ExecutedReadyToConfirm)
+                || (tradeState == TradeState.Submitted)
+                || (tradeState == TradeState.Matched)
+                || (tradeState == TradeState.Cloned)
+                || (tradeState == TradeState.Cancelled)
+                || (tradeState == TradeState.CancelledAndCloned)
+                || (tradeState == TradeState.SentOrPerformed)
+                || (tradeState == TradeState.CreatedAndSentOrPerformed)
+                || (tradeState == TradeState.TerminatedOrClosedOut)
+                || (tradeState == TradeState.CreatedAndTerminatedOrClosedOut))
             {
                 return true;
             }
