@@ -10,6 +10,7 @@ using log4net;
 using System.Text;
 using System.Data;
 using System.Xml;
+using System.Xml.Serialization;
 
 #endregion
 
@@ -27,6 +28,7 @@ namespace Norrizo.MwAccess.MwAccessCommon
         public string Name;
         [DataMember]
         public string Version;
+        [XmlIgnore]
         public XmlDocument XmlDocument;
 
         [DataMember]

@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using Norrizo.MwAccess.MwAccessCommon;
+using Norrizo.MwAccess.TradeVariability;
+using Xunit;
+
+namespace MwAccess.Tests.Common
+{
+    public class TradeStatesTests
+    {
+        [Fact]
+        public void EveryTradeState_ConvertsToItsHiddenAndDisplayedStringsAndBack()
+        {
+            TradeState[] all = (TradeState[])Enum.GetValues(typeof(TradeState));
+            foreach (TradeState state in all)
+            {
+                string hidden = TradeStates.ConvertTradeStateToString_Hidden(state);
+                string displayed = TradeStates.ConvertTradeStateToString_Displayed(state);
+                Assert.Equal(state.ToString(), hidden);
+                Assert.Equal(state, TradeStates.ConvertStringToTradeState_Hidden(hidden));
+                Assert.Equal(state, TradeStates.ConvertStringToTradeState_Displayed(displayed));
+                Assert.Equal(displayed, TradeStates.ConvertHiddenToDisplayed(hidden));
+                Assert.Equal(hidden, TradeStates.ConvertDisplayedToHidden(displayed));
+                TradeStates.ComputeIsReadOnlyFromTradeState(state);
+            }
+
+            // The combo box lists: every state once, hidden and displayed at the same index.
+            string[] hiddenItems = TradeStates.GetItems_Hidden();
+            string[] displayedItems = TradeStates.GetItems_Displayed();
+            Assert.Equal(all.Select(s => s.ToString()).OrderBy(s => s), hiddenItems.OrderBy(s => s));
+            Assert.Equal(hiddenItems.Select(TradeStates.ConvertHiddenToDisplayed), displayedItems);
+            // Labels are compared case-insensitively by grid filters, so they must differ that way too.
+            Assert.Equal(displayedItems.Length, displayedItems.Distinct(StringComparer.OrdinalIgnoreCase).Count());
+        }
+
+        [Fact]
+        public void TextThatNamesNoState_IsRefused()
+        {
+            Assert.Throws<Exception>(() => TradeStates.ConvertStringToTradeState_Hidden("creating"));
+            Assert.Throws<Exception>(() => TradeStates.ConvertStringToTradeState_Hidden(null));
+            // A hidden name is not a label, nor the other way round.
+            Assert.Throws<Exception>(() => TradeStates.ConvertStringToTradeState_Displayed("Saved_NeverSentYet"));
+            Assert.Throws<Exception>(() => TradeStates.ConvertStringToTradeState_Hidden("Sent to Markitwire"));
+            Assert.Throws<Exception>(() => TradeStates.ComputeIsReadOnlyFromTradeState((TradeState)10000));
+        }
+
+        [Theory]
+        [InlineData("Active", "Accepted", "Pending", null, null, TradeState.PartiallyAccepted)]
+        [InlineData("Active", "Pending", "Pending", null, null, TradeState.SentToMarkitwire)]
+        [InlineData("Withdrawn", "Pending", "Requested Revision", null, null, TradeState.Rejected)]
+        [InlineData("Withdrawn", "Pending", "Pending", null, "Wrong notional", TradeState.Rejected)]
+        [InlineData("Withdrawn", "Pending", "Pending", null, null, TradeState.Withdrawn)]
+        [InlineData("Accepted", "Accepted", "Accepted", null, null, TradeState.AcceptedByBothParties)]
+        [InlineData("Terminated", null, null, null, null, TradeState.Terminated)]
+        public void MarkitwireDealState_MapsToTradeState(string dealState, string recipient1, string recipient2, string reason1, string reason2, TradeState expected)
+        {
+            Assert.Equal(expected, TradeStates.ConvertMwCodeToTradeState(dealState, recipient1, recipient2, reason1, reason2));
+        }
+
+        [Fact]
+        public void UnknownMarkitwireDealState_IsRefused()
+        {
+            Assert.Throws<Exception>(() => TradeStates.ConvertMwCodeToTradeState("Cancelled", null, null, null, null));
+            Assert.Throws<Exception>(() => TradeStates.ConvertMwCodeToTradeState(null, null, null, null, null));
+        }
+    }
+}
