@@ -12,8 +12,8 @@ namespace Norrizo.MwAccess.MarkitwireApiServiceProxy
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         /// <summary>
-        /// The timeout is passed on every Connect call. It is 500 when the setting is missing or
-        /// does not parse.
+        /// The timeout is passed on every Connect call. It is 500 when the setting is missing; a
+        /// value that does not parse throws when the class is first used.
         /// </summary>
         private static readonly int markitTimeOutInSecond = MarkitwireApiServiceProcess.ParseInt(MarkitwireApiServiceProcess.GetAppSetting("MarkitTimeOutInSecond", null))??500;
         

@@ -22,7 +22,8 @@ namespace Norrizo.MwAccess.MwAccessCommon
         [XmlIgnore]
         public XmlDocument Recipients;
         /// <summary>
-        /// Null when the trade folder holds no swdml.xml.
+        /// Null when the trade folder holds no swdml.xml. It stays on the client: no string form
+        /// carries it.
         /// </summary>
         [XmlIgnore]
         public XmlDocument Swdml;
@@ -46,13 +47,6 @@ namespace Norrizo.MwAccess.MwAccessCommon
         {
             get { return XmlDocumentStrings.ToText(Recipients); }
             set { Recipients = XmlDocumentStrings.FromText(value); }
-        }
-
-        [DataMember]
-        public string SwdmlString
-        {
-            get { return XmlDocumentStrings.ToText(Swdml); }
-            set { Swdml = XmlDocumentStrings.FromText(value); }
         }
 
         public TradePackage()
