@@ -347,16 +347,16 @@ namespace Norrizo.MwAccess.Client
 
 		/// <summary>
 		/// The handle to focus once dataRow is removed from rows: the row after it, or the one
-		/// before when it is the last one; with another row removed, the focus stays
-		/// (InvalidRowHandle means "no change").
+		/// before when it is the last one; -1 when no row is left or another row than the
+		/// focused one is removed (the focus then stays).
 		/// </summary>
 		public static int ComputeGridFocusedRowHandleDueToDelete(bool isTheRemovedTradeTheFocusedOne, DataRow dataRow, DataRowCollection rows)
 		{
 			if (!isTheRemovedTradeTheFocusedOne || dataRow == null)
-				return GridControl.InvalidRowHandle;
+				return -1;
 			int index = rows.IndexOf(dataRow);
-			if (index < 0)
-				return GridControl.InvalidRowHandle;
+			if (index < 0 || rows.Count <= 1)
+				return -1;
 			return index < rows.Count - 1 ? index : index - 1;
 		}
 
