@@ -18,10 +18,10 @@ namespace Norrizo.MwAccess.DataSetFactory
             this.Table<TradeEquitySwapDataTable>();
             this.Table<TradeDivSwapDataTable>();
             this.Table<TradeVarSwapDataTable>();
-            this.Relation("FK_Trade_TradeOption", "Trade", "BrokerSpecificIntradayTradeId", "TradeOption", "BrokerSpecificIntradayTradeId");
-            this.Relation("FK_Trade_TradeEquitySwap", "Trade", "BrokerSpecificIntradayTradeId", "TradeEquitySwap", "BrokerSpecificIntradayTradeId");
-            this.Relation("FK_Trade_TradeDivSwap", "Trade", "BrokerSpecificIntradayTradeId", "TradeDivSwap", "BrokerSpecificIntradayTradeId");
-            this.Relation("FK_Trade_TradeVarSwap", "Trade", "BrokerSpecificIntradayTradeId", "TradeVarSwap", "BrokerSpecificIntradayTradeId");
+            this.Relation("TradeOption__Trade", "Trade", "BrokerSpecificIntradayTradeId", "TradeOption", "BrokerSpecificIntradayTradeId");
+            this.Relation("TradeEquitySwap__Trade", "Trade", "BrokerSpecificIntradayTradeId", "TradeEquitySwap", "BrokerSpecificIntradayTradeId");
+            this.Relation("TradeDivSwap__Trade", "Trade", "BrokerSpecificIntradayTradeId", "TradeDivSwap", "BrokerSpecificIntradayTradeId");
+            this.Relation("TradeVarSwap__Trade", "Trade", "BrokerSpecificIntradayTradeId", "TradeVarSwap", "BrokerSpecificIntradayTradeId");
             this.Tables["TradeOption"].Columns["Id"].Expression = "Parent.Id";
             this.Tables["TradeOption"].Columns["TradeState"].Expression = "Parent.TradeState";
             this.Tables["TradeEquitySwap"].Columns["Id"].Expression = "Parent.Id";
@@ -58,10 +58,10 @@ namespace Norrizo.MwAccess.DataSetFactory
             public int BrokerSpecificIntradayTradeId { get => this.Get<int>("BrokerSpecificIntradayTradeId"); set => this.Set("BrokerSpecificIntradayTradeId", value); }
             public int Id { get => this.Get<int>("Id"); set => this.Set("Id", value); }
             public string TradeState { get => this.Get<string>("TradeState"); set => this.Set("TradeState", value); }
-            public TradeOptionRow[] GetTradeOptionRows() => this.Children<TradeOptionRow>("FK_Trade_TradeOption");
-            public TradeEquitySwapRow[] GetTradeEquitySwapRows() => this.Children<TradeEquitySwapRow>("FK_Trade_TradeEquitySwap");
-            public TradeDivSwapRow[] GetTradeDivSwapRows() => this.Children<TradeDivSwapRow>("FK_Trade_TradeDivSwap");
-            public TradeVarSwapRow[] GetTradeVarSwapRows() => this.Children<TradeVarSwapRow>("FK_Trade_TradeVarSwap");
+            public TradeOptionRow[] GetTradeOptionRows() => this.Children<TradeOptionRow>("TradeOption__Trade");
+            public TradeEquitySwapRow[] GetTradeEquitySwapRows() => this.Children<TradeEquitySwapRow>("TradeEquitySwap__Trade");
+            public TradeDivSwapRow[] GetTradeDivSwapRows() => this.Children<TradeDivSwapRow>("TradeDivSwap__Trade");
+            public TradeVarSwapRow[] GetTradeVarSwapRows() => this.Children<TradeVarSwapRow>("TradeVarSwap__Trade");
         }
 
         public class TradeOptionDataTable : TypedTable<TradeOptionRow>
@@ -198,7 +198,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public bool IsFXNull() => this.Null("FX");
             public void SetFXNull() => this.SetNull("FX");
             public void SetPaymentAmountNull() => this.SetNull("PaymentAmount");
-            public TradeRow TradeRow { get => this.Parent<TradeRow>("FK_Trade_TradeOption"); set => this.SetParent("FK_Trade_TradeOption", value); }
+            public TradeRow TradeRow { get => this.Parent<TradeRow>("TradeOption__Trade"); set => this.SetParent("TradeOption__Trade", value); }
         }
 
         public class TradeEquitySwapDataTable : TypedTable<TradeEquitySwapRow>
@@ -251,7 +251,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public void SetInitialPriceNull() => this.SetNull("InitialPrice");
             public bool IsTenorNull() => this.Null("Tenor");
             public void SetTenorNull() => this.SetNull("Tenor");
-            public TradeRow TradeRow { get => this.Parent<TradeRow>("FK_Trade_TradeEquitySwap"); set => this.SetParent("FK_Trade_TradeEquitySwap", value); }
+            public TradeRow TradeRow { get => this.Parent<TradeRow>("TradeEquitySwap__Trade"); set => this.SetParent("TradeEquitySwap__Trade", value); }
         }
 
         public class TradeDivSwapDataTable : TypedTable<TradeDivSwapRow>
@@ -305,7 +305,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public void SetNumberOfYearsNull() => this.SetNull("NumberOfYears");
             public void SetStartOnNull() => this.SetNull("StartOn");
             public void SetEndOnNull() => this.SetNull("EndOn");
-            public TradeRow TradeRow { get => this.Parent<TradeRow>("FK_Trade_TradeDivSwap"); set => this.SetParent("FK_Trade_TradeDivSwap", value); }
+            public TradeRow TradeRow { get => this.Parent<TradeRow>("TradeDivSwap__Trade"); set => this.SetParent("TradeDivSwap__Trade", value); }
         }
 
         public class TradeVarSwapDataTable : TypedTable<TradeVarSwapRow>
@@ -368,7 +368,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public void SetVegaNotionalNull() => this.SetNull("VegaNotional");
             public bool IsVolatilityStrikeNull() => this.Null("VolatilityStrike");
             public void SetVolatilityStrikeNull() => this.SetNull("VolatilityStrike");
-            public TradeRow TradeRow { get => this.Parent<TradeRow>("FK_Trade_TradeVarSwap"); set => this.SetParent("FK_Trade_TradeVarSwap", value); }
+            public TradeRow TradeRow { get => this.Parent<TradeRow>("TradeVarSwap__Trade"); set => this.SetParent("TradeVarSwap__Trade", value); }
         }
     }
 }

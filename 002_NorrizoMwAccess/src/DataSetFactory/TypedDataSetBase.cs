@@ -14,7 +14,6 @@ namespace Norrizo.MwAccess.DataSetFactory
         protected TypedDataSetBase()
         {
             this.DataSetName = this.GetType().Name;
-            this.Prefix = "";
             this.Locale = System.Globalization.CultureInfo.InvariantCulture;
             this.EnforceConstraints = true;
             this.BeginInit();
@@ -48,13 +47,6 @@ namespace Norrizo.MwAccess.DataSetFactory
             DataColumn[] parents = parentColumns.Split(',').Select(c => parent.Columns[c.Trim()]).ToArray();
             DataColumn[] children = childColumns.Split(',').Select(c => child.Columns[c.Trim()]).ToArray();
             this.Relations.Add(new DataRelation(name, parents, children, createConstraints));
-        }
-
-        public override DataSet Clone()
-        {
-            DataSet clone = base.Clone();
-            clone.EnforceConstraints = this.EnforceConstraints;
-            return clone;
         }
     }
 
