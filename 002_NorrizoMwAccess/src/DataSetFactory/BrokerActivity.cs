@@ -3,7 +3,11 @@ namespace Norrizo.MwAccess.DataSetFactory
     using System;
     using System.Data;
 
-    public partial class BrokerActivity : TypedDataSetBase
+    /// <summary>
+    /// The login's brokerage firm, its brokers and the favourite recipient of each trader (file version
+    /// BrokerActivity).
+    /// </summary>
+    public class BrokerActivity : TypedDataSetBase
     {
         public BrokerDataTable Broker => this.Get<BrokerDataTable>("Broker");
         public BrokerageFirmDataTable BrokerageFirm => this.Get<BrokerageFirmDataTable>("BrokerageFirm");

@@ -3,7 +3,11 @@ namespace Norrizo.MwAccess.DataSetFactory
     using System;
     using System.Data;
 
-    public partial class BrokerTraderLink : TypedDataSetBase
+    /// <summary>
+    /// The banks, recipients and bank legal entities each login works with. Server only; saved under
+    /// file version TraderActivity.
+    /// </summary>
+    public class BrokerTraderLink : TypedDataSetBase
     {
         public MwAccessLogin_BankDataTable MwAccessLogin_Bank => this.Get<MwAccessLogin_BankDataTable>("MwAccessLogin_Bank");
         public MwAccessLogin_RecipientDataTable MwAccessLogin_Recipient => this.Get<MwAccessLogin_RecipientDataTable>("MwAccessLogin_Recipient");

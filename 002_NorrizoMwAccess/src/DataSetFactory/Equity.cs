@@ -3,7 +3,11 @@ namespace Norrizo.MwAccess.DataSetFactory
     using System;
     using System.Data;
 
-    public partial class Equity : TypedDataSetBase
+    /// <summary>
+    /// The underlyings of equity derivatives with their exchange, the exchange's holidays, the index
+    /// futures and the business centers (the client's underlying data set "Equity").
+    /// </summary>
+    public class Equity : TypedDataSetBase
     {
         public AreaDataTable Area => this.Get<AreaDataTable>("Area");
         public CurrencyDataTable Currency => this.Get<CurrencyDataTable>("Currency");
@@ -28,7 +32,6 @@ namespace Norrizo.MwAccess.DataSetFactory
             this.Table<ShareDataTable>();
             this.Relation("FK_Area_Exchange", "Area", "Code", "Exchange", "AreaCode");
             this.Relation("FK_Currency_Exchange", "Currency", "Code", "Exchange", "CurrencyCode");
-            this.Relation("FK_BusinessCenter_Exchange", "BusinessCenter", "Code", "Exchange", "BusinessCenterCode");
             this.Relation("FK_Exchange_Holiday", "Exchange", "Code", "Holiday", "ExchangeCode");
             this.Relation("FK_Exchange_Underlying", "Exchange", "Code", "Underlying", "ExchangeCode");
             this.Relation("FK_Underlying_Index", "Underlying", "ReutersCode", "Index", "ReutersCode");
@@ -132,8 +135,8 @@ namespace Norrizo.MwAccess.DataSetFactory
             public string ExpiryDirectionIfHoliday { get => this.Get<string>("ExpiryDirectionIfHoliday"); set => this.Set("ExpiryDirectionIfHoliday", value); }
             public string ShareOptionExpiryDayInMonthCode { get => this.Get<string>("ShareOptionExpiryDayInMonthCode"); set => this.Set("ShareOptionExpiryDayInMonthCode", value); }
             public string IndexOptionExpiryDayInMonthCode { get => this.Get<string>("IndexOptionExpiryDayInMonthCode"); set => this.Set("IndexOptionExpiryDayInMonthCode", value); }
-            public AreaRow AreaRow { get => this.Parent<AreaRow>("FK_Area_Exchange"); set => this.SetParent("FK_Area_Exchange", value); }
-            public CurrencyRow CurrencyRow { get => this.Parent<CurrencyRow>("FK_Currency_Exchange"); set => this.SetParent("FK_Currency_Exchange", value); }
+            public AreaRow AreaRow => this.Parent<AreaRow>("FK_Area_Exchange");
+            public CurrencyRow CurrencyRow => this.Parent<CurrencyRow>("FK_Currency_Exchange");
             public HolidayRow[] GetHolidayRows() => this.Children<HolidayRow>("FK_Exchange_Holiday");
         }
 
@@ -155,7 +158,7 @@ namespace Norrizo.MwAccess.DataSetFactory
 
             public string ExchangeCode { get => this.Get<string>("ExchangeCode"); set => this.Set("ExchangeCode", value); }
             public string Date { get => this.Get<string>("Date"); set => this.Set("Date", value); }
-            public ExchangeRow ExchangeRow { get => this.Parent<ExchangeRow>("FK_Exchange_Holiday"); set => this.SetParent("FK_Exchange_Holiday", value); }
+            public ExchangeRow ExchangeRow => this.Parent<ExchangeRow>("FK_Exchange_Holiday");
         }
 
         public class UnderlyingDataTable : TypedTable<UnderlyingRow>
@@ -182,7 +185,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public string Isin { get => this.Get<string>("Isin"); set => this.Set("Isin", value); }
             public string ExchangeCode { get => this.Get<string>("ExchangeCode"); set => this.Set("ExchangeCode", value); }
             public bool IsIsinNull() => this.Null("Isin");
-            public ExchangeRow ExchangeRow { get => this.Parent<ExchangeRow>("FK_Exchange_Underlying"); set => this.SetParent("FK_Exchange_Underlying", value); }
+            public ExchangeRow ExchangeRow => this.Parent<ExchangeRow>("FK_Exchange_Underlying");
             public IndexRow[] GetIndexRows() => this.Children<IndexRow>("FK_Underlying_Index");
             public ShareRow[] GetShareRows() => this.Children<ShareRow>("FK_Underlying_Share");
         }
@@ -207,7 +210,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public string ReutersCode { get => this.Get<string>("ReutersCode"); set => this.Set("ReutersCode", value); }
             public decimal FuturePointValue { get => this.Get<decimal>("FuturePointValue"); set => this.Set("FuturePointValue", value); }
             public bool IsFuturePointValueNull() => this.Null("FuturePointValue");
-            public UnderlyingRow UnderlyingRow { get => this.Parent<UnderlyingRow>("FK_Underlying_Index"); set => this.SetParent("FK_Underlying_Index", value); }
+            public UnderlyingRow UnderlyingRow => this.Parent<UnderlyingRow>("FK_Underlying_Index");
             public IndexFutureRow[] GetIndexFutureRows() => this.Children<IndexFutureRow>("FK_Index_IndexFuture");
         }
 
@@ -232,7 +235,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public string ExpiryDate { get => this.Get<string>("ExpiryDate"); set => this.Set("ExpiryDate", value); }
             public bool IsExpiryDateNull() => this.Null("ExpiryDate");
             public void SetExpiryDateNull() => this.SetNull("ExpiryDate");
-            public IndexRow IndexRow { get => this.Parent<IndexRow>("FK_Index_IndexFuture"); set => this.SetParent("FK_Index_IndexFuture", value); }
+            public IndexRow IndexRow => this.Parent<IndexRow>("FK_Index_IndexFuture");
         }
 
         public class ShareDataTable : TypedTable<ShareRow>
@@ -252,7 +255,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             internal ShareRow(DataRowBuilder builder) : base(builder) { }
 
             public string ReutersCode { get => this.Get<string>("ReutersCode"); set => this.Set("ReutersCode", value); }
-            public UnderlyingRow UnderlyingRow { get => this.Parent<UnderlyingRow>("FK_Underlying_Share"); set => this.SetParent("FK_Underlying_Share", value); }
+            public UnderlyingRow UnderlyingRow => this.Parent<UnderlyingRow>("FK_Underlying_Share");
         }
     }
 }

@@ -3,7 +3,11 @@ namespace Norrizo.MwAccess.DataSetFactory
     using System;
     using System.Data;
 
-    public partial class InterestLegRate : TypedDataSetBase
+    /// <summary>
+    /// The day count fractions and floating rate indexes offered for an equity swap's interest leg,
+    /// by area and currency (file version InterestLegRate).
+    /// </summary>
+    public class InterestLegRate : TypedDataSetBase
     {
         public DayCountFractionSetDataTable DayCountFractionSet => this.Get<DayCountFractionSetDataTable>("DayCountFractionSet");
         public DayCountFractionSet_DayCountFractionDataTable DayCountFractionSet_DayCountFraction => this.Get<DayCountFractionSet_DayCountFractionDataTable>("DayCountFractionSet_DayCountFraction");
@@ -24,7 +28,6 @@ namespace Norrizo.MwAccess.DataSetFactory
             this.Table<Area_CurrencyDataTable>();
             this.Relation("FK_DayCountFractionSet_DayCountFractionSet_DayCountFraction", "DayCountFractionSet", "Code", "DayCountFractionSet_DayCountFraction", "DayCountFractionSetCode");
             this.Relation("FK_FloatingRateIndexSet_FloatingRateIndexSet_FloatingRateIndex", "FloatingRateIndexSet", "Code", "FloatingRateIndexSet_FloatingRateIndex", "FloatingRateIndexSetCode");
-            this.Relation("FK_FloatingRateIndex_FloatingRateIndexSet_FloatingRateIndex", "FloatingRateIndex", "Code", "FloatingRateIndexSet_FloatingRateIndex", "FloatingRateIndexCode");
             this.Relation("FK_DayCountFractionSet_Area", "DayCountFractionSet", "Code", "Area", "DayCountFractionSetCode");
             this.Relation("FK_Area_Area_Currency", "Area", "Code", "Area_Currency", "AreaCode");
             this.Relation("FK_FloatingRateIndexSet_Area_Currency", "FloatingRateIndexSet", "Code", "Area_Currency", "FloatingRateIndexSetCode");
@@ -150,7 +153,7 @@ namespace Norrizo.MwAccess.DataSetFactory
 
             public string Code { get => this.Get<string>("Code"); set => this.Set("Code", value); }
             public string DayCountFractionSetCode { get => this.Get<string>("DayCountFractionSetCode"); set => this.Set("DayCountFractionSetCode", value); }
-            public DayCountFractionSetRow DayCountFractionSetRow { get => this.Parent<DayCountFractionSetRow>("FK_DayCountFractionSet_Area"); set => this.SetParent("FK_DayCountFractionSet_Area", value); }
+            public DayCountFractionSetRow DayCountFractionSetRow => this.Parent<DayCountFractionSetRow>("FK_DayCountFractionSet_Area");
             public Area_CurrencyRow[] GetArea_CurrencyRows() => this.Children<Area_CurrencyRow>("FK_Area_Area_Currency");
         }
 
@@ -175,7 +178,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public string AreaCode { get => this.Get<string>("AreaCode"); set => this.Set("AreaCode", value); }
             public string CurrencyCode { get => this.Get<string>("CurrencyCode"); set => this.Set("CurrencyCode", value); }
             public string FloatingRateIndexSetCode { get => this.Get<string>("FloatingRateIndexSetCode"); set => this.Set("FloatingRateIndexSetCode", value); }
-            public FloatingRateIndexSetRow FloatingRateIndexSetRowParent { get => this.Parent<FloatingRateIndexSetRow>("FK_FloatingRateIndexSet_Area_Currency"); set => this.SetParent("FK_FloatingRateIndexSet_Area_Currency", value); }
+            public FloatingRateIndexSetRow FloatingRateIndexSetRowParent => this.Parent<FloatingRateIndexSetRow>("FK_FloatingRateIndexSet_Area_Currency");
         }
     }
 }

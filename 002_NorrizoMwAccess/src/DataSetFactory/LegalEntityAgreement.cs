@@ -3,7 +3,11 @@ namespace Norrizo.MwAccess.DataSetFactory
     using System;
     using System.Data;
 
-    public partial class LegalEntityAgreement : TypedDataSetBase
+    /// <summary>
+    /// The master agreements of each derivative and area, the document types they allow, and the
+    /// agreements signed between two legal entities (file version LegalEntityAgreement).
+    /// </summary>
+    public class LegalEntityAgreement : TypedDataSetBase
     {
         public LegalEntityDataTable LegalEntity => this.Get<LegalEntityDataTable>("LegalEntity");
         public ProductTypeDataTable ProductType => this.Get<ProductTypeDataTable>("ProductType");
@@ -128,7 +132,7 @@ namespace Norrizo.MwAccess.DataSetFactory
 
             public string DerivativeCode { get => this.Get<string>("DerivativeCode"); set => this.Set("DerivativeCode", value); }
             public string AreaCode { get => this.Get<string>("AreaCode"); set => this.Set("AreaCode", value); }
-            public DerivativeRow DerivativeRow { get => this.Parent<DerivativeRow>("FK_Derivative_Derivative_Area"); set => this.SetParent("FK_Derivative_Derivative_Area", value); }
+            public DerivativeRow DerivativeRow => this.Parent<DerivativeRow>("FK_Derivative_Derivative_Area");
             public MasterAgreement_Derivative_AreaRow[] GetMasterAgreement_Derivative_AreaRows() => this.Children<MasterAgreement_Derivative_AreaRow>("FK_Derivative_Area_MasterAgreement_Derivative_Area");
         }
 
@@ -179,8 +183,8 @@ namespace Norrizo.MwAccess.DataSetFactory
             public string DerivativeCode { get => this.Get<string>("DerivativeCode"); set => this.Set("DerivativeCode", value); }
             public string AreaCode { get => this.Get<string>("AreaCode"); set => this.Set("AreaCode", value); }
             public string MasterAgreementVersion { get => this.Get<string>("MasterAgreementVersion"); set => this.Set("MasterAgreementVersion", value); }
-            public MasterAgreementRow MasterAgreementRowParent { get => this.Parent<MasterAgreementRow>("FK_MasterAgreement_MasterAgreement_Derivative_Area"); set => this.SetParent("FK_MasterAgreement_MasterAgreement_Derivative_Area", value); }
-            public Derivative_AreaRow Derivative_AreaRowParent { get => this.Parent<Derivative_AreaRow>("FK_Derivative_Area_MasterAgreement_Derivative_Area"); set => this.SetParent("FK_Derivative_Area_MasterAgreement_Derivative_Area", value); }
+            public MasterAgreementRow MasterAgreementRowParent => this.Parent<MasterAgreementRow>("FK_MasterAgreement_MasterAgreement_Derivative_Area");
+            public Derivative_AreaRow Derivative_AreaRowParent => this.Parent<Derivative_AreaRow>("FK_Derivative_Area_MasterAgreement_Derivative_Area");
             public DocumentTypeRow[] GetDocumentTypeRows() => this.Children<DocumentTypeRow>("FK_MasterAgreement_Derivative_Area_DocumentType");
         }
 
@@ -299,7 +303,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public string DerivativeCode { get => this.Get<string>("DerivativeCode"); set => this.Set("DerivativeCode", value); }
             public string MasterAgreementVersion { get => this.Get<string>("MasterAgreementVersion"); set => this.Set("MasterAgreementVersion", value); }
             public string AreaCode { get => this.Get<string>("AreaCode"); set => this.Set("AreaCode", value); }
-            public SignedAgreementRow SignedAgreementRowParent { get => this.Parent<SignedAgreementRow>("FK_SignedAgreement_SignedAgreement_Area"); set => this.SetParent("FK_SignedAgreement_SignedAgreement_Area", value); }
+            public SignedAgreementRow SignedAgreementRowParent => this.Parent<SignedAgreementRow>("FK_SignedAgreement_SignedAgreement_Area");
         }
     }
 }

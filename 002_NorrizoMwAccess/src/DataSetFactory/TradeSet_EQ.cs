@@ -3,7 +3,11 @@ namespace Norrizo.MwAccess.DataSetFactory
     using System;
     using System.Data;
 
-    public partial class TradeSet_EQ : TypedDataSetBase
+    /// <summary>
+    /// The equity strategies (derivative types) with their legs' default items, and the class, filter
+    /// and contents they are selected by (file version TradeSet).
+    /// </summary>
+    public class TradeSet_EQ : TypedDataSetBase
     {
         public DerivativeClassDataTable DerivativeClass => this.Get<DerivativeClassDataTable>("DerivativeClass");
         public FilterDataTable Filter => this.Get<FilterDataTable>("Filter");
@@ -22,9 +26,6 @@ namespace Norrizo.MwAccess.DataSetFactory
             this.Table<DerivativeTypeDataTable>();
             this.Table<DerivativeTypeLegDataTable>();
             this.Table<DerivativeTypeLegItemDataTable>();
-            this.Relation("FK_DerivativeClass_DerivativeType", "DerivativeClass", "Code", "DerivativeType", "DerivativeClassCode");
-            this.Relation("FK_Filter_DerivativeType", "Filter", "Code", "DerivativeType", "FilterCode");
-            this.Relation("FK_Contains_DerivativeType", "Contains", "Code", "DerivativeType", "ContainsCode");
             this.Relation("FK_PercentInput_DerivativeType", "PercentInput", "Code", "DerivativeType", "PercentInputCode");
             this.Relation("FK_DerivativeType_DerivativeTypeLeg", "DerivativeType", "Code", "DerivativeTypeLeg", "DerivativeTypeCode");
             this.Relation("FK_DerivativeTypeLeg_DerivativeTypeLegItem", "DerivativeTypeLeg", "DerivativeTypeCode,Id", "DerivativeTypeLegItem", "DerivativeTypeCode,DerivativeTypeLegId");
@@ -139,7 +140,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public string FilterCode { get => this.Get<string>("FilterCode"); set => this.Set("FilterCode", value); }
             public string ContainsCode { get => this.Get<string>("ContainsCode"); set => this.Set("ContainsCode", value); }
             public string PercentInputCode { get => this.Get<string>("PercentInputCode"); set => this.Set("PercentInputCode", value); }
-            public PercentInputRow PercentInputRow { get => this.Parent<PercentInputRow>("FK_PercentInput_DerivativeType"); set => this.SetParent("FK_PercentInput_DerivativeType", value); }
+            public PercentInputRow PercentInputRow => this.Parent<PercentInputRow>("FK_PercentInput_DerivativeType");
             public DerivativeTypeLegRow[] GetDerivativeTypeLegRows() => this.Children<DerivativeTypeLegRow>("FK_DerivativeType_DerivativeTypeLeg");
         }
 

@@ -3,7 +3,12 @@ namespace Norrizo.MwAccess.DataSetFactory
     using System;
     using System.Data;
 
-    public partial class TradeSet_EQ_DataSet : TypedDataSetBase
+    /// <summary>
+    /// The legs of one equity trade set as the client edits them: one Trade row per leg and the leg's
+    /// row in the table of its product, which shows the Trade row's leg Id and state. Stored as XML
+    /// in TradeSet.XmlTradeSetEqDataSet.
+    /// </summary>
+    public class TradeSet_EQ_DataSet : TypedDataSetBase
     {
         public TradeDataTable Trade => this.Get<TradeDataTable>("Trade");
         public TradeOptionDataTable TradeOption => this.Get<TradeOptionDataTable>("TradeOption");
@@ -198,7 +203,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public bool IsFXNull() => this.Null("FX");
             public void SetFXNull() => this.SetNull("FX");
             public void SetPaymentAmountNull() => this.SetNull("PaymentAmount");
-            public TradeRow TradeRow { get => this.Parent<TradeRow>("TradeOption__Trade"); set => this.SetParent("TradeOption__Trade", value); }
+            public TradeRow TradeRow => this.Parent<TradeRow>("TradeOption__Trade");
         }
 
         public class TradeEquitySwapDataTable : TypedTable<TradeEquitySwapRow>
@@ -216,6 +221,8 @@ namespace Norrizo.MwAccess.DataSetFactory
                 this.Column<long>("NumberOfUnits");
                 this.Column<decimal>("InitialPrice");
                 this.Column<string>("Tenor");
+                this.Column<DateTime>("EquityTerminationDate");
+                this.Column<bool>("PreventsUpdatePropagating");
                 this.Key("BrokerSpecificIntradayTradeId");
             }
             public DataColumn BrokerSpecificIntradayTradeIdColumn => this.Columns["BrokerSpecificIntradayTradeId"];
@@ -243,6 +250,8 @@ namespace Norrizo.MwAccess.DataSetFactory
             public long NumberOfUnits { get => this.Get<long>("NumberOfUnits"); set => this.Set("NumberOfUnits", value); }
             public decimal InitialPrice { get => this.Get<decimal>("InitialPrice"); set => this.Set("InitialPrice", value); }
             public string Tenor { get => this.Get<string>("Tenor"); set => this.Set("Tenor", value); }
+            public DateTime EquityTerminationDate { get => this.Get<DateTime>("EquityTerminationDate"); set => this.Set("EquityTerminationDate", value); }
+            public bool PreventsUpdatePropagating { get => this.Get<bool>("PreventsUpdatePropagating"); set => this.Set("PreventsUpdatePropagating", value); }
             public bool IsLegalEntityADirectionNull() => this.Null("LegalEntityADirection");
             public void SetLegalEntityADirectionNull() => this.SetNull("LegalEntityADirection");
             public bool IsNumberOfUnitsNull() => this.Null("NumberOfUnits");
@@ -251,7 +260,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public void SetInitialPriceNull() => this.SetNull("InitialPrice");
             public bool IsTenorNull() => this.Null("Tenor");
             public void SetTenorNull() => this.SetNull("Tenor");
-            public TradeRow TradeRow { get => this.Parent<TradeRow>("TradeEquitySwap__Trade"); set => this.SetParent("TradeEquitySwap__Trade", value); }
+            public TradeRow TradeRow => this.Parent<TradeRow>("TradeEquitySwap__Trade");
         }
 
         public class TradeDivSwapDataTable : TypedTable<TradeDivSwapRow>
@@ -270,6 +279,7 @@ namespace Norrizo.MwAccess.DataSetFactory
                 this.Column<long>("NumberOfYears");
                 this.Column<DateTime>("StartOn");
                 this.Column<DateTime>("EndOn");
+                this.Column<bool>("PreventsUpdatePropagating");
                 this.Key("BrokerSpecificIntradayTradeId");
             }
             public DataColumn BrokerSpecificIntradayTradeIdColumn => this.Columns["BrokerSpecificIntradayTradeId"];
@@ -297,6 +307,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public long NumberOfYears { get => this.Get<long>("NumberOfYears"); set => this.Set("NumberOfYears", value); }
             public DateTime StartOn { get => this.Get<DateTime>("StartOn"); set => this.Set("StartOn", value); }
             public DateTime EndOn { get => this.Get<DateTime>("EndOn"); set => this.Set("EndOn", value); }
+            public bool PreventsUpdatePropagating { get => this.Get<bool>("PreventsUpdatePropagating"); set => this.Set("PreventsUpdatePropagating", value); }
             public bool IsLegalEntityADirectionNull() => this.Null("LegalEntityADirection");
             public void SetLegalEntityADirectionNull() => this.SetNull("LegalEntityADirection");
             public bool IsNumberOfUnitsNull() => this.Null("NumberOfUnits");
@@ -305,7 +316,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public void SetNumberOfYearsNull() => this.SetNull("NumberOfYears");
             public void SetStartOnNull() => this.SetNull("StartOn");
             public void SetEndOnNull() => this.SetNull("EndOn");
-            public TradeRow TradeRow { get => this.Parent<TradeRow>("TradeDivSwap__Trade"); set => this.SetParent("TradeDivSwap__Trade", value); }
+            public TradeRow TradeRow => this.Parent<TradeRow>("TradeDivSwap__Trade");
         }
 
         public class TradeVarSwapDataTable : TypedTable<TradeVarSwapRow>
@@ -325,6 +336,7 @@ namespace Norrizo.MwAccess.DataSetFactory
                 this.Column<int>("ExpiryDateMonth");
                 this.Column<decimal>("VegaNotional");
                 this.Column<decimal>("VolatilityStrike");
+                this.Column<bool>("PreventsUpdatePropagating");
                 this.Key("BrokerSpecificIntradayTradeId");
             }
             public DataColumn BrokerSpecificIntradayTradeIdColumn => this.Columns["BrokerSpecificIntradayTradeId"];
@@ -356,6 +368,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public int ExpiryDateMonth { get => this.Get<int>("ExpiryDateMonth"); set => this.Set("ExpiryDateMonth", value); }
             public decimal VegaNotional { get => this.Get<decimal>("VegaNotional"); set => this.Set("VegaNotional", value); }
             public decimal VolatilityStrike { get => this.Get<decimal>("VolatilityStrike"); set => this.Set("VolatilityStrike", value); }
+            public bool PreventsUpdatePropagating { get => this.Get<bool>("PreventsUpdatePropagating"); set => this.Set("PreventsUpdatePropagating", value); }
             public bool IsLegalEntityADirectionNull() => this.Null("LegalEntityADirection");
             public void SetLegalEntityADirectionNull() => this.SetNull("LegalEntityADirection");
             public bool IsExpiryDateNull() => this.Null("ExpiryDate");
@@ -368,7 +381,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public void SetVegaNotionalNull() => this.SetNull("VegaNotional");
             public bool IsVolatilityStrikeNull() => this.Null("VolatilityStrike");
             public void SetVolatilityStrikeNull() => this.SetNull("VolatilityStrike");
-            public TradeRow TradeRow { get => this.Parent<TradeRow>("TradeVarSwap__Trade"); set => this.SetParent("TradeVarSwap__Trade", value); }
+            public TradeRow TradeRow => this.Parent<TradeRow>("TradeVarSwap__Trade");
         }
     }
 }

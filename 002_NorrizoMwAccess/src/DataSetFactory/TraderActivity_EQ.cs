@@ -3,7 +3,11 @@ namespace Norrizo.MwAccess.DataSetFactory
     using System;
     using System.Data;
 
-    public partial class TraderActivity_EQ : TypedDataSetBase
+    /// <summary>
+    /// The banks the brokers deal with: their recipients, traders and legal entities, and the product
+    /// types (file version TraderActivity). The server fills it from the database; the client caches it as XML.
+    /// </summary>
+    public class TraderActivity_EQ : TypedDataSetBase
     {
         public BankDataTable Bank => this.Get<BankDataTable>("Bank");
         public RecipientDataTable Recipient => this.Get<RecipientDataTable>("Recipient");
@@ -29,7 +33,6 @@ namespace Norrizo.MwAccess.DataSetFactory
             this.Relation("FK_Bank_Recipient", "Bank", "Code", "Recipient", "BankCode");
             this.Relation("FK_Bank_Bank_LegalEntity", "Bank", "Code", "Bank_LegalEntity", "BankCode");
             this.Relation("FK_LegalEntity_Bank_LegalEntity", "LegalEntity", "BIC", "Bank_LegalEntity", "LegalEntityBIC");
-            this.Relation("FK_Bank_Trader", "Bank", "Code", "Trader", "BankCode");
         }
 
         public class BankDataTable : TypedTable<BankRow>
@@ -82,7 +85,7 @@ namespace Norrizo.MwAccess.DataSetFactory
             public string Name { get => this.Get<string>("Name"); set => this.Set("Name", value); }
             public string RecipientTypeCode { get => this.Get<string>("RecipientTypeCode"); set => this.Set("RecipientTypeCode", value); }
             public DateTime NoDeletingUntil { get => this.Get<DateTime>("NoDeletingUntil"); set => this.Set("NoDeletingUntil", value); }
-            public BankRow BankRow { get => this.Parent<BankRow>("FK_Bank_Recipient"); set => this.SetParent("FK_Bank_Recipient", value); }
+            public BankRow BankRow => this.Parent<BankRow>("FK_Bank_Recipient");
         }
 
         public class LegalEntityDataTable : TypedTable<LegalEntityRow>
@@ -134,8 +137,8 @@ namespace Norrizo.MwAccess.DataSetFactory
             public string BankCode { get => this.Get<string>("BankCode"); set => this.Set("BankCode", value); }
             public string LegalEntityBIC { get => this.Get<string>("LegalEntityBIC"); set => this.Set("LegalEntityBIC", value); }
             public DateTime NoDeletingUntil { get => this.Get<DateTime>("NoDeletingUntil"); set => this.Set("NoDeletingUntil", value); }
-            public BankRow BankRow { get => this.Parent<BankRow>("FK_Bank_Bank_LegalEntity"); set => this.SetParent("FK_Bank_Bank_LegalEntity", value); }
-            public LegalEntityRow LegalEntityRow { get => this.Parent<LegalEntityRow>("FK_LegalEntity_Bank_LegalEntity"); set => this.SetParent("FK_LegalEntity_Bank_LegalEntity", value); }
+            public BankRow BankRow => this.Parent<BankRow>("FK_Bank_Bank_LegalEntity");
+            public LegalEntityRow LegalEntityRow => this.Parent<LegalEntityRow>("FK_LegalEntity_Bank_LegalEntity");
         }
 
         public class TraderDataTable : TypedTable<TraderRow>
@@ -157,7 +160,6 @@ namespace Norrizo.MwAccess.DataSetFactory
 
             public string BankCode { get => this.Get<string>("BankCode"); set => this.Set("BankCode", value); }
             public string Name { get => this.Get<string>("Name"); set => this.Set("Name", value); }
-            public BankRow BankRow { get => this.Parent<BankRow>("FK_Bank_Trader"); set => this.SetParent("FK_Bank_Trader", value); }
         }
 
         public class Trader_LegalEntityDataTable : TypedTable<Trader_LegalEntityRow>

@@ -14,8 +14,6 @@ namespace Norrizo.MwAccess.DataSetFactory
         protected TypedDataSetBase()
         {
             this.DataSetName = this.GetType().Name;
-            this.Locale = System.Globalization.CultureInfo.InvariantCulture;
-            this.EnforceConstraints = true;
             this.BeginInit();
             this.InitTables();
             this.EndInit();
@@ -69,16 +67,9 @@ namespace Norrizo.MwAccess.DataSetFactory
 
         protected abstract void InitColumns();
 
-        protected DataColumn Column(string name, Type type)
+        protected void Column<T>(string name)
         {
-            DataColumn column = new DataColumn(name, type, null, MappingType.Element);
-            this.Columns.Add(column);
-            return column;
-        }
-
-        protected DataColumn Column<T>(string name)
-        {
-            return this.Column(name, typeof(T));
+            this.Columns.Add(name, typeof(T));
         }
 
         /// <summary>Sets the primary key to the named columns.</summary>
@@ -182,11 +173,6 @@ namespace Norrizo.MwAccess.DataSetFactory
         protected T Parent<T>(string relation) where T : DataRow
         {
             return (T)this.GetParentRow(this.Table.ParentRelations[relation]);
-        }
-
-        protected void SetParent(string relation, DataRow parent)
-        {
-            this.SetParentRow(parent, this.Table.ParentRelations[relation]);
         }
 
         protected T[] Children<T>(string relation) where T : DataRow
