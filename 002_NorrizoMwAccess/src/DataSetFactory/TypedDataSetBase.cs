@@ -1,6 +1,8 @@
 namespace Norrizo.MwAccess.DataSetFactory
 {
     using System;
+    using System.Collections;
+    using System.Collections.Generic;
     using System.Data;
     using System.Linq;
     using System.Reflection;
@@ -49,10 +51,10 @@ namespace Norrizo.MwAccess.DataSetFactory
     }
 
     /// <summary>
-    /// Common part of the typed tables: a LINQ-enumerable table of TRow whose columns and primary key
-    /// are declared by the derived class.
+    /// Common part of the typed tables: a table of TRow whose columns and primary key are declared by
+    /// the derived class. It enumerates its rows as TRow, so LINQ applies to it directly.
     /// </summary>
-    public abstract class TypedTable<TRow> : TypedTableBase<TRow> where TRow : DataRow
+    public abstract class TypedTable<TRow> : DataTable, IEnumerable<TRow> where TRow : DataRow
     {
         private static readonly ConstructorInfo rowConstructor = typeof(TRow).GetConstructor(
             BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(DataRowBuilder) }, null);
@@ -91,6 +93,16 @@ namespace Norrizo.MwAccess.DataSetFactory
         public TRow this[int index]
         {
             get { return (TRow)this.Rows[index]; }
+        }
+
+        public IEnumerator<TRow> GetEnumerator()
+        {
+            return this.Rows.Cast<TRow>().GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return this.GetEnumerator();
         }
 
         protected TRow FindRow(params object[] keys)
