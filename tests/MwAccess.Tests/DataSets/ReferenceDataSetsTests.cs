@@ -2,15 +2,16 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Xml;
 using Norrizo.MwAccess.DataSetFactory;
+using Norrizo.MwAccess.MwAccessCommon;
 using Xunit;
 
 namespace MwAccess.Tests.DataSets
 {
     /// <summary>
-    /// The reference DataSets as the client gets them: the server's XML is saved to the cache file,
-    /// read back with constraints off and then checked by turning them on (LoginForm).
+    /// The reference DataSets as the client gets them: the server's DataSet travels zipped in an
+    /// XmlDocumentWithNameAndVersion, the client saves it to its cache file, reads it back with
+    /// constraints off and then checks them by turning them on (LoginForm).
     /// </summary>
     public class ReferenceDataSetsTests
     {
@@ -19,9 +20,11 @@ namespace MwAccess.Tests.DataSets
             string file = Path.Combine(Path.GetTempPath(), typeof(T).Name + "_" + Guid.NewGuid().ToString("N") + ".xml");
             try
             {
-                var document = new XmlDocument();
-                document.LoadXml(xml);
-                document.Save(file);
+                var loaded = new T { EnforceConstraints = false };
+                loaded.ReadXml(new StringReader(xml));
+                var sent = new XmlDocumentWithNameAndVersion(typeof(T).Name, "00000001", loaded);
+                var received = new XmlDocumentWithNameAndVersion { ZippedXml = sent.ZippedXml };
+                received.XmlDocument.Save(file);
                 var dataSet = new T();
                 dataSet.EnforceConstraints = false;
                 dataSet.ReadXml(file);
