@@ -52,9 +52,9 @@ namespace Norrizo.MwAccess.DataSetFactory
 
     /// <summary>
     /// Common part of the typed tables: a table of TRow whose columns and primary key are declared by
-    /// the derived class. It enumerates its rows as TRow, so LINQ applies to it directly.
+    /// the derived class. As a TypedTableBase it enumerates its rows as TRow, so LINQ applies to it directly.
     /// </summary>
-    public abstract class TypedTable<TRow> : DataTable, IEnumerable<TRow> where TRow : DataRow
+    public abstract class TypedTable<TRow> : TypedTableBase<TRow> where TRow : DataRow
     {
         private static readonly ConstructorInfo rowConstructor = typeof(TRow).GetConstructor(
             BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(DataRowBuilder) }, null);
@@ -93,16 +93,6 @@ namespace Norrizo.MwAccess.DataSetFactory
         public TRow this[int index]
         {
             get { return (TRow)this.Rows[index]; }
-        }
-
-        public IEnumerator<TRow> GetEnumerator()
-        {
-            return this.Rows.Cast<TRow>().GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return this.GetEnumerator();
         }
 
         protected TRow FindRow(params object[] keys)
