@@ -343,7 +343,7 @@ namespace DevExpress.XtraBars
                     if (dockControl != null)
                     {
                         dockControl.Controls.Add(bar.Strip);
-                        if (dock == DockStyle.Top || dock == DockStyle.Bottom) dockControl.Height = bar.Strip.PreferredSize.Height;
+                        if (dock == DockStyle.Top || dock == DockStyle.Bottom) dockControl.Height = Math.Max(dockControl.Height, 22);
                     }
                     else
                     {

@@ -51,10 +51,13 @@ namespace DevExpress.XtraEditors
             set
             {
                 text = value ?? "";
-                base.Text = allowHtmlString ? Regex.Replace(Regex.Replace(text, @"<br\s*/?>", "\n", RegexOptions.IgnoreCase), "<[^>]*>", "") : text;
+                base.Text = DisplayText;
                 FitHeight();
             }
         }
+
+        /// <summary>The text as shown: without its HTML tags when AllowHtmlString is set.</summary>
+        string DisplayText => allowHtmlString ? System.Net.WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(text, @"<br\s*/?>", "\n", RegexOptions.IgnoreCase), "<[^>]*>", "")) : text;
 
         public string ToolTip
         {
@@ -78,7 +81,7 @@ namespace DevExpress.XtraEditors
         {
             if (autoSizeMode != LabelAutoSizeMode.Vertical) return;
             SyncAppearance();
-            int height = TextRenderer.MeasureText(base.Text, Font, new Size(Math.Max(1, Width), int.MaxValue), TextFormatFlags.WordBreak).Height;
+            int height = TextRenderer.MeasureText(DisplayText, Font, new Size(Math.Max(1, Width), int.MaxValue), TextFormatFlags.WordBreak).Height;
             if (height != Height) Height = height;
         }
 
@@ -88,10 +91,23 @@ namespace DevExpress.XtraEditors
             FitHeight();
         }
 
+        /// <summary>Draws the image and the shown text (WinForms' Label would draw Text, tags included).</summary>
         protected override void OnPaint(PaintEventArgs e)
         {
             SyncAppearance();
-            base.OnPaint(e);
+            Rectangle bounds = new Rectangle(Padding.Left, Padding.Top, ClientSize.Width - Padding.Horizontal, ClientSize.Height - Padding.Vertical);
+            if (Image != null)
+            {
+                bool right = ImageAlign == ContentAlignment.MiddleRight;
+                e.Graphics.DrawImage(Image, right ? bounds.Right - Image.Width : bounds.Left, bounds.Top + (bounds.Height - Image.Height) / 2, Image.Width, Image.Height);
+                bounds.Width -= Image.Width + 2;
+                if (!right) bounds.X += Image.Width + 2;
+            }
+            int align = (int)TextAlign;
+            TextFormatFlags flags = (align & 0x222) != 0 ? TextFormatFlags.HorizontalCenter : (align & 0x444) != 0 ? TextFormatFlags.Right : TextFormatFlags.Left;
+            flags |= (align & 0x070) != 0 ? TextFormatFlags.VerticalCenter : (align & 0x700) != 0 ? TextFormatFlags.Bottom : TextFormatFlags.Top;
+            if (!AutoSize) flags |= TextFormatFlags.WordBreak;
+            TextRenderer.DrawText(e.Graphics, DisplayText, Font, bounds, Enabled ? ForeColor : SystemColors.GrayText, flags);
         }
     }
 

@@ -29,7 +29,6 @@ namespace DevExpress.XtraEditors
             Properties = properties;
             properties.OwnerEdit = this;
             Inner = inner;
-            inner.Dock = DockStyle.Fill;
             Controls.Add(inner);
             inner.KeyDown += (s, e) =>
             {
@@ -131,6 +130,29 @@ namespace DevExpress.XtraEditors
             tip.SetToolTip(Inner, toolTip);
         }
 
+        /// <summary>Width kept free at the right of the inner control (for a drop-down button).</summary>
+        protected virtual int ButtonWidth => 0;
+
+        /// <summary>Sizes the inner control to the editor (set by hand: Mono does not always redo docking inside a resized control).</summary>
+        protected virtual void LayoutInner()
+        {
+            Inner.SetBounds(0, 0, Math.Max(0, ClientSize.Width - ButtonWidth), ClientSize.Height);
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            LayoutInner();
+        }
+
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            LayoutInner();
+        }
+
+        protected override bool ScaleChildren => false;
+
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);
@@ -204,7 +226,7 @@ namespace DevExpress.XtraEditors
 
     public class MemoEdit : TextEdit
     {
-        public MemoEdit() : base(new RepositoryItemMemoEdit(), new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }) { }
+        public MemoEdit() : base(new RepositoryItemMemoEdit(), new TextBox { Multiline = true, AutoSize = false, ScrollBars = ScrollBars.Vertical }) { }
 
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
 
@@ -226,7 +248,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A text editor with a drop-down button opening a popup control; Closed is raised when the popup closes.</summary>
     public abstract class PopupBaseEdit : TextEdit
     {
-        readonly Button dropButton = new Button { Dock = DockStyle.Right, Width = 18, Text = "▾", TabStop = false, FlatStyle = FlatStyle.Flat };
+        readonly Button dropButton = new Button { Width = 18, Text = "▾", TabStop = false, FlatStyle = FlatStyle.Flat };
         readonly ToolStripDropDown popup = new ToolStripDropDown { AutoClose = true, Padding = Padding.Empty };
 
         protected PopupBaseEdit(RepositoryItemPopupBase properties) : base(properties, new TextBox())
@@ -241,6 +263,14 @@ namespace DevExpress.XtraEditors
         }
 
         public new RepositoryItemPopupBase Properties => (RepositoryItemPopupBase)base.Properties;
+
+        protected override int ButtonWidth => dropButton.Visible ? dropButton.Width : 0;
+
+        protected override void LayoutInner()
+        {
+            base.LayoutInner();
+            dropButton.SetBounds(ClientSize.Width - dropButton.Width, 0, dropButton.Width, ClientSize.Height);
+        }
 
         public event ClosedEventHandler Closed;
 
@@ -266,6 +296,7 @@ namespace DevExpress.XtraEditors
         protected internal override void ApplyProperties()
         {
             dropButton.Visible = Properties.Buttons.Count == 0 || Properties.Buttons[0].Visible;
+            LayoutInner();
             dropButton.Enabled = !Properties.ReadOnly;
             TextBox.ReadOnly |= Properties.TextEditStyle != TextEditStyles.Standard;
             base.ApplyProperties();

@@ -281,7 +281,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     public class GridOptionsBehavior
     {
-        public bool Editable = true, ReadOnly;
+        internal GridView View;
+        bool editable = true, readOnly;
+        public bool Editable { get { return editable; } set { editable = value; View?.LayoutChanged(); } }
+        public bool ReadOnly { get { return readOnly; } set { readOnly = value; View?.LayoutChanged(); } }
         public DefaultBoolean AllowAddRows = DefaultBoolean.Default, AllowDeleteRows = DefaultBoolean.Default;
         public EditorShowMode EditorShowMode;
     }
@@ -304,7 +307,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridOptionsSelection { public bool EnableAppearanceFocusedCell = true, EnableAppearanceFocusedRow = true, MultiSelect; }
 
-    public class GridOptionsView { public bool ShowGroupPanel = true, ColumnAutoWidth = true; }
+    public class GridOptionsView
+    {
+        internal GridView View;
+        bool columnAutoWidth = true;
+        public bool ShowGroupPanel = true;
+        public bool ColumnAutoWidth { get { return columnAutoWidth; } set { columnAutoWidth = value; View?.LayoutChanged(); } }
+    }
 
     public class RowCellStyleEventArgs : EventArgs
     {
@@ -331,6 +340,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             Columns = new GridColumnCollection(this);
             SortInfo = new GridColumnSortInfoCollection(this);
+            OptionsBehavior.View = this;
+            OptionsView.View = this;
         }
 
         public GridColumnCollection Columns { get; }
@@ -434,9 +445,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             DataGridView grid = Grid;
             if (grid == null) return;
+            if (OptionsView.ColumnAutoWidth) grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
-            foreach (DataGridViewColumn column in grid.Columns)
-                if (column.Tag is GridColumn gridColumn) gridColumn.Width = column.Width;
+            var widths = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Tag is GridColumn).Select(c => new { Column = (GridColumn)c.Tag, c.Width }).ToList();
+            InitCount++;
+            foreach (var fitted in widths) fitted.Column.Width = fitted.Width;
+            InitCount--;
+            LayoutChanged();
         }
 
         internal void ApplySort()
@@ -463,6 +478,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             ApplySort();
             BuildColumns(grid);
             if (!ReferenceEquals(grid.DataSource, view)) grid.DataSource = view;
+            grid.AllowUserToAddRows = false; // binding turns the new-row line back on; the views here show none
             SetFocusedRow(RowCount > 0 ? 0 : GridControl.InvalidRowHandle, true);
         }
 
@@ -487,8 +503,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 grid.Columns.Add(gridColumn);
             }
             grid.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly;
-            grid.AllowUserToAddRows = OptionsBehavior.AllowAddRows == DefaultBoolean.True;
-            grid.AllowUserToDeleteRows = OptionsBehavior.AllowDeleteRows == DefaultBoolean.True;
+            grid.AllowUserToAddRows = false;
+            grid.AllowUserToDeleteRows = OptionsBehavior.AllowDeleteRows == DefaultBoolean.True && !grid.ReadOnly;
             grid.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             grid.MultiSelect = OptionsSelection.MultiSelect;
             grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
