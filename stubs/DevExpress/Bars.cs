@@ -115,7 +115,11 @@ namespace DevExpress.XtraBars
         /// <summary>The BarManager or RibbonControl holding the item: the sender of ItemClick.</summary>
         internal object Manager;
 
-        public BarItem() { ImageOptions.Item = this; }
+        public BarItem()
+        {
+            ImageOptions.Item = this;
+            ItemAppearance.Normal.Changed += (s, e) => UpdateLinks();
+        }
 
         public int Id { get; set; }
         public string Name { get; set; }
@@ -173,8 +177,10 @@ namespace DevExpress.XtraBars
             item.TextImageRelation = large ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
             item.DisplayStyle = image == null ? ToolStripItemDisplayStyle.Text
                               : PaintStyle == BarItemPaintStyle.Caption ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.ImageAndText;
-            if (ItemAppearance.Normal.ForeColor != Color.Empty) item.ForeColor = ItemAppearance.Normal.ForeColor;
-            if (ItemAppearance.Normal.Font != Control.DefaultFont) item.Font = ItemAppearance.Normal.Font;
+            AppearanceObject look = ItemAppearance.Normal;
+            item.ForeColor = look.ForeColor != Color.Empty ? look.ForeColor : SystemColors.ControlText;
+            item.BackColor = look.Options.UseBackColor && look.BackColor != Color.Empty ? look.BackColor : Color.Empty;
+            item.Font = look.Font;
         }
     }
 

@@ -26,7 +26,11 @@ namespace DevExpress.XtraEditors
         string text = "";
         bool allowHtmlString;
 
-        public LabelControl() { AutoSize = true; }
+        public LabelControl()
+        {
+            AutoSize = true;
+            Appearance.Changed += (s, e) => Invalidate();
+        }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 

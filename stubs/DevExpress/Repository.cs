@@ -210,6 +210,8 @@ namespace DevExpress.XtraEditors.Repository
             set { readOnly = value; OnChanged(); }
         }
 
+        public RepositoryItem() { Appearance.Changed += (s, e) => OnChanged(); }
+
         public void BeginInit() { initCount++; }
 
         public void EndInit()

@@ -31,9 +31,19 @@ namespace DevExpress.Utils
     /// <summary>Colours, font and text options of a control or cell part; Font is never null.</summary>
     public class AppearanceObject
     {
-        public Color ForeColor = Color.Empty, BackColor = Color.Empty, BackColor2 = Color.Empty, BorderColor = Color.Empty;
-        public Font Font = Control.DefaultFont;
-        public Image Image;
+        Color foreColor = Color.Empty, backColor = Color.Empty, backColor2 = Color.Empty, borderColor = Color.Empty;
+        Font font = Control.DefaultFont;
+        Image image;
+        /// <summary>Raised when a colour, the font or the image changes, so the owner can redraw.</summary>
+        internal event EventHandler Changed;
+        void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
+
+        public Color ForeColor { get { return foreColor; } set { foreColor = value; OnChanged(); } }
+        public Color BackColor { get { return backColor; } set { backColor = value; OnChanged(); } }
+        public Color BackColor2 { get { return backColor2; } set { backColor2 = value; OnChanged(); } }
+        public Color BorderColor { get { return borderColor; } set { borderColor = value; OnChanged(); } }
+        public Font Font { get { return font; } set { font = value ?? Control.DefaultFont; OnChanged(); } }
+        public Image Image { get { return image; } set { image = value; OnChanged(); } }
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
 
