@@ -362,7 +362,7 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class PopupMenuBase : Component
+    public class PopupMenuBase : Component, ISupportInitialize
     {
         internal readonly ContextMenuStrip Strip = new ContextMenuStrip();
         bool dirty = true;
@@ -387,6 +387,9 @@ namespace DevExpress.XtraBars
         public void ClearLinks() { ItemLinks.Clear(); }
 
         public void ShowPopup(Point screenPoint) { Strip.Show(screenPoint); }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         protected override void Dispose(bool disposing)
         {

@@ -204,8 +204,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public string SelectedText => TextBox.SelectedText;
-
         public void Select(int start, int length) { TextBox.Select(start, length); }
 
         protected override void RefreshDisplay()
@@ -316,12 +314,6 @@ namespace DevExpress.XtraEditors
         public DateEdit() : base(new RepositoryItemDateEdit()) { }
 
         public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)base.Properties;
-
-        public DateTime DateTime
-        {
-            get { return EditValue is DateTime d ? d : DateTime.MinValue; }
-            set { EditValue = value; }
-        }
 
         protected override Control CreatePopupContent()
         {

@@ -366,7 +366,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         DataView View => GridControl?.DataView;
         DataGridView Grid => GridControl?.Grid;
 
-        public int RowCount => View?.Count ?? 0;
+        int RowCount => View?.Count ?? 0;
 
         public DataRow GetDataRow(int rowHandle)
         {

@@ -77,13 +77,11 @@ namespace DevExpress.XtraEditors.Controls
         readonly List<object> items = new List<object>();
         internal event EventHandler Changed;
         public int Count => items.Count;
-        public object this[int index] { get { return items[index]; } set { items[index] = value; Changed?.Invoke(this, EventArgs.Empty); } }
+        public object this[int index] => items[index];
         public int Add(object item) { items.Add(item); Changed?.Invoke(this, EventArgs.Empty); return items.Count - 1; }
         public void AddRange(ICollection collection) { items.AddRange(collection.Cast<object>()); Changed?.Invoke(this, EventArgs.Empty); }
-        public void Remove(object item) { items.Remove(item); Changed?.Invoke(this, EventArgs.Empty); }
         public void Clear() { items.Clear(); Changed?.Invoke(this, EventArgs.Empty); }
         public int IndexOf(object item) { return items.IndexOf(item); }
-        public bool Contains(object item) { return items.Contains(item); }
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 

@@ -54,16 +54,7 @@ namespace DevExpress.XtraTab
             return page;
         }
 
-        public XtraTabPage Add(string text) { return Add(new XtraTabPage { Text = text }); }
-
         public void AddRange(XtraTabPage[] newPages) { foreach (XtraTabPage page in newPages) Add(page); }
-
-        public void Insert(int index, XtraTabPage page)
-        {
-            page.Owner = owner;
-            pages.Insert(index, page);
-            owner.ShowPages();
-        }
 
         public void Remove(XtraTabPage page)
         {
@@ -80,7 +71,6 @@ namespace DevExpress.XtraTab
         }
 
         public int IndexOf(XtraTabPage page) { return pages.IndexOf(page); }
-        public bool Contains(XtraTabPage page) { return pages.Contains(page); }
         public IEnumerator<XtraTabPage> GetEnumerator() { return pages.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
