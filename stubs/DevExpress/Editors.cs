@@ -30,6 +30,7 @@ namespace DevExpress.XtraEditors
             properties.OwnerEdit = this;
             Inner = inner;
             Controls.Add(inner);
+            SetStyle(ControlStyles.Selectable, false); // tabbing goes to the inner control; Focus() hands on to it
             inner.KeyDown += (s, e) =>
             {
                 OnKeyDown(e);
@@ -59,7 +60,7 @@ namespace DevExpress.XtraEditors
         /// </summary>
         protected bool SetEditValue(object value, bool refresh)
         {
-            if (Equals(value, editValue) && (value == null || value.GetType() == editValue.GetType()))
+            if (Equals(value, editValue))
             {
                 if (refresh) RefreshDisplay();
                 return true;
