@@ -157,9 +157,7 @@ namespace DevExpress.XtraGrid.Columns
                 column = new DataGridViewCheckBoxColumn();
             else if (columnEdit is RepositoryItemComboBox combo)
             {
-                DataGridViewComboBoxColumn comboColumn = new DataGridViewComboBoxColumn { DisplayStyleForCurrentCellOnly = true, FlatStyle = FlatStyle.Flat };
-                foreach (object item in combo.Items) comboColumn.Items.Add(item);
-                column = comboColumn;
+                column = new DataGridViewComboBoxColumn { CellTemplate = new RepositoryComboBoxCell(), DisplayStyleForCurrentCellOnly = true, FlatStyle = FlatStyle.Flat };
             }
             else
                 column = new DataGridViewTextBoxColumn();
@@ -178,6 +176,26 @@ namespace DevExpress.XtraGrid.Columns
             columnEdit?.Appearance.ApplyTo(column.DefaultCellStyle);
             AppearanceHeader.ApplyTo(column.HeaderCell.Style);
             return column;
+        }
+    }
+
+    /// <summary>A combo-box cell showing any value as its text; when edited it lists the column's repository items as they are then.</summary>
+    internal class RepositoryComboBoxCell : DataGridViewComboBoxCell
+    {
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle,
+            TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+        {
+            return value == null || value == DBNull.Value ? "" : Convert.ToString(value);
+        }
+
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            Items.Clear();
+            if ((OwningColumn?.Tag as GridColumn)?.ColumnEdit is RepositoryItemComboBox combo)
+                foreach (object item in combo.Items) Items.Add(item);
+            object value = GetValue(rowIndex);
+            if (value != null && value != DBNull.Value && !Items.Contains(value)) Items.Add(value);
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
         }
     }
 
