@@ -99,8 +99,9 @@ namespace DevExpress.XtraBars
             {
                 ToolStripItem item = link.Item?.Link(inMenu, sender);
                 if (item == null) continue;
-                if (link.BeginGroup && target.Count > 0) target.Add(inMenu ? (ToolStripItem)new ToolStripSeparator() : new ToolStripSeparator());
+                if (link.BeginGroup && target.Count > 0) target.Add(new ToolStripSeparator());
                 target.Add(item);
+                link.Item.UpdateLinks();
             }
         }
     }
@@ -151,9 +152,9 @@ namespace DevExpress.XtraBars
             if (item == null) return null;
             item.Tag = this;
             object clickSender = Manager ?? sender ?? this;
-            item.Click += (s, e) => OnClick(clickSender);
+            if (item is ToolStripSplitButton split) split.ButtonClick += (s, e) => OnClick(clickSender);
+            else item.Click += (s, e) => OnClick(clickSender);
             links.Add(item);
-            Update(item);
             return item;
         }
 
@@ -170,10 +171,11 @@ namespace DevExpress.XtraBars
             item.Visible = visibility != BarItemVisibility.Never;
             item.ToolTipText = superTip?.ToString();
             item.Alignment = Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
-            Image image = ImageOptions.Image ?? ImageOptions.LargeImage;
-            bool large = item.Owner is ToolStrip strip && !(strip is ToolStripDropDown) && ImageOptions.LargeImage != null && (RibbonStyle & RibbonItemStyles.Large) != 0;
-            item.Image = large ? ImageOptions.LargeImage : image;
-            item.ImageScaling = large ? ToolStripItemImageScaling.None : ToolStripItemImageScaling.SizeToFit;
+            // On the ribbon an item with a large image shows it above its caption; elsewhere the small image goes before it.
+            bool large = item.Owner?.Parent is RibbonControl && ImageOptions.LargeImage != null;
+            Image image = large ? ImageOptions.LargeImage : ImageOptions.Image ?? ImageOptions.LargeImage;
+            item.Image = image;
+            item.ImageScaling = ToolStripItemImageScaling.None;
             item.TextImageRelation = large ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
             item.DisplayStyle = image == null ? ToolStripItemDisplayStyle.Text
                               : PaintStyle == BarItemPaintStyle.Caption ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.ImageAndText;
