@@ -110,7 +110,7 @@ namespace DevExpress.XtraEditors
             int align = (int)TextAlign;
             TextFormatFlags flags = (align & 0x222) != 0 ? TextFormatFlags.HorizontalCenter : (align & 0x444) != 0 ? TextFormatFlags.Right : TextFormatFlags.Left;
             flags |= (align & 0x070) != 0 ? TextFormatFlags.VerticalCenter : (align & 0x700) != 0 ? TextFormatFlags.Bottom : TextFormatFlags.Top;
-            if (!AutoSize) flags |= TextFormatFlags.WordBreak;
+            flags |= autoSizeMode == LabelAutoSizeMode.Vertical || Appearance.TextOptions.WordWrap == WordWrap.Wrap ? TextFormatFlags.WordBreak : TextFormatFlags.SingleLine;
             TextRenderer.DrawText(e.Graphics, DisplayText, Font, bounds, Enabled ? ForeColor : SystemColors.GrayText, flags);
         }
     }

@@ -546,6 +546,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             };
             grid.CellBeginEdit += (s, e) =>
             {
+                // a repository item made read-only after the columns were built still keeps its cells from editing
+                if ((grid.Columns[e.ColumnIndex].Tag as GridColumn)?.ColumnEdit?.ReadOnly == true) { e.Cancel = true; return; }
                 CancelEventArgs args = new CancelEventArgs();
                 ShowingEditor?.Invoke(this, args);
                 e.Cancel = args.Cancel;
