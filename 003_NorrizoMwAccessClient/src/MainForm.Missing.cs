@@ -328,8 +328,6 @@ namespace Norrizo.MwAccess.Client
 			Refresh();
 		}
 
-		private const int WM_SETREDRAW = 0x000B;
-
 		/// <summary>
 		/// The grid handle of the row showing dataRow, or GridControl.InvalidRowHandle.
 		/// </summary>

@@ -58,6 +58,10 @@ namespace Norrizo.MwAccess.Client
                 // Routes unhandled exceptions on the UI thread to the handler below instead of the
                 // default dialog. It is registered before any form is created.
                 Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(Application_ThreadException);
+                // An exception ending an async void handler (login, menus) reaches the handler
+                // above through the UI context also under Mono, whose own context drops it.
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SynchronizationContext.SetSynchronizationContext(new ThreadExceptionSynchronizationContext(new WindowsFormsSynchronizationContext()));
 
                 ConfigurationForm.InitProxy();
 
