@@ -1,17 +1,17 @@
+using System.Data.SqlClient;
 namespace Norrizo.MwAccess.Server
 {
     using System.Data;
-    using System.Data.SqlClient;
     using System.Linq;
     using System.Reflection;
     using System.ServiceModel;
     using System.Xml;
     using System;
     using Norrizo.MwAccess.MwAccessCommon;
-    using Norrizo.MwAccess.DataSetFactory.Equity;
-    using Norrizo.MwAccess.DataSetFactory.BrokerActivity;
-    using Norrizo.MwAccess.DataSetFactory.TraderActivity_EQ;
-    using Norrizo.MwAccess.DataSetFactory.BrokerTraderLink;
+    using static Norrizo.MwAccess.DataSetFactory.Equity;
+    using static Norrizo.MwAccess.DataSetFactory.BrokerActivity;
+    using static Norrizo.MwAccess.DataSetFactory.TraderActivity_EQ;
+    using static Norrizo.MwAccess.DataSetFactory.BrokerTraderLink;
     using log4net;
 
     public class SqlDatasetLoader

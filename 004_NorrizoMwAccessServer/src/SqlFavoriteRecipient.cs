@@ -1,7 +1,7 @@
+using System.Data.SqlClient;
 namespace Norrizo.MwAccess.Server
 {
     using System.Data;
-    using System.Data.SqlClient;
     using System.Linq;
     using System.ServiceModel;
     using MwAccessCommon;

@@ -1,8 +1,8 @@
+using System.Data.SqlClient;
 namespace Norrizo.MwAccess.Server
 {
     using System;
     using System.Data;
-    using System.Data.SqlClient;
     using System.ServiceModel;
     using MwAccessCommon;
 

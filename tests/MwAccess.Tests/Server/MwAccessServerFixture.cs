@@ -1,0 +1,119 @@
+using System;
+using System.Configuration;
+using System.Data.Common;
+using System.IO;
+using System.ServiceModel;
+using Mono.Data.Sqlite;
+using Norrizo.MwAccess.MwAccessCommon;
+using Norrizo.MwAccess.MwAccessCommon.Security;
+using Norrizo.MwAccess.Server;
+using Xunit;
+
+namespace MwAccess.Tests.Server
+{
+    /// <summary>
+    /// One MwAccessServer for the tests of the "MwAccessServer" collection, hosted the way Main hosts
+    /// it (MwAccessServerHost.Start) on a fresh SQLite file made from Database/MwAccess.sql, and
+    /// reached through ChannelFactory channels built like the client's LoginForm.getMwAccessService.
+    /// The keys come from tests/MwAccess.Tests/App.config; relative paths there are taken from the
+    /// test assembly's folder, which xunit makes the working directory.
+    /// isTradeVariabilityDebug is on, as the client's DEBUG server sets it: Connect then doesn't ask
+    /// the helper program. A test that wants the helper program sets it off for its own calls.
+    /// </summary>
+    public class MwAccessServerFixture : IDisposable
+    {
+        public const string SeededFirm = "NORRIZOBRK";
+        public const string SeededFirmBic = "NORRBRK1XXX";
+        public const string SeededLogin = "broker1";
+        public const string SeededPassword = "broker1pwd";
+
+        /// <summary>
+        /// The version the client sends: its assembly's, 1.0.0.0 as built here (older than 6.5, so the
+        /// server hides bank codes longer than 16 characters).
+        /// </summary>
+        public const string ClientVersion = "1.0.0.0";
+
+        public readonly ServiceHost Host;
+
+        public MwAccessServerFixture()
+        {
+            log4net.Config.XmlConfigurator.Configure();
+            CreateDatabase(ConfigurationManager.AppSettings["SqlConnection"]);
+            Directory.CreateDirectory(ConfigurationManager.AppSettings["ResourcesRootPath"]);
+            MwAccessServer.isTradeVariabilityDebug = true;
+            Host = MwAccessServerHost.Start();
+        }
+
+        public static string RepositoryRoot
+        {
+            get
+            {
+                DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+                while (dir != null && !File.Exists(Path.Combine(dir.FullName, "MwAccess.sln"))) dir = dir.Parent;
+                return dir?.FullName;
+            }
+        }
+
+        /// <summary>
+        /// Replaces the SQLite file the connection string names with one made from the shipped script.
+        /// </summary>
+        public static void CreateDatabase(string connectionString)
+        {
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = connectionString };
+            string file = (string)builder["Data Source"];
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
+            File.Delete(file);
+            string script = File.ReadAllText(Path.Combine(RepositoryRoot, "004_NorrizoMwAccessServer", "Database", "MwAccess.sql"));
+            using (SqliteConnection connection = new SqliteConnection("Data Source=" + file + ";Version=3"))
+            {
+                connection.Open();
+                using (SqliteCommand command = new SqliteCommand(script, connection))
+                {
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+
+        public Uri Address { get { return Host.BaseAddresses[0]; } }
+
+        /// <summary>
+        /// A channel as LoginForm.getMwAccessService makes it for an http server.
+        /// </summary>
+        public IMwAccessService CreateChannel(double timeoutInSeconds = 180)
+        {
+            BasicHttpBinding binding = new BasicHttpBinding();
+            binding.MaxReceivedMessageSize = Int32.MaxValue;
+            binding.MaxBufferSize = Int32.MaxValue;
+            binding.MaxBufferPoolSize = Int32.MaxValue;
+            binding.ReceiveTimeout = TimeSpan.FromSeconds(timeoutInSeconds);
+            binding.SendTimeout = TimeSpan.FromSeconds(timeoutInSeconds);
+            return ChannelFactory<IMwAccessService>.CreateChannel(binding, new EndpointAddress(Address));
+        }
+
+        /// <summary>
+        /// Logs in as LoginForm.login does: the credential's key wrapped with the server's public key,
+        /// and the session then given the client's version.
+        /// </summary>
+        public static ConnectionReply Connect(IMwAccessService service, string login = SeededLogin, string password = SeededPassword)
+        {
+            string publicKeyXml = service.GetRsaPublicKey();
+            RSAEncrypt.Initialize(null, publicKeyXml, false);
+            MwCredential credential = new MwCredential(login, login, password);
+            byte[] encryptedData = credential.Encrypt();
+            byte[] key = RSAEncrypt.Instance.PublicEncrypt(credential.GetEncrytpionKey());
+            ConnectionReply reply = service.Connect(key, encryptedData);
+            reply.ClientSession.ClientVersion = ClientVersion;
+            return reply;
+        }
+
+        public void Dispose()
+        {
+            Host.Close();
+        }
+    }
+
+    [CollectionDefinition("MwAccessServer")]
+    public class MwAccessServerCollection : ICollectionFixture<MwAccessServerFixture>
+    {
+    }
+}

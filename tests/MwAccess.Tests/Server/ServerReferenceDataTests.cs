@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using Mono.Data.Sqlite;
+using Norrizo.MwAccess.DataSetFactory;
+using Norrizo.MwAccess.MwAccessCommon;
+using Xunit;
+
+namespace MwAccess.Tests.Server
+{
+    [Collection("MwAccessServer")]
+    public class ServerReferenceDataTests
+    {
+        private readonly IMwAccessService service;
+        private readonly ClientSession session;
+
+        public ServerReferenceDataTests(MwAccessServerFixture fixture)
+        {
+            service = fixture.CreateChannel();
+            session = MwAccessServerFixture.Connect(service).ClientSession;
+        }
+
+        private static T read<T>(XmlDocumentWithNameAndVersion package) where T : DataSet, new()
+        {
+            T dataSet = new T();
+            dataSet.EnforceConstraints = false;
+            dataSet.ReadXml(new StringReader(package.XmlDocument.OuterXml));
+            return dataSet;
+        }
+
+        private static List<string> column(string sql)
+        {
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = ConfigurationManager.AppSettings["SqlConnection"] };
+            using (SqliteConnection connection = new SqliteConnection("Data Source=" + builder["Data Source"] + ";Version=3"))
+            {
+                connection.Open();
+                using (SqliteCommand command = new SqliteCommand(sql, connection))
+                using (SqliteDataReader reader = command.ExecuteReader())
+                {
+                    List<string> values = new List<string>();
+                    while (reader.Read()) values.Add(reader.GetString(0));
+                    return values;
+                }
+            }
+        }
+
+        [Fact]
+        public void GetLoginPackageDelta_WithNothingCached_ReturnsTheSeededReferenceData()
+        {
+            LoginPackageDelta package = service.GetLoginPackageDelta(session, new LoginDeltaRequest());
+
+            BrokerActivity brokerActivity = read<BrokerActivity>(package.BrokerActivityPackage);
+            Assert.Equal(MwAccessServerFixture.SeededFirmBic, brokerActivity.BrokerageFirm.Single().Bic);
+            Assert.Equal(MwAccessServerFixture.SeededLogin, brokerActivity.Broker.Single().Code);
+
+            TraderActivity_EQ traderActivity = read<TraderActivity_EQ>(package.TraderActivityPackage);
+            Assert.Equal("Equity Index Option", traderActivity.ProductType.FindByCode("EQ_OP_IN").Name);
+            Assert.NotNull(traderActivity.Recipient.FindByBankCodeName("BANKONE", "EQD Desk"));
+
+            Equity equity = read<Equity>(Assert.Single(package.UnderlyingDataSetPackages));
+            Assert.Equal("EU", equity.Area.FindByCode("EU").Name);
+            Assert.NotNull(equity.BusinessCenter.FindByCode("____"));
+            Assert.Equal(10m, equity.Index.FindByReutersCode(".STOXX50E").FuturePointValue);
+
+            LegalEntityAgreement agreements = read<LegalEntityAgreement>(package.LegalEntityAgreementPackage);
+            Assert.Equal("EOP", agreements.ProductType.FindByMarkitwireName("Equity Share Option").DerivativeCode);
+            Assert.NotEmpty(read<InterestLegRate>(package.InterestLegRatePackage).Area_Currency);
+            Assert.NotEmpty(read<TradeSet_EQ>(package.TradeSet_EQPackage).DerivativeType);
+        }
+
+        [Fact]
+        public void GetLoginPackageDelta_WithTheCurrentVersionsCached_SendsNoDocuments()
+        {
+            LoginPackageDelta first = service.GetLoginPackageDelta(session, new LoginDeltaRequest());
+            LoginDeltaRequest request = new LoginDeltaRequest
+            {
+                BrokerActivityFileVersion = first.BrokerActivityPackage.Version,
+                LegalEntityAgreementFileVersion = first.LegalEntityAgreementPackage.Version,
+            };
+
+            LoginPackageDelta second = service.GetLoginPackageDelta(session, request);
+            Assert.Null(second.LegalEntityAgreementPackage.XmlDocument);
+            Assert.Equal(first.LegalEntityAgreementPackage.Version, second.LegalEntityAgreementPackage.Version);
+            Assert.NotNull(second.TraderActivityPackage.XmlDocument);
+        }
+
+        [Fact]
+        public void SaveFavoriteRecipient_ReplacesTheFirmsFavourites_AndMakesClientsReloadBrokerActivity()
+        {
+            string before = service.GetLoginPackageDelta(session, new LoginDeltaRequest()).BrokerActivityPackage.Version;
+            BrokerActivity favourites = new BrokerActivity();
+            favourites.FavoriteRecipient.Rows.Add(newFavourite(favourites, "Alice Martin", "BANKONE", "EQD Desk"));
+            service.SaveFavoriteRecipient(session, xml(favourites));
+
+            BrokerActivity replaced = new BrokerActivity();
+            replaced.FavoriteRecipient.Rows.Add(newFavourite(replaced, "Bob Smith", "BANKTWO", "Equity Options"));
+            service.SaveFavoriteRecipient(session, xml(replaced));
+
+            XmlDocumentWithNameAndVersion after = service.GetLoginPackageDelta(session, new LoginDeltaRequest { BrokerActivityFileVersion = before }).BrokerActivityPackage;
+            Assert.Equal(int.Parse(before) + 2, int.Parse(after.Version));
+            BrokerActivity.FavoriteRecipientRow favourite = read<BrokerActivity>(after).FavoriteRecipient.Single();
+            Assert.Equal("Bob Smith", favourite.TraderName);
+            Assert.Equal("Equity Options", favourite.RecipientName);
+        }
+
+        [Fact]
+        public void SaveFavoriteRecipient_OfAnotherFirm_IsRefused()
+        {
+            BrokerActivity favourites = new BrokerActivity();
+            BrokerActivity.FavoriteRecipientRow row = newFavourite(favourites, "Alice Martin", "BANKONE", "EQD Desk");
+            row.BrokerageFirmCode = "OTHERFIRM";
+            favourites.FavoriteRecipient.Rows.Add(row);
+
+            FaultException fault = Assert.Throws<FaultException>(() => service.SaveFavoriteRecipient(session, xml(favourites)));
+            Assert.Equal("Invalid BrokerageFirmCode inside table", fault.Message);
+        }
+
+        [Fact]
+        public void CleanMwAccessLogin_BankFromUnknownBanks_DropsTheLoginsLinksToBanksNotListed()
+        {
+            string before = service.GetLoginPackageDelta(session, new LoginDeltaRequest()).TraderActivityPackage.Version;
+
+            service.CleanMwAccessLogin_BankFromUnknownBanks(session, new List<Participant> { new Participant { BankCode = "BANKONE", BankName = "Bank One" } });
+
+            Assert.Equal(new[] { "BANKONE" }, column("SELECT BankCode FROM MwAccessLogin_Bank WHERE MwAccessLoginCode='broker1'"));
+            Assert.Equal(new[] { "BANKONE" }, column("SELECT RecipientBankCode FROM MwAccessLogin_Recipient WHERE MwAccessLoginCode='broker1'"));
+            Assert.Equal(new[] { "BANKONE" }, column("SELECT BankCode FROM MwAccessLogin_Bank_LegalEntity WHERE MwAccessLoginCode='broker1'"));
+            Assert.Equal(int.Parse(before) + 1, int.Parse(service.GetLoginPackageDelta(session, new LoginDeltaRequest()).TraderActivityPackage.Version));
+        }
+
+        private BrokerActivity.FavoriteRecipientRow newFavourite(BrokerActivity dataSet, string trader, string bank, string recipient)
+        {
+            BrokerActivity.FavoriteRecipientRow row = dataSet.FavoriteRecipient.NewFavoriteRecipientRow();
+            row.BrokerageFirmCode = MwAccessServerFixture.SeededFirm;
+            row.TraderName = trader;
+            row.BankCode = bank;
+            row.LegalEntityBIC = bank == "BANKONE" ? "BKONFRPPXXX" : "BKTWGB2LXXX";
+            row.RecipientName = recipient;
+            row.LastTimeUsed = new DateTime(2026, 1, 5, 10, 0, 0);
+            return row;
+        }
+
+        private static string xml(DataSet dataSet)
+        {
+            StringWriter writer = new StringWriter();
+            dataSet.WriteXml(writer);
+            return writer.ToString();
+        }
+    }
+}
