@@ -101,5 +101,27 @@ namespace MwAccess.Tests.Server
             Assert.Throws<FaultException>(() => service.LoadTraderActivityPackage(session));
             Assert.Throws<FaultException>(() => service.SaveTraderActivityPackage(session, null));
         }
+
+        [Fact]
+        public void GetDirectoryContent_ShowsTheServersLogFolder_AndFileRead_ReadsALogFile()
+        {
+            IMwAccessService service = fixture.CreateChannel();
+            ClientSession session = MwAccessServerFixture.Connect(service).ClientSession;
+
+            Assert.Equal(new[] { "Log" }, service.GetDirectoryContent(session, "").Folders);
+            string logFile = Assert.Single(service.GetDirectoryContent(session, "Log").Files, f => f.StartsWith("MwAccess.Tests.log"));
+            Assert.Contains("MwAccessServer listening on " + fixture.Address, service.FileRead(session, "Log", logFile));
+        }
+
+        [Fact]
+        public void FileRead_OfAPathLeavingTheLogFolder_IsRefused()
+        {
+            IMwAccessService service = fixture.CreateChannel();
+            ClientSession session = MwAccessServerFixture.Connect(service).ClientSession;
+
+            Assert.Throws<FaultException>(() => service.FileRead(session, "Log", "../MwAccess.Tests.db"));
+            Assert.Throws<FaultException>(() => service.FileRead(session, "Log/..", "MwAccess.Tests.db"));
+            Assert.Throws<FaultException>(() => service.GetDirectoryContent(session, "Rsa"));
+        }
     }
 }
