@@ -845,7 +845,7 @@ namespace Norrizo.MwAccess.Client
 
         private void simpleButton_TradeSet_EQ_Underlyings_InsertIndex_Click(object sender, EventArgs e)
         {
-            simpleButton_TradeSet_EQ_Underlyings_Insert__Click(UnderlyingType.Index);
+            simpleButton_TradeSet_EQ_Underlyings_Insert__Click(UnderlyingType.EquityIndex);
         }
 
         private void simpleButton_TradeSet_EQ_Underlyings_Insert__Click(UnderlyingType underlyingType)

@@ -273,11 +273,8 @@ namespace Norrizo.MwAccess.Client
 		/// </summary>
 		private void toolTipController_GetActiveObjectInfo(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e)
 		{
-			if (e.SelectedControl != gridControl_TradeList)
-				return;
-			TradeManager tradeManager = focusedTradeManager;
-			if (tradeManager != null)
-				e.Info = new ToolTipControlInfo(tradeManager, tradeManager.ToUserFriendlyString());
+			if (e.SelectedControl == gridControl_TradeList && focusedTradeManager != null)
+				e.Info = focusedTradeManager.ToUserFriendlyString();
 		}
 
 		private void gridView_TradeSet_EQ_Options_ShownEditor(object sender, EventArgs e)
@@ -335,9 +332,10 @@ namespace Norrizo.MwAccess.Client
 		{
 			if (dataRow == null)
 				return GridControl.InvalidRowHandle;
-			for (int rowHandle = 0; rowHandle < gridView.DataRowCount; rowHandle++)
+			DataRow rowOfHandle;
+			for (int rowHandle = 0; (rowOfHandle = gridView.GetDataRow(rowHandle)) != null; rowHandle++)
 			{
-				if (gridView.GetDataRow(rowHandle) == dataRow)
+				if (rowOfHandle == dataRow)
 					return rowHandle;
 			}
 			return GridControl.InvalidRowHandle;

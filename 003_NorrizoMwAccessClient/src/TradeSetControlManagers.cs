@@ -142,8 +142,6 @@ namespace Norrizo.MwAccess.Client
 			TradeSetManager.DataRow_UnderlyingDescription__Refresh();
 			TradeSetManager.EQ_TradeOption_MasterAgreement.Items_Compute_Gui();
 			TradeSetManager.TradeSetState__Update();
-			if (mainForm.IsTheProvidedTradeSetManagerTheCurrentlyFocusedOne(TradeSetManager))
-				mainForm.TradeSetUnderlyingRefreshState();
 		}
 	}
 

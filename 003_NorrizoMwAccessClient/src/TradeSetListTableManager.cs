@@ -118,46 +118,47 @@ namespace Norrizo.MwAccess.Client
 			return gridFocusedRowHandle;
 		}
 
+		/// <summary>
+		/// The updates below change the row of the trade set; while the manager is being built
+		/// it has no row yet (AddTradeSetListDataRow fills it whole afterwards) and they do nothing.
+		/// </summary>
 		public void RefreshDescriptionRow(TradeSetManager tradeSetManager)
 		{
-			DataRow dataRow = findRow(tradeSetManager.GetKey());
-			tradeSetManager.PopulateTradeSetListDataRow(dataRow);
+			DataRow dataRow = this.DataTable.Rows.Find(tradeSetManager.GetKey());
+			if (dataRow != null)
+				tradeSetManager.PopulateTradeSetListDataRow(dataRow);
 		}
 
 		public void Update_TradeSetState(string tradeSetKey, string tradeStateToString_Displayed)
 		{
-			findRow(tradeSetKey)[ColumnName_TradeState] = tradeStateToString_Displayed;
+			setCell(tradeSetKey, ColumnName_TradeState, tradeStateToString_Displayed);
 		}
 
 		public void Update_FirstTradeId(string tradeSetKey, int? firstBrokerSpecificIntradayTradeId)
 		{
-			findRow(tradeSetKey)[ColumnName_FirstTradeId] = firstBrokerSpecificIntradayTradeId.HasValue ? (object)firstBrokerSpecificIntradayTradeId.Value : DBNull.Value;
+			setCell(tradeSetKey, ColumnName_FirstTradeId, firstBrokerSpecificIntradayTradeId.HasValue ? (object)firstBrokerSpecificIntradayTradeId.Value : DBNull.Value);
 		}
 
 		public void Update_LastTradeId(string tradeSetKey, int? lastBrokerSpecificIntradayTradeId)
 		{
-			findRow(tradeSetKey)[ColumnName_LastTradeId] = lastBrokerSpecificIntradayTradeId.HasValue ? (object)lastBrokerSpecificIntradayTradeId.Value : DBNull.Value;
+			setCell(tradeSetKey, ColumnName_LastTradeId, lastBrokerSpecificIntradayTradeId.HasValue ? (object)lastBrokerSpecificIntradayTradeId.Value : DBNull.Value);
 		}
 
 		public void Update_DealDescription(string tradeSetKey, string dealDescription)
 		{
-			findRow(tradeSetKey)[ColumnName_DealDescription] = dealDescription;
+			setCell(tradeSetKey, ColumnName_DealDescription, dealDescription);
 		}
 
 		public void Update_UnderlyingDescription(string tradeSetKey, string underlyingDescription)
 		{
-			findRow(tradeSetKey)[ColumnName_UnderlyingDescription] = underlyingDescription;
+			setCell(tradeSetKey, ColumnName_UnderlyingDescription, underlyingDescription);
 		}
 
-		/// <summary>
-		/// A key with no row throws: every manager has its row from AddNewTradeSet on.
-		/// </summary>
-		private DataRow findRow(string tradeSetKey)
+		private void setCell(string tradeSetKey, string columnName, object value)
 		{
 			DataRow dataRow = this.DataTable.Rows.Find(tradeSetKey);
-			if (dataRow == null)
-				throw new Exception("No trade set row for '" + tradeSetKey + "'");
-			return dataRow;
+			if (dataRow != null)
+				dataRow[columnName] = value ?? DBNull.Value;
 		}
 
 		private void DataTable_ColumnChanged(object sender, DataColumnChangeEventArgs e)

@@ -457,7 +457,7 @@ namespace Norrizo.MwAccess.Client
 				{
 					if (otherTradeOption.BelongsToDeltaCrossSynthetic && otherTradeOption.Id != tradeOption.Id)
 					{
-						if (!this.EQ_TradeOption__isReadOnly(otherTradeOption))
+						if (!EQ_TradeOption__isReadOnly(otherTradeOption))
 						{
 							break;
 						}

@@ -96,8 +96,8 @@ namespace Norrizo.MwAccess.Server
             if (String.IsNullOrEmpty(resourcesRootPath)) throw new ConfigurationErrorsException("Parameter 'ResourcesRootPath' is missing or empty");
             if (!Directory.Exists(resourcesRootPath)) throw new ConfigurationErrorsException("Directory doesn't exit. ('ResourcesRootPath'=" + resourcesRootPath + ")");
 
-            string privateRsaKeyPath = Path.Combine(resourcesRootPath, "Rsa\\PrivateKey.xml");
-            string publicRsaKeyPath = Path.Combine(resourcesRootPath, "Rsa\\PublicKey.xml");
+            string privateRsaKeyPath = Path.Combine(resourcesRootPath, "Rsa", "PrivateKey.xml");
+            string publicRsaKeyPath = Path.Combine(resourcesRootPath, "Rsa", "PublicKey.xml");
             if (!(File.Exists(privateRsaKeyPath) && File.Exists(publicRsaKeyPath)))
             {
                 log.Warn("PrivateRsaKey or PublicRsaKey (or both) doesn't exist. (PrivateRsaKey=" + privateRsaKeyPath + " - PublicRsaKey=" + publicRsaKeyPath + "). New RSA keys will be generated");

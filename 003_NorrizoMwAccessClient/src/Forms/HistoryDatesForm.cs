@@ -33,12 +33,12 @@ namespace Norrizo.MwAccess.Client
 
         public string StartDate
         {
-            get { return dateEdit_Start.DateTime.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture); }
+            get { return dateOf(dateEdit_Start).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture); }
         }
 
         public string EndDate
         {
-            get { return dateEdit_End.DateTime.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture); }
+            get { return dateOf(dateEdit_End).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture); }
         }
 
         /// <summary>
@@ -46,13 +46,18 @@ namespace Norrizo.MwAccess.Client
         /// </summary>
         public void Init()
         {
-            dateEdit_End.DateTime = DateTime.Today;
-            dateEdit_Start.DateTime = DateTime.Today.AddDays(-7);
+            dateEdit_End.EditValue = DateTime.Today;
+            dateEdit_Start.EditValue = DateTime.Today.AddDays(-7);
+        }
+
+        private static DateTime dateOf(DateEdit dateEdit)
+        {
+            return dateEdit.EditValue is DateTime ? ((DateTime)dateEdit.EditValue).Date : DateTime.Today;
         }
 
         private void simpleButton_OK_Click(object sender, EventArgs e)
         {
-            if (dateEdit_End.DateTime.Date < dateEdit_Start.DateTime.Date)
+            if (dateOf(dateEdit_End) < dateOf(dateEdit_Start))
             {
                 XtraMessageBox.Show(this, "The end date must not be before the start date.", "Trade history", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
