@@ -1,5 +1,5 @@
 // Stand-in for the helper program MarkitwireApiService.exe (the trade-confirmation platform it wraps can't be had).
-// Hosts IMarkitService at the endpoint of its config (net.tcp on loopback) until the process is ended; 001 starts it.
+// Hosts IMarkitService at the endpoint of its config (SOAP 1.2 over HTTP on loopback) until the process is ended; 001 starts it.
 using System;
 using System.Configuration;
 using System.ServiceModel;
