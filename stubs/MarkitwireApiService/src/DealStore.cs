@@ -229,11 +229,12 @@ namespace Norrizo.MwAccess.MarkitwireApiService
             }
         }
 
-        /// <summary>A deal between two parties without a broker; the recipients document names the counterparty.</summary>
+        /// <summary>A deal between two parties without a broker; of the recipients document's parties, the others than the submitter receive it.</summary>
         public string SubmitDirect(string participantId, string dealSWDML, string privateDataXML, string recipXML, string message)
         {
             parse(dealSWDML, "deal SWDML");
-            List<Recipient> recipients = readRecipients(recipXML);
+            List<Recipient> recipients = readRecipients(recipXML).Where(r => r.ParticipantId != participantId).ToList();
+            if (recipients.Count == 0) throw new MarkitwireException("No counterparty in recipients XML");
             lock (locker)
             {
                 Deal deal = new Deal { TradeId = ++lastTradeId, Submitter = participantId, Recipients = recipients, State = "Active", Message = message };
