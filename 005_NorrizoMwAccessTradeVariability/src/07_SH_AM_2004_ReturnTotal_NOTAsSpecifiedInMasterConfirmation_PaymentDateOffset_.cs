@@ -1,9 +1,6 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Xml;
-using Norrizo.MwAccess.Common;
-using DataSetFactory;
-using Norrizo.MwAccess.Custom_Functions;
 using Norrizo.MwAccess.TradeVariability;
 using DevExpress.XtraEditors;
 

@@ -2,9 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Xml;
-using Norrizo.MwAccess.Common;
-using DataSetFactory;
-using Norrizo.MwAccess.Custom_Functions;
 using Norrizo.MwAccess.TradeVariability;
 using DevExpress.XtraEditors;
 

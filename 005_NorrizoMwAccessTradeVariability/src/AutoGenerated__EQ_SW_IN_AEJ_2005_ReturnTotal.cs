@@ -1,5 +1,3 @@
-using Norrizo.MwAccess.Core;
-using Norrizo.MwAccess.Core.ProductSpecific;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,4 +1,3 @@
-using Norrizo.MwAccess.XRSCENE;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,4 +1,3 @@
-using Norrizo.MwAccess.DatasetExtensions;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

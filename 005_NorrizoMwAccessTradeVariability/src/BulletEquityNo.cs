@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using MwApplication;
-using MwLoader;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

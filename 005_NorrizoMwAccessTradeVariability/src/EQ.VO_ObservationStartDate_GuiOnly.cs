@@ -4,15 +4,9 @@ using System.Windows.Forms;
 using System.Drawing;
 using Norrizo.MwAccess.MwAccessCommon;
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.DataSetFactory.Equity;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
 using Norrizo.MwAccess.TradeVariability;
-using Norrizo.MwAccess.DocumentTypeInterface;
-using Norrizo.MwAccess.SharedInfoMapping;
-using MwObject = Norrizo.MwAccess.MwAccessCommon.MwObject;
-using MwGuiObject = Norrizo.MwAccess.MwAccessCommon.MwGuiObject;
-using MwArrayList = Norrizo.MwAccess.MwAccessCommon.MwArrayList;
 using ArrayList = System.Collections.ArrayList;
-using MwStreamReader = Norrizo.MwAccess.MwAccessCommon.MwStreamReader;
 using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
 using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
 using DialogResult = System.Windows.Forms.DialogResult;
@@ -20,8 +14,6 @@ using Color = System.Drawing.Color;
 using Font = System.Drawing.Font;
 using Structure = Norrizo.MwAccess.TradeVariability.__EQ_VO;
 using DerivedClassStructure = Norrizo.MwAccess.TradeVariability.__EQ_VO;
-using Derived2ClassStructure = Norrizo.MwAccess.TradeVariability.__EQ_VO_BE_FEAT2;
-using _XPath = Norrizo.MwAccess.TradeVariability._XPath_v2_0_pack1_6_0;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

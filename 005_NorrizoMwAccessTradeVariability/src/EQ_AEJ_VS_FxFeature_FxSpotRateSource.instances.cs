@@ -1,11 +1,4 @@
 using System;
-using MxML;
-using swapmktup;
-using swapmktupClient;
-using Validations;
-using SwiftRemote;
-using Guimm;
-using Navigating;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

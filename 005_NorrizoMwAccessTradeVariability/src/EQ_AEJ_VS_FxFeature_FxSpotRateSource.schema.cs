@@ -1,11 +1,4 @@
 using System.Windows.Forms;
-using mtmui;
-using MxML;
-using swapmktup;
-using swapmktupClient;
-using Validations;
-using SwiftRemote;
-using Guimm;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

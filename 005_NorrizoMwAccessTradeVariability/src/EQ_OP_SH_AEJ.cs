@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using RuleSetFactory;
-using MwXmlDataSetMapper;
 
 using Norrizo.MwAccess.MwAccessCommon;
 

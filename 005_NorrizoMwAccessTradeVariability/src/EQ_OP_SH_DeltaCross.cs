@@ -3,9 +3,6 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using System.Globalization;
 
-using MwXmlDataSetMapper;
-using ExtensionFactory;
-using RuleSetFactory;
 
 using Norrizo.MwAccess.MwAccessCommon;
 using Norrizo.MwAccess.MwAccessCommon.SharedByUtsBrokerAndMwAccess;

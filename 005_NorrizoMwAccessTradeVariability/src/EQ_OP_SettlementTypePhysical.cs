@@ -1,15 +1,9 @@
 using System.Windows.Forms;
 
-using Norrizo.Common;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.MwAccessCommon.DataSetFactory.RuleSetDataSetFactory;
-using Norrizo.MwAccess.MwAccessCommon.DataSetFactory.RuleSetDataSetFactory.RuleSetXsd;
-using Norrizo.Common.Log;
-using Norrizo.Common.Collections;
 
 namespace Norrizo.MwAccess.TradeVariability
 {
-	using __CVI = __EQ_OP_SH;
 
 	/// <summary>
 	/// Optional "Physical" extension placed directly under the settlement type, not under an

@@ -1,7 +1,5 @@
-using MwAccessCommon;
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.DataSetFactory.Equity;
-using Norrizo.MwAccess.MwUtility;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,9 +1,5 @@
 using System.Windows.Forms;
 using log4net;
-using Documents;
-using Collections;
-using FpmlXmlDocumentation;
-using DataSetFactory;
 using Norrizo.MwAccess;
 using Norrizo.MwAccess.TradeVariability;
 namespace Norrizo.MwAccess.TradeVariability

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using log4net;
 
-using Norrizo.MwAccess.Common;
 
 
 

@@ -2,9 +2,7 @@ namespace Norrizo.MwAccess.TradeVariability {
     using System;
     using System.Data;
     using System.Collections.Generic;
-    using Norrizo.DataSetFactory;
     using DevExpress.XtraEditors;
-    using mw = Norrizo.MwAccess.Common;
     
     
     /// <summary>

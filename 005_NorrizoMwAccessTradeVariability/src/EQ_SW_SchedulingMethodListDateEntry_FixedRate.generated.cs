@@ -1,7 +1,5 @@
 namespace Norrizo.MwAccess.TradeVariability {
-    using Norrizo.DataSetFactory;
     using DevExpress.XtraEditors;
-    using mw = Norrizo.MwAccess.Common;
 
     /// <summary>
     /// Optional FixedRate supplement of the list-date scheduling method. It registers itself on its

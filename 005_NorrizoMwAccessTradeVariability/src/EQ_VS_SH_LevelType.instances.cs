@@ -1,10 +1,3 @@
-using MxML;
-using swapmktup;
-using swapmktupClient;
-using Validations;
-using SwiftRemote;
-using Guimm;
-using Navigating;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using MwApplication;
-using MwLoader;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

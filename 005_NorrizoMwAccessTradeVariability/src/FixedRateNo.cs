@@ -1,7 +1,7 @@
 using Norrizo.MwAccess.DataSetFactory;
 using System.Collections.Generic;
 using System.Globalization;
-using Norrizo.MwAccess.DataSetFactory.InterestLegRate;
+using static Norrizo.MwAccess.DataSetFactory.InterestLegRate;
 
 
 namespace Norrizo.MwAccess.TradeVariability {

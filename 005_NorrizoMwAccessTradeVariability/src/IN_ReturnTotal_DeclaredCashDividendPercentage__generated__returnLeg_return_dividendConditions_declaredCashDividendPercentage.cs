@@ -1,5 +1,4 @@
 using System.Globalization;
-using Norrizo.MwAccess.BaseCode;
 namespace Norrizo.MwAccess.TradeVariability
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System.Globalization;
 using System.Windows.Forms;
-using Norrizo.MwAccess.BaseCode;
 namespace Norrizo.MwAccess.TradeVariability
 {
     /// <summary>

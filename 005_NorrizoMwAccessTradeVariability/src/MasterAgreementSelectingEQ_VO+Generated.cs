@@ -1,5 +1,4 @@
 using System;
-using TZ.CommonWrappers.Org.Apache.Log4NetProxy;
 using Norrizo.MwAccess;
 
 using Norrizo.MwAccess.TradeVariability;

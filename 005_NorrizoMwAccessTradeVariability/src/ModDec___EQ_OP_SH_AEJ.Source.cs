@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Layout;
-using Norrizo.MwAccess.Core;
 
 namespace Norrizo.MwAccess.TradeVariability;
 /// <summary>

@@ -1,4 +1,3 @@
-using Norrizo.MwAccess.Core;
 
 namespace Norrizo.MwAccess.TradeVariability;
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Layout;
-using Norrizo.MwAccess.Core;
 
 namespace Norrizo.MwAccess.TradeVariability;
 /// <summary>

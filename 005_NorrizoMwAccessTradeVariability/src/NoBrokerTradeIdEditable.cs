@@ -2,8 +2,6 @@ namespace Norrizo.MwAccess.TradeVariability
 {
 using System;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.MwAccessConfig;
-    using DataSetFactory;
 
     // Class Declaration : enclosing class is a ...
     public class _ProductTypeSelecting_TradeSetAndTradeStateNoBrokerTradeIdEditable : MonoInheritingModeSupplementExtensionOptional

@@ -3,10 +3,7 @@ namespace Norrizo.MwAccess.TradeVariability
 using System;
 using System.Xml;
 using System.Collections.Generic;
-using Norrizo.MwAccess.MwAccessConfig;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.MwAccessExtensionFactory;
-    using DataSetFactory;
     using System.Linq;
 
 

@@ -2,8 +2,6 @@ namespace Norrizo.MwAccess.TradeVariability
 {
 using System.Linq;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.MwAccessConfig;
-    using DataSetFactory;
 
 
     // Class Declaration : enclosing is a ...

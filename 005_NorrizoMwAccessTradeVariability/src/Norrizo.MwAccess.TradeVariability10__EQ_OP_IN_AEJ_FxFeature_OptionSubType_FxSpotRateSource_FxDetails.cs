@@ -1,5 +1,4 @@
 using DevExpress.XtraGrid.Columns;
-using MwAccessCommon;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

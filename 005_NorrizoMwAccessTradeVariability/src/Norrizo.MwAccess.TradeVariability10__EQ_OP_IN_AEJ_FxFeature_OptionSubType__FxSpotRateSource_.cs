@@ -1,7 +1,6 @@
 using DevExpress.XtraLayout;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using MwAccessCommon;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

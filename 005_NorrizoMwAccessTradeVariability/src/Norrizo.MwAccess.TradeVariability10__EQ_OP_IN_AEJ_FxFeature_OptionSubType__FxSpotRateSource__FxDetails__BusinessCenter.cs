@@ -1,4 +1,3 @@
-using MwAccessCommon;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,5 +1,4 @@
 using System;
-using MwAccessCommon;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

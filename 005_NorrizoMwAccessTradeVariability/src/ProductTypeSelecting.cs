@@ -1,7 +1,5 @@
 using System;
-using Norrizo.MwAccess.Framework;
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.LegalEntityAgreementDataSet;
 using System.Windows.Forms;
 
 

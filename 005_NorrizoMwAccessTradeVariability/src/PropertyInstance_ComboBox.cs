@@ -3,7 +3,6 @@ using DevExpress.XtraEditors.Repository;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Norrizo.MwAccessCommon;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,4 +1,3 @@
-using Norrizo.DataSetFactory;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;

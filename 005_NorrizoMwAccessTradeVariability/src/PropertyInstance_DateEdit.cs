@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Windows.Forms;
-using Norrizo.MwAccessCommon;
 
 
 namespace Norrizo.MwAccess.TradeVariability

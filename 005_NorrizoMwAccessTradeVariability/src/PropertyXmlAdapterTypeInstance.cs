@@ -5,7 +5,6 @@ using System.Xml.XPath;
 using log4net;
 using System.Reflection;
 using System;
-using Norrizo.DataSetFactory;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

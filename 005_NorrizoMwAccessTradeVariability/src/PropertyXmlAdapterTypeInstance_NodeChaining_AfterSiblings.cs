@@ -1,4 +1,3 @@
-using MML;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

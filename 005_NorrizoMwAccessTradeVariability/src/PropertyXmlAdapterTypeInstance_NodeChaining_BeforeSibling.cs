@@ -1,5 +1,4 @@
 using System;
-using MML;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

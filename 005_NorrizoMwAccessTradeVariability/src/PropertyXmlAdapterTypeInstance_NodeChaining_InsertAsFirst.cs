@@ -1,5 +1,4 @@
 using System.Xml;
-using MML;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

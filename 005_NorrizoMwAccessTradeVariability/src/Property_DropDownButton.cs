@@ -1,7 +1,4 @@
 using System.Windows.Forms;
-using DataSetFactory;
-using MwAccessCommon;
-using ExtendedComponents;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using log4net;

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DataSetFactory;
-using MwAccessCommon;
-using ExtendedComponents;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;

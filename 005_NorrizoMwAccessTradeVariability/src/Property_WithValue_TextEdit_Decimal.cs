@@ -1,8 +1,5 @@
 using System.Windows.Forms;
-using DataSetFactory;
 using DevExpress.XtraEditors;
-using MwAccessCommon;
-using ExtendedComponents;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
 

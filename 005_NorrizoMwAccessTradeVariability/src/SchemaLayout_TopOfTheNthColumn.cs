@@ -5,8 +5,6 @@ namespace Norrizo.MwAccess.TradeVariability
 	
 	using System.Windows.Forms;
 	
-	using Norrizo.MwAccess.GeneratedClasses;
-	using Norrizo.MwAccessCommon;
 	
 
 	public static class PropertyControlLayoutInstance_Several_TabIndex

@@ -1,11 +1,6 @@
 #region "Preamble"
 
 
-using Norrizo.MwAccess.BaseEngine;
-using Engine.Backbone;
-using Norrizo.MwAccess.Extensions.Independent;
-using Norrizo.MwAccess.Extensions.Generic;
-using Norrizo.MwAccess.Extensions.ProductTemplateSpecific;
 
 #endregion
 

@@ -1,12 +1,7 @@
 #region "Preamble"
 
 
-using Norrizo.MwAccess.BaseEngine;
-using Engine.Backbone;
 
-using Norrizo.MwAccess.Extensions.Independent;
-using Norrizo.MwAccess.Extensions.Generic;
-using Norrizo.MwAccess.Extensions.ProductTemplateSpecific;
 
 #endregion
 

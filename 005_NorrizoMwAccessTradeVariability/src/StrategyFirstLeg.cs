@@ -1,8 +1,6 @@
 namespace Norrizo.MwAccess.TradeVariability
 {
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.MwAccessConfig;
-    using DataSetFactory;
 
     // Class Declaration : enclosing class is a ...
     public class _ProductTypeSelecting_TradeSetAndTradeStateYes_StrategyFirstLeg : BaseSupplementExtensionOptional

@@ -1,10 +1,6 @@
 using System.Windows.Forms;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.SwbmlLibrary;
-using Swbml.Common;
-using Norrizo.DataSetFactory;
 using Norrizo.MwAccess.MwAccessCommon.SharedByUtsBrokerAndMwAccess;
-using Norrizo.MwAccess.DocumentTypeExtensions; 
 namespace Norrizo.MwAccess.TradeVariability
 {
 	#region Class __EQ_OP_IN_

@@ -1,12 +1,7 @@
 using System;
 
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.FrameworkToStudyTrades;
-using Norrizo.MwAccess.FrameworkToStudyTrades.Sequencing;
-using Norrizo.MwAccess.FrameworkToStudyTrades.UtilitiesToStudyTrades;
-using Norrizo.MwAccess.TradeVariability.Design.Tools;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.FrameworkToStudyTrades.SourceToStudyTrade;
 using System.Windows.Forms;
 
 namespace Norrizo.MwAccess.TradeVariability

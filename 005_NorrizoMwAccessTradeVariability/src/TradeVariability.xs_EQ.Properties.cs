@@ -4,8 +4,8 @@ using System.Globalization;
 using System.Windows.Forms;
 using Norrizo.MwAccess.DataSetFactory;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.DataSetFactory.Equity;
-using Norrizo.MwAccess.DataSetFactory.TraderActivity_EQ;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
+using static Norrizo.MwAccess.DataSetFactory.TraderActivity_EQ;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -4,8 +4,6 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraLayout;
 
-using Norrizo.MwAccess.Supplements;
-using Norrizo.Common.General;
 
 //■use of tabs is not allowed (copy this . <- ) (exept this file)
 //■don't edit this file (it contain class definitions only)

@@ -1,5 +1,4 @@
 using System.Linq;
-using Norrizo.MwAccess.DataSetFactory.BusinessInterface;
 
 namespace Norrizo.MwAccess.TradeVariability
 {
@@ -26,10 +25,10 @@ namespace Norrizo.MwAccess.TradeVariability
 			__EQ_SW_SchedulingMethodListDateEntry_BEFR = ruleSet.__EQ_SW_SchedulingMethodListDateEntry_BEFR;
 			// Properties
 			swbEquitySwapDetails_swbScheduleFrequencies_rollConvention_InterestLeg = new Property_ComboBox_WithDisplayedItems_Variable(
-																						(Norrizo.MwAccess.DataSetFactory.BusinessInterface.Extension)this, // inheritance
+																						(Extension)this, // inheritance
 																						nameof(swbEquitySwapDetails_swbScheduleFrequencies_rollConvention_InterestLeg),
 																						/* default */ "Pay Day",
-																						new PropertyXmlAdapter(new Norrizo.MwAccess.DataSetFactory.BusinessInterface.XmlAdaptingInfo[]
+																						new PropertyXmlAdapter(new XmlAdaptingInfo[]
 																						{
 																							new XmlAdaptingInfo_AppendAsLast(TypeOfXmlDocument.Info, null, "interestLeg", new XmlValueExtractor_NodeValue())
 																						}),

@@ -1,4 +1,3 @@
-using Norrizo.MwAccess.DataSetFactory.BusinessInterface;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,5 +1,4 @@
 using System.Linq;
-using Norrizo.MwAccess.DataSetFactory.BusinessInterface;
 
 namespace Norrizo.MwAccess.TradeVariability
 {
@@ -28,10 +27,10 @@ namespace Norrizo.MwAccess.TradeVariability
 			var bulletEquityNo = __EQ_SW_SchedulingMethodListDateEntry_BEFR.__EQ_SW_SchedulingMethodListDateEntry._BulletEquityNo;
 			// Properties
 			swbEquitySwapDetails_swbScheduleFrequencies_rollConvention_ReturnLeg = new Property_ComboBox_WithDisplayedItems_Variable(
-																						(Norrizo.MwAccess.DataSetFactory.BusinessInterface.Extension)this, // inheritance
+																						(Extension)this, // inheritance
 																						nameof(swbEquitySwapDetails_swbScheduleFrequencies_rollConvention_ReturnLeg),
 																						/* default */ "Val Day",
-																						new PropertyXmlAdapter(new Norrizo.MwAccess.DataSetFactory.BusinessInterface.XmlAdaptingInfo[]
+																						new PropertyXmlAdapter(new XmlAdaptingInfo[]
 																						{
 																							new XmlAdaptingInfo_AppendAsLast(TypeOfXmlDocument.Info, null, "returnLeg", new XmlValueExtractor_NodeValue())
 																						}),

@@ -1,4 +1,3 @@
-using TZ.CommonWrappers.Org.Apache.Log4NetProxy;
 using Norrizo.MwAccess;
 
 using Norrizo.MwAccess.TradeVariability;

@@ -1,11 +1,5 @@
 using Norrizo.MwAccess.TradeVariability;
 using Norrizo.MwAccess.TradeVariability.Typed;
-using Norrizo.MwAccess.TradeVariability.ProcessingDefinition.PostProcessing;
-using Norrizo.MwAccess.TradeVariability.ProcessingDefinition.Formatting;
-using Norrizo.MwAccess.TradeVariability.ProcessingDefinition.PreProcessing;
-using Norrizo.Piglet.Extensibility.BaseDefinition;
-using final=Norrizo.Piglet.Config;
-using basel=Norrizo.Piglet.Config.Language.Basel;
 using System;
 using System.Windows.Forms;
 

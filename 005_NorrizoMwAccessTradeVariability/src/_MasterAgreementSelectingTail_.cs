@@ -1,9 +1,6 @@
 using Norrizo.MwAccess.TradeVariability;
 using Norrizo.MwAccess.TradeVariability.Typed;
-using Norrizo.Piglet.Extensibility.BaseDefinition;
 using System;
-using final=Norrizo.Piglet.Config;
-using basel=Norrizo.Piglet.Config.Language.Basel;
 using DocumentTypeRow=Norrizo.MwAccess.DataSetFactory.LegalEntityAgreement.DocumentTypeRow;
 using LEA_LEB_Derivative_AreaRow=Norrizo.MwAccess.DataSetFactory.LegalEntityAgreement.LEA_LEB_Derivative_AreaRow;
 using SignedAgreement_AreaRow=Norrizo.MwAccess.DataSetFactory.LegalEntityAgreement.SignedAgreement_AreaRow;

@@ -3,13 +3,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using log4net;
 using log4net.Config;
-using Norrizo.MwAccess.Common;
-using Norrizo.MwAccess.DataSetFactory.LegalEntityAgreement;
-using Norrizo.MwAccess.DataSetFactory.MasterAgreement;
-using Norrizo.MwAccess.AddIn;
-using Norrizo.MwAccess.AppSecurity;
-using Norrizo.MwAccess.Performance;
-using Norrizo.MwAccess.MwAPI;
+using static Norrizo.MwAccess.DataSetFactory.LegalEntityAgreement;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

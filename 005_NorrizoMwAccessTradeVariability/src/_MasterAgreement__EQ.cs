@@ -2,7 +2,7 @@ using DevExpress.XtraBars.Docking2010.Views.WindowsUI;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using Norrizo.MwAccess.DataSetFactory.Equity;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
 using Norrizo.MwAccess.MwAccessCommon.SharedByUtsBrokerAndMwAccess;
 
 

@@ -1,13 +1,6 @@
 using System.Windows.Forms;
 using Norrizo.MwAccess.TradeVariability;
 using log4net;
-using MwAccess;
-using MwAccess.DisputeManagement;
-using MwAccess.DisputeManagement.MarkitwireApi;
-using MwAccess.DisputeManagement.MarkitwireApi.Request;
-using MwAccess.DisputeManagement.MarkitwireApi.Response;
-using MwAccess.Environnement;
-using MwDataAccess;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

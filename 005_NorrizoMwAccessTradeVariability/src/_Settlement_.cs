@@ -1,14 +1,7 @@
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.XmlFactory;
-using Norrizo.MwAccess.ExcelManager;
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.DataSetFactory.Static;
-using Norrizo.MwAccess.ToolKit;
-using Norrizo.MwAccess.ToolKit.Message;
-using Norrizo.MwAccess.ClientSide;
-using Norrizo.MwAccess.BusinessLogicMessage;
 namespace Norrizo.MwAccess.TradeVariability
 {
     /// <summary>

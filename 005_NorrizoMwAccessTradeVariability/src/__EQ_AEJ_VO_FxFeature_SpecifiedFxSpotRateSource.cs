@@ -1,16 +1,4 @@
 using System;
-using MwApie;
-using MwArgam;
-using MwCS_UserSpecificInternalAPIextensionV91_15_0;
-using MwCS_UserSpecificInternalDataDictionaryExtensionV91_15_0;
-using MwCS_UserSpecificInternalInterfaceExtension;
-using MwCS_VariabilityInterface;
-using MwInformation;
-using MwMathusalem;
-using MwRichTextBox;
-using MwSimplyTypedAPIV91_15_0;
-using MwSimpleSwiftNode;
-using WfPlatform;
 namespace Norrizo.MwAccess.TradeVariability
 {
     /// <summary>

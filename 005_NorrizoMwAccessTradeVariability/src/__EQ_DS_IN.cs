@@ -1,13 +1,6 @@
 using System.Windows.Forms;
 
-using Norrizo.MwAccess.Core;
-using Norrizo.MwAccess.Core.DataStorageUnitary;
-using Norrizo.MwAccess.Core.GUI.Control;
-using Norrizo.MwAccess.Bolero;
-using Norrizo.MwAccess.Core.Sqlith;
 using DevExpress.XtraEditors;
-using Norrizo.MwAccess.Core.DataStorageMultiple.HybridInheriting;
-using Norrizo.MwAccess.Bolero.CommonSched;
 
 
 

@@ -1,8 +1,3 @@
-using Norrizo.Tool;
-using Norrizo.Tool.Sql;
-using Norrizo.Tool.Sql.Service;
-using Norrizo.Tool.Xml;
-using Norrizo.Tool.Fpml;
 namespace Norrizo.MwAccess.TradeVariability
 {
   /// <summary>

@@ -1,9 +1,4 @@
 using System;
-using Norrizo.Tool;
-using Norrizo.Tool.Sql;
-using Norrizo.Tool.Sql.Service;
-using Norrizo.Tool.Xml;
-using Norrizo.Tool.Fpml;
 namespace Norrizo.MwAccess.TradeVariability
 {
   /// <summary>

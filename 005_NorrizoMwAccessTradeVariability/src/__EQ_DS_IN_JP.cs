@@ -1,11 +1,4 @@
 using System;
-using Norrizo.Tool;
-using Norrizo.Tool.Sql;
-using Norrizo.Tool.Sql.Service;
-using Norrizo.Tool.Xml;
-using Norrizo.Tool.Fpml;
-using Norrizo.Framework.ReferentialDataRepository;
-using Norrizo.Framework.CsvImportExportManagement;
 namespace Norrizo.MwAccess.TradeVariability
 {
   /// <summary>

@@ -1,10 +1,3 @@
-using Norrizo.Tool;
-using Norrizo.Tool.Sql;
-using Norrizo.Tool.Sql.Service;
-using Norrizo.Tool.Xml;
-using Norrizo.Tool.Fpml;
-using Norrizo.Framework.ReferentialDataRepository;
-using Norrizo.Framework.CsvImportExportManagement;
 namespace Norrizo.MwAccess.TradeVariability
 {
   public class __EQ_DS_IN_JP_

@@ -1,6 +1,5 @@
 namespace Norrizo.MwAccess.TradeVariability
 {
-    using DataSetFactory;
       
     /// <summary>
     /// Extension for the 2008 variant. It registers itself on its parent as _2008 and owns the

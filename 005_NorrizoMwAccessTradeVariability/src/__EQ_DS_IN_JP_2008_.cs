@@ -1,6 +1,5 @@
 namespace Norrizo.MwAccess.TradeVariability
 {
-    using DataSetFactory;
     using System.Windows.Forms;
 	
 	/// <summary>

@@ -1,6 +1,5 @@
 namespace Norrizo.MwAccess.TradeVariability
 {
-    using DataSetFactory;
       
     /// <summary>
     /// Typed instance of the 2008 "initialized" flag. It deliberately sets no initial value.

@@ -2,7 +2,6 @@ namespace Norrizo.MwAccess.TradeVariability
 {
     using System;
     using System.Data;
-    using DataSetFactory;
       
     /// <summary>
     /// Typed rule instance for the dividend period table of a deal. It keeps one fixed payment row

@@ -1,6 +1,5 @@
 namespace Norrizo.MwAccess.TradeVariability
 {
-    using DataSetFactory;
       
     /// <summary>
     /// String property instance holding the exchange id of this extension.

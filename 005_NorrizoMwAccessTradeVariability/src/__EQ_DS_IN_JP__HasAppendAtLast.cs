@@ -1,6 +1,5 @@
 namespace Norrizo.MwAccess.TradeVariability
 {
-    using DataSetFactory;
       
     /// <summary>
     /// Boolean property that creates the AppendAtLast instance when it is set and deletes it when

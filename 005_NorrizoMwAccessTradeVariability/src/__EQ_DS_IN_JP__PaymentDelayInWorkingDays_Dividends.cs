@@ -1,11 +1,6 @@
 using System;
 using System.Data;
 using System.Globalization;
-using Norrizo.Tool;
-using Norrizo.Tool.Sql;
-using Norrizo.Tool.Sql.Service;
-using Norrizo.Tool.Xml;
-using Norrizo.Tool.Fpml;
 namespace Norrizo.MwAccess.TradeVariability
 {
   public class __EQ_DS_IN_JP__PaymentDelayInWorkingDays_Dividends

@@ -1,6 +1,5 @@
 namespace Norrizo.MwAccess.TradeVariability
 {
-    using DataSetFactory;
 
     /// <summary>
     /// European single-share dividend swap extension, inheriting from three parents. It also maps

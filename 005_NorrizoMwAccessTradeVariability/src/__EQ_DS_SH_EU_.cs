@@ -1,6 +1,5 @@
 namespace Norrizo.MwAccess.TradeVariability
 {
-    using DataSetFactory;
 
     /// <summary>
     /// Typed instance tying together the dividend swap, single share and EU instances of one deal.

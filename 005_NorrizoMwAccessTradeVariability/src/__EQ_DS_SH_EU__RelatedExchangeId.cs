@@ -1,6 +1,5 @@
 namespace Norrizo.MwAccess.TradeVariability
 {
-    using DataSetFactory;
       
     /// <summary>
     /// Defaults the related exchange from the deal's exchange code. Several codes can share one

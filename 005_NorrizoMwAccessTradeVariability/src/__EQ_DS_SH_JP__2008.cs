@@ -19,7 +19,7 @@ public class __EQ_DS_SH_JP_2008 : MonoInheritingModeDocumentTypeExtension
  /// <summary>
  /// Developer-defined property.
  /// </summary>
- public Norrizo.MwAccess.DataSetFactory.Property_WithoutControl_Boolean initialized; 
+ public Property_WithoutControl_Boolean initialized; 
 
 
  /// <summary>
@@ -36,7 +36,7 @@ public class __EQ_DS_SH_JP_2008 : MonoInheritingModeDocumentTypeExtension
   this.__EQ_DS_SH_JP._2008            = this;
 
  // The flag has no XML mapping and no control, and it is not propagated to trade-set legs.
- initialized = new Norrizo.MwAccess.DataSetFactory.Property_WithoutControl_Boolean(this,"initialized",null,Norrizo.MwAccess.DataSetFactory.IsValuePropagatedToTradeSetLegs.False); 
+ initialized = new Property_WithoutControl_Boolean(this,"initialized",null,IsValuePropagatedToTradeSetLegs.False); 
 
 
  } 

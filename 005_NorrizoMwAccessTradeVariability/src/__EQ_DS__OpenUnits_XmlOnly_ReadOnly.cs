@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 
-using Norrizo.MwAccess.Core;
-using Norrizo.MwAccess.Core.DataStorageUnitary;
-using Norrizo.MwAccess.Bolero;
 
 
 

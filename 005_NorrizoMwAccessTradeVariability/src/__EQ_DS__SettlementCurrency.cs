@@ -1,5 +1,3 @@
-using Norrizo.MwAccess.Core;
-using Norrizo.MwAccess.Core.DataStorageUnitary;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,6 +1,4 @@
-using FwoImplementations;
 
-using Talnenex;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,12 +1,6 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
-using DocumentDataAccessor;
-using DocumentDataAccessor.Helper;
-using MDIContainer;
-using SwiftRuleUtil;
-using SwiftRuleUtil.DocumentDataAccessor.Helper;
-using XMLDataAccessor;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 
-using Tools;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

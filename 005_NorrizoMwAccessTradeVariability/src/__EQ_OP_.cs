@@ -1,13 +1,4 @@
 using System;
-using DataSetFactory.Data;
-using DataSetFactory.Document.Control;
-using DataSetFactory.Document.XmlAdapting;
-using DataSetFactory.Extension;
-using DataSetFactory.Extension.DocumentProcessing;
-using DataSetFactory.RuleSet;
-using DataSetFactory.EngineDataBinding;
-using DataSetFactory.DataReferencing;
-using DataSetFactory.TradeVariability;
 #pragma warning disable 1591
 
 namespace Norrizo.MwAccess.TradeVariability

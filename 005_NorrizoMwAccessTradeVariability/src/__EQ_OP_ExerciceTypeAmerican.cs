@@ -1,12 +1,3 @@
-using DataSetFactory.Data;
-using DataSetFactory.Document.Control;
-using DataSetFactory.Document.XmlAdapting;
-using DataSetFactory.Extension;
-using DataSetFactory.Extension.DocumentProcessing;
-using DataSetFactory.RuleSet;
-using DataSetFactory.EngineDataBinding;
-using DataSetFactory.DataReferencing;
-using DataSetFactory.TradeVariability;
 #pragma warning disable 1591
 
 namespace Norrizo.MwAccess.TradeVariability
@@ -24,7 +15,7 @@ namespace Norrizo.MwAccess.TradeVariability
 		public __EQ_OP_ExerciceTypeAmerican_ExpiryDate _ExpiryDate;
 
 		#region EQ_OP_ExerciceTypeAmerican
-		public __EQ_OP_ExerciceTypeAmerican(RuleSet.RuleSet dataStorage)
+		public __EQ_OP_ExerciceTypeAmerican(RuleSet dataStorage)
 			: base(dataStorage, "EQ_OP_ExerciceTypeAmerican", dataStorage.__EQ_OP_ExerciceType, "American")
 		{
 			this.__EQ_OP_ExerciceType = dataStorage.__EQ_OP_ExerciceType;

@@ -1,13 +1,4 @@
 using System;
-using DataSetFactory.Data;
-using DataSetFactory.Document.Control;
-using DataSetFactory.Document.XmlAdapting;
-using DataSetFactory.Extension;
-using DataSetFactory.Extension.DocumentProcessing;
-using DataSetFactory.RuleSet;
-using DataSetFactory.EngineDataBinding;
-using DataSetFactory.DataReferencing;
-using DataSetFactory.TradeVariability;
 #pragma warning disable 1591
 
 namespace Norrizo.MwAccess.TradeVariability
@@ -25,7 +16,7 @@ namespace Norrizo.MwAccess.TradeVariability
 		public __EQ_OP_ExerciceTypeAmerican_CommencementDate_UnadjustedDate _UnadjustedDate;
 
 		#region EQ_OP_ExerciceTypeAmerican_CommencementDate_
-		public __EQ_OP_ExerciceTypeAmerican_CommencementDate(RuleSet.RuleSet dataStorage)
+		public __EQ_OP_ExerciceTypeAmerican_CommencementDate(RuleSet dataStorage)
 			: base(dataStorage, "EQ_OP_ExerciceTypeAmerican_CommencementDate", dataStorage.__EQ_OP_ExerciceTypeAmerican, "CommencementDate")
 		{
 			this.__EQ_OP_ExerciceTypeAmerican = RuleSet.__EQ_OP_ExerciceTypeAmerican;

@@ -1,12 +1,3 @@
-using DataSetFactory.Data;
-using DataSetFactory.Document.Control;
-using DataSetFactory.Document.XmlAdapting;
-using DataSetFactory.Extension;
-using DataSetFactory.Extension.DocumentProcessing;
-using DataSetFactory.RuleSet;
-using DataSetFactory.EngineDataBinding;
-using DataSetFactory.DataReferencing;
-using DataSetFactory.TradeVariability;
 #pragma warning disable 1591
 
 namespace Norrizo.MwAccess.TradeVariability
@@ -24,7 +15,7 @@ namespace Norrizo.MwAccess.TradeVariability
 		public __EQ_OP_ExerciceTypeAmerican_ExpiryDate_UnadjustedDate _UnadjustedDate;
 
 		#region EQ_OP_ExerciceTypeAmerican_ExpiryDate
-		public __EQ_OP_ExerciceTypeAmerican_ExpiryDate(RuleSet.RuleSet dataStorage)
+		public __EQ_OP_ExerciceTypeAmerican_ExpiryDate(RuleSet dataStorage)
 			: base(dataStorage, "EQ_OP_ExerciceTypeAmerican_ExpiryDate", dataStorage.__EQ_OP_ExerciceTypeAmerican, "ExpiryDate")
 		{
 			this.__EQ_OP_ExerciceTypeAmerican = RuleSet.__EQ_OP_ExerciceTypeAmerican;

@@ -1,5 +1,4 @@
 namespace Norrizo.MwAccess.TradeVariability {
-    using DataSetFactory;
     using DevExpress.XtraEditors;
 
 

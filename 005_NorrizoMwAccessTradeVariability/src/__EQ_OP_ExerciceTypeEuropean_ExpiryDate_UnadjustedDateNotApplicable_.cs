@@ -1,4 +1,3 @@
-using Norrizo.DataSetFactory;
 namespace Norrizo.MwAccess.TradeVariability
 {
     public class __EQ_OP_ExerciceTypeEuropean_ExpiryDate_UnadjustedDateNotApplicable_ : TypedExtensionInstance

@@ -5,10 +5,7 @@ using log4net.Repository.Hierarchy;
 using log4net.Layout;
 
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.DataSetFactory.EquityTableAdapters;
-using Norrizo.MwAccess.DataSetFactory.MwAccessConfigurationTableAdapters;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.MwAccessCommon.DataSetFactoryDotNetExtension;
 using Norrizo.MwAccess.MwAccessCommon.SharedByUtsBrokerAndMwAccess;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

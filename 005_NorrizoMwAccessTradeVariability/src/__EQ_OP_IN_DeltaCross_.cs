@@ -3,8 +3,6 @@ using System.Xml.XPath;
 using System.Globalization;
 using Norrizo.MwAccess.MwAccessCommon;
 using Norrizo.MwAccess.MwAccessCommon.SharedByUtsBrokerAndMwAccess;
-using Norrizo.MwAccess.MwAccessCommon.Layout;
-using Norrizo.MwAccess.MwAccessCommon.Options;
 using Norrizo.MwAccess.DataSetFactory;
 using System.Windows.Forms;
 

@@ -1,7 +1,5 @@
 using System.Xml.XPath;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.MwAccessCommon.Layout;
-using Norrizo.MwAccess.MwAccessCommon.Options;
 using Norrizo.MwAccess.DataSetFactory;
 
 namespace Norrizo.MwAccess.TradeVariability

@@ -1,8 +1,5 @@
 /*<![CDATA[*/
 using System.Windows.Forms;
-using MwAccess;
-using GlobalControllerI;
-using TransactionMemoryI;
 using Norrizo.MwAccess;
 using System.Xml.XPath;
 using Norrizo.MwAccess.TradeVariability;

@@ -1,17 +1,9 @@
 using System;
-using DocumentSchemas;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraLayout;
-using DataSet_Popola;
-using Norrizo.MwAccess.AddIn.DocumentModel;
-using Norrizo.MwAccess.AddIn;
-using Norrizo.Lib.Xml;
-using Norrizo.MwAccess.MwAccessCommon.XML;
-using TradingControlModel;
 using Norrizo.MwAccess.MwAccessCommon;
-using TypedDataPersistency;
 namespace Norrizo.MwAccess.TradeVariability
 {
 	/// <summary>Typed extension instance class for Supplement Extension "OffshoreCross" in "EQ_OP_SH_AEJ_DeltaCross"</summary>

@@ -1,17 +1,9 @@
-using DocumentSchemas;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraLayout;
-using DataSet_Popola;
-using Norrizo.MwAccess.AddIn.DocumentModel;
-using Norrizo.MwAccess.AddIn;
-using Norrizo.Lib.Xml;
-using Norrizo.MwAccess.MwAccessCommon.XML;
-using TradingControlModel;
 using Norrizo.MwAccess.MwAccessCommon;
 using Norrizo.MwAccess.MwAccessCommon.SharedByUtsBrokerAndMwAccess;
-using TypedDataPersistency;
 namespace Norrizo.MwAccess.TradeVariability
 {
 	/// <summary>Typed data for Property "OffshoreCross" under Supplement Extension "DeltaCross" for Supplement "AEJ"</summary>

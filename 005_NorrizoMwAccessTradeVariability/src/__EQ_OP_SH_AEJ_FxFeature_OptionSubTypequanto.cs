@@ -3,12 +3,6 @@
 using System.Xml.XPath;
 using System.Xml.Xsl;
 using System.Data.SqlClient;
-using Norrizo.MwAccess.DataStorageUtilities;
-using Norrizo.MwAccess.CustomizationInterface;
-using Norrizo.MwAccess.XmlDataSetUtilities;
-using Norrizo.MwAccess.ApplicationUtilities;
-using Norrizo.MwAccess.MiscellaneousUtilities;
-using Norrizo.MwAccess.Swml;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -2,27 +2,14 @@ using System;
 using System.Resources;
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using Norrizo.MwAccess.AddIn;
-using Norrizo.MwAccess.AddIn.DocumentModel;
-using Norrizo.MwAccess.AddIn.PathsDesignation;
-using Norrizo.MwAccess.AddIn.PathsValues;
-using Norrizo.Lib.Xml;
-using Norrizo.MwAccess.MwAccessCommon.XML;
-using TradingControlModel;
 using Norrizo.MwAccess.MwAccessCommon;
-using DataSet_Popola;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
-using DocumentSchemas;
 using DevExpress.XtraSplashScreen;
-using Norrizo.MwAccess.AddIn.BusinessCommands;
-using Norrizo.MwAccess.AddIn.JHA.SendFileGenericFormat2;
-using Norrizo.MwAccess.TraceManager;
-using TypedDataPersistency;
 namespace Norrizo.MwAccess.TradeVariability
 {
 	/// <summary>Typed extension class Supplement "SH" is appended to Document Type Extension "2009" while Operation is "AM"</summary>

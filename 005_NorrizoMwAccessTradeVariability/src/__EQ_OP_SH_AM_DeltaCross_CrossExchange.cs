@@ -1,27 +1,14 @@
 using System.Resources;
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using Norrizo.MwAccess.AddIn;
-using Norrizo.MwAccess.AddIn.DocumentModel;
-using Norrizo.MwAccess.AddIn.PathsDesignation;
-using Norrizo.MwAccess.AddIn.PathsValues;
-using Norrizo.Lib.Xml;
-using Norrizo.MwAccess.MwAccessCommon.XML;
-using TradingControlModel;
 using Norrizo.MwAccess.MwAccessCommon;
-using DataSet_Popola;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
-using DocumentSchemas;
 using DevExpress.XtraSplashScreen;
-using Norrizo.MwAccess.AddIn.BusinessCommands;
-using Norrizo.MwAccess.AddIn.JHA.SendFileGenericFormat2;
-using Norrizo.MwAccess.TraceManager;
-using TypedDataPersistency;
 namespace Norrizo.MwAccess.TradeVariability
 {
 	/// <summary>Static extension class for Property under "CrossExchange" in Supplement Extension "DeltaCross" for Supplement "AM" in Operation "OP_SH" <para>Method invoked after SHML is computed: Append as last in &lt;swbCrossExchangeId /&gt;</para></summary>

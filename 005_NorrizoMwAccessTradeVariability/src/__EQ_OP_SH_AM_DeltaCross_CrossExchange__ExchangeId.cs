@@ -1,16 +1,8 @@
-using DocumentSchemas;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraLayout;
-using DataSet_Popola;
-using Norrizo.MwAccess.AddIn.DocumentModel;
-using Norrizo.MwAccess.AddIn;
-using Norrizo.Lib.Xml;
-using Norrizo.MwAccess.MwAccessCommon.XML;
-using TradingControlModel;
 using Norrizo.MwAccess.MwAccessCommon;
-using TypedDataPersistency;
 namespace Norrizo.MwAccess.TradeVariability
 {
 	/// <summary>Typed data for Property "ExchangeId" under extension "CrossExchange" in Supplement Extension "DeltaCross" for Supplement "AM"</summary>

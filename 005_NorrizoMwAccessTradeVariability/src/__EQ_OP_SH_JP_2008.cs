@@ -1,10 +1,5 @@
-using MwAccess;
 
-using Norrizo.MwAccess.BaseEngine;
-using Engine.Backbone;
 
-using Norrizo.MwAccess.Extensions.Independent;
-using Norrizo.MwAccess.Extensions.Generic;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

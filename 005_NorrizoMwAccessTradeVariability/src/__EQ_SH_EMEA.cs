@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 
 using System.Xml.XPath;
-using FwoImplementations;
 
-using Talnenex;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,9 +1,5 @@
-using MwAccess;
 
-using Norrizo.MwAccess.BaseEngine;
-using Engine.Backbone;
 
-using Norrizo.MwAccess.Extensions.Independent;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

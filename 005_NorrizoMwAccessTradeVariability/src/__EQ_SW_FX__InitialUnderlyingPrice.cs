@@ -1,9 +1,6 @@
 /*<![CDATA[*/
 using System;
 using System.Windows.Forms;
-using MwAccess;
-using GlobalControllerI;
-using TransactionMemoryI;
 using Norrizo.MwAccess;
 using System.Xml.XPath;
 using Norrizo.MwAccess.TradeVariability;

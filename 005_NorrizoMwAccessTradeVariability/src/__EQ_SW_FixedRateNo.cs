@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.XPath;
-using MwApplication;
-using MwLoader;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,7 +1,5 @@
 using Norrizo.MwAccess;
-using Norrizo.MwAccess.AppFramework;
-using Norrizo.MwAccess.DataSetFactory.Equity;
-using Norrizo.MwAccess.GuiFramework;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,4 +1,3 @@
-using Norrizo.MwAccess.Extensions;
 namespace Norrizo.MwAccess.TradeVariability
 {
 	/*
@@ -26,13 +25,6 @@ namespace Norrizo.MwAccess.TradeVariability
 
 	*/
 
-	public partial class __EQ_SW_IN_AM_2009_ReturnTotal_ : RuleSetRoot
-	{
-		/// <summary>
-		/// Set while the HasDeclaredCashDividendPercentage extension is active, otherwise null.
-		/// </summary>
-		public __EQ_SW_IN_AM_2009_ReturnTotal_DeclaredCashDividendPercentage_ _DeclaredCashDividendPercentage_;
-	}
 }
 
 // Tmf class :<<BaseSupplementExtensionOptionalBool>>

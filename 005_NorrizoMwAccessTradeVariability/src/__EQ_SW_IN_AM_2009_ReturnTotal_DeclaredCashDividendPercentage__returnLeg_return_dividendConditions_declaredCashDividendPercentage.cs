@@ -1,5 +1,4 @@
 using System.Globalization;
-using Norrizo.MwAccess.Extensions;
 using System.Windows.Forms;
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,4 +1,3 @@
-using Norrizo.MwAccess.Extensions;
 namespace Norrizo.MwAccess.TradeVariability
 {
 	/*
@@ -14,13 +13,6 @@ namespace Norrizo.MwAccess.TradeVariability
 	The meaning of the key word 'declaredCashEquivalentDividendPercentage' is defined in the TMF files
 	<Property type="Property_TextEdit_Decimal" name="returnLeg_return_dividendConditions_declaredCashEquivalentDividendPercentage" guiLabel="Declared Cash Equ. Div. %" fixmlTag="EquityReturnSwapConfirmation/ReturnLeg/Return/DividendConditions/DeclaredCashEquivalentDividendPercentage" swbmlTag="declaredCashEquivalentDividendPercentage">
 	*/
-	public partial class __EQ_SW_IN_AM_2009_ReturnTotal_ : RuleSetRoot
-	{
-		/// <summary>
-		/// Set only while HasDeclaredCashEquivalentDividendPercentage is active.
-		/// </summary>
-		public __EQ_SW_IN_AM_2009_ReturnTotal_DeclaredCashEquivalentDividendPercentage_ _DeclaredCashEquivalentDividendPercentage_;
-	}
 }
 
 // Tmf class :<<BaseSupplementExtensionOptionalBool>>

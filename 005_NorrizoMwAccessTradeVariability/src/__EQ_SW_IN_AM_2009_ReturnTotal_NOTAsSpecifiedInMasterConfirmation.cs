@@ -1,18 +1,9 @@
-using Norrizo.MwAccess.Extensions;
 namespace Norrizo.MwAccess.TradeVariability
 {
 	/* Data Captured
 	The meaning of the key word 'dividendDateReference' is defined in the TMF files
 	<Property type="Property_ComboBox_WithDisplayedItems_Constant" name="returnLeg_return_dividendConditions_dividendPaymentDate_dividendDateReference" guiLabel="Dividend Payment Date(s)" fixmlTag="EquityReturnSwapConfirmation/ReturnLeg/Return/DividendConditions/DividendPaymentDate/DividendDateReference" swbmlTag="dividendDateReference" xmlInsertPosition="1">
 	*/
-	public partial class __EQ_SW_IN_AM_2009_ReturnTotal_ : RuleSetRoot
-	{
-		/// <summary>
-		/// Back-reference set by the typed instance while the extension is active, and cleared in
-		/// its Delete.
-		/// </summary>
-		public __EQ_SW_IN_AM_2009_ReturnTotal_NOTAsSpecifiedInMasterConfirmation_ _NOTAsSpecifiedInMasterConfirmation_;
-	}
 }
 
 // Tmf class :<<BaseSupplementExtensionOptionalBool>>

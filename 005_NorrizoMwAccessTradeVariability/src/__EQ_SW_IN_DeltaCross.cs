@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Norrizo.MwAccess;
-using Norrizo.MwAccess.AppFramework;
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.DataSetFactory.CorporateActionBondAndEquity;
-using Norrizo.MwAccess.DataSetFactory.Equity;
-using Norrizo.MwAccess.GuiFramework;
-using Norrizo.MwAccess.SwapWireProductTypes;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,4 +1,3 @@
-using Norrizo.MwAccess.BaseCode;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Norrizo.MwAccess.BusinessObjects.Remoting.MwPropertyProvider;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,17 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Norrizo.MwAccess.BusinessObjects.Remoting.MwPropertyProvider;
-using Norrizo.DataSetFactory.Communication.MwPropertyProvider;
-using Norrizo.MwAccess.Common.BusinessObjects.Trade;
-using Norrizo.MwAccess.Common.BusinessObjects.Guid;
-using Norrizo.MwAccess.Common.PropertyHandling;
-using Norrizo.MwAccess.BusinessObjects.Remoting.DataSetFactoryRelated;
-using Norrizo.MwAccess.Common.XmlHandling;
-using Norrizo.MwAccess.Common.VisualComponents;
-using Norrizo.MwAccess.Common.VisualComponents.Grid;
-using Norrizo.DataSetFactory.Communication.XML;
-using Norrizo.DataSetFactory.Communication.VisualComponents.Layouts;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,8 +1,3 @@
-using Norrizo.DataSetFactory.Dictionary;
-using Norrizo.DataSetFactory.Dictionary.Extensions;
-using Norrizo.DataSetFactory.Dictionary.FactoryObjects;
-using Norrizo.DataSetFactory.Dictionary.Modes;
-using Norrizo.FpmlDocNetWrapper;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

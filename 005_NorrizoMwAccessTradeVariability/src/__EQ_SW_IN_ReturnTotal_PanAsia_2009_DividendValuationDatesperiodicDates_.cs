@@ -1,10 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Forms;
-using Norrizo.DataSetFactory.Dictionary;
-using Norrizo.DataSetFactory.Dictionary.Extensions;
-using Norrizo.DataSetFactory.Dictionary.FactoryObjects;
-using Norrizo.DataSetFactory.Dictionary.Modes;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,8 +1,5 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Norrizo.MwAccess.Common;
-using DataSetFactory;
-using Norrizo.MwAccess.Custom_Functions;
 using Norrizo.MwAccess.TradeVariability;
 using DevExpress.XtraEditors;
 

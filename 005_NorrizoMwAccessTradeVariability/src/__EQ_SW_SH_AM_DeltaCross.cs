@@ -1,7 +1,5 @@
 namespace Norrizo.MwAccess.TradeVariability {
     using System.Xml.Schema;
-    using Norrizo.Core;
-    using Norrizo.MwAccess.Types;
     using Norrizo.MwAccess;
     
     

@@ -1,13 +1,6 @@
 namespace Norrizo.MwAccess.TradeVariability {
     using System;
     using System.Xml.Schema;
-    using Norrizo.Core;
-    using Norrizo.Model.Gui;
-    using Norrizo.MwAccess.SystemLogic;
-    using Norrizo.MwAccess.MwExtensions.CoreTrade;
-    using Norrizo.MwAccess.DocumentType.AbstractClasses;
-    using Norrizo.MwAccess.DocumentType;
-    using Norrizo.MwAccess.DocumentType.ColumnsAndRows;
     
     
     /// <summary>

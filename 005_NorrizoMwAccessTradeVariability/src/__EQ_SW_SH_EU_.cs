@@ -1,13 +1,5 @@
 using Norrizo.MwAccess;
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.Master;
-using Norrizo.MwAccess.Extensions;
-using Norrizo.MwAccess.Extensions_0;
-using Norrizo.MwAccess.DataSetRuleSet_1;
-using Norrizo.MwAccess.DataSetRuleSet_2004;
-using Norrizo.MwAccess.DataSetRuleSet_2007;
-using Norrizo.MwAccess.ProductsDataSetRuleSet_2009;
-using Norrizo.MwAccess.MasterDataSetRuleSet_2010;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

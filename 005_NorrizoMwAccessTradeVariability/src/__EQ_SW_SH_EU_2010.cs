@@ -1,9 +1,7 @@
 using log4net;
 using System.Data.SqlClient;
-using DataSetFactory;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;
-using MwAccessCommon;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,10 +1,8 @@
 using log4net;
 using System.Data.SqlClient;
-using DataSetFactory;
 using System.Globalization;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;
-using MwAccessCommon;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,17 +1,7 @@
 using System.Windows.Forms;
-using Norrizo.MwAccess.Extensions;
 
 namespace Norrizo.MwAccess.TradeVariability
 {
-	public partial class __EQ_SW_SH_ReturnTotal_PanAsia_2009_ : RuleSetRoot
-	{
-		/// <summary>
-		/// Back-reference to this rule set's NOT-as-specified extension instance; the instance sets
-		/// it on construction and clears it in its own Delete, so it is null whenever the extension
-		/// is off.
-		/// </summary>
-		public __EQ_SW_SH_ReturnTotal_PanAsia_2009_NOTAsSpecifiedInMasterConfirmation_ _NOTAsSpecifiedInMasterConfirmation_;
-	}
 }
 
 // Instance class :<<TypedExtension/BaseSupplementExtensionOptionalBool>>

@@ -1,4 +1,3 @@
-using Norrizo.MwAccess.Extensions;
 namespace Norrizo.MwAccess.TradeVariability
 {
 	/*

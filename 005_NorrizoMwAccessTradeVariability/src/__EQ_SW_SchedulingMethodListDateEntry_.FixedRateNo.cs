@@ -1,5 +1,4 @@
 namespace Norrizo.MwAccess.TradeVariability {
-using Reuters.MarginWorks.Access;
 using System.Windows.Forms;  // _V_ warning !
 using DevExpress.XtraBars;
 using DevExpress.Utils;
@@ -7,7 +6,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 
 using System.Globalization;
-using static Reuters.MarginWorks.Access.SystemSupplied_ExtensionLogics.Code_FunctionsToBeUsedInScripts;
 using DevExpress.XtraLayout;
 
 /// <summary>

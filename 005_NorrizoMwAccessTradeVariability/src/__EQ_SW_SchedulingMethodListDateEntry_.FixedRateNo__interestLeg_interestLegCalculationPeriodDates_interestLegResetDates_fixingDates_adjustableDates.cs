@@ -1,12 +1,10 @@
 namespace Norrizo.MwAccess.TradeVariability {
-using Reuters.MarginWorks.Access;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 
-using static Reuters.MarginWorks.Access.SystemSupplied_ExtensionLogics.Code_FunctionsToBeUsedInScripts;
 using DevExpress.XtraLayout;
 
 

@@ -4,10 +4,7 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using Norrizo.MwAccess.Kernel;
-using Norrizo.MwAccess.Kernel.PMIs;
 using Norrizo.MwAccess.TradeVariability;
-using Norrizo.MwAccess.InterfaceMiddle.PMIs;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 namespace Norrizo.MwAccess.TradeVariability {

@@ -1,20 +1,6 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Mw.AccessControl;
-using Mw.D2BBusinessService;
-using Mw.D2BInfo;
-using Mw.DataMgmtService;
-using Mw.DataSetPool;
-using Mw.GuiUtilities;
-using Mw.LabelledControl;
-using Mw.MwObjNew;
-using Mw.OtcTradeDataMgmtService;
-using Mw.SchedulesUtilities;
-using Mw.SwBaseClasses;
-using Mw.TwsBusinessService;
-using Mw.XmlLib;
-using DivSel = Mw.DivSel;
  
 namespace Norrizo.MwAccess.TradeVariability
 {

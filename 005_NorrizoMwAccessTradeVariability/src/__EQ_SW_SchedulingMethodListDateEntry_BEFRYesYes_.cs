@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Norrizo.MwAccess.DataSetFactory.BusinessInterface;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using Norrizo.Common.DataSetFactory;
-using Norrizo.Common.DotNet;
 using Norrizo.MwAccess;
 
 namespace Norrizo.MwAccess.TradeVariability

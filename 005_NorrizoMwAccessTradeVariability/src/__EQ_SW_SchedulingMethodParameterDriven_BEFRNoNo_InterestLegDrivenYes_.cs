@@ -3,9 +3,6 @@ using DevExpress.XtraEditors;
 using DevExpress.Utils.VisualEffects;
 using DevExpress.XtraBars;
 
-using Mw.Domain.AccessObjects;
-using Mw.Domain.KnowledgeBase;
-using Mw.Utils;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,18 +1,3 @@
-using Reactor.Configuration.Rules;
-using Reactor.Configuration.Rules.Adaptables.Corporates;
-using Reactor.Configuration.Rules.Adaptables.Corporates.Interfaces;
-using Reactor.Configuration.Rules.Analyzer.Localizing;
-using Reactor.Configuration.Rules.Analyzer.Supporting;
-using Reactor.Configuration.Rules.Analyzer.TypeChoices;
-using Reactor.Configuration.Rules.Analyzer.Xml;
-using Reactor.Data;
-using Reactor.Data.Providing;
-using Reactor.Xml.Documents;
-using Reactor.Xml.Mews;
-using WinForms.Supporting;
-using WinForms.TreeViews.Nodes;
-using XmlDocuments;
-using static Reactor.Configuration.Rules.Analyzer.Supporting.TokenExtraction;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,4 +1,3 @@
-using Norrizo.IbGuiAccess;
 using System.Windows.Forms;
 
 namespace Norrizo.MwAccess.TradeVariability {

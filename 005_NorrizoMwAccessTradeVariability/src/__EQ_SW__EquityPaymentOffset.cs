@@ -3,7 +3,7 @@ namespace Norrizo.MwAccess.TradeVariability
   using System.Globalization;
   using System.Windows.Forms;
 
-  using Norrizo.MwAccess.DataSetFactory.Equity;
+  using static Norrizo.MwAccess.DataSetFactory.Equity;
 
   public partial class __EQ_SW__EquityPaymentOffset : TypedPropertyInstance_Integer
   {

@@ -1,5 +1,4 @@
 using System;
-using CSharpTypedVariables;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,4 +1,3 @@
-using CSharpTypedVariables;
 using System.Windows.Forms;
 
 namespace Norrizo.MwAccess.TradeVariability

@@ -1,5 +1,4 @@
 using System;
-using CSharpTypedVariables;
 using System.Windows.Forms;
 
 namespace Norrizo.MwAccess.TradeVariability

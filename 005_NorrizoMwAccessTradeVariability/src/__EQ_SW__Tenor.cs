@@ -3,7 +3,7 @@ namespace Norrizo.MwAccess.TradeVariability
   using System;
   using System.Collections.Generic;
 
-  using Norrizo.MwAccess.DataSetFactory.Equity;
+  using static Norrizo.MwAccess.DataSetFactory.Equity;
 
   public partial class __EQ_SW__Tenor : TypedPropertyInstance_ItemList_Constant
   {

@@ -2,7 +2,7 @@ namespace Norrizo.MwAccess.TradeVariability
 {
   using System;
   
-  using Norrizo.MwAccess.DataSetFactory.Equity;
+  using static Norrizo.MwAccess.DataSetFactory.Equity;
 
   public partial class __EQ_SW__returnLeg_notional_notionalAmount_Amount : TypedPropertyInstance_Decimal
   {

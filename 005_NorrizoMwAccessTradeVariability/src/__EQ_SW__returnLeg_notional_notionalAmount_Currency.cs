@@ -1,6 +1,6 @@
 namespace Norrizo.MwAccess.TradeVariability
 {
-  using Norrizo.MwAccess.DataSetFactory.Equity;
+  using static Norrizo.MwAccess.DataSetFactory.Equity;
 
   public partial class __EQ_SW__returnLeg_notional_notionalAmount_Currency : TypedPropertyInstance_String
   {

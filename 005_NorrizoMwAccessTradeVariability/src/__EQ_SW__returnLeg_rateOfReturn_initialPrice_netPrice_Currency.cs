@@ -2,7 +2,7 @@ namespace Norrizo.MwAccess.TradeVariability
 {
   using System.Collections.Generic;
 
-  using Norrizo.MwAccess.DataSetFactory.InterestLegRate;
+  using static Norrizo.MwAccess.DataSetFactory.InterestLegRate;
 
   public partial class __EQ_SW__returnLeg_rateOfReturn_initialPrice_netPrice_Currency : TypedPropertyInstance_ItemList_Variable_WithoutDisplayedItems
   {

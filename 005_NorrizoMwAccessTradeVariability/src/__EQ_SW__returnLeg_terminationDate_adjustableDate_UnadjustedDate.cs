@@ -3,7 +3,7 @@ namespace Norrizo.MwAccess.TradeVariability
   using System;
   using System.Data;
 
-  using Norrizo.MwAccess.DataSetFactory.Equity;
+  using static Norrizo.MwAccess.DataSetFactory.Equity;
 
   public partial class __EQ_SW__returnLeg_terminationDate_adjustableDate_UnadjustedDate : TypedPropertyInstance_Date
   {

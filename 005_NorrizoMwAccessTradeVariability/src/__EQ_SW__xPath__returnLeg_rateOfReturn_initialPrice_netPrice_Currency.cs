@@ -1,4 +1,3 @@
-using CSharpTypedVariables;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -2,9 +2,8 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.DXErrorProvider;
-using Norrizo.Interop.MwAccess;
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.DataSetFactory.Equity;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

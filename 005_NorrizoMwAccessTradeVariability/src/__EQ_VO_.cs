@@ -1,6 +1,5 @@
 using System;
-using Norrizo.MwAccess.ComponentModel;
-using Norrizo.MwAccess.DataSetFactory.Equity;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

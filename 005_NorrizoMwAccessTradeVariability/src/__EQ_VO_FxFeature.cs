@@ -1,5 +1,3 @@
-using Norrizo.MwAccess.Extension;
-using Norrizo.MwAccess.Dialog;
 namespace Norrizo.MwAccess.TradeVariability
 {
 /// <summary>

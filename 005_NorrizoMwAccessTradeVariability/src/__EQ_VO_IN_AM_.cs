@@ -5,15 +5,6 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 
 //--- Norrizo extension Using directives --------------------
-using DataSetFactory;
-using Eclipse.Common;
-using Eclipse.Product;
-using Eclipse.TCPlus.Product;
-using GenericCode;
-using GenericCode.Trade;
-using GenericCode.Trade.Extension;
-using MwAccessCommon;
-using Norrizo.MwAccess.TCPlusCommon;
 
 
 

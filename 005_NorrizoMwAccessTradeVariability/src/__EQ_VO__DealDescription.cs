@@ -5,16 +5,7 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 
 //--- Norrizo extension Using directives --------------------
-using DataSetFactory;
-using Eclipse.Common;
-using Eclipse.Product;
-using Eclipse.TCPlus.Product;
-using GenericCode;
-using GenericCode.Trade;
-using GenericCode.Trade.Extension;
-using MwAccessCommon;
-using Norrizo.MwAccess.TCPlusCommon;
-using Norrizo.MwAccess.DataSetFactory.Equity;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

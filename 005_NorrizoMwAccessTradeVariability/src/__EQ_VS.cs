@@ -10,7 +10,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 using System;
 using DevExpress.XtraGrid.Columns;
-using DataSetFactory;
 using Norrizo.MwAccess;
 using System.Xml.Serialization;
 using DevExpress.XtraTab;

@@ -1,8 +1,7 @@
 using log4net;
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.DataSetFactory.Equity;
-using Norrizo.MwAccess.DataSetFactory.TradeVariability;
-using Norrizo.MwAccess.DataSetFactory.TraderActivity_EQ;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
+using static Norrizo.MwAccess.DataSetFactory.TraderActivity_EQ;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

@@ -1,12 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Norrizo.MwAccess;
-using Norrizo.MwAccess.Factory;
-using MasterDataSet;
-using TradeDataSet;
-using Norrizo.MwAccess.XmlValueExtractor;
-using Norrizo.MwAccess.SharedInfoContribution;
-using Norrizo.MwAccess.SharedInfoRequirementPreemption;
 namespace Norrizo.MwAccess.TradeVariability
 {
 /// <summary>

@@ -1,5 +1,3 @@
-using Norrizo.MwAccess.WIND;
-using Norrizo.RuleProtocol;
 using Norrizo.MwAccess;
 using Norrizo.MwAccess.TradeVariability;
 

@@ -1,7 +1,6 @@
 using System.Xml.XPath;
 using System.Windows.Forms;
 using log4net;
-using Norrizo.MwAccessCommon;
 using Norrizo.MwAccess.TradeVariability;
 namespace Norrizo.MwAccess.TradeVariability {
 /// <summary>

@@ -1,7 +1,5 @@
 using System;
 
-using Norrizo.MwAccess.WIND;
-using Norrizo.RuleProtocol;
 using Norrizo.MwAccess;
 using Norrizo.MwAccess.TradeVariability;
 

@@ -19,7 +19,7 @@ public class __EQ_VS_IN_LevelTypeExpiringLevel : MonoInheritingModeSupplementExt
  /// <summary>
  /// Developer-defined property.
  /// </summary>
- public Norrizo.MwAccess.DataSetFactory.Property_WithoutControl_WithoutValue ExpiringLevel; 
+ public Property_WithoutControl_WithoutValue ExpiringLevel; 
 
 
  /// <summary>
@@ -38,10 +38,10 @@ public class __EQ_VS_IN_LevelTypeExpiringLevel : MonoInheritingModeSupplementExt
 
  // Writes expiringLevel with "true" as the first child of the variance node, reached through the
  // IN and VS ancestors, which must already exist in the rule set.
- ExpiringLevel = new Norrizo.MwAccess.DataSetFactory.Property_WithoutControl_WithoutValue(this,"ExpiringLevel",new DataSetFactory.PropertyXmlAdapter(
-                                                    new DataSetFactory.XmlAdaptingInfo[]
+ ExpiringLevel = new Property_WithoutControl_WithoutValue(this,"ExpiringLevel",new PropertyXmlAdapter(
+                                                    new XmlAdaptingInfo[]
                                                     {
-                                                    new DataSetFactory.XmlAdaptingInfo_InsertAsFirst(DataSetFactory.TypeOfXmlDocument.Swbml,this.__EQ_VS_IN_LevelType.__EQ_VS_IN.__EQ_VS.variance, "expiringLevel", "true", new DataSetFactory.XmlAttributeDefinition_None(),null)
+                                                    new XmlAdaptingInfo_InsertAsFirst(TypeOfXmlDocument.Swbml,this.__EQ_VS_IN_LevelType.__EQ_VS_IN.__EQ_VS.variance, "expiringLevel", "true", new XmlAttributeDefinition_None(),null)
                                                     
                                                     })); 
 

@@ -1,9 +1,5 @@
 using System.Windows.Forms;
 using Norrizo.MwAccess;
-using Norrizo.MwAccess.Factory;
-using Norrizo.MwAccess.SharedInfoContribution;
-using MasterDataSet;
-using TradeDataSet;
 namespace Norrizo.MwAccess.TradeVariability
 {
 /// <summary>

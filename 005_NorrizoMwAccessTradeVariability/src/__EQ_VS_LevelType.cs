@@ -17,7 +17,7 @@ public class __EQ_VS____LevelTypeInitialLevel : ChildBaseSharedInfoExtension
  /// <summary>
  /// Developer-defined property.
  /// </summary>
- public Norrizo.MwAccess.DataSetFactory.Property_TextEdit_Decimal InitialLevel; 
+ public Property_TextEdit_Decimal InitialLevel; 
 
 
  /// <summary>
@@ -35,11 +35,11 @@ public class __EQ_VS____LevelTypeInitialLevel : ChildBaseSharedInfoExtension
 
  // Maps to an initialLevel element inserted as the first child of the variance node, with its node
  // value taken as the decimal; it is not propagated to legs.
- InitialLevel = new Norrizo.MwAccess.DataSetFactory.Property_TextEdit_Decimal(this,"InitialLevel","Initial Level",new DataSetFactory.PropertyXmlAdapter(
-                                                    new DataSetFactory.XmlAdaptingInfo[]
+ InitialLevel = new Property_TextEdit_Decimal(this,"InitialLevel","Initial Level",new PropertyXmlAdapter(
+                                                    new XmlAdaptingInfo[]
                                                     {
-                                                    new DataSetFactory.XmlAdaptingInfo_InsertAsFirst(DataSetFactory.TypeOfXmlDocument.Swbml,this.__EQ_VS.variance, "initialLevel", new DataSetFactory.XmlValueExtractor_NodeValue())
-                                                    }), new DataSetFactory.PropertyControlLayout_RelativeToSeveralUps(), DataSetFactory.IsValuePropagatedToTradeSetLegs.False); 
+                                                    new XmlAdaptingInfo_InsertAsFirst(TypeOfXmlDocument.Swbml,this.__EQ_VS.variance, "initialLevel", new XmlValueExtractor_NodeValue())
+                                                    }), new PropertyControlLayout_RelativeToSeveralUps(), IsValuePropagatedToTradeSetLegs.False); 
 
 
  } 

@@ -17,7 +17,7 @@ public class __EQ_VS____LevelTypeClosingLevel : ChildBaseSharedInfoExtension
  /// <summary>
  /// Developer-defined property.
  /// </summary>
- public Norrizo.MwAccess.DataSetFactory.Property_WithoutControl_WithoutValue ClosingLevel; 
+ public Property_WithoutControl_WithoutValue ClosingLevel; 
 
 
  /// <summary>
@@ -34,10 +34,10 @@ public class __EQ_VS____LevelTypeClosingLevel : ChildBaseSharedInfoExtension
 
  // A value-less marker: it inserts closingLevel with the fixed text "true" as the first child of
  // variance and has no control and no attributes.
- ClosingLevel = new Norrizo.MwAccess.DataSetFactory.Property_WithoutControl_WithoutValue(this,"ClosingLevel",new DataSetFactory.PropertyXmlAdapter(
-                                                    new DataSetFactory.XmlAdaptingInfo[]
+ ClosingLevel = new Property_WithoutControl_WithoutValue(this,"ClosingLevel",new PropertyXmlAdapter(
+                                                    new XmlAdaptingInfo[]
                                                     {
-                                                    new DataSetFactory.XmlAdaptingInfo_InsertAsFirst(DataSetFactory.TypeOfXmlDocument.Swbml,this.__EQ_VS.variance, "closingLevel", "true", new DataSetFactory.XmlAttributeDefinition_None(),null)
+                                                    new XmlAdaptingInfo_InsertAsFirst(TypeOfXmlDocument.Swbml,this.__EQ_VS.variance, "closingLevel", "true", new XmlAttributeDefinition_None(),null)
                                                     
                                                     })); 
 

@@ -1,4 +1,4 @@
-using Norrizo.MwAccess.DataSetFactory.Equity;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
 
 namespace Norrizo.MwAccess.TradeVariability
 {

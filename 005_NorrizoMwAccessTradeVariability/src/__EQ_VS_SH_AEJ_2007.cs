@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.Util;
 
 
 

@@ -1,7 +1,6 @@
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.DataSetFactory.Equity;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
 using Norrizo.MwAccess.TradeVariability;
-using Norrizo.MwAccess.Util;
 using System.Windows.Forms;
 
 

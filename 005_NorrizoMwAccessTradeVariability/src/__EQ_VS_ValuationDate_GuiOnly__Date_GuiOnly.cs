@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.DataSetFactory.Equity;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
 using Norrizo.MwAccess.TradeVariability;
-using Norrizo.MwAccess.Util;
 using System.Windows.Forms;
 using System.Globalization;
 

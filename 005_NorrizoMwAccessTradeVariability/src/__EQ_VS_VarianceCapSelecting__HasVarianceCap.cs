@@ -1,6 +1,5 @@
 using System;
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.Util;
 using System.Windows.Forms;
 
 

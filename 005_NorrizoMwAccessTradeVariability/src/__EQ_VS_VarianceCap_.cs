@@ -1,5 +1,4 @@
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.Util;
 using System.Windows.Forms;
 
 

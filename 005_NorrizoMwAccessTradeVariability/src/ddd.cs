@@ -1,14 +1,9 @@
 using System.Windows.Forms;
 
-using Norrizo.Common;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.MwAccessCommon.DataSetFactory.RuleSetDataSetFactory;
-using Norrizo.MwAccess.MwAccessCommon.DataSetFactory.RuleSetDataSetFactory.RuleSetXsd;
-using Norrizo.Common.Collections;
 
 namespace Norrizo.MwAccess.TradeVariability
 {
-	using __CVI = __EQ_OP_SH;
 
 	/// <summary>
 	/// Extension for the option-and-share combination. It inherits from both parents, each of which

@@ -1,6 +1,3 @@
-using Norrizo.TX.Core;
-using Norrizo.Common.GuiBasedOnDevExpress;
-using Norrizo.MwAccess.GuiLowLevelComponents;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 

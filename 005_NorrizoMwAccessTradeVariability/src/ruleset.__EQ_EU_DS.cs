@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Globalization;
 using System.Data;
-using Norrizo.TX.Core;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 

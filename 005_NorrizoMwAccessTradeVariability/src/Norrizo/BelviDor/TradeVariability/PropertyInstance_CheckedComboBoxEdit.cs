@@ -9,7 +9,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace Norrizo.BelviDor.TradeVariability
+namespace Norrizo.MwAccess.TradeVariability
 {
     /// <summary>
     /// Drop-down of user and group items whose checked items are stored as one text value such as

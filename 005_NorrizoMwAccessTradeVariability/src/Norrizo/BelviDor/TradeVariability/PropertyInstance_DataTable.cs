@@ -4,7 +4,7 @@ using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
 
-namespace Norrizo.BelviDor.TradeVariability
+namespace Norrizo.MwAccess.TradeVariability
 {
     /// <summary>
     /// Keeps a DataTable whose first column is the row key and mirrors each added, changed or

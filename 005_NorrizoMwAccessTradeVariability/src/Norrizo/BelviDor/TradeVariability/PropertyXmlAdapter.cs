@@ -1,4 +1,4 @@
-namespace Norrizo.BelviDor.TradeVariability
+namespace Norrizo.MwAccess.TradeVariability
 {
     /// <summary>
     /// Holds one adapting info per XML document type; the lookups below take the first match.

@@ -1,8 +1,7 @@
-namespace Norrizo.BelviDor.TradeVariability {
+namespace Norrizo.MwAccess.TradeVariability {
     using System;
     using System.Globalization;
     using System.Windows.Forms;
-    using DataSetFactory.ProxyObjects;
     using DevExpress.XtraBars;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.DXErrorProvider;
@@ -11,9 +10,6 @@ namespace Norrizo.BelviDor.TradeVariability {
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using DevExpress.XtraLayout;
     using log4net;
-    using BelviDorCommon;
-    using Norrizo.BelviDor.TradeCommonEquityConfiguration;
-    using Norrizo.BelviDor.TradeCommonMisc;
     public class __EQ_SW_SchedulingMethodParameterDriven_ : TypedExtensionInstance {
         public __EQ_SW_SchedulingMethod_ __EQ_SW_SchedulingMethod_;
         public __EQ_SW_SchedulingMethodParameterDriven TypedExtension;

@@ -1,4 +1,4 @@
-namespace Norrizo.BelviDor.TradeVariability
+namespace Norrizo.MwAccess.TradeVariability
 {
     public class XmlAttributeDefinition_Several : XmlAttributeDefinition
     {

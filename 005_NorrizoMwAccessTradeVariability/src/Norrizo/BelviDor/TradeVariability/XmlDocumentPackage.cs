@@ -1,6 +1,6 @@
 using System.Xml;
 
-namespace Norrizo.BelviDor.TradeVariability
+namespace Norrizo.MwAccess.TradeVariability
 {
     public class XmlDocumentPackage
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 
-namespace Norrizo.BelviDor.TradeVariability
+namespace Norrizo.MwAccess.TradeVariability
 {
     /// <summary>
     /// Base class of a pairwise correspondence object created at a specified time between one XmlValueExtractor object and the value of the XML element or attribute selected by the XmlPath of the XmlValueExtractor itself.

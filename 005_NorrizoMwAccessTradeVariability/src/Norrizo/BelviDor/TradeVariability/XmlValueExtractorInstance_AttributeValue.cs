@@ -2,7 +2,7 @@ using System;
 using System.Xml;
 using System.Linq;
 
-namespace Norrizo.BelviDor.TradeVariability
+namespace Norrizo.MwAccess.TradeVariability
 {
     /// <summary>
     /// Binds the property to one attribute of the adapter's XmlNode. The attribute must already

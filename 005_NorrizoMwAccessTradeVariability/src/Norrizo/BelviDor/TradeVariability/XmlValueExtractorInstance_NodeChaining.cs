@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Xml;
 
-namespace Norrizo.BelviDor.TradeVariability
+namespace Norrizo.MwAccess.TradeVariability
 {
     /// <summary>
     /// Base for extractors that locate their node as a child of the adapter's ParentXmlNode, using

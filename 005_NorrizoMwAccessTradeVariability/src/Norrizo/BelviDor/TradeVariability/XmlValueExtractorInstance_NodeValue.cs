@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 
-namespace Norrizo.BelviDor.TradeVariability
+namespace Norrizo.MwAccess.TradeVariability
 {
     /// <summary>
     /// Reads and writes the inner text of the adapter's own XmlNode. This type never creates or

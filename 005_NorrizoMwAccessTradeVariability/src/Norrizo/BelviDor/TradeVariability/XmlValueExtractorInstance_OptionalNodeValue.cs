@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 
-namespace Norrizo.BelviDor.TradeVariability
+namespace Norrizo.MwAccess.TradeVariability
 {
     /// <summary>
     /// Instance of an XmlValueExtractor_OptionalNodeValue.

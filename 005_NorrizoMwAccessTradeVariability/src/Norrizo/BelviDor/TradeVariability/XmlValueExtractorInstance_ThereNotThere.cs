@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 
-namespace Norrizo.BelviDor.TradeVariability
+namespace Norrizo.MwAccess.TradeVariability
 {
     /// <summary>
     /// Presents whether the child node exists as the strings "true" and "false". Writing creates

@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 
-namespace Norrizo.BelviDor.TradeVariability
+namespace Norrizo.MwAccess.TradeVariability
 {
     /// <summary>
     /// Given any Node's child node yielded by a XPath, this allows to model Nodes that need to have a fixed same child node whilst just this can be found, hence to actually make up all the different instances of this Node Label.
