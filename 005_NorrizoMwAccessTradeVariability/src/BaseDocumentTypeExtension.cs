@@ -8,7 +8,7 @@ namespace Norrizo.MwAccess.TradeVariability
     /// Base of the document type rule; its variants are chosen by the "DocumentTypeCode" property
     /// of the master agreement selecting tail.
     /// </summary>
-    public class BaseDocumentTypeExtension : BaseExtension, IDocumentTypeExtension
+    public class BaseDocumentTypeExtension : BaseExtension, IDocumentTypeExtension, IPropertySelectedBaseExtension
     {
         public MasterAgreementSelectingTailExtension MasterAgreementSelectingTailExtension;
         private Property selectingProperty;

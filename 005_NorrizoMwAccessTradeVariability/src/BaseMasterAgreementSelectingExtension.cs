@@ -7,7 +7,7 @@ namespace Norrizo.MwAccess.TradeVariability
     /// Base of the master agreement selecting rule; its variants are chosen by the value of the
     /// ProductTypeSelecting property "MasterAgreementSelectingModeCode".
     /// </summary>
-    public class BaseMasterAgreementSelectingExtension : BaseExtension, IMasterAgreementSelectingExtension
+    public class BaseMasterAgreementSelectingExtension : BaseExtension, IMasterAgreementSelectingExtension, IPropertySelectedBaseExtension
     {
         public ProductTypeSelectingExtension ProductTypeSelectingExtension;
         private Property selectingProperty;

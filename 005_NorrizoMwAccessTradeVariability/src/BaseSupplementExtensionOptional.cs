@@ -7,7 +7,7 @@ namespace Norrizo.MwAccess.TradeVariability
     /// A supplement switched on or off by its selecting property, which may be a Boolean or an item
     /// list property.
     /// </summary>
-    public class BaseSupplementExtensionOptional : BaseSupplementExtension, ISupplementExtensionOptionalInheritable
+    public class BaseSupplementExtensionOptional : BaseSupplementExtension, ISupplementExtensionOptionalInheritable, IPropertySelectedBaseExtension
     {
         private Property selectingProperty;
         public Property SelectingProperty { get { return selectingProperty; } }

@@ -36,8 +36,8 @@ namespace Norrizo.MwAccess.TradeVariability
 					new XmlAdaptingInfo_InsertAsFirst( TypeOfXmlDocument.Swbml, primaryRateSource, "rateSource", new XmlValueExtractor_NodeValue())
 				),
 				new PropertyControlLayout_RelativeToSeveralUps(RuleSet.__EQ_AEJ_VS_FxFeature.ReferenceCurrency, RuleSet.__EQ_AEJ_VS_FxFeature_FxSpotRateSourceCheckBox.FxSpotRateSource),
-				all: true, 
-				valuePropagatedToTradeSetLegs: IsValuePropagatedToTradeSetLegs.True			
+				IsMandatory: true, 
+				IsValuePropagatedToTradeSetLegs: IsValuePropagatedToTradeSetLegs.True			
 				);
 			// rateSourcePage is placed after rateSource, so RateSource must be constructed first.
 			// It carries a unique rateSourcePageScheme attribute.
@@ -48,8 +48,8 @@ namespace Norrizo.MwAccess.TradeVariability
 						new XmlAttributeDefinition_Unique("rateSourcePageScheme", "http://www.swapswire.com/spec/2006/rate-source-page-1-0"),
 						RateSource, new XmlValueExtractor_NodeValue())
 				),
-				new PropertyControlLayout_RelativeToUp(RateSource), all: true, 
-				valuePropagatedToTradeSetLegs: IsValuePropagatedToTradeSetLegs.True			
+				new PropertyControlLayout_RelativeToUp(RateSource), IsMandatory: true, 
+				IsValuePropagatedToTradeSetLegs: IsValuePropagatedToTradeSetLegs.True			
 				);
 			// fixingTime is placed as a sibling after primaryRateSource, so it has to be defined
 			// after primaryRateSource.
@@ -60,14 +60,14 @@ namespace Norrizo.MwAccess.TradeVariability
 				)
 				);
 			// hourMinuteTime is the first child of fixingTime. It is laid out under RateSourcePage
-			// and passes all: false, unlike the other three fields.
+			// and passes IsMandatory: false, unlike the other three fields.
 			HourMinuteTime = new Property_TextEdit_String((Extension)this, "HourMinuteTime", "Timing", 
 				new PropertyXmlAdapter 
 				(
 					new XmlAdaptingInfo_InsertAsFirst( TypeOfXmlDocument.Swbml, fixingTime, "hourMinuteTime", new XmlValueExtractor_NodeValue())
 				), 
-				new PropertyControlLayout_RelativeToUp(RateSourcePage), all: false, 
-				valuePropagatedToTradeSetLegs: IsValuePropagatedToTradeSetLegs.True			
+				new PropertyControlLayout_RelativeToUp(RateSourcePage), IsMandatory: false, 
+				IsValuePropagatedToTradeSetLegs: IsValuePropagatedToTradeSetLegs.True			
 				); 
 			// businessCenter follows hourMinuteTime inside fixingTime, so HourMinuteTime must
 			// exist before this line.
@@ -77,8 +77,8 @@ namespace Norrizo.MwAccess.TradeVariability
 					new XmlAdaptingInfo_AfterSibling(TypeOfXmlDocument.Swbml, fixingTime,"businessCenter", HourMinuteTime, new XmlValueExtractor_NodeValue())
 				),
 				new PropertyControlLayout_RelativeToUp(HourMinuteTime),
-				all: true, 
-				valuePropagatedToTradeSetLegs: IsValuePropagatedToTradeSetLegs.True			
+				IsMandatory: true, 
+				IsValuePropagatedToTradeSetLegs: IsValuePropagatedToTradeSetLegs.True			
 				);
 		}
 	}

@@ -12,7 +12,7 @@ namespace Norrizo.MwAccess.TradeVariability
         public IDocumentTypeExtension InheritedExtension { get { return inheritedExtension; } }
         protected override Extension inheritedExtension_()
         {
-            return inheritedExtension;
+            return (Extension)inheritedExtension;
         }
 
         private Dictionary<string, MonoInheritingModeDocumentTypeExtension> monoInheritingModeExtensions__beingTheInheritedExtension = new Dictionary<string, MonoInheritingModeDocumentTypeExtension>();
@@ -22,7 +22,7 @@ namespace Norrizo.MwAccess.TradeVariability
         /// <summary>
         /// SubCode comes from the base constructor, which runs before this body.
         /// </summary>
-        public MonoInheritingModeDocumentTypeExtension(RuleSet dataStorage, string code, IDocumentTypeExtension inheritedExtension, string subCode) : base(dataStorage, code, inheritedExtension, subCode)
+        public MonoInheritingModeDocumentTypeExtension(RuleSet dataStorage, string code, IDocumentTypeExtension inheritedExtension, string subCode) : base(dataStorage, code, (Extension)inheritedExtension, subCode)
         {
             this.inheritedExtension = inheritedExtension;
 

@@ -12,7 +12,7 @@ namespace Norrizo.MwAccess.TradeVariability
         public IMasterAgreementSelectingExtension InheritedExtension { get { return inheritedExtension; } }
         protected override Extension inheritedExtension_()
         {
-            return inheritedExtension;
+            return (Extension)inheritedExtension;
         }
 
         private Dictionary<string, MonoInheritingModeMasterAgreementSelectingExtension> monoInheritingModeExtensions__beingTheInheritedExtension = new Dictionary<string, MonoInheritingModeMasterAgreementSelectingExtension>();
@@ -23,7 +23,7 @@ namespace Norrizo.MwAccess.TradeVariability
         /// The base constructor runs first, so SubCode is already set when this body registers the
         /// variant.
         /// </summary>
-        public MonoInheritingModeMasterAgreementSelectingExtension(RuleSet dataStorage, string code, IMasterAgreementSelectingExtension inheritedExtension, string subCode) : base(dataStorage, code, inheritedExtension, subCode)
+        public MonoInheritingModeMasterAgreementSelectingExtension(RuleSet dataStorage, string code, IMasterAgreementSelectingExtension inheritedExtension, string subCode) : base(dataStorage, code, (Extension)inheritedExtension, subCode)
         {
             this.inheritedExtension = inheritedExtension;
 

@@ -12,7 +12,7 @@ namespace Norrizo.MwAccess.TradeVariability
         public ISupplementExtensionOptionalInheritable InheritedExtensionOptional { get { return inheritedExtensionOptional; } }
         protected override Extension inheritedExtension_()
         {
-            return inheritedExtensionOptional;
+            return (Extension)inheritedExtensionOptional;
         }
 
         private Dictionary<string, MonoInheritingModeSupplementExtensionOptional> monoInheritingModeExtensionsOptional__beingTheInheritedExtensionOptional = new Dictionary<string, MonoInheritingModeSupplementExtensionOptional>();
@@ -22,7 +22,7 @@ namespace Norrizo.MwAccess.TradeVariability
         /// <summary>
         /// The base constructor runs first and sets SubCode used below.
         /// </summary>
-        public MonoInheritingModeSupplementExtensionOptional(RuleSet dataStorage, string code, ISupplementExtensionOptionalInheritable inheritedExtensionOptional, string subCode) : base(dataStorage, code, inheritedExtensionOptional, subCode)
+        public MonoInheritingModeSupplementExtensionOptional(RuleSet dataStorage, string code, ISupplementExtensionOptionalInheritable inheritedExtensionOptional, string subCode) : base(dataStorage, code, (Extension)inheritedExtensionOptional, subCode)
         {
             this.inheritedExtensionOptional = inheritedExtensionOptional;
 

@@ -7,6 +7,19 @@ namespace Norrizo.MwAccess.TradeVariability
     /// </summary>
     public class MultiInheritingModeDocumentTypeExtension : MultiInheritingModeExtension, IModeDocumentTypeExtension
     {
+        /// <summary>
+        /// Registers this mode under the given sub-code of each mode extension it inherits from.
+        /// </summary>
+        public MultiInheritingModeDocumentTypeExtension(RuleSet dataStorage, string extensionCodeSuffix, params MultiInheritedDocumentTypeExtensionIdentification[] multiInheritedDocumentTypeExtensionIdentifications)
+            : base(dataStorage, extensionCodeSuffix, multiInheritedDocumentTypeExtensionIdentifications)
+        {
+            monoInheritingModeExtensions__beingTheInheritedExtension ??= new();
+            multiInheritingModeExtensions__beingTheInheritedModeExtension ??= new();
+            childBaseSharedInfoExtensions ??= new();
+            inheritedModeExtensions__beingTheMultiInheritingModeExtension = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(multiInheritedDocumentTypeExtensionIdentifications, multiInheritedExtensionIdentification => multiInheritedExtensionIdentification.InheritedModeExtension));
+            foreach (var multiInheritedExtensionIdentification in multiInheritedDocumentTypeExtensionIdentifications)
+                multiInheritedExtensionIdentification.InheritedModeExtension.MultiInheritingModeExtensions__beingTheInheritedModeExtension.Add(multiInheritedExtensionIdentification.SubCode_fromInheritedModeExtension, this);
+        }
         private Dictionary<string, MonoInheritingModeDocumentTypeExtension> monoInheritingModeExtensions__beingTheInheritedExtension;
         private Dictionary<string, MultiInheritingModeDocumentTypeExtension> multiInheritingModeExtensions__beingTheInheritedModeExtension;
         private Dictionary<string, ChildBaseSharedInfoExtension> childBaseSharedInfoExtensions;

@@ -7,6 +7,19 @@ namespace Norrizo.MwAccess.TradeVariability
     /// </summary>
     public class MultiInheritingModeMasterAgreementSelectingExtension : MultiInheritingModeExtension, IMasterAgreementSelectingModeExtension
     {
+        /// <summary>
+        /// Registers this mode under the given sub-code of each mode extension it inherits from.
+        /// </summary>
+        public MultiInheritingModeMasterAgreementSelectingExtension(RuleSet dataStorage, string code, params MultiInheritedMasterAgreementSelectingExtensionIdentification[] multiInheritedExtensionIdentifications)
+            : base(dataStorage, code, multiInheritedExtensionIdentifications)
+        {
+            monoInheritingModeExtensions__beingTheInheritedExtension ??= new();
+            multiInheritingModeExtensions__beingTheInheritedModeExtension ??= new();
+            childBaseSharedInfoExtensions ??= new();
+            inheritedModeExtensions__beingTheMultiInheritingModeExtension = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(multiInheritedExtensionIdentifications, multiInheritedExtensionIdentification => multiInheritedExtensionIdentification.InheritedModeExtension));
+            foreach (var multiInheritedExtensionIdentification in multiInheritedExtensionIdentifications)
+                multiInheritedExtensionIdentification.InheritedModeExtension.MultiInheritingModeExtensions__beingTheInheritedModeExtension.Add(multiInheritedExtensionIdentification.SubCode_fromInheritedModeExtension, this);
+        }
         private Dictionary<string, MonoInheritingModeMasterAgreementSelectingExtension> monoInheritingModeExtensions__beingTheInheritedExtension;
         private Dictionary<string, MultiInheritingModeMasterAgreementSelectingExtension> multiInheritingModeExtensions__beingTheInheritedModeExtension;
         private Dictionary<string, ChildBaseSharedInfoExtension> childBaseSharedInfoExtensions;

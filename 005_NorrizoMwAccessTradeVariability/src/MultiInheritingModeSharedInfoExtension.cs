@@ -10,6 +10,19 @@ namespace Norrizo.MwAccess.TradeVariability
         : MultiInheritingModeExtension
         , IModeSharedInfoExtension
     {
+        /// <summary>
+        /// Registers this mode under the given sub-code of each mode extension it inherits from.
+        /// </summary>
+        public MultiInheritingModeSharedInfoExtension(RuleSet dataStorage, string code, params MultiInheritedSharedInfoExtensionIdentification[] multiInheritedExtensionIdentifications)
+            : base(dataStorage, code, multiInheritedExtensionIdentifications)
+        {
+            monoInheritingModeExtensions__beingTheInheritedExtension ??= new();
+            multiInheritingModeExtensions__beingTheInheritedModeExtension ??= new();
+            sharedInfoExtensionSubscribings_beingTheSharedInfoExtension ??= new();
+            inheritedModeExtensions__beingTheMultiInheritingExtension = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(multiInheritedExtensionIdentifications, multiInheritedExtensionIdentification => multiInheritedExtensionIdentification.InheritedModeExtension));
+            foreach (var multiInheritedExtensionIdentification in multiInheritedExtensionIdentifications)
+                multiInheritedExtensionIdentification.InheritedModeExtension.MultiInheritingModeExtensions__beingTheInheritedModeExtension.Add(multiInheritedExtensionIdentification.SubCode_fromInheritedModeExtension, this);
+        }
         #region MonoInheritingModeSharedInfoExtension - beingTheInheritedExtension
 
         /// <summary>

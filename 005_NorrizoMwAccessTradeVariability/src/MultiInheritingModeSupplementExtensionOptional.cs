@@ -7,6 +7,19 @@ namespace Norrizo.MwAccess.TradeVariability
     /// </summary>
     public class MultiInheritingModeSupplementExtensionOptional : MultiInheritingModeExtension, IModeSupplementExtensionOptional
     {
+        /// <summary>
+        /// Registers this mode under the given sub-code of each mode extension it inherits from.
+        /// </summary>
+        public MultiInheritingModeSupplementExtensionOptional(RuleSet dataStorage, string code, params MultiInheritedSupplementExtensionOptionalDefinition[] multiInheritedExtensionIdentifications)
+            : base(dataStorage, code, multiInheritedExtensionIdentifications)
+        {
+            monoInheritingModeExtensions__beingTheInheritedExtension ??= new();
+            multiInheritingModeExtensionsOptional__beingTheInheritedModeExtension ??= new();
+            childBaseSharedInfoExtensions ??= new();
+            inheritedModeExtensions__beingTheMultiInheritingModeExtension = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(multiInheritedExtensionIdentifications, multiInheritedExtensionIdentification => multiInheritedExtensionIdentification.InheritedModeExtension));
+            foreach (var multiInheritedExtensionIdentification in multiInheritedExtensionIdentifications)
+                multiInheritedExtensionIdentification.InheritedModeExtension.MultiInheritingModeExtensionsOptional__beingTheInheritedModeExtensionOptional.Add(multiInheritedExtensionIdentification.SubCode_fromInheritedModeExtension, this);
+        }
         private Dictionary<string, MonoInheritingModeSupplementExtensionOptional> monoInheritingModeExtensions__beingTheInheritedExtension;
         /// <summary>
         /// This property and the next both return the same dictionary under two names, one for each

@@ -150,8 +150,8 @@ namespace Norrizo.MwAccess.TradeVariability
 
 		public Property_WithoutControl_WithoutValue(Extension extension,
 		                                            string code,
-		                                            PropertyXmlAdapter propertyXmlAdapter)
-			: base(extension, code, propertyXmlAdapter, null)
+		                                            PropertyXmlAdapter xml = null)
+			: base(extension, code, xml, null)
 		{
 		}
 

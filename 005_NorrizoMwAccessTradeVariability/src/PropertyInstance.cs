@@ -16,8 +16,11 @@ namespace Norrizo.MwAccess.TradeVariability
 
     PropertyInstance
     :
-    IRankedProcessingItemInstance
+    IRankedProcessingItemInstance,
+    IPropertyInstance_WithPropertyXmlAdapterInstance
     {
+        PropertyXmlAdapterInstance IPropertyInstance_WithPropertyXmlAdapterInstance.PropertyXmlAdapterInstance => PropertyXmlAdapterInstance;
+
         /// <summary>
         /// While a trade is loading or unloading, the XML is being read or torn down and must not
         /// be rewritten.

@@ -241,6 +241,10 @@ public class PropertyInstance_TextEdit_Decimal: PropertyInstance_TextEdit, IProp
 //------------------------------------------------------------------------------------------------------------
 public Property_TextEdit_Decimal Property;
 
+public PropertyInstance_TextEdit_Decimal(ExtensionInstance extensionInstance, Property_TextEdit_Decimal property, List<SharedInfoExtensionSubscribing> sharedInfoExtensionSubscribings) : base(extensionInstance, property, sharedInfoExtensionSubscribings) {
+  Property = property;
+}
+
 //------------------------------------------------------------------------------------------------------------
 public System.Nullable<decimal> ValueDecimal {
   get { return PropertyInstance_WithValue_Decimal.GetValue(this); }

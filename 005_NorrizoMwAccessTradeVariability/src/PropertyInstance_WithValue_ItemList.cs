@@ -71,7 +71,7 @@ namespace Norrizo.MwAccess.TradeVariability
             {
                 BaseExtension managedPropertySelectedBaseExtension = (BaseExtension)propertyInstance_WithValue_ItemList.Property.ManagedPropertySelectedBaseExtension;
 
-                List<Extension> managedPropertySelectedModeExtensions = managedPropertySelectedBaseExtension.GetInstantiableExtensions();
+                List<Extension> managedPropertySelectedModeExtensions = managedPropertySelectedBaseExtension.GetInstantiableExtensions().ToList();
 
                 foreach (Extension managedPropertySelectedModeExtension in managedPropertySelectedModeExtensions)
                 {

@@ -14,7 +14,7 @@ namespace Norrizo.MwAccess.TradeVariability
 
         InitializeItemList(IPropertyInstance_WithValue_ItemList_Constant propertyInstance)
         {
-            Property_WithValue_ItemList_Constant property = propertyInstance.Property;
+            IProperty_WithValue_ItemList_Constant property = propertyInstance.Property;
         }
     }
 }

@@ -48,6 +48,15 @@ namespace Norrizo.MwAccess.TradeVariability
                 XmlNode = XmlDocument.SelectSingleNode(XmlAdaptingInfo.XPath);
             }
 
+            // With partial matching, the steps between the root and the last one may differ: the
+            // last step is then searched anywhere in the document.
+            if (XmlNode == null && XmlAdaptingInfo.PartialMatchingForXmlPathWithDiscontinuousStepsSearchEngine)
+            {
+                string lastStep = XmlAdaptingInfo.XPath.Substring(XmlAdaptingInfo.XPath.LastIndexOf('/') + 1);
+                XmlNode = XmlNamespaceManager != null
+                    ? XmlDocument.SelectSingleNode("//" + BuildNamespacedXPath(lastStep), XmlNamespaceManager)
+                    : XmlDocument.SelectSingleNode("//" + lastStep);
+            }
             // A missing node is only logged, never thrown. ReadValue then returns null and
             // WriteValue does nothing.
             if (XmlNode == null && !XmlAdaptingInfo.DoNotTriggerExceptionOnMissingNodeDuring)

@@ -23,8 +23,8 @@ namespace Norrizo.MwAccess.TradeVariability
         /// Short form: no data row column (null) and isAlwaysReadOnly false, so the control is
         /// editable unless something else restricts it.
         /// </summary>
-        public Property_DateEdit(Extension extension, string code, string label, PropertyXmlAdapter propertyXmlAdapter, PropertyControlLayout propertyControlLayout, IsValuePropagatedToTradeSetLegs isValuePropagatedToTradeSetLegs)
-            : this(extension, code, label, propertyXmlAdapter, propertyControlLayout, null, false, isValuePropagatedToTradeSetLegs)
+        public Property_DateEdit(Extension extension, string code, string label, PropertyXmlAdapter xml = null, PropertyControlLayout layout = null, IsValuePropagatedToTradeSetLegs IsValuePropagatedToTradeSetLegs = IsValuePropagatedToTradeSetLegs.False)
+            : this(extension, code, label, xml, layout, null, false, IsValuePropagatedToTradeSetLegs)
         {
         }
 

@@ -27,8 +27,8 @@ namespace Norrizo.MwAccess.TradeVariability
         /// <summary>
         /// Short form: no data row column (null) and never always-read-only (false).
         /// </summary>
-        public Property_TextEdit_Decimal(Extension extension, string code, string label, PropertyXmlAdapter propertyXmlAdapter, PropertyControlLayout propertyControlLayout, IsValuePropagatedToTradeSetLegs isValuePropagatedToTradeSetLegs)
-            : this(extension, code, label, propertyXmlAdapter, propertyControlLayout, null, false, isValuePropagatedToTradeSetLegs)
+        public Property_TextEdit_Decimal(Extension extension, string code, string label, PropertyXmlAdapter xml = null, PropertyControlLayout layout = null, IsValuePropagatedToTradeSetLegs IsValuePropagatedToTradeSetLegs = IsValuePropagatedToTradeSetLegs.False)
+            : this(extension, code, label, xml, layout, null, false, IsValuePropagatedToTradeSetLegs)
         {
         }
 

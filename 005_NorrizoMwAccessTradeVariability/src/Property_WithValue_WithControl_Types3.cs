@@ -52,8 +52,8 @@ namespace Norrizo.MwAccess.TradeVariability
         /// <summary>
         /// Forwards null as dataRowColumnName and false as isAlwaysReadOnly.
         /// </summary>
-        public Property_ComboBox_WithoutDisplayedItems_Variable(Extension extension, string code, string label, PropertyXmlAdapter propertyXmlAdapter, PropertyControlLayout propertyControlLayout, IsValuePropagatedToTradeSetLegs isValuePropagatedToTradeSetLegs)
-            : this(extension, code, label, propertyXmlAdapter, propertyControlLayout, null, false, isValuePropagatedToTradeSetLegs)
+        public Property_ComboBox_WithoutDisplayedItems_Variable(Extension extension, string code, string label, PropertyXmlAdapter xml = null, PropertyControlLayout layout = null, IsValuePropagatedToTradeSetLegs IsValuePropagatedToTradeSetLegs = IsValuePropagatedToTradeSetLegs.False)
+            : this(extension, code, label, xml, layout, null, false, IsValuePropagatedToTradeSetLegs)
         {
         }
 

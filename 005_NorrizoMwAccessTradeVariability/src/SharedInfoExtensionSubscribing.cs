@@ -32,11 +32,11 @@ namespace Norrizo.MwAccess.TradeVariability
 
         #endregion
 
-        public SharedInfoExtensionSubscribing(Extension subscriberExtension, ISharedInfoExtension sharedInfoExtension, string subCode_fromSharedInfoExtension, SharedInfoExtensionSubscribingComplement complement)
+        public SharedInfoExtensionSubscribing(Extension subscriberExtension, ISharedInfoExtension to, string as_property, SharedInfoExtensionSubscribingComplement complement = null)
         {
             SubscriberExtension = subscriberExtension;
-            SharedInfoExtension = sharedInfoExtension;
-            SubCode_fromSharedInfoExtension = subCode_fromSharedInfoExtension;
+            SharedInfoExtension = to;
+            SubCode_fromSharedInfoExtension = as_property;
             Complement = complement;
 
             // The subscriber side is keyed by shared-info extension, so a subscriber can subscribe
@@ -151,13 +151,21 @@ namespace Norrizo.MwAccess.TradeVariability
         {
             SharedInfoPropertyLabels = sharedInfoPropertyLabels;
         }
-        public SharedInfoExtensionSubscribingComplement(string[] tags, PropertyControlLayout propertyControlLayoutOfTheFirstPropertyOfTheSharedInfoExtension, SharedInfoPropertyLabel[] sharedInfoPropertyLabels, IPropertyIdentifying propertyIdentifying_ParentXmlNode, IPropertyIdentifying propertyIdentifying_AfterSiblingXmlNode, IPropertyIdentifying propertyIdentifying_BeforeSiblingXmlNode)
-            : this(tags, propertyControlLayoutOfTheFirstPropertyOfTheSharedInfoExtension, sharedInfoPropertyLabels)
+        public SharedInfoExtensionSubscribingComplement(string[] usings, PropertyControlLayout propertyControlLayout, SharedInfoPropertyLabel[] label, IPropertyIdentifying publishingApp, IPropertyIdentifying publishingSibling, IPropertyIdentifying publishingGraveSibling)
+            : this(usings, propertyControlLayout, label)
         {
             // Each of the three identifyings goes through ConvertToPropertyIdentification.
-            PropertyIdentification_ParentXmlNode = PropertyIdentifying.ConvertToPropertyIdentification(propertyIdentifying_ParentXmlNode);
-            PropertyIdentification_AfterSiblingXmlNode = PropertyIdentifying.ConvertToPropertyIdentification(propertyIdentifying_AfterSiblingXmlNode);
-            PropertyIdentification_BeforeSiblingXmlNode = PropertyIdentifying.ConvertToPropertyIdentification(propertyIdentifying_BeforeSiblingXmlNode);
+            PropertyIdentification_ParentXmlNode = PropertyIdentifying.ConvertToPropertyIdentification(publishingApp);
+            PropertyIdentification_AfterSiblingXmlNode = PropertyIdentifying.ConvertToPropertyIdentification(publishingSibling);
+            PropertyIdentification_BeforeSiblingXmlNode = PropertyIdentifying.ConvertToPropertyIdentification(publishingGraveSibling);
+        }
+        public SharedInfoExtensionSubscribingComplement()
+            : this(null, null)
+        {
+        }
+        public SharedInfoExtensionSubscribingComplement(string[] tags, PropertyControlLayout propertyControlLayoutOfTheFirstPropertyOfTheSharedInfoExtension, SharedInfoPropertyLabel[] sharedInfoPropertyLabels, IPropertyIdentifying propertyIdentifying_ParentXmlNode)
+            : this(tags, propertyControlLayoutOfTheFirstPropertyOfTheSharedInfoExtension, sharedInfoPropertyLabels, propertyIdentifying_ParentXmlNode, null, null)
+        {
         }
         public SharedInfoExtensionSubscribingComplement(string[] tags, PropertyControlLayout propertyControlLayoutOfTheFirstPropertyOfTheSharedInfoExtension, SharedInfoPropertyLabel[] sharedInfoPropertyLabels, IPropertyIdentifying propertyIdentifying_ParentXmlNode, IPropertyIdentifying propertyIdentifying_AfterSiblingXmlNode, IPropertyIdentifying propertyIdentifying_BeforeSiblingXmlNode, string dataRowColumnNamePropertyCode, string dataRowColumnName)
             : this(tags, propertyControlLayoutOfTheFirstPropertyOfTheSharedInfoExtension, sharedInfoPropertyLabels, propertyIdentifying_ParentXmlNode, propertyIdentifying_AfterSiblingXmlNode, propertyIdentifying_BeforeSiblingXmlNode)

@@ -561,7 +561,7 @@ namespace Norrizo.MwAccess.TradeVariability
         {
             if (__EQ_OP_._IN_ != null)
             {
-                _MasterAgreementSelectingEQ__Underlying underlying = __EQ_OP_.DocumentTypeInstance._MasterAgreementSelecting_._EQ_.Underlying;
+                Equity.UnderlyingRow underlying = __EQ_OP_.DocumentTypeInstance._MasterAgreementSelecting_._EQ_.Underlying;
                 var exchangeCode = underlying.ExchangeCode;
                 string value=Value;
                 if(value=="American")

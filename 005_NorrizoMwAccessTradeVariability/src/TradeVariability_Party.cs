@@ -98,7 +98,7 @@ namespace Norrizo.MwAccess.TradeVariability {
         this,
         "Party{0}LegalEntityName",
         "Party {0} - LegalEntity Name",
-        controlLayout: new PropertyControlLayout_RelativeToUp(BankCode)
+        layout: new PropertyControlLayout_RelativeToUp(BankCode)
       );
       // The BIC is read from the Info document and from the FpML partyId of the same party.
       LegalEntityBIC=new Property_ComboBox_WithoutDisplayedItems_Variable(

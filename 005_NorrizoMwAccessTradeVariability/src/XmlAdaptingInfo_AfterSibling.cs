@@ -40,6 +40,26 @@ namespace Norrizo.MwAccess.TradeVariability
         {
         }
 
+        public XmlAdaptingInfo_AfterSibling(TypeOfXmlDocument typeOfXmlDocument, IPropertyIdentifying propertyIdentifying_ParentXmlNode, string childXmlNodeName, string childXmlNodeConstantValue, XmlAttributeDefinition childXmlAttributeDefinition, IPropertyIdentifying propertyIdentifying_AfterSiblingXmlNode)
+            : this(typeOfXmlDocument, propertyIdentifying_ParentXmlNode, childXmlNodeName, childXmlNodeConstantValue, childXmlAttributeDefinition, propertyIdentifying_AfterSiblingXmlNode, null)
+        {
+        }
+
+        public XmlAdaptingInfo_AfterSibling(TypeOfXmlDocument typeOfXmlDocument, IPropertyIdentifying propertyIdentifying_ParentXmlNode, string childXmlNodeName, XmlAttributeDefinition childXmlAttributeDefinition, IPropertyIdentifying propertyIdentifying_AfterSiblingXmlNode)
+            : this(typeOfXmlDocument, propertyIdentifying_ParentXmlNode, childXmlNodeName, null, childXmlAttributeDefinition, propertyIdentifying_AfterSiblingXmlNode, null)
+        {
+        }
+
+        public XmlAdaptingInfo_AfterSibling(TypeOfXmlDocument typeOfXmlDocument, IPropertyIdentifying propertyIdentifying_ParentXmlNode, string childXmlNodeName, string childXmlNodeConstantValue, IPropertyIdentifying propertyIdentifying_AfterSiblingXmlNode)
+            : this(typeOfXmlDocument, propertyIdentifying_ParentXmlNode, childXmlNodeName, childXmlNodeConstantValue, new XmlAttributeDefinition_None(), propertyIdentifying_AfterSiblingXmlNode, null)
+        {
+        }
+
+        public XmlAdaptingInfo_AfterSibling(TypeOfXmlDocument typeOfXmlDocument, IPropertyIdentifying propertyIdentifying_ParentXmlNode, string childXmlNodeName)
+            : this(typeOfXmlDocument, propertyIdentifying_ParentXmlNode, childXmlNodeName, null, new XmlAttributeDefinition_None(), null, null)
+        {
+        }
+
         public XmlAdaptingInfo_AfterSibling(TypeOfXmlDocument typeOfXmlDocument, IPropertyIdentifying propertyIdentifying_ParentXmlNode, string childXmlNodeName, IPropertyIdentifying propertyIdentifying_AfterSiblingXmlNode)
             : this(typeOfXmlDocument, propertyIdentifying_ParentXmlNode, childXmlNodeName, null, new XmlAttributeDefinition_None(), propertyIdentifying_AfterSiblingXmlNode, null)
         {

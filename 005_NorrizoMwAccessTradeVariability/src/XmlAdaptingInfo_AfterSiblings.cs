@@ -47,6 +47,26 @@ namespace Norrizo.MwAccess.TradeVariability
         /// The identification array is passed back in and rebuilt through
         /// ConvertToPropertyIdentification, so the clone gets its own array.
         /// </summary>
+        public XmlAdaptingInfo_AfterSiblings(TypeOfXmlDocument typeOfXmlDocument, IPropertyIdentifying propertyIdentifying_ParentXmlNode, string childXmlNodeName, string childXmlNodeConstantValue, XmlAttributeDefinition childXmlAttributeDefinition)
+            : this(typeOfXmlDocument, propertyIdentifying_ParentXmlNode, childXmlNodeName, childXmlNodeConstantValue, childXmlAttributeDefinition, null, null)
+        {
+        }
+
+        public XmlAdaptingInfo_AfterSiblings(TypeOfXmlDocument typeOfXmlDocument, IPropertyIdentifying propertyIdentifying_ParentXmlNode, string childXmlNodeName, XmlAttributeDefinition childXmlAttributeDefinition)
+            : this(typeOfXmlDocument, propertyIdentifying_ParentXmlNode, childXmlNodeName, null, childXmlAttributeDefinition, null, null)
+        {
+        }
+
+        public XmlAdaptingInfo_AfterSiblings(TypeOfXmlDocument typeOfXmlDocument, IPropertyIdentifying propertyIdentifying_ParentXmlNode, string childXmlNodeName, XmlValueExtractor xmlValueExtractor)
+            : this(typeOfXmlDocument, propertyIdentifying_ParentXmlNode, childXmlNodeName, null, new XmlAttributeDefinition_None(), null, xmlValueExtractor)
+        {
+        }
+
+        public XmlAdaptingInfo_AfterSiblings(TypeOfXmlDocument typeOfXmlDocument, IPropertyIdentifying propertyIdentifying_ParentXmlNode, string childXmlNodeName)
+            : this(typeOfXmlDocument, propertyIdentifying_ParentXmlNode, childXmlNodeName, null, new XmlAttributeDefinition_None(), null, null)
+        {
+        }
+
         public override XmlAdaptingInfo Clone()
         {
             var xmlValueExtractor = (XmlValueExtractor)null;

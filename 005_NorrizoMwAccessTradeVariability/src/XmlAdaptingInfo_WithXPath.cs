@@ -24,9 +24,14 @@ namespace Norrizo.MwAccess.TradeVariability
         public string XPath;
         public bool DoNotTriggerExceptionOnMissingNodeDuring;
 
-        public XmlAdaptingInfo_WithXPath(TypeOfXmlDocument typeOfXmlDocument, string xPath)
+        public bool Cloneable = true;
+        public bool PartialMatchingForXmlPathWithDiscontinuousStepsSearchEngine;
+
+        public XmlAdaptingInfo_WithXPath(TypeOfXmlDocument typeOfXmlDocument, string xPath, bool cloneable = true, bool partialMatchingForXmlPathWithDiscontinuousStepsSearchEngine = false)
             : base(typeOfXmlDocument)
         {
+            this.Cloneable = cloneable;
+            this.PartialMatchingForXmlPathWithDiscontinuousStepsSearchEngine = partialMatchingForXmlPathWithDiscontinuousStepsSearchEngine;
             this.XPath = xPath;
             this.DoNotTriggerExceptionOnMissingNodeDuring = false;
         }
@@ -44,7 +49,8 @@ namespace Norrizo.MwAccess.TradeVariability
         /// </summary>
         public override XmlAdaptingInfo Clone()
         {
-            return new XmlAdaptingInfo_WithXPath(TypeOfXmlDocument, XPath);
+            if (!Cloneable) return this;
+            return new XmlAdaptingInfo_WithXPath(TypeOfXmlDocument, XPath, Cloneable, PartialMatchingForXmlPathWithDiscontinuousStepsSearchEngine);
         }
     }
 }

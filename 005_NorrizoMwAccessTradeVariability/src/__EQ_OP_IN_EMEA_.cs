@@ -159,7 +159,7 @@ namespace Norrizo.MwAccess.TradeVariability
 		public static void Build(_MasterAgreementSelectingTail_ _mast_)
 		{
 			/* ORDERED INSTANTIATION OF EXTENSIONS:
-			 * 01 _MasterAgreementSelecting_
+			 * 01 ___
 			 * 02   __EQ_
 			 * 03     __EQ_OP_
 			 * 04     __EQ_IN_
@@ -169,20 +169,20 @@ namespace Norrizo.MwAccess.TradeVariability
 			 * 08       __EQ_EMEA_OP_
 			 * 09         __EQ_OP_IN_EMEA_  
 			 */
-			new _MasterAgreementSelecting_(_mast_);                          // 01
-			new __EQ_(_mast_._MasterAgreementSelecting_);                    // 02
-			new __EQ_OP_(_mast_._MasterAgreementSelecting_._EQ_);            // 03
-			new __EQ_IN_(_mast_._MasterAgreementSelecting_._EQ_);            // 04
-			new __EQ_EMEA_(_mast_._MasterAgreementSelecting_._EQ_);          // 05
-			new __EQ_OP_IN_(_mast_._MasterAgreementSelecting_._EQ_._OP_,
-			                _mast_._MasterAgreementSelecting_._EQ_._IN_);    // 06
-			new __EQ_IN_EMEA_(_mast_._MasterAgreementSelecting_._EQ_._IN_,
-			                  _mast_._MasterAgreementSelecting_._EQ_._EMEA_);// 07
-			new __EQ_EMEA_OP_(_mast_._MasterAgreementSelecting_._EQ_._EMEA_,
-			                  _mast_._MasterAgreementSelecting_._EQ_._OP_);  // 08
-			new __EQ_OP_IN_EMEA_(_mast_._MasterAgreementSelecting_._EQ_._OP_._IN_,
-			                     _mast_._MasterAgreementSelecting_._EQ_._IN_._EMEA_,
-			                     _mast_._MasterAgreementSelecting_._EQ_._EMEA_._OP_);  // 09
+			new ___(_mast_);                          // 01
+			new __EQ_(_mast_.___);                    // 02
+			new __EQ_OP_(_mast_.___._EQ_);            // 03
+			new __EQ_IN_(_mast_.___._EQ_);            // 04
+			new __EQ_EMEA_(_mast_.___._EQ_);          // 05
+			new __EQ_OP_IN_(_mast_.___._EQ_._OP_,
+			                _mast_.___._EQ_._IN_);    // 06
+			new __EQ_IN_EMEA_(_mast_.___._EQ_._IN_,
+			                  _mast_.___._EQ_._EMEA_);// 07
+			new __EQ_EMEA_OP_(_mast_.___._EQ_._EMEA_,
+			                  _mast_.___._EQ_._OP_);  // 08
+			new __EQ_OP_IN_EMEA_(_mast_.___._EQ_._OP_._IN_,
+			                     _mast_.___._EQ_._IN_._EMEA_,
+			                     _mast_.___._EQ_._EMEA_._OP_);  // 09
 		}
 		//============================
 		public override void Delete()
@@ -190,7 +190,7 @@ namespace Norrizo.MwAccess.TradeVariability
 			// The tail is fetched before the links are cleared, since it is reached through
 			// __EQ_EMEA_OP_, which is nulled below.
 			_MasterAgreementSelectingTail_ _MasterAgreementSelectingTail_
-				= __EQ_EMEA_OP_.__EQ_EMEA.__EQ._MasterAgreementSelecting_._MasterAgreementSelectingTail_;
+				= __EQ_EMEA_OP_.__EQ_EMEA.__EQ.__._MasterAgreementSelectingTail_;
 			/* ORDERED DESTRUCTION OF EXTENSIONS:
 			 * 09         __EQ_OP_IN_EMEA_  
 			 * 08       __EQ_EMEA_OP_
@@ -200,7 +200,7 @@ namespace Norrizo.MwAccess.TradeVariability
 			 * 04     __EQ_IN_
 			 * 03     __EQ_OP_
 			 * 02   __EQ_
-			 * 01 _MasterAgreementSelecting_
+			 * 01 ___
 		     */
 			NumberOfOptions.ValueChangedEvent -= NumberOfOptions_ValueChangedEvent;
 			NumberOfOptions = null;
@@ -225,14 +225,14 @@ namespace Norrizo.MwAccess.TradeVariability
 			// The parents are deleted child-first, in the reverse of the build order.
 			base.Delete();
 
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_._EQ_._EMEA_._OP_.Delete();
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_._EQ_._IN_._EMEA_.Delete();
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_._EQ_._OP_._IN_.Delete();
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_._EQ_._EMEA_.Delete();
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_._EQ_._IN_.Delete();
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_._EQ_._OP_.Delete();
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_._EQ_.Delete();
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_.Delete();
+			_MasterAgreementSelectingTail_.___._EQ_._EMEA_._OP_.Delete();
+			_MasterAgreementSelectingTail_.___._EQ_._IN_._EMEA_.Delete();
+			_MasterAgreementSelectingTail_.___._EQ_._OP_._IN_.Delete();
+			_MasterAgreementSelectingTail_.___._EQ_._EMEA_.Delete();
+			_MasterAgreementSelectingTail_.___._EQ_._IN_.Delete();
+			_MasterAgreementSelectingTail_.___._EQ_._OP_.Delete();
+			_MasterAgreementSelectingTail_.___._EQ_.Delete();
+			_MasterAgreementSelectingTail_.___.Delete();
 		}
 	}
 
@@ -406,7 +406,7 @@ namespace Norrizo.MwAccess.TradeVariability
 		{
 			// The whole EMEA chain is built before the 2010 child is attached to it.
 			__EQ_OP_IN_EMEA_.Build(_mast_);
-			new __EQ_OP_IN_EMEA_2010_(_mast_._MasterAgreementSelecting_._EQ_._OP_._IN_._EMEA_);
+			new __EQ_OP_IN_EMEA_2010_(_mast_.___._EQ_._OP_._IN_._EMEA_);
 		}
 		//============================
 		public override void Delete()
@@ -416,7 +416,7 @@ namespace Norrizo.MwAccess.TradeVariability
 
 			// The tail is fetched before __EQ_OP_IN_EMEA_ is nulled, because the path runs through
 			// it.
-			_MasterAgreementSelectingTail_ _MasterAgreementSelectingTail_ = __EQ_OP_IN_EMEA_.__EQ_EMEA_OP_.__EQ_EMEA.__EQ._MasterAgreementSelecting_._MasterAgreementSelectingTail_;
+			_MasterAgreementSelectingTail_ _MasterAgreementSelectingTail_ = __EQ_OP_IN_EMEA_.__EQ_EMEA_OP_.__EQ_EMEA.__EQ.__._MasterAgreementSelectingTail_;
 
 			__EQ_OP_IN_EMEA_._2010_ = null;
 			__EQ_OP_IN_EMEA_ = null;
@@ -424,7 +424,7 @@ namespace Norrizo.MwAccess.TradeVariability
 			base.Delete();
 
 			// Deleting the parent EMEA instance cascades down the rest of the chain.
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_._EQ_._EMEA_._OP_._IN_.Delete();	
+			_MasterAgreementSelectingTail_.___._EQ_._EMEA_._OP_._IN_.Delete();	
 		}
 	}
 	
@@ -510,7 +510,7 @@ namespace Norrizo.MwAccess.TradeVariability
 		static void Build(_MasterAgreementSelectingTail_ _mast_)
 		{
 			/* ORDERED INSTANTIATION OF EXTENSIONS:
-			 * 01 _MasterAgreementSelecting_
+			 * 01 ___
 			 * 02   __EQ_
 			 * 03     __EQ_OP_
 			 * 04     __EQ_IN_
@@ -520,27 +520,27 @@ namespace Norrizo.MwAccess.TradeVariability
 			 * 08      __EQ_EU_OP_
 			 * 09         __EQ_OP_IN_EU_  
 			 */
-			new _MasterAgreementSelecting_(_mast_);                              // 01
-			new __EQ_(_mast_._MasterAgreementSelecting_);                        // 02
-			new __EQ_OP_(_mast_._MasterAgreementSelecting_._EQ_);                // 03
-			new __EQ_IN_(_mast_._MasterAgreementSelecting_._EQ_);                // 04
-			new __EQ_EU_(_mast_._MasterAgreementSelecting_._EQ_);                // 05
-			new __EQ_OP_IN_(_mast_._MasterAgreementSelecting_._EQ_._OP_,
-			                _mast_._MasterAgreementSelecting_._EQ_._IN_);        // 06
-			new __EQ_IN_EU_(_mast_._MasterAgreementSelecting_._EQ_._IN_,
-			                _mast_._MasterAgreementSelecting_._EQ_._EU_);        // 07
-			new __EQ_EU_OP_(_mast_._MasterAgreementSelecting_._EQ_._EU_,
-			                _mast_._MasterAgreementSelecting_._EQ_._OP_);        // 08
-			new __EQ_OP_IN_EU_(_mast_._MasterAgreementSelecting_._EQ_._OP_._IN_,
-			                   _mast_._MasterAgreementSelecting_._EQ_._IN_._EU_,
-			                   _mast_._MasterAgreementSelecting_._EQ_._EU_._OP_);// 09
+			new ___(_mast_);                              // 01
+			new __EQ_(_mast_.___);                        // 02
+			new __EQ_OP_(_mast_.___._EQ_);                // 03
+			new __EQ_IN_(_mast_.___._EQ_);                // 04
+			new __EQ_EU_(_mast_.___._EQ_);                // 05
+			new __EQ_OP_IN_(_mast_.___._EQ_._OP_,
+			                _mast_.___._EQ_._IN_);        // 06
+			new __EQ_IN_EU_(_mast_.___._EQ_._IN_,
+			                _mast_.___._EQ_._EU_);        // 07
+			new __EQ_EU_OP_(_mast_.___._EQ_._EU_,
+			                _mast_.___._EQ_._OP_);        // 08
+			new __EQ_OP_IN_EU_(_mast_.___._EQ_._OP_._IN_,
+			                   _mast_.___._EQ_._IN_._EU_,
+			                   _mast_.___._EQ_._EU_._OP_);// 09
 		}
 		//============================
 		public override void Delete()
 		{
 			// The tail is captured before the parent links are cleared.
 			_MasterAgreementSelectingTail_ _MasterAgreementSelectingTail_
-				= __EQ_EU_OP_.__EQ_EU.__EQ._MasterAgreementSelecting_._MasterAgreementSelectingTail_;
+				= __EQ_EU_OP_.__EQ_EU.__EQ.__._MasterAgreementSelectingTail_;
 			/* ORDERED DESTRUCTION OF EXTENSIONS:
 			 * 09         __EQ_OP_IN_EU_  
 			 * 08       __EQ_EU_OP_
@@ -550,7 +550,7 @@ namespace Norrizo.MwAccess.TradeVariability
 			 * 04     __EQ_IN_
 			 * 03     __EQ_OP_
 			 * 02   __EQ_
-			 * 01 _MasterAgreementSelecting_
+			 * 01 ___
 		     */
 			TypedExtension = null;
 
@@ -561,14 +561,14 @@ namespace Norrizo.MwAccess.TradeVariability
 			base.Delete();
 
 			// The parents are deleted child-first, in the reverse of the Build order.
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_._EQ_._EU_._OP_.Delete();
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_._EQ_._IN_._EU_.Delete();
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_._EQ_._OP_._IN_.Delete();
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_._EQ_._EU_.Delete();
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_._EQ_._IN_.Delete();
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_._EQ_._OP_.Delete();
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_._EQ_.Delete();
-			_MasterAgreementSelectingTail_._MasterAgreementSelecting_.Delete();
+			_MasterAgreementSelectingTail_.___._EQ_._EU_._OP_.Delete();
+			_MasterAgreementSelectingTail_.___._EQ_._IN_._EU_.Delete();
+			_MasterAgreementSelectingTail_.___._EQ_._OP_._IN_.Delete();
+			_MasterAgreementSelectingTail_.___._EQ_._EU_.Delete();
+			_MasterAgreementSelectingTail_.___._EQ_._IN_.Delete();
+			_MasterAgreementSelectingTail_.___._EQ_._OP_.Delete();
+			_MasterAgreementSelectingTail_.___._EQ_.Delete();
+			_MasterAgreementSelectingTail_.___.Delete();
 		}
 	}
 	/***************************************************************************************/

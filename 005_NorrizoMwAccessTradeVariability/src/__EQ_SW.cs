@@ -146,7 +146,7 @@ namespace Norrizo.MwAccess.TradeVariability
             // Both legs hang under this equitySwapTransactionSupplement node, which the master
             // agreement selection owns. The swb* flags below go under its swbEquitySwapDetails
             // node instead.
-            XmlElementCUIO equitySwapTransactionSupplement = RuleSet._MasterAgreementSelectingEQ_SW.equitySwapTransactionSupplement;
+            Property equitySwapTransactionSupplement = RuleSet._MasterAgreementSelectingEQ_SW.equitySwapTransactionSupplement;
 
             // interestLeg is inserted as the first child and returnLeg is placed after it. The
             // message therefore always carries the interest leg before the return leg, whatever

@@ -36,11 +36,11 @@ namespace Norrizo.MwAccess.TradeVariability
 			Date_GuiOnly = new Property_DateEdit
 			(// NOT applicable.
 				extension: this,
-				identification: "Date_GuiOnly",
+				code: "Date_GuiOnly",
 				label: "ObservationStart Date",
-				xmlAdapter: null,  
+				xml: null,  
 				layout: new PropertyControlLayout_RelativeToUp(RuleSet.__EQ_VS.VegaNotionalAmount),
-				propagation: IsValuePropagatedToTradeSetLegs.False
+				IsValuePropagatedToTradeSetLegs: IsValuePropagatedToTradeSetLegs.False
 			);
 			
 			// Subscribes to the shared adjustable-date extension as "ObservationStartDate", so the
@@ -52,9 +52,9 @@ namespace Norrizo.MwAccess.TradeVariability
 				as_property: "ObservationStartDate",
 				complement: new SharedInfoExtensionSubscribingComplement
 				(
-					with_information_boxes: null,
-					with_control_layout: null,
-					with_part_of_unique_identification_of_leg: null,
+					null,
+					null,
+					null,
 					__EQ_VS.observationStartDate
 				) 
 			);

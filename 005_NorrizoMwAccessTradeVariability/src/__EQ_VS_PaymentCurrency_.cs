@@ -6,7 +6,7 @@ namespace Norrizo.MwAccess.TradeVariability
 	public interface I__Contributor__of__EQ_VS_PaymentCurrency_
 	{
 		//To guide the reader to the implementer
-		__EQ_VS_PaymentCurrency_ _Contributor__of__EQ_VS_PaymentCurrency_ { get ;  }
+		__EQ_VS_PaymentCurrency_ __EQ_VS_PaymentCurrency_ { get ;  }
 	}
 	
 	//Class generated

@@ -6,7 +6,7 @@ namespace Norrizo.MwAccess.TradeVariability
 	public interface I__Contributor__of__EQ_VS_SH_AllDividends_
 	{
 		//To guide the reader to the implementer
-		__EQ_VS_SH_AllDividends_ _Contributor__of__EQ_VS_AllDividends_ { get ;  }
+		__EQ_VS_SH_AllDividends_ _AllDividends_ { get ;  }
 	}
 	
 	//Class generated

@@ -31,11 +31,11 @@ namespace Norrizo.MwAccess.TradeVariability
 			Date_GuiOnly = new Property_DateEdit
 			(// NOT applicable.
 				extension: this,
-				identification: "Date_GuiOnly",
+				code: "Date_GuiOnly",
 				label: "Valuation Date",
-				xmlAdapter: null,  
+				xml: null,  
 				layout: new PropertyControlLayout_RelativeToSeveralUps(),
-				propagation: IsValuePropagatedToTradeSetLegs.False
+				IsValuePropagatedToTradeSetLegs: IsValuePropagatedToTradeSetLegs.False
 			);
 			
 			// The XML value is stored under the shared adjustable date. This property has no
@@ -47,9 +47,9 @@ namespace Norrizo.MwAccess.TradeVariability
 				as_property: "ValuationDate",
 				complement: new SharedInfoExtensionSubscribingComplement
 				(
-					with_information_boxes: null,
-					with_control_layout: null,
-					with_part_of_unique_identification_of_leg: null,
+					null,
+					null,
+					null,
 					__EQ_VS.valuationDate
 				) 
 			);

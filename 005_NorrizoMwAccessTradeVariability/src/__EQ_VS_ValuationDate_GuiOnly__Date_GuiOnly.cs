@@ -183,11 +183,11 @@ namespace Norrizo.MwAccess.TradeVariability
 			
 			DateTime expiryDateTime = EquityListedDerivativeExpiryCalculator.Compute
 			(
-				y: year,
-				m: month,
-				eligibleMonthCodes: eligibleMonthCode,
-				exchangeHolidays: exchangeHolidayList,
-				expiryHolidayDirection: expiryHolidayDirection
+				year,
+				month,
+				eligibleMonthCode,
+				exchangeHolidayList,
+				expiryHolidayDirection
 			);
 			// The entry is only filled when the date equals the computed expiry for its own month.
 			// For example, a date whose month's computed expiry matches it yields ExpiryYear

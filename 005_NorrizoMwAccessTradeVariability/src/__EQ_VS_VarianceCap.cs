@@ -28,21 +28,21 @@ namespace Norrizo.MwAccess.TradeVariability
 			VolatilityStrikeCapMultiplier = new Property_TextEdit_Decimal
 			(
 				extension: this,
-				identification: "VolatilityStrikeCapMultiplier",
+				code: "VolatilityStrikeCapMultiplier",
 				label: "Vol. Strike Cap Multiplier",
-				xmlAdapter: new PropertyXmlAdapter
+				xml: new PropertyXmlAdapter
 				(
 					new XmlAdaptingInfo_AfterSiblings
 					(
-						typeOfXmlDocument_includingMultiXmlDocument: TypeOfXmlDocument.Swbml,
-						sibling_upper: RuleSet.__EQ_VS.variance, 
-						tagName: "unadjustedVarianceCap",
-						dummyLikeNestedWrapping: null,
-						xmlValueExtractor: new XmlValueExtractor_NodeValue()
+						TypeOfXmlDocument.Swbml,
+						RuleSet.__EQ_VS.variance, 
+						"unadjustedVarianceCap",
+						(IPropertyIdentifying[])null,
+						new XmlValueExtractor_NodeValue()
 					)
 				),
 				layout: new PropertyControlLayout_RelativeToSeveralUps(),
-				propagation: IsValuePropagatedToTradeSetLegs.False
+				IsValuePropagatedToTradeSetLegs: IsValuePropagatedToTradeSetLegs.False
 			);
 		}
 	}

@@ -29,21 +29,21 @@ namespace Norrizo.MwAccess.TradeVariability
 			HasVarianceCap = new Property_CheckBox
 			(
 				extension: this,
-				identification: "HasVarianceCap",
+				code: "HasVarianceCap",
 				label: "Variance Cap",
-				xmlAdapter: new PropertyXmlAdapter
+				xml: new PropertyXmlAdapter
 				(
 					new XmlAdaptingInfo_AfterSibling
 					(
-						typeOfXmlDocument_includingMultiXmlDocument: TypeOfXmlDocument.Swbml,
-						sibling_upper: RuleSet.__EQ_VS.variance, 
-						tagName: "varianceCap",
-						adaptiveExecutionSequenceRank: RuleSet.__EQ_VS.ExpectedN,
-						xmlValueExtractor: new XmlValueExtractor_NodeValue()
+						TypeOfXmlDocument.Swbml,
+						RuleSet.__EQ_VS.variance, 
+						"varianceCap",
+						RuleSet.__EQ_VS.ExpectedN,
+						new XmlValueExtractor_NodeValue()
 					)
 				),
 				layout: new PropertyControlLayout_RelativeToUp(RuleSet.__EQ_VS.VarianceAmountCurrency),
-				propagation: IsValuePropagatedToTradeSetLegs.False
+				IsValuePropagatedToTradeSetLegs: IsValuePropagatedToTradeSetLegs.False
 			);
 			
 		}

@@ -346,7 +346,7 @@ namespace Norrizo.MwAccess.TradeVariability
 
 			this.MasterAgreementSelectingModeCode = new Property_WithoutControl_ItemList_Constant(
 					this,
-					this.SelectingPropertyCode,
+					SelectingPropertyCode,
 					null,
 					this.RuleSet.MasterAgreementSelectingModeList.Codes,
 					null,
