@@ -194,7 +194,11 @@ namespace Norrizo.MwAccess.TradeVariability
 				}
 				index++;
 			}
-			xtraTabControl.TabPages.Insert(index, XtraTabPage);
+			// The pages after the place are taken off and put back behind the new one.
+			List<XtraTabPage> following = xtraTabControl.TabPages.Skip(index).ToList();
+			following.ForEach(p => xtraTabControl.TabPages.Remove(p));
+			xtraTabControl.TabPages.Add(XtraTabPage);
+			following.ForEach(p => xtraTabControl.TabPages.Add(p));
 			refreshTabAppearance();
 		}
 
