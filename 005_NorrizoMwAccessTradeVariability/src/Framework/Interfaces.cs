@@ -71,7 +71,7 @@ namespace Norrizo.MwAccess.TradeVariability
 	}
 
 	/// <summary>An optional supplement (or one of its modes) that mode supplements can inherit.</summary>
-	public interface ISupplementExtensionOptionalInheritable
+	public interface ISupplementExtensionOptionalInheritable : ISupplementExtension
 	{
 		Dictionary<string, MonoInheritingModeSupplementExtensionOptional> MonoInheritingModeExtensionsOptional__beingTheInheritedExtensionOptional { get; }
 	}
