@@ -139,9 +139,13 @@ namespace Norrizo.MwAccess.TradeVariability
 			get { return PropertyIdentifications_Position; }
 		}
 
-		public PropertyControlLayout_Several_Position(IPropertyIdentifying propertyIdentifying_Position, params IPropertyIdentifying[] otherPropertyIdentifyings_Position)
-			: this(new[] { propertyIdentifying_Position }.Concat(otherPropertyIdentifyings_Position).ToArray())
+		/// <summary>
+		/// The first argument is the rescue (a property that always exists); it goes last, after
+		/// the more specific candidates, which are tried in their order.
+		/// </summary>
+		public PropertyControlLayout_Several_Position(IPropertyIdentifying propertyIdentifying_Rescue, params IPropertyIdentifying[] otherPropertyIdentifyings_Position)
 		{
+			this.PropertyIdentifications_Position = PropertyIdentifying.CreatePropertyIdentificationsWithRescueAtTheEnd(propertyIdentifying_Rescue, otherPropertyIdentifyings_Position ?? new IPropertyIdentifying[0]);
 		}
 
 		public PropertyControlLayout_Several_Position(IPropertyIdentifying[] propertyIdentifyings_Position)
@@ -149,9 +153,10 @@ namespace Norrizo.MwAccess.TradeVariability
 			this.PropertyIdentifications_Position = toPropertyIdentifications(propertyIdentifyings_Position);
 		}
 
-		public void DefinePropertyIdentifications_Position(IPropertyIdentifying propertyIdentifying_Position, params IPropertyIdentifying[] otherPropertyIdentifyings_Position)
+		/// <summary>Same order as the constructor: the rescue given first ends the candidate list.</summary>
+		public void DefinePropertyIdentifications_Position(IPropertyIdentifying propertyIdentifying_Rescue, params IPropertyIdentifying[] otherPropertyIdentifyings_Position)
 		{
-			this.PropertyIdentifications_Position = toPropertyIdentifications(new[] { propertyIdentifying_Position }.Concat(otherPropertyIdentifyings_Position).ToArray());
+			this.PropertyIdentifications_Position = PropertyIdentifying.CreatePropertyIdentificationsWithRescueAtTheEnd(propertyIdentifying_Rescue, otherPropertyIdentifyings_Position ?? new IPropertyIdentifying[0]);
 		}
 	}
 
@@ -189,14 +194,31 @@ namespace Norrizo.MwAccess.TradeVariability
 	{
 		public PropertyIdentification[] PropertyIdentifications_TabIndex { get; private set; }
 
+		/// <summary>
+		/// Without arguments the candidates are appended later (AppendPropertyIdentifyings_TabIndex);
+		/// otherwise the first argument is the rescue and goes last.
+		/// </summary>
 		public PropertyControlLayout_TopOfTheNthColumn(params IPropertyIdentifying[] propertyIdentifyings_TabIndex)
 		{
-			this.PropertyIdentifications_TabIndex = toPropertyIdentifications(propertyIdentifyings_TabIndex);
+			this.PropertyIdentifications_TabIndex = withRescueAtTheEnd(propertyIdentifyings_TabIndex);
 		}
 
+		/// <summary>
+		/// The first argument is the rescue (it may be null: no rescue); the others are tried
+		/// first, in their order.
+		/// </summary>
 		public void AppendPropertyIdentifyings_TabIndex(params IPropertyIdentifying[] propertyIdentifyings_TabIndex)
 		{
-			this.PropertyIdentifications_TabIndex = this.PropertyIdentifications_TabIndex.Concat(toPropertyIdentifications(propertyIdentifyings_TabIndex)).ToArray();
+			this.PropertyIdentifications_TabIndex = this.PropertyIdentifications_TabIndex.Concat(withRescueAtTheEnd(propertyIdentifyings_TabIndex)).ToArray();
+		}
+
+		static PropertyIdentification[] withRescueAtTheEnd(IPropertyIdentifying[] propertyIdentifyings)
+		{
+			if (propertyIdentifyings == null || propertyIdentifyings.Length == 0)
+			{
+				return new PropertyIdentification[0];
+			}
+			return PropertyIdentifying.CreatePropertyIdentificationsWithRescueAtTheEnd(propertyIdentifyings[0], propertyIdentifyings.Skip(1).ToArray());
 		}
 	}
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using Norrizo.MwAccess.DataSetFactory;
 using Norrizo.MwAccess.TradeVariability;
@@ -103,5 +104,72 @@ namespace MwAccess.Tests.TradeVariability
 		public BrokerActivity BrokerActivity = new BrokerActivity();
 		public LegalEntityAgreement LegalEntityAgreement = new LegalEntityAgreement();
 		public Equity Equity = new Equity();
+
+		public ReferenceData()
+		{
+			// Product types: Markitwire name, code, derivative, underlying type, master agreement selecting mode.
+			foreach (var (name, code, derivative, underlyingType, mode) in new[] {
+				("Equity Index Option", "EQ_OP_IN", "OP", "EI", "EQ_OP_IN"), ("Equity Share Option", "EQ_OP_SH", "OP", "ES", "EQ_OP_SH"),
+				("Index Variance Swap", "EQ_VS_IN", "VS", "EI", "EQ_VS_IN"), ("Share Variance Swap", "EQ_VS_SH", "VS", "ES", "EQ_VS_SH"),
+				("Index Dividend Swap", "EQ_DS_IN", "DS", "EI", "EQ_DS_IN"), ("Share Dividend Swap", "EQ_DS_SH", "DS", "ES", "EQ_DS_SH"),
+				("Equity Index Swap", "EQ_SW_IN", "SW", "EI", "EQ_SW_IN"), ("Equity Share Swap", "EQ_SW_SH", "SW", "ES", "EQ_SW_SH"),
+				("Equity Index Volatility Swap", "EQ_VO_IN", "VO", "EI", "EQ_VO_IN"), ("Equity Share Volatility Swap", "EQ_VO_SH", "VO", "ES", "EQ_VO_SH") })
+			{
+				LegalEntityAgreement.ProductType.Rows.Add(name, code, derivative, underlyingType, mode);
+				TraderActivity_EQ.ProductType.Rows.Add(code, name);
+			}
+
+			// Underlyings: a share and an index per area, on exchanges with their currency, area and expiry rules.
+			foreach (string area in new[] { "EU", "AM", "JP", "AEJ", "EMEA" })
+				Equity.Area.Rows.Add(area, area);
+			foreach (string currency in new[] { "EUR", "USD", "JPY", "HKD", "GBP" })
+				Equity.Currency.Rows.Add(currency);
+			foreach (string center in new[] { "____", "FRPA", "USNY", "JPTO", "HKHK", "GBLO" })
+				Equity.BusinessCenter.Rows.Add(center, center);
+			Equity.Exchange.Rows.Add("XPAR", "Euronext Paris", "EU", "EUR", "FRPA", 3, "B", "3rdFRI", "3rdFRI");
+			Equity.Exchange.Rows.Add("XEUR", "Eurex", "EU", "EUR", "FRPA", 3, "B", "3rdFRI", "3rdFRI");
+			Equity.Exchange.Rows.Add("XNYS", "New York Stock Exchange", "AM", "USD", "USNY", 3, "B", "3rdFRI", "3rdFRI");
+			Equity.Exchange.Rows.Add("XTKS", "Tokyo Stock Exchange", "JP", "JPY", "JPTO", 3, "B", "2ndFRI", "2ndFRI");
+			Equity.Exchange.Rows.Add("XHKG", "Hong Kong Exchange", "AEJ", "HKD", "HKHK", 2, "B", "3rdFRIHK", "3rdFRIHK");
+			Equity.Exchange.Rows.Add("XLON", "London Stock Exchange", "EMEA", "GBP", "GBLO", 3, "B", "3rdFRI", "3rdFRI");
+			foreach (var (ric, name, isin, exchange, isIndex) in new[] {
+				("TOTF.PA", "TotalEnergies", "FR0000120271", "XPAR", false), (".STOXX50E", "Euro Stoxx 50", "EU0009658145", "XEUR", true),
+				("IBM.N", "IBM", "US4592001014", "XNYS", false), (".SPX", "S&P 500", "US78378X1072", "XNYS", true),
+				("7203.T", "Toyota", "JP3633400001", "XTKS", false), (".N225", "Nikkei 225", "XC0009692440", "XTKS", true),
+				("0005.HK", "HSBC Holdings", "GB0005405286", "XHKG", false), (".HSI", "Hang Seng", "HK0000004322", "XHKG", true),
+				("VOD.L", "Vodafone", "GB00BH4HKS39", "XLON", false) })
+			{
+				Equity.Underlying.Rows.Add(ric, name, isin, exchange);
+				if (isIndex)
+					Equity.Index.Rows.Add(ric, 10m);
+				else
+					Equity.Share.Rows.Add(ric);
+			}
+			Equity.IndexFuture.Rows.Add(".STOXX50E", "2024-06-21");
+
+			// Agreements: one master agreement per derivative, area and version of the document types the
+			// rule set knows (EQ_<derivative>_<SH|IN>_<area>[_<version>]), and the volatility swaps' "NONE".
+			var documentTypeCodes = TradeVariabilityFixture.RuleSet.DocumentTypeList.Codes.ToList();
+			foreach (string area in new[] { "EU", "AM", "JP", "AEJ", "EMEA" })
+				foreach (string underlyingType in new[] { "SH", "IN" })
+					documentTypeCodes.Add("EQ_VO_" + underlyingType + "_" + area + "_NONE");
+			foreach (string documentTypeCode in documentTypeCodes)
+			{
+				string[] parts = documentTypeCode.Split('_');
+				string derivative = parts[1], underlyingTypeCode = parts[2] == "SH" ? "ES" : "EI", area = parts[3];
+				string version = parts.Length > 4 ? parts[4] : "NONE";
+				string masterAgreement = "ISDA" + version + derivative + area;
+				if (LegalEntityAgreement.Derivative.Rows.Find(derivative) == null)
+					LegalEntityAgreement.Derivative.Rows.Add(derivative);
+				if (LegalEntityAgreement.Derivative_Area.Rows.Find(new object[] { derivative, area }) == null)
+					LegalEntityAgreement.Derivative_Area.Rows.Add(derivative, area);
+				if (LegalEntityAgreement.MasterAgreement.Rows.Find(new object[] { masterAgreement, derivative }) == null)
+					LegalEntityAgreement.MasterAgreement.Rows.Add(masterAgreement, derivative, version);
+				if (LegalEntityAgreement.MasterAgreement_Derivative_Area.Rows.Find(new object[] { masterAgreement, derivative, area }) == null)
+					LegalEntityAgreement.MasterAgreement_Derivative_Area.Rows.Add(masterAgreement, derivative, area, version);
+				LegalEntityAgreement.DocumentType.Rows.Add(derivative, underlyingTypeCode, area, version, documentTypeCode, null);
+			}
+			Equity.Holiday.Rows.Add("XPAR", "2024-05-01");
+		}
 	}
 }
