@@ -265,9 +265,10 @@ namespace Norrizo.MwAccess.TradeVariability
 			{
 				return true;
 			}
+			// True cancels the change: anything but a whole number from 0 to the maximum is refused.
 			long value;
-			return long.TryParse(Convert.ToString(newValue, CultureInfo.InvariantCulture), NumberStyles.Integer, CultureInfo.InvariantCulture, out value)
-				&& value >= 0 && value <= maximum;
+			return !(long.TryParse(Convert.ToString(newValue, CultureInfo.InvariantCulture), NumberStyles.Integer, CultureInfo.InvariantCulture, out value)
+				&& value >= 0 && value <= maximum);
 		}
 
 		public override void ValueChanged_OccuringInTheGui()

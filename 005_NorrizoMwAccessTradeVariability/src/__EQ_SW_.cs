@@ -76,7 +76,9 @@ namespace Norrizo.MwAccess.TradeVariability
 			__EQ._SW_ = this;
 			TypedExtension = RuleSet.__EQ_SW;
 
+			// Built in dependency order: a property's constructor subscribes to the ones it reads.
 			BulletEquity = new __EQ_SW__BulletEquity(this);
+			SchedulingMethod = new __EQ_SW__SchedulingMethod(this);
 			BulletEquity_in_Swbml = new __EQ_SW__BulletEquity_in_Swbml(this);
 			DealDescription = new __EQ_SW__DealDescription(this);
 			EquityPaymentOffset = new __EQ_SW__EquityPaymentOffset(this);
@@ -88,10 +90,10 @@ namespace Norrizo.MwAccess.TradeVariability
 			LEReceivingEquityLegPerformance = new __EQ_SW__LEReceivingEquityLegPerformance(this);
 			LEReceivingInterestLegPerformance = new __EQ_SW__LEReceivingInterestLegPerformance(this);
 			MonetaryBusinessCenter = new __EQ_SW__MonetaryBusinessCenter(this);
-			SchedulingMethod = new __EQ_SW__SchedulingMethod(this);
 			SwitchParties = new __EQ_SW__SwitchParties(this);
 			Tenor = new __EQ_SW__Tenor(this);
 			TradeDirectionDiagram = new __EQ_SW__TradeDirectionDiagram(this);
+			returnLeg_rateOfReturn_initialPrice_netPrice_Currency = new __EQ_SW__returnLeg_rateOfReturn_initialPrice_netPrice_Currency(this);
 			interestLeg_interestCalculation_DayCountFraction = new __EQ_SW__interestLeg_interestCalculation_DayCountFraction(this);
 			interestLeg_interestLegCalculationPeriodDates_effectiveDate_adjustableDate_UnadjustedDate = new __EQ_SW__interestLeg_interestLegCalculationPeriodDates_effectiveDate_adjustableDate_UnadjustedDate(this);
 			interestLeg_interestLegCalculationPeriodDates_effectiveDate_adjustableDate_dateAdjustments_businessCenters_BusinessCenter = new __EQ_SW__interestLeg_interestLegCalculationPeriodDates_effectiveDate_adjustableDate_dateAdjustments_businessCenters_BusinessCenter(this);
@@ -102,7 +104,6 @@ namespace Norrizo.MwAccess.TradeVariability
 			returnLeg_notional_notionalAmount_Amount = new __EQ_SW__returnLeg_notional_notionalAmount_Amount(this);
 			returnLeg_notional_notionalAmount_Currency = new __EQ_SW__returnLeg_notional_notionalAmount_Currency(this);
 			returnLeg_rateOfReturn_initialPrice_netPrice_Amount = new __EQ_SW__returnLeg_rateOfReturn_initialPrice_netPrice_Amount(this);
-			returnLeg_rateOfReturn_initialPrice_netPrice_Currency = new __EQ_SW__returnLeg_rateOfReturn_initialPrice_netPrice_Currency(this);
 			returnLeg_rateOfReturn_initialPrice_netPrice_HasFX = new __EQ_SW__returnLeg_rateOfReturn_initialPrice_netPrice_HasFX(this);
 			returnLeg_rateOfReturn_valuationPriceFinal_DeterminationMethod = new __EQ_SW__returnLeg_rateOfReturn_valuationPriceFinal_DeterminationMethod(this);
 			returnLeg_rateOfReturn_valuationPriceFinal_valuationRules_valuationDate_adjustableDate_UnadjustedDate = new __EQ_SW__returnLeg_rateOfReturn_valuationPriceFinal_valuationRules_valuationDate_adjustableDate_UnadjustedDate(this);

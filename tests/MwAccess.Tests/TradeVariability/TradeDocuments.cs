@@ -147,9 +147,35 @@ namespace MwAccess.Tests.TradeVariability
 			}
 			Equity.IndexFuture.Rows.Add(".STOXX50E", "2024-06-21");
 
+			// Interest rates: per area its day count fractions and, per currency, its floating rate indexes.
+			InterestLegRate.DayCountFractionSet.Rows.Add("STD");
+			foreach (string dayCountFraction in new[] { "ACT/360", "ACT/365.FIXED", "30/360" })
+				InterestLegRate.DayCountFractionSet_DayCountFraction.Rows.Add("STD", dayCountFraction);
+			foreach (var (currency, indexes) in new[] {
+				("EUR", new[] { "EUR-EURIBOR-Telerate", "EUR-EONIA-OIS-COMPOUND" }), ("USD", new[] { "USD-LIBOR-BBA", "USD-Federal Funds-H.15" }),
+				("JPY", new[] { "JPY-LIBOR-BBA" }), ("HKD", new[] { "HKD-HIBOR-HKAB" }), ("GBP", new[] { "GBP-LIBOR-BBA" }) })
+			{
+				InterestLegRate.FloatingRateIndexSet.Rows.Add(currency);
+				foreach (string index in indexes)
+				{
+					InterestLegRate.FloatingRateIndex.Rows.Add(index, currency == "GBP" || currency == "JPY" ? "ACT/365.FIXED" : "ACT/360");
+					InterestLegRate.FloatingRateIndexSet_FloatingRateIndex.Rows.Add(currency, index);
+				}
+			}
+			foreach (var (area, currencies) in new[] { ("EU", new[] { "EUR", "USD" }), ("AM", new[] { "USD" }), ("JP", new[] { "JPY", "USD" }), ("AEJ", new[] { "HKD", "USD" }), ("EMEA", new[] { "GBP", "EUR", "USD" }) })
+			{
+				InterestLegRate.Area.Rows.Add(area, "STD");
+				foreach (string currency in currencies)
+					InterestLegRate.Area_Currency.Rows.Add(area, currency, currency);
+			}
+
 			// Agreements: one master agreement per derivative, area and version of the document types the
 			// rule set knows (EQ_<derivative>_<SH|IN>_<area>[_<version>]), and the volatility swaps' "NONE".
-			var documentTypeCodes = TradeVariabilityFixture.RuleSet.DocumentTypeList.Codes.ToList();
+			// The dividend swaps have rules for EU (2006, listed by the agreement as EQ_DS_<SH|IN>_EU) and JP 2008 only.
+			var documentTypeCodes = TradeVariabilityFixture.RuleSet.DocumentTypeList.Codes
+				.Where(code => !code.StartsWith("EQ_DS_") || code.EndsWith("_JP_2008")).ToList();
+			documentTypeCodes.Add("EQ_DS_SH_EU_2006");
+			documentTypeCodes.Add("EQ_DS_IN_EU_2006");
 			foreach (string area in new[] { "EU", "AM", "JP", "AEJ", "EMEA" })
 				foreach (string underlyingType in new[] { "SH", "IN" })
 					documentTypeCodes.Add("EQ_VO_" + underlyingType + "_" + area + "_NONE");
