@@ -29,6 +29,12 @@ namespace MwAccess.Tests.TradeVariability
 			string name = "/tmp/p005_gen_" + productType.Replace(" ", "") + "_" + ric.Replace(".", "");
 			System.IO.File.WriteAllText(name + "_swbml.xml", trade.Swbml.OuterXml);
 			System.IO.File.WriteAllText(name + "_info.xml", trade.Info.OuterXml + "\n" + string.Join("\n", messages));
+			TradeDocuments loaded = new TradeDocuments(trade.Data, "Saved_NeverSentYet");
+			loaded.Info.LoadXml(trade.Info.OuterXml);
+			loaded.Swbml.LoadXml(trade.Swbml.OuterXml);
+			DocumentTypeInstance reloaded = loaded.Build();
+			Assert.Equal(ric, reloaded._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value);
+			Assert.Equal(trade.Swbml.OuterXml, loaded.Swbml.OuterXml);
 		}
 	}
 }

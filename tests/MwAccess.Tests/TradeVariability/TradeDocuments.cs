@@ -24,7 +24,7 @@ namespace MwAccess.Tests.TradeVariability
 		public DataRow Row;
 		public ReferenceData Data;
 
-		public TradeDocuments(ReferenceData data, string tradeState = "Creating", string infoExtra = "", string fpmlTrade = "")
+		public TradeDocuments(ReferenceData data, string tradeState = "Creating", string infoExtra = "", string fpmlTrade = "", string productTypeName = "", string extendedTradeDetails = "", string infoData = "")
 		{
 			Data = data;
 			Info.LoadXml(
@@ -35,13 +35,13 @@ namespace MwAccess.Tests.TradeVariability
 				"<TradeState>" + tradeState + "</TradeState><BrokerTradeId/><MarkitwireTradeId/><DocumentTypeCode/><UnderlyingDescription/><DealDescription/>" +
 				"<PartyALegalEntityBIC/><PartyBLegalEntityBIC/><TradeDirectionDiagram/><ErrorMessage/><RejectingReason/>" +
 				"<AcceptedByPartyA>false</AcceptedByPartyA><AcceptedByPartyB>false</AcceptedByPartyB><BuyerPartyReference/><SellerPartyReference/>" +
-				infoExtra + "<Data/></XML>");
+				infoExtra + "<Data>" + infoData + "</Data></XML>");
 			Recipients.LoadXml("<Recipients><Recipient id='one'><ParticipantId/></Recipient><Recipient id='two'><ParticipantId/></Recipient></Recipients>");
 			Swbml.LoadXml(
 				"<SWBML version='4-9' xmlns='" + SwbmlNamespace + "' xmlns:xsi='http://www.w3.org/2001/XMLSchema-instance'>" +
 				"<swbHeader><swbBrokerTradeId/><swbBrokerTradeVersionId>1</swbBrokerTradeVersionId><swbTradeSource>Voice</swbTradeSource>" +
 				"<swbRecipient id='one'><partyReference href='partyA'/></swbRecipient><swbRecipient id='two'><partyReference href='partyB'/></swbRecipient></swbHeader>" +
-				"<swbStructuredTradeDetails><swbProductType/>" +
+				"<swbStructuredTradeDetails><swbProductType>" + productTypeName + "</swbProductType>" +
 				"<FpML version='4-9' xmlns='" + SwbmlNamespace + "'><trade>" +
 				"<tradeHeader><partyTradeIdentifier><partyReference href='partyA'/><tradeId tradeIdScheme='http://www.swapswire.com/spec/2001/trade-id-1-0'/></partyTradeIdentifier>" +
 				"<partyTradeIdentifier><partyReference href='partyB'/><tradeId tradeIdScheme='http://www.swapswire.com/spec/2001/trade-id-1-0'/></partyTradeIdentifier>" +
@@ -53,7 +53,7 @@ namespace MwAccess.Tests.TradeVariability
 				"<brokerPartyReference href='broker'/><determiningParty href='partyA'/><determiningParty href='partyB'/><hedgingParty href='partyA'/><hedgingParty href='partyB'/>" +
 				"<documentation><brokerConfirmation><brokerConfirmationType brokerConfirmationTypeScheme='http://www.swapswire.com/spec/2004/broker-confirmation-type-1-0'/></brokerConfirmation></documentation>" +
 				"</trade><party id='partyA'><partyId/><partyName/></party><party id='partyB'><partyId/><partyName/></party><party id='broker'><partyId/></party><party id='brokerBis'><partyId/></party></FpML>" +
-				"<swbExtendedTradeDetails><swbMessageText>Trade from UTS</swbMessageText></swbExtendedTradeDetails></swbStructuredTradeDetails><swbTradeEventReportingDetails/></SWBML>");
+				"<swbExtendedTradeDetails><swbMessageText>Trade from UTS</swbMessageText>" + extendedTradeDetails + "</swbExtendedTradeDetails></swbStructuredTradeDetails><swbTradeEventReportingDetails/></SWBML>");
 
 			TradeList = new DataTable();
 			TradeList.Columns.Add("Id", typeof(int));
@@ -94,6 +94,32 @@ namespace MwAccess.Tests.TradeVariability
 		}
 
 		public string InfoText(string name) => Info.SelectSingleNode("XML/" + name)?.InnerText;
+
+		/// <summary>
+		/// A saved trade of the given product, as the client stores it: the Info document names its document type and
+		/// underlying, the SWBML holds the product's FpML (written by the test) and its extended details.
+		/// </summary>
+		public static TradeDocuments Saved(ReferenceData data, string productTypeName, string documentTypeCode, string masterAgreement, string ric,
+			string fpmlProduct, string extendedTradeDetails = "", string infoData = "", string tradeState = "Saved_NeverSentYet")
+		{
+			TradeDocuments trade = new TradeDocuments(data, tradeState, "", fpmlProduct, productTypeName, extendedTradeDetails, infoData);
+			trade.Info.SelectSingleNode("XML/DocumentTypeCode").InnerText = documentTypeCode;
+			trade.Info.SelectSingleNode("XML/UnderlyingDescription").InnerText = ric;
+			trade.SwbmlNode("SWBML/swbStructuredTradeDetails/FpML/trade/documentation/brokerConfirmation/brokerConfirmationType").InnerText = masterAgreement;
+			return trade;
+		}
+
+		/// <summary>A new trade the user fills through the typed instances: the product type, then the underlying.</summary>
+		public static (TradeDocuments, DocumentTypeInstance) New(ReferenceData data, string productTypeName, string ric)
+		{
+			TradeDocuments trade = new TradeDocuments(data, "Saved_NeverSentYet");
+			DocumentTypeInstance instance = trade.Build(isNewTrade: true);
+			instance._ProductTypeSelecting_.ProductTypeName.Value = productTypeName;
+			instance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value = ric;
+			return (trade, instance);
+		}
+
+		public string SwbmlText(string path) => SwbmlNode(path)?.InnerText;
 	}
 
 	/// <summary>The reference data sets a trade's rules read (banks, parties, agreements, underlyings, rates).</summary>

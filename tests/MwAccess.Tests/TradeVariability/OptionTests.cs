@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Norrizo.MwAccess.TradeVariability;
+using Xunit;
+
+namespace MwAccess.Tests.TradeVariability
+{
+	/// <summary>An equity share option (EU, 2007 agreement) read from, and written back to, its SWBML.</summary>
+	public class OptionTests
+	{
+		const string Product =
+			"<equityOptionTransactionSupplement><buyerPartyReference href='partyA'/><sellerPartyReference href='partyB'/><optionType>Call</optionType>" +
+			"<underlyer><singleUnderlyer><equity><instrumentId instrumentIdScheme='http://www.fpml.org/spec/2003/instrument-id-Reuters-RIC-1-0'>TOTF.PA</instrumentId></equity></singleUnderlyer></underlyer>" +
+			"<equityExercise><equityAmericanExercise>" +
+			"<commencementDate><adjustableDate><unadjustedDate>2024-03-15</unadjustedDate><dateAdjustments><businessDayConvention>NotApplicable</businessDayConvention></dateAdjustments></adjustableDate></commencementDate>" +
+			"<expirationDate><adjustableDate><unadjustedDate>2024-12-20</unadjustedDate><dateAdjustments><businessDayConvention>NotApplicable</businessDayConvention></dateAdjustments></adjustableDate></expirationDate>" +
+			"<equityExpirationTimeType>AsSpecifiedInMasterConfirmation</equityExpirationTimeType></equityAmericanExercise>" +
+			"<automaticExercise>true</automaticExercise><equityValuation id='valuationDate'/>" +
+			"<settlementDate><relativeDate><periodMultiplier>2</periodMultiplier><period>D</period><dayType>CurrencyBusiness</dayType><businessDayConvention>NotApplicable</businessDayConvention><dateRelativeTo href='valuationDate'/></relativeDate></settlementDate>" +
+			"<settlementCurrency>EUR</settlementCurrency><settlementType>Physical</settlementType></equityExercise>" +
+			"<strike><strikePrice>55.5</strikePrice><currency>EUR</currency></strike><numberOfOptions>1000</numberOfOptions>" +
+			"<equityPremium><payerPartyReference href='partyA'/><receiverPartyReference href='partyB'/><paymentAmount><currency>EUR</currency><amount>2350</amount></paymentAmount>" +
+			"<paymentDate><adjustableDate><unadjustedDate>2024-03-19</unadjustedDate><dateAdjustments><businessDayConvention>NotApplicable</businessDayConvention></dateAdjustments></adjustableDate></paymentDate>" +
+			"<pricePerOption><currency>EUR</currency><amount>2.35</amount></pricePerOption></equityPremium>" +
+			"<exchangeLookAlike>true</exchangeLookAlike><methodOfAdjustment>OptionsExchange</methodOfAdjustment><optionEntitlement>1</optionEntitlement>" +
+			"</equityOptionTransactionSupplement>";
+
+		const string Supplement = "SWBML/swbStructuredTradeDetails/FpML/trade/equityOptionTransactionSupplement/";
+
+		static TradeDocuments saved() => TradeDocuments.Saved(new ReferenceData(), "Equity Share Option", "EQ_OP_SH_EU_2007", "ISDA2007OPEU", "TOTF.PA",
+			Product, "<swbEquityOptionDetails/>");
+
+		[Fact]
+		public void ASavedOption_IsReadFromItsXml()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+			__EQ_OP_ option = instance.__._EQ_._OP_;
+
+			Assert.Equal("EQ_OP_SH_EU_2007", instance._ProductTypeSelecting_._MasterAgreementSelecting_._Tail_.DocumentTypeCode.Value);
+			Assert.Equal("TOTF.PA", instance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value);
+			Assert.Equal("EUR", instance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.CurrencyCode.Value);
+			Assert.Equal("Call", option.OptionType.Value);
+			Assert.Equal(55.5m, option.StrikePrice.ValueDecimal);
+			Assert.Equal(1000L, option.NumberOfOptions.ValueInteger);
+			Assert.Equal(2.35m, option.PricePerOptionValue.ValueDecimal);
+			Assert.Equal(2350m, option.PaymentAmountValue.ValueDecimal);
+			Assert.Equal("Physical", option.SettlementType.Value);
+			Assert.NotNull(option._SH_);
+		}
+
+		[Fact]
+		public void AStrikeSetThroughTheTypedInstance_IsWrittenToTheStrikePriceNode()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+
+			instance.__._EQ_._OP_.StrikePrice.ValueDecimal = 60.25m;
+
+			Assert.Equal("60.25", trade.SwbmlText(Supplement + "strike/strikePrice"));
+		}
+
+		[Fact]
+		public void ThePremium_IsTheNumberOfOptionsTimesThePricePerOption()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+			__EQ_OP_ option = instance.__._EQ_._OP_;
+
+			option.NumberOfOptions.ValueInteger = 1500;
+			option.PricePerOptionValue.ValueDecimal = 1.2345m;
+
+			Assert.Equal(1851.75m, option.PaymentAmountValue.ValueDecimal);
+			Assert.Equal("1851.75", trade.SwbmlText(Supplement + "equityPremium/paymentAmount/amount"));
+		}
+
+		[Fact]
+		public void ChangingTheProductTypeOnceAnUnderlyingIsChosen_IsRefused()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+			List<string> messages = new List<string>();
+			Norrizo.MwAccess.TradeVariability.MessageBox.Handler = (text, caption, buttons) => { messages.Add(text); return DialogResult.OK; };
+			try
+			{
+				bool cancelled = instance._ProductTypeSelecting_.ProductTypeName.BeforeChanging("Equity Share Option", "Equity Share Swap");
+
+				Assert.True(cancelled);
+				Assert.Single(messages);
+			}
+			finally
+			{
+				Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
+			}
+		}
+	}
+}
