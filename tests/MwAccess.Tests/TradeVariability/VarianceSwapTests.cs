@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Norrizo.MwAccess.TradeVariability;
+using Xunit;
+
+namespace MwAccess.Tests.TradeVariability
+{
+	/// <summary>An index variance swap (EU, 2007 agreement) read from, and written back to, its SWBML.</summary>
+	public class VarianceSwapTests
+	{
+		const string Product =
+			"<varianceSwapTransactionSupplement><buyerPartyReference href='partyA'/><sellerPartyReference href='partyB'/>" +
+			"<varianceLeg><payerPartyReference href='partyB'/><receiverPartyReference href='partyA'/>" +
+			"<underlyer><singleUnderlyer><index><instrumentId instrumentIdScheme='http://www.fpml.org/spec/2003/instrument-id-Reuters-RIC-1-0'>.STOXX50E</instrumentId></index></singleUnderlyer></underlyer>" +
+			"<equityValuation id='valuationDate'><valuationDate><adjustableDate><unadjustedDate>2024-12-20</unadjustedDate><dateAdjustments><businessDayConvention>NotApplicable</businessDayConvention></dateAdjustments></adjustableDate></valuationDate>" +
+			"<futuresPriceValuation>true</futuresPriceValuation></equityValuation>" +
+			"<equityAmount><paymentCurrency><currency>EUR</currency></paymentCurrency>" +
+			"<variance><closingLevel>true</closingLevel><varianceAmount><currency>EUR</currency><amount>2500</amount></varianceAmount><varianceStrikePrice>400</varianceStrikePrice>" +
+			"<expectedN>195</expectedN><varianceCap>false</varianceCap><vegaNotionalAmount>100000</vegaNotionalAmount></variance>" +
+			"<cashSettlement>true</cashSettlement><cashSettlementPaymentDate><relativeDate><periodMultiplier>2</periodMultiplier><period>D</period><dayType>CurrencyBusiness</dayType>" +
+			"<businessDayConvention>NotApplicable</businessDayConvention><dateRelativeTo href='valuationDate'/></relativeDate></cashSettlementPaymentDate>" +
+			"<observationStartDate><adjustableDate><unadjustedDate>2024-03-15</unadjustedDate><dateAdjustments><businessDayConvention>NotApplicable</businessDayConvention></dateAdjustments></adjustableDate></observationStartDate>" +
+			"</equityAmount></varianceLeg></varianceSwapTransactionSupplement>";
+
+		const string Details = "<swbVarianceSwapDetails><volatilityStrikePrice>20</volatilityStrikePrice><swbExpectedNOverride>false</swbExpectedNOverride></swbVarianceSwapDetails>";
+
+		const string Variance = "SWBML/swbStructuredTradeDetails/FpML/trade/varianceSwapTransactionSupplement/varianceLeg/equityAmount/variance/";
+
+		static TradeDocuments saved() => TradeDocuments.Saved(new ReferenceData(), "Index Variance Swap", "EQ_VS_IN_EU_2007", "ISDA2007VSEU", ".STOXX50E",
+			Product, Details);
+
+		[Fact]
+		public void ASavedVarianceSwap_IsReadFromItsXml()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+			__EQ_VS_ varianceSwap = instance.__._EQ_._VS_;
+
+			Assert.Equal(".STOXX50E", instance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value);
+			Assert.Equal(20m, varianceSwap.VolatilityStrike.ValueDecimal);
+			Assert.Equal(400m, varianceSwap.VarianceStrikePrice.ValueDecimal);
+			Assert.Equal(100000m, varianceSwap.VegaNotionalAmount.ValueDecimal);
+			Assert.Equal(2500m, varianceSwap.VarianceAmountValue.ValueDecimal);
+			Assert.Equal("EUR", varianceSwap.VarianceAmountCurrency.Value);
+			Assert.NotNull(varianceSwap._IN_);
+			Assert.NotNull(varianceSwap._EU_);
+		}
+
+		[Fact]
+		public void AVegaNotionalSetThroughTheTypedInstance_IsWrittenToItsNode()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+
+			instance.__._EQ_._VS_.VegaNotionalAmount.ValueDecimal = 150000m;
+
+			Assert.Equal("150000", trade.SwbmlText(Variance + "vegaNotionalAmount"));
+		}
+
+		[Fact]
+		public void TheVarianceStrikeAndAmount_DeriveFromTheVolatilityStrikeAndTheVega()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+			__EQ_VS_ varianceSwap = instance.__._EQ_._VS_;
+
+			varianceSwap.VolatilityStrike.ValueDecimal = 22.5m;
+
+			Assert.Equal(506.25m, varianceSwap.VarianceStrikePrice.ValueDecimal);
+			Assert.Equal("506.25", trade.SwbmlText(Variance + "varianceStrikePrice"));
+			// Variance amount = vega / volatility strike / 2.
+			Assert.Equal(2222.22m, varianceSwap.VarianceAmountValue.ValueDecimal);
+			Assert.Equal("2222.22", trade.SwbmlText(Variance + "varianceAmount/amount"));
+		}
+
+		[Fact]
+		public void AZeroVolatilityStrike_IsRefused()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+			List<string> messages = new List<string>();
+			Norrizo.MwAccess.TradeVariability.MessageBox.Handler = (text, caption, buttons) => { messages.Add(text); return DialogResult.OK; };
+			try
+			{
+				Assert.True(instance.__._EQ_._VS_.VolatilityStrike.BeforeChanging("20", "0"));
+				Assert.False(instance.__._EQ_._VS_.VolatilityStrike.BeforeChanging("20", "18"));
+				Assert.Single(messages);
+			}
+			finally
+			{
+				Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
+			}
+		}
+	}
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Norrizo.MwAccess.TradeVariability;
+using Xunit;
+
+namespace MwAccess.Tests.TradeVariability
+{
+	/// <summary>An index volatility swap (VO, EU) read from, and written back to, its SWBML.</summary>
+	public class VolatilitySwapTests
+	{
+		const string Product =
+			"<swVolatilitySwapTransactionSupplement><swVolatilityLeg id='volatilityLeg'><payerPartyReference href='partyB'/><receiverPartyReference href='partyA'/>" +
+			"<underlyer><singleUnderlyer><index><instrumentId instrumentIdScheme='http://www.fpml.org/spec/2003/instrument-id-Reuters-RIC-1-0'>.STOXX50E</instrumentId></index></singleUnderlyer></underlyer>" +
+			"<settlementType>Cash</settlementType><settlementDate><relativeDate><periodMultiplier>2</periodMultiplier><period>D</period><dayType>CurrencyBusiness</dayType>" +
+			"<businessDayConvention>NotApplicable</businessDayConvention><dateRelativeTo href='valuationDate'/></relativeDate></settlementDate><settlementCurrency>EUR</settlementCurrency>" +
+			"<valuation id='valuationDate'><valuationDate><adjustableDate><unadjustedDate>2024-12-20</unadjustedDate><dateAdjustments><businessDayConvention>NotApplicable</businessDayConvention></dateAdjustments></adjustableDate></valuationDate>" +
+			"<futuresPriceValuation>false</futuresPriceValuation></valuation>" +
+			"<swAmount><observationStartDate><adjustableDate><unadjustedDate>2024-03-15</unadjustedDate><dateAdjustments><businessDayConvention>NotApplicable</businessDayConvention></dateAdjustments></adjustableDate></observationStartDate>" +
+			"<swVolatility><swInitialLevelSource determinationMethodScheme='http://www.fpml.org/coding-scheme/determination-method'>ClosingPrice</swInitialLevelSource>" +
+			"<swExpectedN>195</swExpectedN><swVolatilityCap>false</swVolatilityCap><swVolatilityCapFactor>2.5</swVolatilityCapFactor>" +
+			"<swVolatilityStrikePrice>20</swVolatilityStrikePrice><swVegaNotionalAmount>100000</swVegaNotionalAmount></swVolatility></swAmount>" +
+			"</swVolatilityLeg></swVolatilitySwapTransactionSupplement>";
+
+		const string Details = "<swbVolatilitySwapDetails><swbExpectedNOverride>false</swbExpectedNOverride></swbVolatilitySwapDetails>";
+
+		const string Volatility = "SWBML/swbStructuredTradeDetails/FpML/trade/swVolatilitySwapTransactionSupplement/swVolatilityLeg/swAmount/swVolatility/";
+
+		static TradeDocuments saved() => TradeDocuments.Saved(new ReferenceData(), "Equity Index Volatility Swap", "EQ_VO_IN_EU_NONE", "ISDANONEVOEU", ".STOXX50E",
+			Product, Details);
+
+		[Fact]
+		public void ASavedVolatilitySwap_IsReadFromItsXml()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+			__EQ_VO_ volatilitySwap = instance.__._EQ_._VO_;
+
+			Assert.Equal(".STOXX50E", instance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value);
+			Assert.Equal(20m, volatilitySwap.VolatilityStrike.ValueDecimal);
+			Assert.Equal("false", volatilitySwap.HasSpecificVolatilityCap.Value);
+			Assert.Equal(100000m, volatilitySwap._FxFeature_._False_.VegaNotionalAmount.ValueDecimal);
+			Assert.Equal("EUR", volatilitySwap.SettlementCurrency.Value);
+			Assert.NotNull(volatilitySwap._IN_);
+		}
+
+		[Fact]
+		public void AVolatilityStrikeSetThroughTheTypedInstance_IsWrittenToItsNode()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+
+			instance.__._EQ_._VO_.VolatilityStrike.ValueDecimal = 21.75m;
+
+			Assert.Equal("21.75", trade.SwbmlText(Volatility + "swVolatilityStrikePrice"));
+		}
+
+		[Fact]
+		public void TheVolatilityCap_IsTheFactorTimesTheStrike()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+			__EQ_VO_ volatilitySwap = instance.__._EQ_._VO_;
+
+			volatilitySwap.HasSpecificVolatilityCap.Value = "true";
+			volatilitySwap.VolatilityStrike.ValueDecimal = 18m;
+
+			Assert.Equal(45m, volatilitySwap._SpecificVolatilityCap_._true_.VolatilityCapValue.ValueDecimal);
+			Assert.Equal("true", trade.SwbmlText(Volatility + "swVolatilityCap"));
+			Assert.Equal(45m, decimal.Parse(trade.SwbmlText(Volatility + "swTotalVolatilityCap"), System.Globalization.CultureInfo.InvariantCulture));
+		}
+
+		[Fact]
+		public void ANonPositiveCapFactor_IsRefused()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+			__EQ_VO_ volatilitySwap = instance.__._EQ_._VO_;
+			volatilitySwap.HasSpecificVolatilityCap.Value = "true";
+			List<string> messages = new List<string>();
+			Norrizo.MwAccess.TradeVariability.MessageBox.Handler = (text, caption, buttons) => { messages.Add(text); return DialogResult.OK; };
+			try
+			{
+				var capFactor = volatilitySwap._SpecificVolatilityCap_._true_.VolatilityCapFactor;
+				Assert.True(capFactor.BeforeChanging("2.5", "0"));
+				Assert.True(capFactor.BeforeChanging("2.5", ""));
+				Assert.False(capFactor.BeforeChanging("2.5", "3"));
+				Assert.Equal(2, messages.Count);
+			}
+			finally
+			{
+				Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
+			}
+		}
+	}
+}
