@@ -1,0 +1,152 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Norrizo.MwAccess.TradeVariability;
+using Xunit;
+
+namespace MwAccess.Tests.TradeVariability
+{
+	/// <summary>An equity share swap (EU, 2009 agreement) read from, and written back to, its SWBML and Info documents.</summary>
+	public class EquitySwapTests
+	{
+		const string Product =
+			"<equitySwapTransactionSupplement><interestLeg legIdentifier='interestLeg'><payerPartyReference href='partyA' />" +
+			"<receiverPartyReference href='partyB' /><interestLegCalculationPeriodDates id='interestCalcPeriodDates'><effectiveDate id='interestEffectiveDate'>" +
+			"<adjustableDate><unadjustedDate>2024-03-20</unadjustedDate><dateAdjustments><businessDayConvention>FOLLOWING</businessDayConvention><businessCenters>" +
+			"<businessCenter>FRPA</businessCenter></businessCenters></dateAdjustments></adjustableDate></effectiveDate>" +
+			"<terminationDate id='interestTerminationDate'><adjustableDate><unadjustedDate>2025-03-17</unadjustedDate><dateAdjustments>" +
+			"<businessDayConvention>FOLLOWING</businessDayConvention><businessCenters><businessCenter>FRPA</businessCenter></businessCenters></dateAdjustments>" +
+			"</adjustableDate></terminationDate><interestLegResetDates><calculationPeriodDatesReference href='interestCalcPeriodDates' />" +
+			"<resetRelativeTo>CalculationPeriodStartDate</resetRelativeTo><fixingDates><adjustableDates><dateAdjustments>" +
+			"<businessDayConvention>PRECEDING</businessDayConvention><businessCenters><businessCenter>FRPA</businessCenter></businessCenters></dateAdjustments>" +
+			"</adjustableDates></fixingDates></interestLegResetDates><interestLegPaymentDates id='interestLegPaymentDates'><adjustableDates><dateAdjustments>" +
+			"<businessDayConvention>FOLLOWING</businessDayConvention><businessCenters><businessCenter>FRPA</businessCenter></businessCenters></dateAdjustments>" +
+			"</adjustableDates></interestLegPaymentDates></interestLegCalculationPeriodDates><notional><amountRelativeTo href='equityNotionalAmount' /></notional>" +
+			"<interestAmount><paymentCurrency href='equityPaymentCurrency' /><referenceAmount>StandardISDA</referenceAmount></interestAmount><interestCalculation>" +
+			"<floatingRateCalculation id='interestLegFloatingRateCalculation'><floatingRateIndex>EUR-EURIBOR-Telerate</floatingRateIndex><indexTenor>" +
+			"<periodMultiplier>1</periodMultiplier><period>M</period></indexTenor><spreadSchedule><initialValue>0.0045</initialValue></spreadSchedule>" +
+			"</floatingRateCalculation><dayCountFraction>ACT/360</dayCountFraction></interestCalculation></interestLeg><returnLeg legIdentifier='returnLeg'>" +
+			"<payerPartyReference href='partyB' /><receiverPartyReference href='partyA' /><effectiveDate id='equityEffectiveDate'><adjustableDate>" +
+			"<unadjustedDate>2024-03-15</unadjustedDate><dateAdjustments><businessDayConvention>FOLLOWING</businessDayConvention></dateAdjustments>" +
+			"</adjustableDate></effectiveDate><terminationDate><adjustableDate><unadjustedDate>2025-03-17</unadjustedDate><dateAdjustments>" +
+			"<businessDayConvention>FOLLOWING</businessDayConvention></dateAdjustments></adjustableDate></terminationDate><underlyer><singleUnderlyer><equity>" +
+			"<instrumentId instrumentIdScheme='http://www.fpml.org/spec/2003/instrument-id-Reuters-RIC-1-0'>TOTF.PA</instrumentId></equity>" +
+			"<openUnits>20000</openUnits></singleUnderlyer></underlyer><rateOfReturn><initialPrice><netPrice><currency>EUR</currency><amount>57.5</amount>" +
+			"<priceExpression>AbsoluteTerms</priceExpression></netPrice></initialPrice><notionalReset>true</notionalReset><valuationPriceInterim>" +
+			"<determinationMethod>PriceAtValuationTime</determinationMethod><valuationRules><valuationDates id='interimValuationDate'><adjustableDates>" +
+			"<dateAdjustments><businessDayConvention>FOLLOWING</businessDayConvention></dateAdjustments></adjustableDates></valuationDates>" +
+			"<valuationTimeType>AsSpecifiedInMasterConfirmation</valuationTimeType></valuationRules></valuationPriceInterim><valuationPriceFinal>" +
+			"<determinationMethod>HedgeExecution</determinationMethod><valuationRules><valuationDate id='finalValuationDate'><adjustableDate>" +
+			"<unadjustedDate>2025-03-17</unadjustedDate><dateAdjustments><businessDayConvention>FOLLOWING</businessDayConvention></dateAdjustments>" +
+			"</adjustableDate></valuationDate><valuationTimeType>AsSpecifiedInMasterConfirmation</valuationTimeType></valuationRules></valuationPriceFinal>" +
+			"<paymentDates><paymentDatesInterim><adjustableDates><dateAdjustments><businessDayConvention>FOLLOWING</businessDayConvention><businessCenters>" +
+			"<businessCenter>FRPA</businessCenter></businessCenters></dateAdjustments></adjustableDates></paymentDatesInterim><paymentDateFinal><adjustableDate>" +
+			"<unadjustedDate>2025-03-20</unadjustedDate><dateAdjustments><businessDayConvention>FOLLOWING</businessDayConvention><businessCenters>" +
+			"<businessCenter>FRPA</businessCenter></businessCenters></dateAdjustments></adjustableDate></paymentDateFinal></paymentDates></rateOfReturn>" +
+			"<notional id='equityNotionalAmount'><notionalAmount><currency>EUR</currency><amount>1150000</amount></notionalAmount></notional><amount>" +
+			"<paymentCurrency id='equityPaymentCurrency'><currency>EUR</currency></paymentCurrency><referenceAmount>StandardISDA</referenceAmount>" +
+			"<cashSettlement>true</cashSettlement></amount><return><returnType>Total</returnType><dividendConditions><dividendPaymentDate>" +
+			"<dividendDateReference>CashSettlementPaymentDate</dividendDateReference></dividendPaymentDate>" +
+			"<determinationMethod>SettlementCurrency</determinationMethod><declaredCashDividendPercentage>1.0</declaredCashDividendPercentage>" +
+			"<nonCashDividendTreatment>PotentialAdjustmentEvent</nonCashDividendTreatment></dividendConditions></return>" +
+			"<notionalAdjustments>Standard</notionalAdjustments></returnLeg></equitySwapTransactionSupplement>";
+
+		const string Details =
+			"<swbEquitySwapDetails><swbBulletIndicator>false</swbBulletIndicator><swbInterestLegDriven>false</swbInterestLegDriven>" +
+			"<swbSchedulingMethod>ListDateEntry</swbSchedulingMethod><swbFixedRateIndicator>false</swbFixedRateIndicator></swbEquitySwapDetails>";
+
+		const string InfoData =
+			"<swbBulletIndicator>false</swbBulletIndicator><swbPaymentDateOffset>3</swbPaymentDateOffset><swbScheduleFrequencies><swbReturnLegPaymentDate>" +
+			"<periodMultiplier>1</periodMultiplier><period>M</period></swbReturnLegPaymentDate><swbInterestLegPaymentDate><periodMultiplier>1</periodMultiplier>" +
+			"<period>M</period></swbInterestLegPaymentDate><returnLeg>15</returnLeg></swbScheduleFrequencies>" +
+			"<interestLegPaymentDateToFixingDateOffset>-2</interestLegPaymentDateToFixingDateOffset>";
+
+		const string ReturnLeg = "SWBML/swbStructuredTradeDetails/FpML/trade/equitySwapTransactionSupplement/returnLeg/";
+
+		static TradeDocuments saved()
+		{
+			TradeDocuments trade = TradeDocuments.Saved(new ReferenceData(), "Equity Share Swap", "EQ_SW_SH_EU_2009", "ISDA2009SWEU", "TOTF.PA",
+				Product, Details, InfoData);
+			trade.Info.SelectSingleNode("XML/EQ_SW_MonetaryDesignatedMatutity").InnerText = "1m";
+			return trade;
+		}
+
+		[Fact]
+		public void ASavedEquitySwap_IsReadFromItsXml()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+			__EQ_SW_ equitySwap = instance.__._EQ_._SW_;
+
+			Assert.Equal("TOTF.PA", instance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value);
+			Assert.Equal(20000L, equitySwap._SH_.NumberOfShares.ValueInteger);
+			Assert.Equal(57.5m, equitySwap.returnLeg_rateOfReturn_initialPrice_netPrice_Amount.ValueDecimal);
+			Assert.Equal(1150000m, equitySwap.returnLeg_notional_notionalAmount_Amount.ValueDecimal);
+			Assert.Equal(new DateTime(2024, 3, 15), equitySwap.returnLeg_effectiveDate_adjustableDate_UnadjustedDate.ValueDate);
+			Assert.Equal(new DateTime(2025, 3, 17), equitySwap.returnLeg_terminationDate_adjustableDate_UnadjustedDate.ValueDate);
+			Assert.Equal("Total", equitySwap.returnLeg_return_ReturnType.Value);
+			Assert.Equal("ACT/360", equitySwap.interestLeg_interestCalculation_DayCountFraction.Value);
+			Assert.Equal("ListDateEntry", equitySwap.SchedulingMethod.Value);
+		}
+
+		[Fact]
+		public void AnInitialPriceSetThroughTheTypedInstance_IsWrittenToItsNode()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+
+			instance.__._EQ_._SW_.returnLeg_rateOfReturn_initialPrice_netPrice_Amount.ValueDecimal = 58.25m;
+
+			Assert.Equal("58.25", trade.SwbmlText(ReturnLeg + "rateOfReturn/initialPrice/netPrice/amount"));
+		}
+
+		[Fact]
+		public void TheNotional_IsTheInitialPriceTimesTheNumberOfShares()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+			__EQ_SW_ equitySwap = instance.__._EQ_._SW_;
+
+			equitySwap._SH_.NumberOfShares.ValueInteger = 30000;
+
+			Assert.Equal(1725000m, equitySwap.returnLeg_notional_notionalAmount_Amount.ValueDecimal);
+			Assert.Equal(1725000m, decimal.Parse(trade.SwbmlText(ReturnLeg + "notional/notionalAmount/amount"), System.Globalization.CultureInfo.InvariantCulture));
+			Assert.Equal("30000", trade.SwbmlText(ReturnLeg + "underlyer/singleUnderlyer/openUnits"));
+		}
+
+		[Fact]
+		public void ATenor_GivesTheTerminationDateOnAWorkingDay()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+			__EQ_SW_ equitySwap = instance.__._EQ_._SW_;
+
+			// 2024-03-15 + 2 years is a Sunday: the termination moves to the following Monday.
+			equitySwap.Tenor.Value = "2y";
+
+			Assert.Equal(new DateTime(2026, 3, 16), equitySwap.returnLeg_terminationDate_adjustableDate_UnadjustedDate.ValueDate);
+			Assert.Equal("2026-03-16", trade.SwbmlText(ReturnLeg + "terminationDate/adjustableDate/unadjustedDate"));
+		}
+
+		[Fact]
+		public void ANegativeOrMissingPaymentOffset_IsRefused()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+			List<string> messages = new List<string>();
+			Norrizo.MwAccess.TradeVariability.MessageBox.Handler = (text, caption, buttons) => { messages.Add(text); return DialogResult.OK; };
+			try
+			{
+				var offset = instance.__._EQ_._SW_.EquityPaymentOffset;
+				Assert.True(offset.BeforeChanging("3", "-1"));
+				Assert.True(offset.BeforeChanging("3", ""));
+				Assert.False(offset.BeforeChanging("3", "5"));
+				Assert.Equal(2, messages.Count);
+			}
+			finally
+			{
+				Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
+			}
+		}
+	}
+}
