@@ -163,6 +163,13 @@ namespace Norrizo.MwAccess.TradeVariability
 				string columnName = DataTable.Columns[columnId].ColumnName;
 				foreach (PropertyXmlAdapterTypeInstance_DataTable adapter in dataTableAdapters())
 				{
+					// A row described node by node holds only the columns its descriptions name;
+					// the others (computed, GUI-only) stay out of the XML.
+					DateTableDescriptionOfChildXmlNodeOfRowXmLElement[] descriptions = adapter.XmlAdaptingInfo.GridDescriptionsOfChildXmlNodesOfRowXmLElement;
+					if (descriptions != null && !descriptions.Any(d => d.AssociatedColumnNameIfAny == columnName))
+					{
+						continue;
+					}
 					if (newText == "")
 					{
 						if (adapter.XmlAdaptingInfo.GridDescriptionsOfChildXmlNodesOfRowXmLElement == null)

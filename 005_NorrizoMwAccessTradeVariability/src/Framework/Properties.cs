@@ -245,7 +245,11 @@ namespace Norrizo.MwAccess.TradeVariability
 
 	public class Property_WithoutControl_Integer : Property_WithoutControl_WithValue, IProperty_WithValue_Integer
 	{
-		public bool HasThousandGroupSeparator { get; set; }
+		/// <summary>
+		/// Always true: the XML reading and writing (PropertyInstance_WithValue) give every integer
+		/// that is not a text edit its group separators, so the value is read back with them.
+		/// </summary>
+		public bool HasThousandGroupSeparator { get { return true; } }
 
 		public Property_WithoutControl_Integer(Extension extension, string code, PropertyXmlAdapter xml, string dataRowColumnName, IsValuePropagatedToTradeSetLegs IsValuePropagatedToTradeSetLegs)
 			: base(extension, code, xml, dataRowColumnName, IsValuePropagatedToTradeSetLegs)

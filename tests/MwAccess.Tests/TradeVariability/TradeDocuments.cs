@@ -110,9 +110,10 @@ namespace MwAccess.Tests.TradeVariability
 		}
 
 		/// <summary>A new trade the user fills through the typed instances: the product type, then the underlying.</summary>
-		public static (TradeDocuments, DocumentTypeInstance) New(ReferenceData data, string productTypeName, string ric)
+		public static (TradeDocuments, DocumentTypeInstance) New(ReferenceData data, string productTypeName, string ric, int creationYear = 2024)
 		{
 			TradeDocuments trade = new TradeDocuments(data, "Saved_NeverSentYet");
+			trade.Info.SelectSingleNode("XML/CreationDateYear").InnerText = creationYear.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			DocumentTypeInstance instance = trade.Build(isNewTrade: true);
 			instance._ProductTypeSelecting_.ProductTypeName.Value = productTypeName;
 			instance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value = ric;
