@@ -6,9 +6,10 @@ namespace Norrizo.MwAccess.TradeVariability
 	/// <summary>
 	/// The messages the rules show the user. Every call in this namespace reaches this class
 	/// before System.Windows.Forms.MessageBox; it shows the dialog, unless Handler is set, in which
-	/// case the handler answers instead (a test answers without a modal dialog).
+	/// case the handler answers instead (a test answers without a modal dialog). Internal, so that the
+	/// client's own MessageBox calls keep meaning System.Windows.Forms.MessageBox.
 	/// </summary>
-	public static class MessageBox
+	internal static class MessageBox
 	{
 		/// <summary>Text, caption and buttons of the message; returns the user's answer.</summary>
 		public static Func<string, string, MessageBoxButtons, DialogResult> Handler;
