@@ -231,10 +231,10 @@ namespace Norrizo.MwAccess.TradeVariability
 		{
 		}
 
-		/// <summary>Returns false to refuse a value the user is entering.</summary>
+		/// <summary>Returns true to refuse (cancel) a value the user is entering; by default every value is accepted.</summary>
 		public virtual bool BeforeChanging(object oldValue, object newValue)
 		{
-			return true;
+			return false;
 		}
 
 		/// <summary>Converts the value of the form into the value written to the XML.</summary>

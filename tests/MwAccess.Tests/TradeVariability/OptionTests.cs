@@ -9,7 +9,7 @@ namespace MwAccess.Tests.TradeVariability
 	/// <summary>An equity share option (EU, 2007 agreement) read from, and written back to, its SWBML.</summary>
 	public class OptionTests
 	{
-		const string Product =
+		internal const string Product =
 			"<equityOptionTransactionSupplement><buyerPartyReference href='partyA'/><sellerPartyReference href='partyB'/><optionType>Call</optionType>" +
 			"<underlyer><singleUnderlyer><equity><instrumentId instrumentIdScheme='http://www.fpml.org/spec/2003/instrument-id-Reuters-RIC-1-0'>TOTF.PA</instrumentId></equity></singleUnderlyer></underlyer>" +
 			"<equityExercise><equityAmericanExercise>" +
@@ -26,7 +26,7 @@ namespace MwAccess.Tests.TradeVariability
 			"<exchangeLookAlike>true</exchangeLookAlike><methodOfAdjustment>OptionsExchange</methodOfAdjustment><optionEntitlement>1</optionEntitlement>" +
 			"</equityOptionTransactionSupplement>";
 
-		const string Supplement = "SWBML/swbStructuredTradeDetails/FpML/trade/equityOptionTransactionSupplement/";
+		internal const string Supplement = "SWBML/swbStructuredTradeDetails/FpML/trade/equityOptionTransactionSupplement/";
 
 		static TradeDocuments saved() => TradeDocuments.Saved(new ReferenceData(), "Equity Share Option", "EQ_OP_SH_EU_2007", "ISDA2007OPEU", "TOTF.PA",
 			Product, "<swbEquityOptionDetails/>");

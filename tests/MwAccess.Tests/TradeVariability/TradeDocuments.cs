@@ -23,6 +23,7 @@ namespace MwAccess.Tests.TradeVariability
 		public DataTable TradeList;
 		public DataRow Row;
 		public ReferenceData Data;
+		public DocumentTypeInstance LastInstance;
 
 		public TradeDocuments(ReferenceData data, string tradeState = "Creating", string infoExtra = "", string fpmlTrade = "", string productTypeName = "", string extendedTradeDetails = "", string infoData = "")
 		{
@@ -73,16 +74,17 @@ namespace MwAccess.Tests.TradeVariability
 		};
 
 		/// <summary>Builds the trade's instances without controls, as the client does when it loads a trade.</summary>
-		public DocumentTypeInstance Build(bool isNewTrade = false)
+		public DocumentTypeInstance Build(bool isNewTrade = false, DevExpress.XtraEditors.XtraForm form = null, DevExpress.XtraTab.XtraTabControl tabControl = null)
 		{
 			DocumentTypeInstance documentTypeInstance = new DocumentTypeInstance(TradeVariabilityFixture.RuleSet,
 				new DirectoryInfo(Path.GetTempPath()),
 				Data.TraderActivity_EQ, Data.InterestLegRate, Data.BrokerActivity, Data.LegalEntityAgreement,
-				new Dictionary<string, object> { { "Equity", Data.Equity } }, null, null,
-				Documents, Row, new TradeSetUpdater(), false,
+				new Dictionary<string, object> { { "Equity", Data.Equity } }, form, tabControl,
+				Documents, Row, new TradeSetUpdater(), form != null,
 				new Dictionary<long, Norrizo.MwAccess.MwAccessCommon.SharedByUtsBrokerAndMwAccess.UtsDeal>(),
 				new Dictionary<string, Norrizo.MwAccess.MwAccessCommon.SharedByUtsBrokerAndMwAccess.UtsDeal>(),
 				null, null, null, isNewTrade);
+			LastInstance = documentTypeInstance;
 			documentTypeInstance.Build();
 			return documentTypeInstance;
 		}

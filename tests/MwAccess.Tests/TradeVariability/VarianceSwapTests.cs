@@ -9,7 +9,7 @@ namespace MwAccess.Tests.TradeVariability
 	/// <summary>An index variance swap (EU, 2007 agreement) read from, and written back to, its SWBML.</summary>
 	public class VarianceSwapTests
 	{
-		const string Product =
+		internal const string Product =
 			"<varianceSwapTransactionSupplement><buyerPartyReference href='partyA'/><sellerPartyReference href='partyB'/>" +
 			"<varianceLeg><payerPartyReference href='partyB'/><receiverPartyReference href='partyA'/>" +
 			"<underlyer><singleUnderlyer><index><instrumentId instrumentIdScheme='http://www.fpml.org/spec/2003/instrument-id-Reuters-RIC-1-0'>.STOXX50E</instrumentId></index></singleUnderlyer></underlyer>" +
@@ -23,9 +23,9 @@ namespace MwAccess.Tests.TradeVariability
 			"<observationStartDate><adjustableDate><unadjustedDate>2024-03-15</unadjustedDate><dateAdjustments><businessDayConvention>NotApplicable</businessDayConvention></dateAdjustments></adjustableDate></observationStartDate>" +
 			"</equityAmount></varianceLeg></varianceSwapTransactionSupplement>";
 
-		const string Details = "<swbVarianceSwapDetails><volatilityStrikePrice>20</volatilityStrikePrice><swbExpectedNOverride>false</swbExpectedNOverride></swbVarianceSwapDetails>";
+		internal const string Details = "<swbVarianceSwapDetails><volatilityStrikePrice>20</volatilityStrikePrice><swbExpectedNOverride>false</swbExpectedNOverride></swbVarianceSwapDetails>";
 
-		const string Variance = "SWBML/swbStructuredTradeDetails/FpML/trade/varianceSwapTransactionSupplement/varianceLeg/equityAmount/variance/";
+		internal const string Variance = "SWBML/swbStructuredTradeDetails/FpML/trade/varianceSwapTransactionSupplement/varianceLeg/equityAmount/variance/";
 
 		static TradeDocuments saved() => TradeDocuments.Saved(new ReferenceData(), "Index Variance Swap", "EQ_VS_IN_EU_2007", "ISDA2007VSEU", ".STOXX50E",
 			Product, Details);

@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
+using Norrizo.MwAccess.TradeVariability;
+using Xunit;
+
+namespace MwAccess.Tests.TradeVariability
+{
+	/// <summary>
+	/// A trade built with its controls, as the client shows it: the rules lay their fields out on tab pages of the client's
+	/// tab control, an edit the user validates in a control reaches the XML, and an edit a rule refuses stays out of it.
+	/// </summary>
+	public class ControlsTests
+	{
+		static (XtraForm, XtraTabControl) form()
+		{
+			XtraForm form = new XtraForm();
+			XtraTabControl tabs = new XtraTabControl { Dock = DockStyle.Fill };
+			form.Controls.Add(tabs);
+			form.Show();
+			return (form, tabs);
+		}
+
+		[Fact]
+		public void AShareOption_ShowsItsFieldsOnItsTabs_AndAStrikeTypedInItsBoxIsWrittenToTheXml()
+		{
+			var (window, tabs) = form();
+			using (window)
+			{
+				TradeDocuments trade = TradeDocuments.Saved(new ReferenceData(), "Equity Share Option", "EQ_OP_SH_EU_2007", "ISDA2007OPEU", "TOTF.PA",
+					OptionTests.Product, "<swbEquityOptionDetails/>");
+				DocumentTypeInstance instance = trade.Build(form: window, tabControl: tabs);
+
+				XtraTabPage deal = tabs.TabPages.Single(p => p.Text == "Deal");
+				TextEdit strike = ((PropertyInstance_TextEdit)instance.__._EQ_._OP_.StrikePrice.PropertyInstance).textEdit;
+				Assert.Same(deal, strike.Parent);
+				Assert.Equal("55.50", strike.Text);
+				Assert.Contains(deal.Controls.OfType<LabelControl>(), l => l.Text == "Strike Price:");
+
+				strike.Text = "60.25";
+				window.ValidateChildren(ValidationConstraints.None);
+
+				Assert.Equal("60.25", trade.SwbmlText(OptionTests.Supplement + "strike/strikePrice"));
+				Assert.Equal(60.25m, instance.__._EQ_._OP_.StrikePrice.ValueDecimal);
+			}
+		}
+
+		[Fact]
+		public void AZeroVolatilityStrikeTypedInItsBox_IsRefused_AndTheXmlKeepsTheStrike()
+		{
+			var (window, tabs) = form();
+			using (window)
+			{
+				List<string> messages = new List<string>();
+				Norrizo.MwAccess.TradeVariability.MessageBox.Handler = (text, caption, buttons) => { messages.Add(text); return DialogResult.OK; };
+				try
+				{
+					TradeDocuments trade = TradeDocuments.Saved(new ReferenceData(), "Index Variance Swap", "EQ_VS_IN_EU_2007", "ISDA2007VSEU", ".STOXX50E",
+						VarianceSwapTests.Product, VarianceSwapTests.Details);
+					DocumentTypeInstance instance = trade.Build(form: window, tabControl: tabs);
+					TextEdit volatilityStrike = ((PropertyInstance_TextEdit)instance.__._EQ_._VS_.VolatilityStrike.PropertyInstance).textEdit;
+
+					volatilityStrike.Text = "0";
+					window.ValidateChildren(ValidationConstraints.None);
+
+					// The box keeps the refused text (the user restores the value with Escape); nothing reaches the XML.
+					Assert.Single(messages);
+					Assert.Equal("20", trade.SwbmlText("SWBML/swbStructuredTradeDetails/swbExtendedTradeDetails/swbVarianceSwapDetails/volatilityStrikePrice"));
+					Assert.Equal("400", trade.SwbmlText(VarianceSwapTests.Variance + "varianceStrikePrice"));
+				}
+				finally
+				{
+					Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
+				}
+			}
+		}
+	}
+}
