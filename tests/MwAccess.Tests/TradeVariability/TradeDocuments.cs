@@ -148,6 +148,19 @@ namespace MwAccess.Tests.TradeVariability
 				TraderActivity_EQ.ProductType.Rows.Add(code, name);
 			}
 
+			// Two banks, each with a legal entity, a trader and a recipient; both legal entities signed the 2007 European option agreement.
+			foreach (var (bank, bankName, bic, legalEntityName, trader) in new[] {
+				("BANKONE", "Bank One", "BKONFRPPXXX", "Bank One Paris", "Alice"), ("BANKTWO", "Bank Two", "BKTWGB2LXXX", "Bank Two London", "Bob") })
+			{
+				TraderActivity_EQ.Bank.Rows.Add(bank, bankName);
+				TraderActivity_EQ.LegalEntity.Rows.Add(bic, legalEntityName, DBNull.Value);
+				TraderActivity_EQ.Bank_LegalEntity.Rows.Add(bank, bic, DBNull.Value);
+				TraderActivity_EQ.Trader.Rows.Add(bank, trader);
+				TraderActivity_EQ.Trader_LegalEntity.Rows.Add(bank, trader, bic);
+				TraderActivity_EQ.Recipient.Rows.Add(bank, trader + " desk", "U", DBNull.Value);
+				LegalEntityAgreement.LegalEntity.Rows.Add(bic, legalEntityName);
+			}
+
 			// Underlyings: a share and an index per area, on exchanges with their currency, area and expiry rules.
 			foreach (string area in new[] { "EU", "AM", "JP", "AEJ", "EMEA" })
 				Equity.Area.Rows.Add(area, area);
@@ -224,6 +237,9 @@ namespace MwAccess.Tests.TradeVariability
 					LegalEntityAgreement.MasterAgreement_Derivative_Area.Rows.Add(masterAgreement, derivative, area, version);
 				LegalEntityAgreement.DocumentType.Rows.Add(derivative, underlyingTypeCode, area, version, documentTypeCode, null);
 			}
+			LegalEntityAgreement.SignedAgreement.Rows.Add("BKONFRPPXXX", "BKTWGB2LXXX", "ISDA2007OPEU", "OP", "2007", "2019-06-03");
+			LegalEntityAgreement.LEA_LEB_Derivative_Area.Rows.Add("BKONFRPPXXX", "BKTWGB2LXXX", "OP", "EU");
+			LegalEntityAgreement.SignedAgreement_Area.Rows.Add("BKONFRPPXXX", "BKTWGB2LXXX", "ISDA2007OPEU", "OP", "2007", "EU");
 			Equity.Holiday.Rows.Add("XPAR", "2024-05-01");
 		}
 	}
