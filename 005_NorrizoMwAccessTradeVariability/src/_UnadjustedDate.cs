@@ -1,3 +1,5 @@
+using System;
+
 namespace Norrizo.MwAccess.TradeVariability
 {
 	/// <summary>
@@ -66,6 +68,26 @@ namespace Norrizo.MwAccess.TradeVariability
 		{
 			this.__EQ_OP_PaymentDate_UnadjustedDate_ = null;
 			base.Delete();
+		}
+
+		/// <summary>
+		/// The premium is paid the exchange's cash settlement delay, in working days of the
+		/// underlying's exchange, after the trade date. Without overwrite a date already set is
+		/// kept; the client overwrites it when a cloned trade takes today as its trade date.
+		/// </summary>
+		public void Compute(bool overwrite)
+		{
+			if (!overwrite && ValueDate != null)
+			{
+				return;
+			}
+			DateTime? tradeDate = DocumentTypeInstance._ProductTypeSelecting_.TradeDate.ValueDate;
+			_MasterAgreementSelectingEQ_ underlying = DocumentTypeInstance._MasterAgreementSelecting_._EQ_;
+			if (tradeDate == null || underlying.Underlying == null)
+			{
+				return;
+			}
+			ValueDate = SeveralWorkingDaysJumper.Compute(tradeDate.Value, underlying.Underlying.ExchangeRow.CashSettlementDelay, "F", underlying.HolidayDays);
 		}
 	}
 }

@@ -54,6 +54,12 @@ namespace Norrizo.MwAccess.TradeVariability
 		public __EQ_OP_IN_EquityOptionPercentInput__StrikePercentage StrikePercentage;
 		public __EQ_OP_IN_EquityOptionPercentInput__PricePerOptionPercentage PricePerOptionPercentage;
 
+		/// <summary>The regional extension (JP or AEJ) that brings the percent input, as for shares.</summary>
+		public IContributorOf__EQ_OP_IN_EquityOptionPercentInput_ _Contributor_
+		{
+			get { return __EQ_OP_IN_._ContributorOf__EQ_OP_EquityOptionPercentInput_; }
+		}
+
 		public __EQ_OP_IN_EquityOptionPercentInput_(__EQ_OP_IN_ __eq_op_in_)
 			: base(__eq_op_in_, __eq_op_in_.RuleSet.__EQ_OP_IN_EquityOptionPercentInput)
 		{

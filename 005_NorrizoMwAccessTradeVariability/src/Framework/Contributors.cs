@@ -38,11 +38,15 @@ namespace Norrizo.MwAccess.TradeVariability
 	public interface IContributorOf__EQ_OP_SH_EquityOptionPercentInput_
 	{
 		__EQ_OP_SH_ __EQ_OP_SH_ { get; }
+		/// <summary>The subscribing through which the contributor takes the percent input.</summary>
+		SharedInfoExtensionSubscribing SharedInfoExtensionSubscribing { get; }
 	}
 
 	public interface IContributorOf__EQ_OP_IN_EquityOptionPercentInput_
 	{
 		__EQ_OP_IN_ __EQ_OP_IN_ { get; }
+		/// <summary>The subscribing through which the contributor takes the percent input.</summary>
+		SharedInfoExtensionSubscribing SharedInfoExtensionSubscribing { get; }
 	}
 
 	public interface IContributorOf__EQ_OP_EquityOptionPercentInput_

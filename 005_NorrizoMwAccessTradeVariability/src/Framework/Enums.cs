@@ -79,8 +79,10 @@ namespace Norrizo.MwAccess.TradeVariability.Typed.Forms
 	/// </summary>
 	public enum UnderlyingType
 	{
-		EquityIndex,
 		EquityShare,
-		Share
+		// The form tests Share where its callers pass EquityShare, and the client asks for Index.
+		Share = EquityShare,
+		EquityIndex,
+		Index = EquityIndex
 	}
 }

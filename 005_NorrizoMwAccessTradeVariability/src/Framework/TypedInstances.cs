@@ -131,7 +131,13 @@ namespace Norrizo.MwAccess.TradeVariability
 	/// Base of the generated typed properties: the hooks the hand-written rules override, and the
 	/// value of the underlying property instance as text.
 	/// </summary>
-	public abstract class TypedPropertyInstance_WithValue
+	/// <summary>A typed property seen through the type of its value (the client reads them as strings).</summary>
+	public abstract class TypedPropertyInstance_WithValue<TValue>
+	{
+		public abstract TValue Value { get; set; }
+	}
+
+	public abstract class TypedPropertyInstance_WithValue : TypedPropertyInstance_WithValue<string>
 	{
 		public TypedExtensionInstance TypedExtensionInstance;
 		protected IPropertyInstance_WithValue propertyInstance_WithValue;
@@ -180,7 +186,7 @@ namespace Norrizo.MwAccess.TradeVariability
 		/// <summary>
 		/// The value as text; setting it goes through the same path as an edit in the form.
 		/// </summary>
-		public string Value
+		public override string Value
 		{
 			get { return propertyInstance_WithValue.Value; }
 			set { Norrizo.MwAccess.TradeVariability.PropertyInstance_WithValue.SetValue(propertyInstance_WithValue, value, false); }
