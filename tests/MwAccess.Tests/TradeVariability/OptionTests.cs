@@ -76,6 +76,22 @@ namespace MwAccess.Tests.TradeVariability
 		}
 
 		[Fact]
+		public void ThePremiumPaymentDate_FollowsTheTradeDateByTheExchangesSettlementDelay()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+			var paymentDate = instance.__._EQ_._OP_._PaymentDate_._UnadjustedDate.UnadjustedDate;
+
+			// A date already set stays unless overwritten (as the client does for a trade cloned on another day).
+			paymentDate.Compute(false);
+			Assert.Equal(new DateTime(2024, 3, 19), paymentDate.ValueDate);
+
+			// Trade date Friday 2024-03-15, Euronext Paris settles in 3 working days: Wednesday 2024-03-20.
+			paymentDate.Compute(true);
+			Assert.Equal("2024-03-20", trade.SwbmlText(Supplement + "equityPremium/paymentDate/adjustableDate/unadjustedDate"));
+		}
+
+		[Fact]
 		public void ChangingTheProductTypeOnceAnUnderlyingIsChosen_IsRefused()
 		{
 			TradeDocuments trade = saved();
