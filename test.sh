@@ -4,12 +4,14 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build MwAccess.sln -c Debug -nologo -v q
 export MONO_IOMAP=all
+log=$(mktemp)
 set +e
 xvfb-run -a mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-  tests/MwAccess.Tests/bin/Debug/MwAccess.Tests.dll -noshadow -parallel none "$@" | tee /tmp/mwaccess-tests.log
+  tests/MwAccess.Tests/bin/Debug/MwAccess.Tests.dll -noshadow -parallel none "$@" | tee "$log"
 rc=${PIPESTATUS[0]}
 set -e
 # The plain closing line: "N passed, N failed, N skipped".
-grep -oE 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' /tmp/mwaccess-tests.log | tail -1 |
+grep -oE 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' "$log" | tail -1 |
   awk -F'[:,] *' '{ printf "Tests: %d passed, %d failed, %d skipped\n", $2-$6-$8, $6+$4, $8 }'
+rm -f "$log"
 exit $rc
