@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using Norrizo.MwAccess.TradeVariability;
+using Norrizo.MwAccess.TradeVariability.Typed.Forms;
 using Xunit;
 
 namespace MwAccess.Tests.TradeVariability
@@ -75,6 +77,36 @@ namespace MwAccess.Tests.TradeVariability
 				{
 					Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
 				}
+			}
+		}
+	
+		[Fact]
+		public void TheShareDialog_FindsSharesByName_AndGivesTheChosenRic()
+		{
+			DirectoryInfo storages = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "p005-storages-" + Guid.NewGuid().ToString("N")));
+			List<string> messages = new List<string>();
+			Norrizo.MwAccess.TradeVariability.MessageBox.Handler = (text, caption, buttons) => { messages.Add(text); return DialogResult.OK; };
+			try
+			{
+				// The option's "Select Share..." button opens the dialog for shares (EquityShare), which searches the Share table.
+				using (SelectEquityForm dialog = new SelectEquityForm(new ReferenceData().Equity, UnderlyingType.EquityShare, storages))
+				{
+					dialog.Show();
+					T find<T>(string name) where T : Control => (T)dialog.Controls.Find(name, true).Single();
+
+					find<TextEdit>("textEdit_Name").Text = "toyota";
+					find<SimpleButton>("simpleButton_SearchByName").PerformClick();
+					find<SimpleButton>("simpleButton_Select").PerformClick();
+
+					Assert.Empty(messages);
+					Assert.Equal("7203.T", dialog.ReutersCode);
+					Assert.Contains("7203.T", File.ReadAllText(storages.GetFiles().Single().FullName));
+				}
+			}
+			finally
+			{
+				Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
+				storages.Delete(true);
 			}
 		}
 	}
