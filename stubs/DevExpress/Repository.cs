@@ -249,7 +249,13 @@ namespace DevExpress.XtraEditors.Repository
                           ? Mask.EditMask : DisplayFormat.FormatString;
             if (!string.IsNullOrEmpty(format) && value is IFormattable formattable)
             {
-                try { return formattable.ToString(format, CultureInfo.CurrentCulture); }
+                try
+                {
+                    string text = formattable.ToString(format, CultureInfo.CurrentCulture);
+                    // A numeric mask of '#' digits only (e.g. "##;") still shows a zero value as "0".
+                    if (text == "" && Mask.MaskType == MaskType.Numeric && Convert.ToDecimal(value, CultureInfo.InvariantCulture) == 0) return "0";
+                    return text;
+                }
                 catch (FormatException) { }
             }
             return Convert.ToString(value, CultureInfo.CurrentCulture);
