@@ -81,6 +81,27 @@ namespace MwAccess.Tests.TradeVariability
 		}
 	
 		[Fact]
+		public void ANewDividendSwap_WithItsControls_StartsAtZeroYears_AndGetsOnePeriodPerYear()
+		{
+			var (window, tabs) = form();
+			using (window)
+			{
+				TradeDocuments trade = new TradeDocuments(new ReferenceData(), "Saved_NeverSentYet");
+				DocumentTypeInstance instance = trade.Build(isNewTrade: true, form: window, tabControl: tabs);
+				instance._ProductTypeSelecting_.ProductTypeName.Value = "Index Dividend Swap";
+				instance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value = ".STOXX50E";
+				TextEdit years = ((PropertyInstance_TextEdit)instance.__._EQ_._DS_.NumberOfYears.PropertyInstance).textEdit;
+				Assert.Equal("0", years.Text);
+
+				years.Text = "3";
+				window.ValidateChildren(ValidationConstraints.None);
+
+				Assert.Equal(3, instance.__._EQ_._DS_._EU_.DividendPeriods.ValueDataTable.Rows.Count);
+				Assert.NotNull(trade.SwbmlNode("SWBML/swbStructuredTradeDetails/FpML/trade/dividendSwapTransactionSupplement/dividendLeg/dividendPeriod[@id='d3']"));
+			}
+		}
+
+		[Fact]
 		public void TheShareDialog_FindsSharesByName_AndGivesTheChosenRic()
 		{
 			DirectoryInfo storages = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "p005-storages-" + Guid.NewGuid().ToString("N")));
