@@ -1,12 +1,7 @@
 using System;
 
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.FrameworkToStudyTrades;
-using Norrizo.MwAccess.FrameworkToStudyTrades.Sequencing;
-using Norrizo.MwAccess.FrameworkToStudyTrades.UtilitiesToStudyTrades;
-using Norrizo.MwAccess.TradeVariability.Design.Tools;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.FrameworkToStudyTrades.SourceToStudyTrade;
 using System.Windows.Forms;
 
 namespace Norrizo.MwAccess.TradeVariability
@@ -566,7 +561,7 @@ namespace Norrizo.MwAccess.TradeVariability
         {
             if (__EQ_OP_._IN_ != null)
             {
-                _MasterAgreementSelectingEQ__Underlying underlying = __EQ_OP_.DocumentTypeInstance._MasterAgreementSelecting_._EQ_.Underlying;
+                Equity.UnderlyingRow underlying = __EQ_OP_.DocumentTypeInstance._MasterAgreementSelecting_._EQ_.Underlying;
                 var exchangeCode = underlying.ExchangeCode;
                 string value=Value;
                 if(value=="American")
