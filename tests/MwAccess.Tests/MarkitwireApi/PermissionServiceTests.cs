@@ -1,0 +1,91 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
+using System.Linq;
+using System.ServiceModel;
+using MwAccess.Tests.Server;
+using Norrizo.MwAccess.MwAccessCommon;
+using Norrizo.MwAccess.MwAccessCommon.DMSApi;
+using Norrizo.MwAccess.MwAccessCommon.Security;
+using Xunit;
+
+namespace MwAccess.Tests.MarkitwireApi
+{
+    /// <summary>Runs the permissions service stand-in (stubs/DmsApi) at the server's DMSAPIRootUrl while the class runs.</summary>
+    public class PermissionServiceProcess : IDisposable
+    {
+        private readonly Process process = StandInProcesses.StartDmsApi(new Uri(ConfigurationManager.AppSettings["DMSAPIRootUrl"]).Port);
+
+        public void Dispose()
+        {
+            StandInProcesses.Stop(process);
+        }
+    }
+
+    /// <summary>The server's *DMS operations, which 002's MarkitDMSClient sends to the permissions service.</summary>
+    [Collection("MwAccessServer")]
+    public class PermissionServiceTests : IClassFixture<PermissionServiceProcess>
+    {
+        private readonly IMwAccessService service;
+
+        public PermissionServiceTests(MwAccessServerFixture fixture)
+        {
+            service = fixture.CreateChannel();
+        }
+
+        /// <summary>The credential sent as the client sends it at Connect: its key wrapped with the server's public key.</summary>
+        private ClientSessionDMS loginDMS(string login, string password)
+        {
+            RSAEncrypt.Initialize(null, service.GetRsaPublicKey(), false);
+            MwCredential credential = new MwCredential(login, login, password);
+            byte[] encrypted = credential.Encrypt();
+            return service.LoginDMS(RSAEncrypt.Instance.PublicEncrypt(credential.GetEncrytpionKey()), encrypted);
+        }
+
+        private static long nowInMilliseconds()
+        {
+            return (long)DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1)).TotalMilliseconds;
+        }
+
+        [Fact]
+        public void LoginDMS_GivesTheServicesTokens_AndAWrongPasswordIsRefused()
+        {
+            ClientSessionDMS session = loginDMS("broker1", "broker1pwd");
+            Assert.False(string.IsNullOrEmpty(session.AccessToken));
+            Assert.False(string.IsNullOrEmpty(session.RefreshToken));
+            Assert.Equal("Bearer", session.TokenType);
+            Assert.True(session.AccessTokenExpiry > nowInMilliseconds());
+
+            Assert.Equal("Password expires in 5 days", loginDMS("bankone1", "bankone1pwd").WarningMessage);
+            Assert.Throws<FaultException>(() => loginDMS("broker1", "not-the-password"));
+        }
+
+        [Fact]
+        public void TradingAndClearingPermissions_AreThoseTheServiceHolds_ForTheBicsAsked()
+        {
+            ClientSessionDMS session = loginDMS("broker1", "broker1pwd");
+
+            MarkitDMSTradingPermissions live = service.GetTradingPermissionsDMS(session, "NORRBRK1XXX", null);
+            Assert.Equal(new[] { "TR-1001", "TR-1002" }, live.tradingPermissions.Select(p => p.requestId).ToArray());
+            Assert.Equal("BKTWGB2LXXX", service.GetTradingPermissionsDMS(session, "NORRBRK1XXX", "BKTWGB2LXXX").tradingPermissions.Single().counterPartyLegalEntityBIC);
+
+            MarkitDMSClearingPermissions clearing = service.GetClearingPermissionsDMS(session, "BKONFRPPXXX", "BKTWGB2LXXX");
+            Assert.Equal(2, clearing.totalRecordCount);
+            Assert.Equal(new[] { "EUXCDEFFXXX", "BACPFRPPXXX" }, clearing.clearingPermissions.Select(p => p.clearingHouseBic).ToArray());
+            Assert.True(clearing.clearingPermissions[0]._default);
+        }
+
+        [Fact]
+        public void RefreshTokenDMS_GivesNewTokens_AfterWhichTheOldOnesAreRefused()
+        {
+            ClientSessionDMS first = loginDMS("broker1", "broker1pwd");
+
+            ClientSessionDMS refreshed = service.RefreshTokenDMS(first);
+
+            Assert.NotEqual(first.AccessToken, refreshed.AccessToken);
+            Assert.NotEmpty(service.GetTradingPermissionsDMS(refreshed, "NORRBRK1XXX", null).tradingPermissions);
+            Assert.Throws<FaultException>(() => service.GetTradingPermissionsDMS(first, "NORRBRK1XXX", null));
+            Assert.Throws<FaultException>(() => service.RefreshTokenDMS(first));
+        }
+    }
+}
