@@ -140,6 +140,8 @@ namespace MwAccess.Tests.MarkitwireApi
 
             Assert.Equal("Active", Text(info, "/BrokerDealInfo/Deal/dealState"));
             Assert.DoesNotContain(brokerTradeId, service.Poll(broker).ModifiedBrokerDealIds);
+            // An id "<trade id>#<modification>" is looked up as the broker deal id of the stored trade with that trade id.
+            Assert.Equal(brokerTradeId, Text(service.GetModifiedBrokerDealInfo(broker, tradeId + "#1"), "/BrokerDealInfo/Deal/BrokerTradeId"));
         }
 
         [Fact]
