@@ -55,11 +55,6 @@ namespace Norrizo.MwAccess.MarkitwireApiService
             return all("Participants", "Participant").Any(e => (string)e.Attribute("id") == participantId);
         }
 
-        public string GroupSubType(string participantId)
-        {
-            return (string)Participant(participantId).Attribute("groupSubType");
-        }
-
         private IEnumerable<string> loginsOf(string participantId)
         {
             return all("Logins", "Login").Where(e => (string)e.Attribute("participant") == participantId).Select(e => (string)e.Attribute("id"));
