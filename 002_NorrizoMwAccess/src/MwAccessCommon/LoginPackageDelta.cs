@@ -40,11 +40,10 @@ namespace Norrizo.MwAccess.MwAccessCommon
     }
 
     /// <summary>
-    /// Answer to LoginDeltaRequest. A null package (or a package with a null XmlDocument) means the
-    /// client's cached version is current.
+    /// The reference-data parts of a login answer, each an XML document tagged with its name and version.
     /// </summary>
     [DataContract]
-    public class LoginPackageDelta
+    public abstract class LoginReferenceDataPackages
     {
         [DataMember]
         public XmlDocumentWithNameAndVersion TraderActivityPackage;
@@ -58,6 +57,15 @@ namespace Norrizo.MwAccess.MwAccessCommon
         public XmlDocumentWithNameAndVersion InterestLegRatePackage;
         [DataMember]
         public XmlDocumentWithNameAndVersion[] UnderlyingDataSetPackages;
+    }
+
+    /// <summary>
+    /// Answer to LoginDeltaRequest. A null package (or a package with a null XmlDocument) means the
+    /// client's cached version is current.
+    /// </summary>
+    [DataContract]
+    public class LoginPackageDelta : LoginReferenceDataPackages
+    {
         [DataMember]
         public TradePackage[] TradePackages;
         [DataMember]
@@ -68,20 +76,8 @@ namespace Norrizo.MwAccess.MwAccessCommon
     /// The UTS form of LoginPackageDelta: trades as TradePackage_UTS, no trade sets.
     /// </summary>
     [DataContract]
-    public class LoginPackageDelta_UTS
+    public class LoginPackageDelta_UTS : LoginReferenceDataPackages
     {
-        [DataMember]
-        public XmlDocumentWithNameAndVersion TraderActivityPackage;
-        [DataMember]
-        public XmlDocumentWithNameAndVersion BrokerActivityPackage;
-        [DataMember]
-        public XmlDocumentWithNameAndVersion LegalEntityAgreementPackage;
-        [DataMember]
-        public XmlDocumentWithNameAndVersion TradeSet_EQPackage;
-        [DataMember]
-        public XmlDocumentWithNameAndVersion InterestLegRatePackage;
-        [DataMember]
-        public XmlDocumentWithNameAndVersion[] UnderlyingDataSetPackages;
         [DataMember]
         public TradePackage_UTS[] TradePackages;
     }
