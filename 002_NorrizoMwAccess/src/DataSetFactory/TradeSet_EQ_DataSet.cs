@@ -23,18 +23,12 @@ namespace Norrizo.MwAccess.DataSetFactory
             this.Table<TradeEquitySwapDataTable>();
             this.Table<TradeDivSwapDataTable>();
             this.Table<TradeVarSwapDataTable>();
-            this.Relation("TradeOption__Trade", "Trade", "BrokerSpecificIntradayTradeId", "TradeOption", "BrokerSpecificIntradayTradeId");
-            this.Relation("TradeEquitySwap__Trade", "Trade", "BrokerSpecificIntradayTradeId", "TradeEquitySwap", "BrokerSpecificIntradayTradeId");
-            this.Relation("TradeDivSwap__Trade", "Trade", "BrokerSpecificIntradayTradeId", "TradeDivSwap", "BrokerSpecificIntradayTradeId");
-            this.Relation("TradeVarSwap__Trade", "Trade", "BrokerSpecificIntradayTradeId", "TradeVarSwap", "BrokerSpecificIntradayTradeId");
-            this.Tables["TradeOption"].Columns["Id"].Expression = "Parent.Id";
-            this.Tables["TradeOption"].Columns["TradeState"].Expression = "Parent.TradeState";
-            this.Tables["TradeEquitySwap"].Columns["Id"].Expression = "Parent.Id";
-            this.Tables["TradeEquitySwap"].Columns["TradeState"].Expression = "Parent.TradeState";
-            this.Tables["TradeDivSwap"].Columns["Id"].Expression = "Parent.Id";
-            this.Tables["TradeDivSwap"].Columns["TradeState"].Expression = "Parent.TradeState";
-            this.Tables["TradeVarSwap"].Columns["Id"].Expression = "Parent.Id";
-            this.Tables["TradeVarSwap"].Columns["TradeState"].Expression = "Parent.TradeState";
+            foreach (string legTable in new[] { "TradeOption", "TradeEquitySwap", "TradeDivSwap", "TradeVarSwap" })
+            {
+                this.Relation(legTable + "__Trade", "Trade", "BrokerSpecificIntradayTradeId", legTable, "BrokerSpecificIntradayTradeId");
+                this.Tables[legTable].Columns["Id"].Expression = "Parent.Id";
+                this.Tables[legTable].Columns["TradeState"].Expression = "Parent.TradeState";
+            }
         }
 
         public class TradeDataTable : TypedTable<TradeRow>
