@@ -1,6 +1,4 @@
 using System;
-using System.Configuration;
-using System.Data.Common;
 using System.ServiceModel;
 using Mono.Data.Sqlite;
 using MwAccess.Tests.Server;
@@ -44,18 +42,12 @@ namespace MwAccess.Tests.MarkitwireApi
 
         private static void addLogin(string login, string firm)
         {
-            DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = ConfigurationManager.AppSettings["SqlConnection"] };
-            // Enlist=N: under Mono the thread that opened the server's host carries an ambient transaction that is
-            // never committed, and a connection enlisted in it would lose the row.
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + builder["Data Source"] + ";Version=3;Enlist=N"))
+            using (SqliteConnection connection = MwAccessServerFixture.OpenDatabase())
+            using (SqliteCommand command = new SqliteCommand("INSERT OR IGNORE INTO MwAccessLogin (Code, BrokerageFirmCode) VALUES (@Code, @Firm)", connection))
             {
-                connection.Open();
-                using (SqliteCommand command = new SqliteCommand("INSERT OR IGNORE INTO MwAccessLogin (Code, BrokerageFirmCode) VALUES (@Code, @Firm)", connection))
-                {
-                    command.Parameters.Add(new SqliteParameter("@Code", login));
-                    command.Parameters.Add(new SqliteParameter("@Firm", firm));
-                    command.ExecuteNonQuery();
-                }
+                command.Parameters.Add(new SqliteParameter("@Code", login));
+                command.Parameters.Add(new SqliteParameter("@Firm", firm));
+                command.ExecuteNonQuery();
             }
         }
 

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
-using System.Data.Common;
 using System.Linq;
-using Mono.Data.Sqlite;
 using MwAccess.Tests.Server;
 using Norrizo.MwAccess.MwAccessCommon;
 using Norrizo.MwAccess.Server;
@@ -33,22 +30,6 @@ namespace MwAccess.Tests.MarkitwireApi
             MwAccessServer.isTradeVariabilityDebug = true;
         }
 
-        private static List<string> column(string sql)
-        {
-            DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = ConfigurationManager.AppSettings["SqlConnection"] };
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + builder["Data Source"] + ";Version=3"))
-            {
-                connection.Open();
-                using (SqliteCommand command = new SqliteCommand(sql, connection))
-                using (SqliteDataReader reader = command.ExecuteReader())
-                {
-                    List<string> values = new List<string>();
-                    while (reader.Read()) values.Add(reader.GetString(0));
-                    return values;
-                }
-            }
-        }
-
         [Fact]
         public void Participants_AreTheHelpersBanksAndEndUsers_AndRefreshMyParticipantsInDB_TakesTheirRecipientsAndLegalEntities()
         {
@@ -62,16 +43,16 @@ namespace MwAccess.Tests.MarkitwireApi
 
             service.RefreshMyParticipantsInDB(broker);
 
-            List<string> banks = column("SELECT BankCode FROM MwAccessLogin_Bank WHERE MwAccessLoginCode='broker1'");
+            List<string> banks = MwAccessServerFixture.Column("SELECT BankCode FROM MwAccessLogin_Bank WHERE MwAccessLoginCode='broker1'");
             Assert.Contains("GAMMAFUND", banks);
             // A participant without legal entities is left out.
             Assert.DoesNotContain("BANKTHREE", banks);
-            Assert.Contains("Gina Park", column("SELECT RecipientName FROM MwAccessLogin_Recipient WHERE MwAccessLoginCode='broker1' AND RecipientBankCode='GAMMAFUND'"));
-            List<string> bankOneRecipients = column("SELECT Name FROM Recipient WHERE BankCode='BANKONE'");
+            Assert.Contains("Gina Park", MwAccessServerFixture.Column("SELECT RecipientName FROM MwAccessLogin_Recipient WHERE MwAccessLoginCode='broker1' AND RecipientBankCode='GAMMAFUND'"));
+            List<string> bankOneRecipients = MwAccessServerFixture.Column("SELECT Name FROM Recipient WHERE BankCode='BANKONE'");
             Assert.Contains("EQD Desk", bankOneRecipients);
             // Robots (names starting with '*') are not recipients.
             Assert.DoesNotContain("*BANKONE Listener", bankOneRecipients);
-            Assert.Contains("BKONGB2LXXX", column("SELECT LegalEntityBIC FROM Bank_LegalEntity WHERE BankCode='BANKONE'"));
+            Assert.Contains("BKONGB2LXXX", MwAccessServerFixture.Column("SELECT LegalEntityBIC FROM Bank_LegalEntity WHERE BankCode='BANKONE'"));
         }
 
         [Fact]
@@ -81,7 +62,7 @@ namespace MwAccess.Tests.MarkitwireApi
 
             Assert.Null(agreements.Error);
             Assert.Equal(new[] { "ISDA2007EuropeanInterdealer" }, agreements.AgreementNames);
-            Assert.Equal(new[] { "2008-05-14" }, column("SELECT AgreementDate FROM SignedAgreement WHERE LegalEntityBIC__A='BKONFRPPXXX' AND LegalEntityBIC__B='BKTWGB2LXXX' AND DerivativeCode='EOP'"));
+            Assert.Equal(new[] { "2008-05-14" }, MwAccessServerFixture.Column("SELECT AgreementDate FROM SignedAgreement WHERE LegalEntityBIC__A='BKONFRPPXXX' AND LegalEntityBIC__B='BKTWGB2LXXX' AND DerivativeCode='EOP'"));
 
             GetAgreementsResponse refused = service.GetAgreements(broker, "Index Option", "BKTWGB2LXXX", "GAMMUS33XXX", "EU");
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Data.Common;
 using System.IO;
@@ -71,6 +72,32 @@ namespace MwAccess.Tests.Server
                 {
                     command.ExecuteNonQuery();
                 }
+            }
+        }
+
+        /// <summary>
+        /// A connection of the test's own to the server's SQLite file, to look at or seed what the server keeps.
+        /// Enlist=N: under Mono the thread that opened the server's host carries an ambient transaction that is
+        /// never committed, and a connection enlisted in it would lose the rows it writes.
+        /// </summary>
+        public static SqliteConnection OpenDatabase()
+        {
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = ConfigurationManager.AppSettings["SqlConnection"] };
+            SqliteConnection connection = new SqliteConnection("Data Source=" + builder["Data Source"] + ";Version=3;Enlist=N");
+            connection.Open();
+            return connection;
+        }
+
+        /// <summary>The first column of the rows a query on the server's database gives, as text.</summary>
+        public static List<string> Column(string sql)
+        {
+            using (SqliteConnection connection = OpenDatabase())
+            using (SqliteCommand command = new SqliteCommand(sql, connection))
+            using (SqliteDataReader reader = command.ExecuteReader())
+            {
+                List<string> values = new List<string>();
+                while (reader.Read()) values.Add(reader.GetString(0));
+                return values;
             }
         }
 

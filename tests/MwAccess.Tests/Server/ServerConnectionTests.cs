@@ -1,6 +1,4 @@
 using System;
-using System.Configuration;
-using System.Data.Common;
 using System.ServiceModel;
 using Mono.Data.Sqlite;
 using Norrizo.MwAccess.MwAccessCommon;
@@ -21,14 +19,10 @@ namespace MwAccess.Tests.Server
 
         internal static object QueryLogin(string column)
         {
-            DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = ConfigurationManager.AppSettings["SqlConnection"] };
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + builder["Data Source"] + ";Version=3"))
+            using (SqliteConnection connection = MwAccessServerFixture.OpenDatabase())
+            using (SqliteCommand command = new SqliteCommand("SELECT " + column + " FROM MwAccessLogin WHERE Code='broker1'", connection))
             {
-                connection.Open();
-                using (SqliteCommand command = new SqliteCommand("SELECT " + column + " FROM MwAccessLogin WHERE Code='broker1'", connection))
-                {
-                    return command.ExecuteScalar();
-                }
+                return command.ExecuteScalar();
             }
         }
 

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Data;
-using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
-using Mono.Data.Sqlite;
 using Norrizo.MwAccess.DataSetFactory;
 using Norrizo.MwAccess.MwAccessCommon;
 using Xunit;
@@ -31,22 +28,6 @@ namespace MwAccess.Tests.Server
             dataSet.EnforceConstraints = false;
             dataSet.ReadXml(new StringReader(package.XmlDocument.OuterXml));
             return dataSet;
-        }
-
-        private static List<string> column(string sql)
-        {
-            DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = ConfigurationManager.AppSettings["SqlConnection"] };
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + builder["Data Source"] + ";Version=3"))
-            {
-                connection.Open();
-                using (SqliteCommand command = new SqliteCommand(sql, connection))
-                using (SqliteDataReader reader = command.ExecuteReader())
-                {
-                    List<string> values = new List<string>();
-                    while (reader.Read()) values.Add(reader.GetString(0));
-                    return values;
-                }
-            }
         }
 
         [Fact]
@@ -127,9 +108,9 @@ namespace MwAccess.Tests.Server
 
             service.CleanMwAccessLogin_BankFromUnknownBanks(session, new List<Participant> { new Participant { BankCode = "BANKONE", BankName = "Bank One" } });
 
-            Assert.Equal(new[] { "BANKONE" }, column("SELECT BankCode FROM MwAccessLogin_Bank WHERE MwAccessLoginCode='broker1'"));
-            Assert.Equal(new[] { "BANKONE" }, column("SELECT RecipientBankCode FROM MwAccessLogin_Recipient WHERE MwAccessLoginCode='broker1'"));
-            Assert.Equal(new[] { "BANKONE" }, column("SELECT BankCode FROM MwAccessLogin_Bank_LegalEntity WHERE MwAccessLoginCode='broker1'"));
+            Assert.Equal(new[] { "BANKONE" }, MwAccessServerFixture.Column("SELECT BankCode FROM MwAccessLogin_Bank WHERE MwAccessLoginCode='broker1'"));
+            Assert.Equal(new[] { "BANKONE" }, MwAccessServerFixture.Column("SELECT RecipientBankCode FROM MwAccessLogin_Recipient WHERE MwAccessLoginCode='broker1'"));
+            Assert.Equal(new[] { "BANKONE" }, MwAccessServerFixture.Column("SELECT BankCode FROM MwAccessLogin_Bank_LegalEntity WHERE MwAccessLoginCode='broker1'"));
             Assert.Equal(int.Parse(before) + 1, int.Parse(service.GetLoginPackageDelta(session, new LoginDeltaRequest()).TraderActivityPackage.Version));
         }
 
