@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -56,9 +55,7 @@ namespace MwAccess.Tests.TradeVariability
 			var (window, tabs) = form();
 			using (window)
 			{
-				List<string> messages = new List<string>();
-				Norrizo.MwAccess.TradeVariability.MessageBox.Handler = (text, caption, buttons) => { messages.Add(text); return DialogResult.OK; };
-				try
+				using (RuleMessages messages = new RuleMessages())
 				{
 					TradeDocuments trade = TradeDocuments.Saved(new ReferenceData(), "Index Variance Swap", "EQ_VS_IN_EU_2007", "ISDA2007VSEU", ".STOXX50E",
 						VarianceSwapTests.Product, VarianceSwapTests.Details);
@@ -72,10 +69,6 @@ namespace MwAccess.Tests.TradeVariability
 					Assert.Single(messages);
 					Assert.Equal("20", trade.SwbmlText("SWBML/swbStructuredTradeDetails/swbExtendedTradeDetails/swbVarianceSwapDetails/volatilityStrikePrice"));
 					Assert.Equal("400", trade.SwbmlText(VarianceSwapTests.Variance + "varianceStrikePrice"));
-				}
-				finally
-				{
-					Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
 				}
 			}
 		}
@@ -105,11 +98,10 @@ namespace MwAccess.Tests.TradeVariability
 		public void TheShareDialog_FindsSharesByName_AndGivesTheChosenRic()
 		{
 			DirectoryInfo storages = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "p005-storages-" + Guid.NewGuid().ToString("N")));
-			List<string> messages = new List<string>();
-			Norrizo.MwAccess.TradeVariability.MessageBox.Handler = (text, caption, buttons) => { messages.Add(text); return DialogResult.OK; };
 			try
 			{
 				// The option's "Select Share..." button opens the dialog for shares (EquityShare), which searches the Share table.
+				using (RuleMessages messages = new RuleMessages())
 				using (SelectEquityForm dialog = new SelectEquityForm(new ReferenceData().Equity, UnderlyingType.EquityShare, storages))
 				{
 					dialog.Show();
@@ -126,7 +118,6 @@ namespace MwAccess.Tests.TradeVariability
 			}
 			finally
 			{
-				Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
 				storages.Delete(true);
 			}
 		}

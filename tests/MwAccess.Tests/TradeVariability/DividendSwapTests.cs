@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
-using System.Windows.Forms;
 using Norrizo.MwAccess.TradeVariability;
 using Xunit;
 
@@ -124,19 +122,13 @@ namespace MwAccess.Tests.TradeVariability
 		{
 			TradeDocuments trade = saved();
 			DocumentTypeInstance instance = trade.Build();
-			List<string> messages = new List<string>();
-			Norrizo.MwAccess.TradeVariability.MessageBox.Handler = (text, caption, buttons) => { messages.Add(text); return DialogResult.OK; };
-			try
+			using (RuleMessages messages = new RuleMessages())
 			{
 				var numberOfYears = instance.__._EQ_._DS_.NumberOfYears;
 				Assert.True(numberOfYears.BeforeChanging("2", "-1"));
 				Assert.True(numberOfYears.BeforeChanging("2", ""));
 				Assert.False(numberOfYears.BeforeChanging("2", "3"));
 				Assert.Equal(2, messages.Count);
-			}
-			finally
-			{
-				Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
 			}
 		}
 	}

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
 using Norrizo.MwAccess.TradeVariability;
 using Xunit;
 
@@ -133,19 +131,13 @@ namespace MwAccess.Tests.TradeVariability
 		{
 			TradeDocuments trade = saved();
 			DocumentTypeInstance instance = trade.Build();
-			List<string> messages = new List<string>();
-			Norrizo.MwAccess.TradeVariability.MessageBox.Handler = (text, caption, buttons) => { messages.Add(text); return DialogResult.OK; };
-			try
+			using (RuleMessages messages = new RuleMessages())
 			{
 				var offset = instance.__._EQ_._SW_.EquityPaymentOffset;
 				Assert.True(offset.BeforeChanging("3", "-1"));
 				Assert.True(offset.BeforeChanging("3", ""));
 				Assert.False(offset.BeforeChanging("3", "5"));
 				Assert.Equal(2, messages.Count);
-			}
-			finally
-			{
-				Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
 			}
 		}
 	}

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
 using Norrizo.MwAccess.TradeVariability;
 using Xunit;
 
@@ -31,9 +29,7 @@ namespace MwAccess.Tests.TradeVariability
 		[InlineData("Equity Share Volatility Swap", "IBM.N", "EQ_VO_SH_AM_NONE", "swVolatilitySwapTransactionSupplement")]
 		public void ANewTrade_GetsItsDocumentTypeAndProduct_AndReloadsUnchanged(string productType, string ric, string documentTypeCode, string supplement)
 		{
-			List<string> messages = new List<string>();
-			Norrizo.MwAccess.TradeVariability.MessageBox.Handler = (text, caption, buttons) => { messages.Add(text); return DialogResult.OK; };
-			try
+			using (RuleMessages messages = new RuleMessages())
 			{
 				var (trade, instance) = TradeDocuments.New(new ReferenceData(), productType, ric, DateTime.Today.Year);
 
@@ -53,10 +49,6 @@ namespace MwAccess.Tests.TradeVariability
 				Assert.Equal(trade.Swbml.OuterXml, loaded.Swbml.OuterXml);
 				Assert.Equal(trade.Info.OuterXml, loaded.Info.OuterXml);
 				Assert.Empty(messages);
-			}
-			finally
-			{
-				Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
 			}
 		}
 	}

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
 using Norrizo.MwAccess.TradeVariability;
 using Xunit;
 
@@ -96,18 +94,12 @@ namespace MwAccess.Tests.TradeVariability
 		{
 			TradeDocuments trade = saved();
 			DocumentTypeInstance instance = trade.Build();
-			List<string> messages = new List<string>();
-			Norrizo.MwAccess.TradeVariability.MessageBox.Handler = (text, caption, buttons) => { messages.Add(text); return DialogResult.OK; };
-			try
+			using (RuleMessages messages = new RuleMessages())
 			{
 				bool cancelled = instance._ProductTypeSelecting_.ProductTypeName.BeforeChanging("Equity Share Option", "Equity Share Swap");
 
 				Assert.True(cancelled);
 				Assert.Single(messages);
-			}
-			finally
-			{
-				Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
 			}
 		}
 	}

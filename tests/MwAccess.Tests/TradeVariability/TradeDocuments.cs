@@ -125,6 +125,20 @@ namespace MwAccess.Tests.TradeVariability
 		public string SwbmlText(string path) => SwbmlNode(path)?.InnerText;
 	}
 
+	/// <summary>The messages the rules show (TradeVariability.MessageBox) while it is open, each answered with OK.</summary>
+	public sealed class RuleMessages : List<string>, IDisposable
+	{
+		public RuleMessages()
+		{
+			Norrizo.MwAccess.TradeVariability.MessageBox.Handler = (text, caption, buttons) => { Add(text); return System.Windows.Forms.DialogResult.OK; };
+		}
+
+		public void Dispose()
+		{
+			Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
+		}
+	}
+
 	/// <summary>The reference data sets a trade's rules read (banks, parties, agreements, underlyings, rates).</summary>
 	public class ReferenceData
 	{

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
 using Norrizo.MwAccess.TradeVariability;
 using Xunit;
 
@@ -79,17 +77,11 @@ namespace MwAccess.Tests.TradeVariability
 		{
 			TradeDocuments trade = saved();
 			DocumentTypeInstance instance = trade.Build();
-			List<string> messages = new List<string>();
-			Norrizo.MwAccess.TradeVariability.MessageBox.Handler = (text, caption, buttons) => { messages.Add(text); return DialogResult.OK; };
-			try
+			using (RuleMessages messages = new RuleMessages())
 			{
 				Assert.True(instance.__._EQ_._VS_.VolatilityStrike.BeforeChanging("20", "0"));
 				Assert.False(instance.__._EQ_._VS_.VolatilityStrike.BeforeChanging("20", "18"));
 				Assert.Single(messages);
-			}
-			finally
-			{
-				Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
 			}
 		}
 	}

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
 using Norrizo.MwAccess.TradeVariability;
 using Xunit;
 
@@ -77,19 +75,13 @@ namespace MwAccess.Tests.TradeVariability
 			DocumentTypeInstance instance = trade.Build();
 			__EQ_VO_ volatilitySwap = instance.__._EQ_._VO_;
 			volatilitySwap.HasSpecificVolatilityCap.Value = "true";
-			List<string> messages = new List<string>();
-			Norrizo.MwAccess.TradeVariability.MessageBox.Handler = (text, caption, buttons) => { messages.Add(text); return DialogResult.OK; };
-			try
+			using (RuleMessages messages = new RuleMessages())
 			{
 				var capFactor = volatilitySwap._SpecificVolatilityCap_._true_.VolatilityCapFactor;
 				Assert.True(capFactor.BeforeChanging("2.5", "0"));
 				Assert.True(capFactor.BeforeChanging("2.5", ""));
 				Assert.False(capFactor.BeforeChanging("2.5", "3"));
 				Assert.Equal(2, messages.Count);
-			}
-			finally
-			{
-				Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
 			}
 		}
 	}
