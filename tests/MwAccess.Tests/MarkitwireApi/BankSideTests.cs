@@ -3,7 +3,6 @@ using System.ServiceModel;
 using Mono.Data.Sqlite;
 using MwAccess.Tests.Server;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.Server;
 using Norrizo.MwAccess.TradeVariability;
 using Xunit;
 
@@ -15,29 +14,19 @@ namespace MwAccess.Tests.MarkitwireApi
     /// MwAccessLogin table under the bank's code.
     /// </summary>
     [Collection("MwAccessServer")]
-    public class BankSideTests : IDisposable, IClassFixture<HelperProgramCleanup>
+    public class BankSideTests : HelperProgramCalls
     {
         /// <summary>The sample trade as a direct deal's document.</summary>
         private static readonly string Swdml = ServerSamples.Swbml.Replace("<SWBML ", "<SWDML ").Replace("</SWBML>", "</SWDML>");
-        private readonly IMwAccessService service;
-        private readonly ClientSession broker;
         private readonly ClientSession bankOne;
         private readonly ClientSession bankTwo;
 
-        public BankSideTests(MwAccessServerFixture fixture)
+        public BankSideTests(MwAccessServerFixture fixture) : base(fixture)
         {
             addLogin("bankone1", "BANKONE");
             addLogin("banktwo1", "BANKTWO");
-            MwAccessServer.isTradeVariabilityDebug = false;
-            service = fixture.CreateChannel();
-            broker = MwAccessServerFixture.Connect(service).ClientSession;
             bankOne = MwAccessServerFixture.Connect(service, "bankone1", "bankone1pwd").ClientSession;
             bankTwo = MwAccessServerFixture.Connect(service, "banktwo1", "banktwo1pwd").ClientSession;
-        }
-
-        public void Dispose()
-        {
-            MwAccessServer.isTradeVariabilityDebug = true;
         }
 
         private static void addLogin(string login, string firm)

@@ -1,9 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using MwAccess.Tests.Server;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.Server;
 using Xunit;
 
 namespace MwAccess.Tests.MarkitwireApi
@@ -13,21 +11,10 @@ namespace MwAccess.Tests.MarkitwireApi
     /// their address lists and legal entities, master confirmations, trading requests and clearing permissions.
     /// </summary>
     [Collection("MwAccessServer")]
-    public class DirectoryTests : IDisposable, IClassFixture<HelperProgramCleanup>
+    public class DirectoryTests : HelperProgramCalls
     {
-        private readonly IMwAccessService service;
-        private readonly ClientSession broker;
-
-        public DirectoryTests(MwAccessServerFixture fixture)
+        public DirectoryTests(MwAccessServerFixture fixture) : base(fixture)
         {
-            MwAccessServer.isTradeVariabilityDebug = false;
-            service = fixture.CreateChannel();
-            broker = MwAccessServerFixture.Connect(service).ClientSession;
-        }
-
-        public void Dispose()
-        {
-            MwAccessServer.isTradeVariabilityDebug = true;
         }
 
         [Fact]

@@ -20,16 +20,15 @@ namespace MwAccess.Tests.MarkitwireApi
     }
 
     /// <summary>
-    /// The server's operations that go through 001's MarkitServiceWrapper to the helper program
-    /// (stubs/MarkitwireApiService, started by 001), with isTradeVariabilityDebug off so Connect asks the helper.
+    /// A test class whose server calls go to the helper program: isTradeVariabilityDebug is off while it runs, so
+    /// Connect asks the helper, and the seeded broker is signed in through it.
     /// </summary>
-    [Collection("MwAccessServer")]
-    public class HelperProgramTests : IDisposable, IClassFixture<HelperProgramCleanup>
+    public abstract class HelperProgramCalls : IDisposable, IClassFixture<HelperProgramCleanup>
     {
-        private readonly IMwAccessService service;
-        private readonly ClientSession broker;
+        protected readonly IMwAccessService service;
+        protected readonly ClientSession broker;
 
-        public HelperProgramTests(MwAccessServerFixture fixture)
+        protected HelperProgramCalls(MwAccessServerFixture fixture)
         {
             MwAccessServer.isTradeVariabilityDebug = false;
             service = fixture.CreateChannel();
@@ -39,6 +38,18 @@ namespace MwAccess.Tests.MarkitwireApi
         public void Dispose()
         {
             MwAccessServer.isTradeVariabilityDebug = true;
+        }
+    }
+
+    /// <summary>
+    /// The server's operations that go through 001's MarkitServiceWrapper to the helper program
+    /// (stubs/MarkitwireApiService, started by 001).
+    /// </summary>
+    [Collection("MwAccessServer")]
+    public class HelperProgramTests : HelperProgramCalls
+    {
+        public HelperProgramTests(MwAccessServerFixture fixture) : base(fixture)
+        {
         }
 
         internal static string NewBrokerTradeId(string prefix)
