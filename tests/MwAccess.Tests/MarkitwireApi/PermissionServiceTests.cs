@@ -6,7 +6,6 @@ using System.ServiceModel;
 using MwAccess.Tests.Server;
 using Norrizo.MwAccess.MwAccessCommon;
 using Norrizo.MwAccess.MwAccessCommon.DMSApi;
-using Norrizo.MwAccess.MwAccessCommon.Security;
 using Xunit;
 
 namespace MwAccess.Tests.MarkitwireApi
@@ -36,10 +35,9 @@ namespace MwAccess.Tests.MarkitwireApi
         /// <summary>The credential sent as the client sends it at Connect: its key wrapped with the server's public key.</summary>
         private ClientSessionDMS loginDMS(string login, string password)
         {
-            RSAEncrypt.Initialize(null, service.GetRsaPublicKey(), false);
-            MwCredential credential = new MwCredential(login, login, password);
-            byte[] encrypted = credential.Encrypt();
-            return service.LoginDMS(RSAEncrypt.Instance.PublicEncrypt(credential.GetEncrytpionKey()), encrypted);
+            byte[] encrypted;
+            byte[] key = MwAccessServerFixture.EncryptLogin(service, login, password, out encrypted);
+            return service.LoginDMS(key, encrypted);
         }
 
         private static long nowInMilliseconds()

@@ -123,14 +123,23 @@ namespace MwAccess.Tests.Server
         /// </summary>
         public static ConnectionReply Connect(IMwAccessService service, string login = SeededLogin, string password = SeededPassword)
         {
-            string publicKeyXml = service.GetRsaPublicKey();
-            RSAEncrypt.Initialize(null, publicKeyXml, false);
-            MwCredential credential = new MwCredential(login, login, password);
-            byte[] encryptedData = credential.Encrypt();
-            byte[] key = RSAEncrypt.Instance.PublicEncrypt(credential.GetEncrytpionKey());
+            byte[] encryptedData;
+            byte[] key = EncryptLogin(service, login, password, out encryptedData);
             ConnectionReply reply = service.Connect(key, encryptedData);
             reply.ClientSession.ClientVersion = ClientVersion;
             return reply;
+        }
+
+        /// <summary>
+        /// A login as the client sends it: the credential encrypted (encryptedData), and its key wrapped with the
+        /// server's public key (returned).
+        /// </summary>
+        public static byte[] EncryptLogin(IMwAccessService service, string login, string password, out byte[] encryptedData)
+        {
+            RSAEncrypt.Initialize(null, service.GetRsaPublicKey(), false);
+            MwCredential credential = new MwCredential(login, login, password);
+            encryptedData = credential.Encrypt();
+            return RSAEncrypt.Instance.PublicEncrypt(credential.GetEncrytpionKey());
         }
 
         public void Dispose()
