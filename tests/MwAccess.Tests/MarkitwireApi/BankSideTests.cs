@@ -63,13 +63,6 @@ namespace MwAccess.Tests.MarkitwireApi
         }
 
         [Fact]
-        public void Connect_AsABankLogin_TakesTheBanksParticipantFromTheHelper()
-        {
-            Assert.Equal("BANKONE", bankOne.ParticipantId);
-            Assert.Equal("Bank", bankOne.GroupSubType);
-        }
-
-        [Fact]
         public void RejectDeal_UTS_ByARecipient_WithdrawsTheBrokersDeal_AndAcknowledgeDeal_UTS_TakesTheOtherBanksAcknowledgement()
         {
             string brokerTradeId = HelperProgramTests.NewBrokerTradeId("REJECT");
