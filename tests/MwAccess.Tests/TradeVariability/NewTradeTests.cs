@@ -39,10 +39,7 @@ namespace MwAccess.Tests.TradeVariability
 					.GetElementsByTagName("instrumentId", TradeDocuments.SwbmlNamespace)[0].InnerText);
 				Assert.Equal(documentTypeCode, (string)trade.Row["DocumentTypeCode"]);
 
-				TradeDocuments loaded = new TradeDocuments(trade.Data, "Saved_NeverSentYet");
-				loaded.Info.LoadXml(trade.Info.OuterXml);
-				loaded.Swbml.LoadXml(trade.Swbml.OuterXml);
-				DocumentTypeInstance reloaded = loaded.Build();
+				var (loaded, reloaded) = trade.Reload();
 
 				Assert.Equal(ric, reloaded._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value);
 				Assert.Equal(documentTypeCode, reloaded._ProductTypeSelecting_._MasterAgreementSelecting_._Tail_.DocumentTypeCode.Value);

@@ -34,11 +34,7 @@ namespace MwAccess.Tests.TradeVariability
 			Assert.Equal("2019-06-03", tail.AgreementSignedOn.Value);
 			Assert.Null(partyA.LegalEntityName.ErrorMessage);
 
-			TradeDocuments loaded = new TradeDocuments(trade.Data, "Saved_NeverSentYet");
-			loaded.Info.LoadXml(trade.Info.OuterXml);
-			loaded.Swbml.LoadXml(trade.Swbml.OuterXml);
-			loaded.Recipients.LoadXml(trade.Recipients.OuterXml);
-			DocumentTypeInstance reloaded = loaded.Build();
+			var (_, reloaded) = trade.Reload();
 
 			Assert.Equal("BANKTWO", reloaded._ProductTypeSelecting_._PartyB_._Party_.BankCode.Value);
 			Assert.Equal("Bank One Paris", reloaded._ProductTypeSelecting_._PartyA_._Party_.LegalEntityName.Value);

@@ -122,6 +122,16 @@ namespace MwAccess.Tests.TradeVariability
 			return (trade, instance);
 		}
 
+		/// <summary>The trade loaded again from its documents, as the client opens a saved trade.</summary>
+		public (TradeDocuments, DocumentTypeInstance) Reload()
+		{
+			TradeDocuments loaded = new TradeDocuments(Data, "Saved_NeverSentYet");
+			loaded.Info.LoadXml(Info.OuterXml);
+			loaded.Swbml.LoadXml(Swbml.OuterXml);
+			loaded.Recipients.LoadXml(Recipients.OuterXml);
+			return (loaded, loaded.Build());
+		}
+
 		public string SwbmlText(string path) => SwbmlNode(path)?.InnerText;
 	}
 
