@@ -128,19 +128,12 @@ namespace Norrizo.MwAccess.TradeVariability
 	}
 
 	/// <summary>
-	/// Base of the generated typed properties: the hooks the hand-written rules override, and the
-	/// value of the underlying property instance as text.
+	/// What every typed property (with a value, button or drop-down button) reaches through its typed
+	/// extension instance: the trade's DocumentTypeInstance, the RuleSet and the data sets.
 	/// </summary>
-	/// <summary>A typed property seen through the type of its value (the client reads them as strings).</summary>
-	public abstract class TypedPropertyInstance_WithValue<TValue>
-	{
-		public abstract TValue Value { get; set; }
-	}
-
-	public abstract class TypedPropertyInstance_WithValue : TypedPropertyInstance_WithValue<string>
+	public abstract class TypedPropertyInstance_InExtension
 	{
 		public TypedExtensionInstance TypedExtensionInstance;
-		protected IPropertyInstance_WithValue propertyInstance_WithValue;
 
 		public DocumentTypeInstance DocumentTypeInstance
 		{
@@ -177,9 +170,34 @@ namespace Norrizo.MwAccess.TradeVariability
 			get { return DocumentTypeInstance.InterestLegRateDataSet; }
 		}
 
-		public TypedPropertyInstance_WithValue(TypedExtensionInstance typedExtensionInstance, IProperty_WithValue property_WithValue)
+		protected TypedPropertyInstance_InExtension(TypedExtensionInstance typedExtensionInstance)
 		{
 			this.TypedExtensionInstance = typedExtensionInstance;
+		}
+	}
+
+	/// <summary>A typed property seen through the type of its value (the client reads them as strings).</summary>
+	public abstract class TypedPropertyInstance_WithValue<TValue> : TypedPropertyInstance_InExtension
+	{
+		protected TypedPropertyInstance_WithValue(TypedExtensionInstance typedExtensionInstance)
+			: base(typedExtensionInstance)
+		{
+		}
+
+		public abstract TValue Value { get; set; }
+	}
+
+	/// <summary>
+	/// Base of the generated typed properties: the hooks the hand-written rules override, and the
+	/// value of the underlying property instance as text.
+	/// </summary>
+	public abstract class TypedPropertyInstance_WithValue : TypedPropertyInstance_WithValue<string>
+	{
+		protected IPropertyInstance_WithValue propertyInstance_WithValue;
+
+		public TypedPropertyInstance_WithValue(TypedExtensionInstance typedExtensionInstance, IProperty_WithValue property_WithValue)
+			: base(typedExtensionInstance)
+		{
 			this.propertyInstance_WithValue = typedExtensionInstance.ExtensionInstance.PropertyInstances.Find(property_WithValue);
 		}
 
@@ -293,34 +311,13 @@ namespace Norrizo.MwAccess.TradeVariability
 	/// <summary>
 	/// Typed property of a button: the generated rule's Click does the button's work.
 	/// </summary>
-	public abstract class TypedPropertyInstance_Button
+	public abstract class TypedPropertyInstance_Button : TypedPropertyInstance_InExtension
 	{
-		public TypedExtensionInstance TypedExtensionInstance;
 		public PropertyInstance_Button PropertyInstance;
 
-		public DocumentTypeInstance DocumentTypeInstance
-		{
-			get { return TypedExtensionInstance.DocumentTypeInstance; }
-		}
-
-		public RuleSet RuleSet
-		{
-			get { return TypedExtensionInstance.RuleSet; }
-		}
-
-		public Equity Equity
-		{
-			get { return DocumentTypeInstance.Equity; }
-		}
-
-		public TraderActivity_EQ TraderActivity_EQDataSet
-		{
-			get { return DocumentTypeInstance.TraderActivity_EQDataSet; }
-		}
-
 		public TypedPropertyInstance_Button(TypedExtensionInstance typedExtensionInstance, Property_Button property_Button)
+			: base(typedExtensionInstance)
 		{
-			this.TypedExtensionInstance = typedExtensionInstance;
 			this.PropertyInstance = this.TypedExtensionInstance.ExtensionInstance.PropertyInstances.Find(property_Button);
 			this.PropertyInstance.TypedPropertyInstance = this;
 		}
@@ -340,34 +337,13 @@ namespace Norrizo.MwAccess.TradeVariability
 	/// <summary>
 	/// Typed property of a drop-down button: the rule gives the menu and handles the chosen entry.
 	/// </summary>
-	public abstract class TypedPropertyInstance_DropDownButton
+	public abstract class TypedPropertyInstance_DropDownButton : TypedPropertyInstance_InExtension
 	{
-		public TypedExtensionInstance TypedExtensionInstance;
 		public PropertyInstance_DropDownButton PropertyInstance;
 
-		public DocumentTypeInstance DocumentTypeInstance
-		{
-			get { return TypedExtensionInstance.DocumentTypeInstance; }
-		}
-
-		public RuleSet RuleSet
-		{
-			get { return TypedExtensionInstance.RuleSet; }
-		}
-
-		public BrokerActivity BrokerActivityDataSet
-		{
-			get { return DocumentTypeInstance.BrokerActivityDataSet; }
-		}
-
-		public TraderActivity_EQ TraderActivity_EQDataSet
-		{
-			get { return DocumentTypeInstance.TraderActivity_EQDataSet; }
-		}
-
 		public TypedPropertyInstance_DropDownButton(TypedExtensionInstance typedExtensionInstance, Property_DropDownButton property_DropDownButton)
+			: base(typedExtensionInstance)
 		{
-			this.TypedExtensionInstance = typedExtensionInstance;
 			this.PropertyInstance = this.TypedExtensionInstance.ExtensionInstance.PropertyInstances.Find(property_DropDownButton);
 			this.PropertyInstance.TypedPropertyInstance = this;
 		}
