@@ -31,8 +31,7 @@ namespace MwAccess.Tests.TradeVariability
 			var (window, tabs) = form();
 			using (window)
 			{
-				TradeDocuments trade = TradeDocuments.Saved(new ReferenceData(), "Equity Share Option", "EQ_OP_SH_EU_2007", "ISDA2007OPEU", "TOTF.PA",
-					OptionTests.Product, "<swbEquityOptionDetails/>");
+				TradeDocuments trade = OptionTests.Saved();
 				DocumentTypeInstance instance = trade.Build(form: window, tabControl: tabs);
 
 				XtraTabPage deal = tabs.TabPages.Single(p => p.Text == "Deal");
@@ -57,8 +56,7 @@ namespace MwAccess.Tests.TradeVariability
 			{
 				using (RuleMessages messages = new RuleMessages())
 				{
-					TradeDocuments trade = TradeDocuments.Saved(new ReferenceData(), "Index Variance Swap", "EQ_VS_IN_EU_2007", "ISDA2007VSEU", ".STOXX50E",
-						VarianceSwapTests.Product, VarianceSwapTests.Details);
+					TradeDocuments trade = VarianceSwapTests.Saved();
 					DocumentTypeInstance instance = trade.Build(form: window, tabControl: tabs);
 					TextEdit volatilityStrike = ((PropertyInstance_TextEdit)instance.__._EQ_._VS_.VolatilityStrike.PropertyInstance).textEdit;
 

@@ -26,13 +26,13 @@ namespace MwAccess.Tests.TradeVariability
 
 		internal const string Supplement = "SWBML/swbStructuredTradeDetails/FpML/trade/equityOptionTransactionSupplement/";
 
-		static TradeDocuments saved() => TradeDocuments.Saved(new ReferenceData(), "Equity Share Option", "EQ_OP_SH_EU_2007", "ISDA2007OPEU", "TOTF.PA",
+		internal static TradeDocuments Saved() => TradeDocuments.Saved(new ReferenceData(), "Equity Share Option", "EQ_OP_SH_EU_2007", "ISDA2007OPEU", "TOTF.PA",
 			Product, "<swbEquityOptionDetails/>");
 
 		[Fact]
 		public void ASavedOption_IsReadFromItsXml()
 		{
-			TradeDocuments trade = saved();
+			TradeDocuments trade = Saved();
 			DocumentTypeInstance instance = trade.Build();
 			__EQ_OP_ option = instance.__._EQ_._OP_;
 
@@ -51,7 +51,7 @@ namespace MwAccess.Tests.TradeVariability
 		[Fact]
 		public void ThePremium_IsTheNumberOfOptionsTimesThePricePerOption()
 		{
-			TradeDocuments trade = saved();
+			TradeDocuments trade = Saved();
 			DocumentTypeInstance instance = trade.Build();
 			__EQ_OP_ option = instance.__._EQ_._OP_;
 
@@ -65,7 +65,7 @@ namespace MwAccess.Tests.TradeVariability
 		[Fact]
 		public void ThePremiumPaymentDate_FollowsTheTradeDateByTheExchangesSettlementDelay()
 		{
-			TradeDocuments trade = saved();
+			TradeDocuments trade = Saved();
 			DocumentTypeInstance instance = trade.Build();
 			var paymentDate = instance.__._EQ_._OP_._PaymentDate_._UnadjustedDate.UnadjustedDate;
 
@@ -81,7 +81,7 @@ namespace MwAccess.Tests.TradeVariability
 		[Fact]
 		public void ChangingTheProductTypeOnceAnUnderlyingIsChosen_IsRefused()
 		{
-			TradeDocuments trade = saved();
+			TradeDocuments trade = Saved();
 			DocumentTypeInstance instance = trade.Build();
 			using (RuleMessages messages = new RuleMessages())
 			{

@@ -25,13 +25,13 @@ namespace MwAccess.Tests.TradeVariability
 
 		internal const string Variance = "SWBML/swbStructuredTradeDetails/FpML/trade/varianceSwapTransactionSupplement/varianceLeg/equityAmount/variance/";
 
-		static TradeDocuments saved() => TradeDocuments.Saved(new ReferenceData(), "Index Variance Swap", "EQ_VS_IN_EU_2007", "ISDA2007VSEU", ".STOXX50E",
+		internal static TradeDocuments Saved() => TradeDocuments.Saved(new ReferenceData(), "Index Variance Swap", "EQ_VS_IN_EU_2007", "ISDA2007VSEU", ".STOXX50E",
 			Product, Details);
 
 		[Fact]
 		public void ASavedVarianceSwap_IsReadFromItsXml()
 		{
-			TradeDocuments trade = saved();
+			TradeDocuments trade = Saved();
 			DocumentTypeInstance instance = trade.Build();
 			__EQ_VS_ varianceSwap = instance.__._EQ_._VS_;
 
@@ -48,7 +48,7 @@ namespace MwAccess.Tests.TradeVariability
 		[Fact]
 		public void TheVarianceStrikeAndAmount_DeriveFromTheVolatilityStrikeAndTheVega()
 		{
-			TradeDocuments trade = saved();
+			TradeDocuments trade = Saved();
 			DocumentTypeInstance instance = trade.Build();
 			__EQ_VS_ varianceSwap = instance.__._EQ_._VS_;
 
@@ -64,7 +64,7 @@ namespace MwAccess.Tests.TradeVariability
 		[Fact]
 		public void AZeroVolatilityStrike_IsRefused()
 		{
-			TradeDocuments trade = saved();
+			TradeDocuments trade = Saved();
 			DocumentTypeInstance instance = trade.Build();
 			using (RuleMessages messages = new RuleMessages())
 			{
