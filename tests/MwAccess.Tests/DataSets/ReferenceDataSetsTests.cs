@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using Norrizo.MwAccess.DataSetFactory;
 using Norrizo.MwAccess.MwAccessCommon;
 using Xunit;
@@ -37,12 +38,110 @@ namespace MwAccess.Tests.DataSets
         }
 
         [Fact]
+        public void Equity_UnderlyingsLeadToTheirExchangeHolidaysAndIndexFutures()
+        {
+            var equity = LoadCached<Equity>(@"<Equity>
+  <Area><Code>EU</Code><Name>EU</Name></Area>
+  <Currency><Code>EUR</Code></Currency>
+  <BusinessCenter><Code>____</Code><Name>None</Name></BusinessCenter>
+  <BusinessCenter><Code>FRPA</Code><Name>Paris</Name></BusinessCenter>
+  <Exchange><Code>XPAR</Code><Name>Euronext Paris</Name><AreaCode>EU</AreaCode><CurrencyCode>EUR</CurrencyCode><BusinessCenterCode>FRPA</BusinessCenterCode>
+    <CashSettlementDelay>2</CashSettlementDelay><ExpiryDirectionIfHoliday>Preceding</ExpiryDirectionIfHoliday>
+    <ShareOptionExpiryDayInMonthCode>3F</ShareOptionExpiryDayInMonthCode><IndexOptionExpiryDayInMonthCode>3F</IndexOptionExpiryDayInMonthCode></Exchange>
+  <Holiday><ExchangeCode>XPAR</ExchangeCode><Date>2027-04-02</Date></Holiday>
+  <Holiday><ExchangeCode>XPAR</ExchangeCode><Date>2027-12-25</Date></Holiday>
+  <Underlying><ReutersCode>.FCHI</ReutersCode><Name>CAC 40</Name><ExchangeCode>XPAR</ExchangeCode></Underlying>
+  <Underlying><ReutersCode>TTEF.PA</ReutersCode><Name>TotalEnergies</Name><Isin>FR0000120271</Isin><ExchangeCode>XPAR</ExchangeCode></Underlying>
+  <Index><ReutersCode>.FCHI</ReutersCode><FuturePointValue>10</FuturePointValue></Index>
+  <IndexFuture><ReutersCode>.FCHI</ReutersCode><ExpiryDate>2027-03-19</ExpiryDate></IndexFuture>
+  <Share><ReutersCode>TTEF.PA</ReutersCode></Share>
+</Equity>");
+
+            Equity.UnderlyingRow cac = equity.Underlying.FindByReutersCode(".FCHI");
+            Assert.Null(equity.Underlying.FindByReutersCode("VOD.L"));
+            Assert.True(cac.IsIsinNull());
+            Assert.Equal("FRPA", cac.ExchangeRow.BusinessCenterCode);
+            Assert.Equal(2, cac.ExchangeRow.CashSettlementDelay);
+            Assert.Equal(new[] { "2027-04-02", "2027-12-25" }, cac.ExchangeRow.GetHolidayRows().Select(h => h.Date).OrderBy(d => d));
+            Assert.Equal("EU", cac.ExchangeRow.AreaRow.Code);
+            Assert.Equal(2, equity.Currency.FindByCode("EUR").GetExchangeRows()[0].GetHolidayRows().Length);
+
+            Equity.IndexRow index = cac.GetIndexRows().Single();
+            Assert.Equal(10m, index.FuturePointValue);
+            Assert.Same(cac, index.UnderlyingRow);
+            Assert.Equal("2027-03-19", index.GetIndexFutureRows().Single().ExpiryDate);
+            Assert.Empty(cac.GetShareRows());
+            Assert.Equal("TotalEnergies", equity.Share.Single().UnderlyingRow.Name);
+        }
+
+        [Fact]
+        public void TraderActivity_BanksLeadToRecipientsAndLegalEntities()
+        {
+            var traderActivity = LoadCached<TraderActivity_EQ>(@"<TraderActivity_EQ>
+  <Bank><Code>BANKX</Code><Name>Bank X</Name></Bank>
+  <Recipient><BankCode>BANKX</BankCode><Name>desk1</Name><RecipientTypeCode>U</RecipientTypeCode><NoDeletingUntil>2027-01-05T00:00:00</NoDeletingUntil></Recipient>
+  <Recipient><BankCode>BANKX</BankCode><Name>Equity Desk</Name><RecipientTypeCode>G</RecipientTypeCode></Recipient>
+  <LegalEntity><BIC>BANKXGB2L</BIC><Name>Bank X London</Name></LegalEntity>
+  <Bank_LegalEntity><BankCode>BANKX</BankCode><LegalEntityBIC>BANKXGB2L</LegalEntityBIC></Bank_LegalEntity>
+  <Trader><BankCode>BANKX</BankCode><Name>John</Name></Trader>
+  <ProductType><Code>EIOP</Code><Name>Equity Index Option</Name></ProductType>
+</TraderActivity_EQ>");
+
+            TraderActivity_EQ.RecipientRow desk = traderActivity.Recipient.FindByBankCodeName("BANKX", "desk1");
+            Assert.Equal(new DateTime(2027, 1, 5), desk.NoDeletingUntil);
+            Assert.Null(traderActivity.Recipient.FindByBankCodeName("BANKX", "desk2"));
+            Assert.Equal(new[] { "Equity Desk", "desk1" }, desk.BankRow.GetRecipientRows().Select(r => r.Name).OrderBy(n => n, StringComparer.Ordinal));
+
+            TraderActivity_EQ.Bank_LegalEntityRow link = traderActivity.LegalEntity.FindByBIC("BANKXGB2L").GetBank_LegalEntityRows().Single();
+            Assert.Equal("Bank X", link.BankRow.Name);
+            Assert.Same(link, traderActivity.Bank.FindByCode("BANKX").GetBank_LegalEntityRows().Single());
+            Assert.Same(link, traderActivity.Bank_LegalEntity.FindByBankCodeLegalEntityBIC("BANKX", "BANKXGB2L"));
+            Assert.NotNull(traderActivity.Trader.FindByBankCodeName("BANKX", "John"));
+            Assert.Equal("Equity Index Option", traderActivity.ProductType.FindByCode("EIOP").Name);
+        }
+
+        [Fact]
         public void TraderActivity_RecipientOfAnUnknownBank_FailsTheConstraintCheck()
         {
             Assert.Throws<ConstraintException>(() => LoadCached<TraderActivity_EQ>(@"<TraderActivity_EQ>
   <Bank><Code>BANKX</Code><Name>Bank X</Name></Bank>
   <Recipient><BankCode>BANKY</BankCode><Name>desk1</Name><RecipientTypeCode>U</RecipientTypeCode></Recipient>
 </TraderActivity_EQ>"));
+        }
+
+        [Fact]
+        public void BrokerActivity_FavoriteRecipientIsFoundByFirmAndTrader()
+        {
+            var brokerActivity = LoadCached<BrokerActivity>(@"<BrokerActivity>
+  <Broker><Code>broker1</Code><Name>Broker One</Name><BIC>NORRBRK1XXX</BIC><IsActive>true</IsActive><BrokerageFirmCode>NORRIZOBRK</BrokerageFirmCode></Broker>
+  <Broker><Code>broker2</Code><Name>Broker Two</Name><IsActive>false</IsActive><BrokerageFirmCode>NORRIZOBRK</BrokerageFirmCode></Broker>
+  <BrokerageFirm><Code>NORRIZOBRK</Code><Bic>NORRBRK1XXX</Bic></BrokerageFirm>
+  <FavoriteRecipient><BrokerageFirmCode>NORRIZOBRK</BrokerageFirmCode><TraderName>John</TraderName><BankCode>BANKX</BankCode>
+    <LegalEntityBIC>BANKXGB2L</LegalEntityBIC><RecipientName>desk1</RecipientName><LastTimeUsed>2026-12-01T10:30:00</LastTimeUsed></FavoriteRecipient>
+</BrokerActivity>");
+
+            Assert.Equal(new[] { "Broker One" }, brokerActivity.Broker.Where(b => b.IsActive).Select(b => b.Name));
+            Assert.Equal("NORRBRK1XXX", brokerActivity.BrokerageFirm.FindByCode("NORRIZOBRK").Bic);
+            BrokerActivity.FavoriteRecipientRow favorite = brokerActivity.FavoriteRecipient.FindByBrokerageFirmCodeTraderName("NORRIZOBRK", "John");
+            Assert.Equal("desk1", favorite.RecipientName);
+            Assert.Equal(new DateTime(2026, 12, 1, 10, 30, 0), favorite.LastTimeUsed);
+            Assert.Null(brokerActivity.FavoriteRecipient.FindByBrokerageFirmCodeTraderName("NORRIZOBRK", "Jane"));
+        }
+
+        [Fact]
+        public void BrokerTraderLink_LinksAreFoundByTheirWholeKey()
+        {
+            var links = LoadCached<BrokerTraderLink>(@"<BrokerTraderLink>
+  <MwAccessLogin_Bank><MwAccessLoginCode>broker1</MwAccessLoginCode><BankCode>BANKX</BankCode></MwAccessLogin_Bank>
+  <MwAccessLogin_Recipient><MwAccessLoginCode>broker1</MwAccessLoginCode><RecipientBankCode>BANKX</RecipientBankCode><RecipientName>desk1</RecipientName></MwAccessLogin_Recipient>
+  <MwAccessLogin_Bank_LegalEntity><MwAccessLoginCode>broker1</MwAccessLoginCode><BankCode>BANKX</BankCode><LegalEntityBIC>BANKXGB2L</LegalEntityBIC></MwAccessLogin_Bank_LegalEntity>
+</BrokerTraderLink>");
+
+            Assert.Equal(1, links.MwAccessLogin_Bank.Count);
+            Assert.NotNull(links.MwAccessLogin_Bank.FindByMwAccessLoginCodeBankCode("broker1", "BANKX"));
+            Assert.Null(links.MwAccessLogin_Bank.FindByMwAccessLoginCodeBankCode("broker2", "BANKX"));
+            Assert.NotNull(links.MwAccessLogin_Recipient.FindByMwAccessLoginCodeRecipientBankCodeRecipientName("broker1", "BANKX", "desk1"));
+            Assert.Null(links.MwAccessLogin_Bank_LegalEntity.FindByMwAccessLoginCodeBankCodeLegalEntityBIC("broker1", "BANKX", "OTHERBIC"));
         }
 
         private const string LegalEntityAgreementXml = @"<LegalEntityAgreement>
@@ -59,6 +158,29 @@ namespace MwAccess.Tests.DataSets
   <LEA_LEB_Derivative_Area><LegalEntityBIC__A>BANKAXXX</LegalEntityBIC__A><LegalEntityBIC__B>BANKBXXX</LegalEntityBIC__B><DerivativeCode>EOP</DerivativeCode><AreaCode>EU</AreaCode></LEA_LEB_Derivative_Area>
   <SignedAgreement_Area><LegalEntityBIC__A>BANKAXXX</LegalEntityBIC__A><LegalEntityBIC__B>BANKBXXX</LegalEntityBIC__B><MasterAgreementCode>ISDA2007EuropeanIndexOption</MasterAgreementCode><DerivativeCode>EOP</DerivativeCode><MasterAgreementVersion>2007</MasterAgreementVersion><AreaCode>EU</AreaCode></SignedAgreement_Area>
 </LegalEntityAgreement>";
+
+        [Fact]
+        public void LegalEntityAgreement_AreaAgreementsLeadToDocumentTypesAndSignatures()
+        {
+            var agreements = LoadCached<LegalEntityAgreement>(LegalEntityAgreementXml);
+
+            LegalEntityAgreement.ProductTypeRow productType = agreements.ProductType.FindByMarkitwireName("Equity Index Option");
+            Assert.Null(agreements.ProductType.FindByMarkitwireName("Equity Share Option"));
+            LegalEntityAgreement.Derivative_AreaRow derivativeArea = agreements.Derivative_Area.FindByDerivativeCodeAreaCode(productType.DerivativeCode, "EU");
+            Assert.Equal("EOP", derivativeArea.DerivativeRow.Code);
+
+            LegalEntityAgreement.MasterAgreement_Derivative_AreaRow areaAgreement = derivativeArea.GetMasterAgreement_Derivative_AreaRows().Single();
+            Assert.Same(areaAgreement, areaAgreement.MasterAgreementRowParent.GetMasterAgreement_Derivative_AreaRows().Single());
+            Assert.Same(derivativeArea, areaAgreement.Derivative_AreaRowParent);
+            Assert.Equal("Index", areaAgreement.GetDocumentTypeRows().Single(d => d.UnderlyingTypeCode == productType.UnderlyingTypeCode).AnnexType);
+            Assert.Equal("EU-EI-2007", agreements.DocumentType.FindByDerivativeCodeUnderlyingTypeCodeAreaCodeMasterAgreementVersion("EOP", "EI", "EU", "2007").Code);
+            Assert.Null(agreements.DocumentType.FindByDerivativeCodeUnderlyingTypeCodeAreaCodeMasterAgreementVersion("EOP", "ES", "EU", "2007"));
+
+            LegalEntityAgreement.SignedAgreement_AreaRow signed = agreements.LEA_LEB_Derivative_Area
+                .FindByLegalEntityBIC__ALegalEntityBIC__BDerivativeCodeAreaCode("BANKAXXX", "BANKBXXX", "EOP", "EU").GetSignedAgreement_AreaRows().Single();
+            Assert.Equal("2019-06-30", signed.SignedAgreementRowParent.AgreementDate);
+            Assert.Null(agreements.LEA_LEB_Derivative_Area.FindByLegalEntityBIC__ALegalEntityBIC__BDerivativeCodeAreaCode("BANKBXXX", "BANKAXXX", "EOP", "EU"));
+        }
 
         [Fact]
         public void LegalEntityAgreement_NewAgreementsSentAsAPartialSet_MergeIntoTheCachedOne()
@@ -85,6 +207,54 @@ namespace MwAccess.Tests.DataSets
                 .FindByLegalEntityBIC__ALegalEntityBIC__BMasterAgreementCodeDerivativeCodeAreaCode("BANKAXXX", "BANKCXXX", "ISDA2007EuropeanIndexOption", "EOP", "EU")
                 .SignedAgreementRowParent.AgreementDate);
             Assert.Equal(2, cached.SignedAgreement.Count);
+        }
+
+        [Fact]
+        public void InterestLegRate_AreasLeadToDayCountFractionsAndFloatingRateIndexes()
+        {
+            var rates = LoadCached<InterestLegRate>(@"<InterestLegRate>
+  <DayCountFractionSet><Code>EU</Code></DayCountFractionSet>
+  <DayCountFractionSet_DayCountFraction><DayCountFractionSetCode>EU</DayCountFractionSetCode><DayCountFractionCode>ACT/360</DayCountFractionCode></DayCountFractionSet_DayCountFraction>
+  <DayCountFractionSet_DayCountFraction><DayCountFractionSetCode>EU</DayCountFractionSetCode><DayCountFractionCode>30/360</DayCountFractionCode></DayCountFractionSet_DayCountFraction>
+  <FloatingRateIndexSet><Code>EUR</Code></FloatingRateIndexSet>
+  <FloatingRateIndex><Code>EUR-EURIBOR-Reuters</Code><DayCountFractionCode>ACT/360</DayCountFractionCode></FloatingRateIndex>
+  <FloatingRateIndexSet_FloatingRateIndex><FloatingRateIndexSetCode>EUR</FloatingRateIndexSetCode><FloatingRateIndexCode>EUR-EURIBOR-Reuters</FloatingRateIndexCode></FloatingRateIndexSet_FloatingRateIndex>
+  <Area><Code>EU</Code><DayCountFractionSetCode>EU</DayCountFractionSetCode></Area>
+  <Area_Currency><AreaCode>EU</AreaCode><CurrencyCode>EUR</CurrencyCode><FloatingRateIndexSetCode>EUR</FloatingRateIndexSetCode></Area_Currency>
+</InterestLegRate>");
+
+            InterestLegRate.AreaRow area = rates.Area.FindByCode("EU");
+            Assert.Null(rates.Area.FindByCode("JP"));
+            Assert.Equal(new[] { "30/360", "ACT/360" }, area.DayCountFractionSetRow.GetDayCountFractionSet_DayCountFractionRows().Select(d => d.DayCountFractionCode).OrderBy(c => c, StringComparer.Ordinal));
+            Assert.Equal("EUR", area.GetArea_CurrencyRows().Single().CurrencyCode);
+
+            string index = rates.Area_Currency.FindByAreaCodeCurrencyCode("EU", "EUR").FloatingRateIndexSetRowParent.GetFloatingRateIndexSet_FloatingRateIndexRows().Single().FloatingRateIndexCode;
+            Assert.Equal("ACT/360", rates.FloatingRateIndex.FindByCode(index).DayCountFractionCode);
+            Assert.Null(rates.Area_Currency.FindByAreaCodeCurrencyCode("EU", "USD"));
+        }
+
+        [Fact]
+        public void TradeSetEq_StrategyLegsCarryTheirDefaultItems()
+        {
+            var tradeSets = LoadCached<TradeSet_EQ>(@"<TradeSet_EQ>
+  <DerivativeClass><Code>OP</Code><Name>Options</Name></DerivativeClass>
+  <Filter><Code>ALL</Code><Name>All</Name></Filter>
+  <Contains><Code>CALL</Code><Name>Call</Name></Contains>
+  <PercentInput><Code>OTC</Code></PercentInput>
+  <DerivativeType><Code>ACR</Code><Name>Call Ratio</Name><DerivativeClassCode>OP</DerivativeClassCode><FilterCode>ALL</FilterCode><ContainsCode>CALL</ContainsCode><PercentInputCode>OTC</PercentInputCode></DerivativeType>
+  <DerivativeTypeLeg><DerivativeTypeCode>ACR</DerivativeTypeCode><Id>1</Id></DerivativeTypeLeg>
+  <DerivativeTypeLeg><DerivativeTypeCode>ACR</DerivativeTypeCode><Id>2</Id></DerivativeTypeLeg>
+  <DerivativeTypeLegItem><DerivativeTypeCode>ACR</DerivativeTypeCode><DerivativeTypeLegId>1</DerivativeTypeLegId><Id>1</Id><DerivativeTypeLegItemTypeCode>Multiplier</DerivativeTypeLegItemTypeCode><DefaultValue>1</DefaultValue></DerivativeTypeLegItem>
+  <DerivativeTypeLegItem><DerivativeTypeCode>ACR</DerivativeTypeCode><DerivativeTypeLegId>2</DerivativeTypeLegId><Id>1</Id><DerivativeTypeLegItemTypeCode>Multiplier</DerivativeTypeLegItemTypeCode><DefaultValue>-2</DefaultValue></DerivativeTypeLegItem>
+  <DerivativeTypeLegItem><DerivativeTypeCode>ACR</DerivativeTypeCode><DerivativeTypeLegId>2</DerivativeTypeLegId><Id>2</Id><DerivativeTypeLegItemTypeCode>DerivativeType</DerivativeTypeLegItemTypeCode><DefaultValue>Call</DefaultValue></DerivativeTypeLegItem>
+</TradeSet_EQ>");
+
+            TradeSet_EQ.DerivativeTypeRow callRatio = tradeSets.DerivativeType.FindByCode("ACR");
+            Assert.Null(tradeSets.DerivativeType.FindByCode("BCR"));
+            Assert.Equal("OTC", callRatio.PercentInputRow.Code);
+            Assert.Equal(new[] { 1, 2 }, callRatio.GetDerivativeTypeLegRows().Select(l => l.GetDerivativeTypeLegItemRows().Length));
+            Assert.Equal("-2", tradeSets.DerivativeTypeLegItem.FindByDerivativeTypeCodeDerivativeTypeLegIdId("ACR", 2, 1).DefaultValue);
+            Assert.Null(tradeSets.DerivativeTypeLegItem.FindByDerivativeTypeCodeDerivativeTypeLegIdId("ACR", 3, 1));
         }
     }
 }
