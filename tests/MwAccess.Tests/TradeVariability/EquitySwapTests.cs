@@ -88,6 +88,17 @@ namespace MwAccess.Tests.TradeVariability
 		}
 
 		[Fact]
+		public void AnInitialPriceSetThroughTheTypedInstance_IsWrittenToItsNode()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+
+			instance.__._EQ_._SW_.returnLeg_rateOfReturn_initialPrice_netPrice_Amount.ValueDecimal = 58.25m;
+
+			Assert.Equal("58.25", trade.SwbmlText(ReturnLeg + "rateOfReturn/initialPrice/netPrice/amount"));
+		}
+
+		[Fact]
 		public void TheNotional_IsTheInitialPriceTimesTheNumberOfShares()
 		{
 			TradeDocuments trade = saved();

@@ -49,6 +49,17 @@ namespace MwAccess.Tests.TradeVariability
 		}
 
 		[Fact]
+		public void AStrikeSetThroughTheTypedInstance_IsWrittenToTheStrikePriceNode()
+		{
+			TradeDocuments trade = Saved();
+			DocumentTypeInstance instance = trade.Build();
+
+			instance.__._EQ_._OP_.StrikePrice.ValueDecimal = 60.25m;
+
+			Assert.Equal("60.25", trade.SwbmlText(Supplement + "strike/strikePrice"));
+		}
+
+		[Fact]
 		public void ThePremium_IsTheNumberOfOptionsTimesThePricePerOption()
 		{
 			TradeDocuments trade = Saved();

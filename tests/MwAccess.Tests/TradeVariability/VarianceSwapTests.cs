@@ -46,6 +46,17 @@ namespace MwAccess.Tests.TradeVariability
 		}
 
 		[Fact]
+		public void AVegaNotionalSetThroughTheTypedInstance_IsWrittenToItsNode()
+		{
+			TradeDocuments trade = Saved();
+			DocumentTypeInstance instance = trade.Build();
+
+			instance.__._EQ_._VS_.VegaNotionalAmount.ValueDecimal = 150000m;
+
+			Assert.Equal("150000", trade.SwbmlText(Variance + "vegaNotionalAmount"));
+		}
+
+		[Fact]
 		public void TheVarianceStrikeAndAmount_DeriveFromTheVolatilityStrikeAndTheVega()
 		{
 			TradeDocuments trade = Saved();

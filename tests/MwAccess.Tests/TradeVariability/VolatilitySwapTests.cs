@@ -43,6 +43,17 @@ namespace MwAccess.Tests.TradeVariability
 		}
 
 		[Fact]
+		public void AVolatilityStrikeSetThroughTheTypedInstance_IsWrittenToItsNode()
+		{
+			TradeDocuments trade = saved();
+			DocumentTypeInstance instance = trade.Build();
+
+			instance.__._EQ_._VO_.VolatilityStrike.ValueDecimal = 21.75m;
+
+			Assert.Equal("21.75", trade.SwbmlText(Volatility + "swVolatilityStrikePrice"));
+		}
+
+		[Fact]
 		public void TheVolatilityCap_IsTheFactorTimesTheStrike()
 		{
 			TradeDocuments trade = saved();
