@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using DevExpress.XtraGrid.Views.Layout.Events;
 using log4net.Repository.Hierarchy;
-using Norrizo.MwAccess.DataSetFactory.Equity;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
 
 namespace Norrizo.MwAccess.TradeVariability
 {
@@ -150,8 +150,8 @@ namespace Norrizo.MwAccess.TradeVariability
 
 		public Property_WithoutControl_WithoutValue(Extension extension,
 		                                            string code,
-		                                            PropertyXmlAdapter propertyXmlAdapter)
-			: base(extension, code, propertyXmlAdapter, null)
+		                                            PropertyXmlAdapter xml = null)
+			: base(extension, code, xml, null)
 		{
 		}
 

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.MwAccess.DataSetFactory;
-using Norrizo.MwAccess.DataSetFactory.Equity;
+using static Norrizo.MwAccess.DataSetFactory.Equity;
 using Norrizo.MwAccess.TradeVariability;
-using Norrizo.MwAccess.Util;
 using System.Windows.Forms;
 using System.Globalization;
 
@@ -78,7 +77,7 @@ namespace Norrizo.MwAccess.TradeVariability
 
 			if ( newValueAsDateTime <= DocumentTypeInstance._ProductTypeSelecting_.CreationDate.ValueDate )
 			{
-				System.Windows.Forms.MessageBox.Show
+				MessageBox.Show
 				(
 					"The 'Valuation Date' must be strictly-superior to the 'Creation Date' of this Trade.\n" +
 					"Your editing attempt will be consequently cancelled."
@@ -184,11 +183,11 @@ namespace Norrizo.MwAccess.TradeVariability
 			
 			DateTime expiryDateTime = EquityListedDerivativeExpiryCalculator.Compute
 			(
-				y: year,
-				m: month,
-				eligibleMonthCodes: eligibleMonthCode,
-				exchangeHolidays: exchangeHolidayList,
-				expiryHolidayDirection: expiryHolidayDirection
+				year,
+				month,
+				eligibleMonthCode,
+				exchangeHolidayList,
+				expiryHolidayDirection
 			);
 			// The entry is only filled when the date equals the computed expiry for its own month.
 			// For example, a date whose month's computed expiry matches it yields ExpiryYear

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Data.Common;
 using System.IO;
@@ -74,6 +75,32 @@ namespace MwAccess.Tests.Server
             }
         }
 
+        /// <summary>
+        /// A connection of the test's own to the server's SQLite file, to look at or seed what the server keeps.
+        /// Enlist=N: under Mono the thread that opened the server's host carries an ambient transaction that is
+        /// never committed, and a connection enlisted in it would lose the rows it writes.
+        /// </summary>
+        public static SqliteConnection OpenDatabase()
+        {
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = ConfigurationManager.AppSettings["SqlConnection"] };
+            SqliteConnection connection = new SqliteConnection("Data Source=" + builder["Data Source"] + ";Version=3;Enlist=N");
+            connection.Open();
+            return connection;
+        }
+
+        /// <summary>The first column of the rows a query on the server's database gives, as text.</summary>
+        public static List<string> Column(string sql)
+        {
+            using (SqliteConnection connection = OpenDatabase())
+            using (SqliteCommand command = new SqliteCommand(sql, connection))
+            using (SqliteDataReader reader = command.ExecuteReader())
+            {
+                List<string> values = new List<string>();
+                while (reader.Read()) values.Add(reader.GetString(0));
+                return values;
+            }
+        }
+
         public Uri Address { get { return Host.BaseAddresses[0]; } }
 
         /// <summary>
@@ -96,14 +123,23 @@ namespace MwAccess.Tests.Server
         /// </summary>
         public static ConnectionReply Connect(IMwAccessService service, string login = SeededLogin, string password = SeededPassword)
         {
-            string publicKeyXml = service.GetRsaPublicKey();
-            RSAEncrypt.Initialize(null, publicKeyXml, false);
-            MwCredential credential = new MwCredential(login, login, password);
-            byte[] encryptedData = credential.Encrypt();
-            byte[] key = RSAEncrypt.Instance.PublicEncrypt(credential.GetEncrytpionKey());
+            byte[] encryptedData;
+            byte[] key = EncryptLogin(service, login, password, out encryptedData);
             ConnectionReply reply = service.Connect(key, encryptedData);
             reply.ClientSession.ClientVersion = ClientVersion;
             return reply;
+        }
+
+        /// <summary>
+        /// A login as the client sends it: the credential encrypted (encryptedData), and its key wrapped with the
+        /// server's public key (returned).
+        /// </summary>
+        public static byte[] EncryptLogin(IMwAccessService service, string login, string password, out byte[] encryptedData)
+        {
+            RSAEncrypt.Initialize(null, service.GetRsaPublicKey(), false);
+            MwCredential credential = new MwCredential(login, login, password);
+            encryptedData = credential.Encrypt();
+            return RSAEncrypt.Instance.PublicEncrypt(credential.GetEncrytpionKey());
         }
 
         public void Dispose()
