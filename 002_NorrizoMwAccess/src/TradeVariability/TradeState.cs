@@ -138,5 +138,7 @@ namespace Norrizo.MwAccess.TradeVariability
         CreatedAndSentOrPerformed,
         TerminatedOrClosedOut,
         CreatedAndTerminatedOrClosedOut,
+        // A leg added to a trade set before its price is known.
+        NotPecuniarilyDone,
     }
 }

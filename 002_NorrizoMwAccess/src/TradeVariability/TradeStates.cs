@@ -136,7 +136,8 @@ namespace Norrizo.MwAccess.TradeVariability
                 TradeState.SentOrPerformed.ToString(),
                 TradeState.CreatedAndSentOrPerformed.ToString(),
                 TradeState.TerminatedOrClosedOut.ToString(),
-                TradeState.CreatedAndTerminatedOrClosedOut.ToString()
+                TradeState.CreatedAndTerminatedOrClosedOut.ToString(),
+                TradeState.NotPecuniarilyDone.ToString()
             };
             return listTradeStates;
         }
@@ -268,7 +269,8 @@ namespace Norrizo.MwAccess.TradeVariability
                 ConvertTradeStateToString_Displayed(TradeState.SentOrPerformed),
                 ConvertTradeStateToString_Displayed(TradeState.CreatedAndSentOrPerformed),
                 ConvertTradeStateToString_Displayed(TradeState.TerminatedOrClosedOut),
-                ConvertTradeStateToString_Displayed(TradeState.CreatedAndTerminatedOrClosedOut)
+                ConvertTradeStateToString_Displayed(TradeState.CreatedAndTerminatedOrClosedOut),
+                ConvertTradeStateToString_Displayed(TradeState.NotPecuniarilyDone)
             };
             return listTradeStates;
         }
@@ -401,6 +403,7 @@ namespace Norrizo.MwAccess.TradeVariability
                 case "CreatedAndSentOrPerformed": return TradeState.CreatedAndSentOrPerformed;
                 case "TerminatedOrClosedOut": return TradeState.TerminatedOrClosedOut;
                 case "CreatedAndTerminatedOrClosedOut": return TradeState.CreatedAndTerminatedOrClosedOut;
+                case "NotPecuniarilyDone": return TradeState.NotPecuniarilyDone;
                 default: throw new Exception("Unexpected string value for a TradeState (" + tradeStateString + ").");
             }
         }
@@ -537,6 +540,7 @@ namespace Norrizo.MwAccess.TradeVariability
                 case TradeState.CreatedAndSentOrPerformed: return "Created and sent or performed";
                 case TradeState.TerminatedOrClosedOut: return "Terminated or closed out";
                 case TradeState.CreatedAndTerminatedOrClosedOut: return "Created and terminated or closed out";
+                case TradeState.NotPecuniarilyDone: return "Not pecuniarily done";
                 default: throw new Exception("Unexpected string value for a TradeState (" + tradeState.ToString() + ").");
             }
         }
@@ -669,6 +673,7 @@ namespace Norrizo.MwAccess.TradeVariability
                 case "Created and sent or performed": return TradeState.CreatedAndSentOrPerformed;
                 case "Terminated or closed out": return TradeState.TerminatedOrClosedOut;
                 case "Created and terminated or closed out": return TradeState.CreatedAndTerminatedOrClosedOut;
+                case "Not pecuniarily done": return TradeState.NotPecuniarilyDone;
                 default: throw new Exception("Unexpected string value for a TradeState (" + tradeStateString + ").");
             }
         }
@@ -801,6 +806,7 @@ namespace Norrizo.MwAccess.TradeVariability
                 case TradeState.CreatedAndSentOrPerformed: return TradeState.CreatedAndSentOrPerformed.ToString();
                 case TradeState.TerminatedOrClosedOut: return TradeState.TerminatedOrClosedOut.ToString();
                 case TradeState.CreatedAndTerminatedOrClosedOut: return TradeState.CreatedAndTerminatedOrClosedOut.ToString();
+                case TradeState.NotPecuniarilyDone: return TradeState.NotPecuniarilyDone.ToString();
                 default: throw new Exception("Unexpected string value for a TradeState (" + tradeState.ToString() + ").");
             }
         }
@@ -858,6 +864,7 @@ namespace Norrizo.MwAccess.TradeVariability
                 || (tradeState == TradeState.Ready)
                 || (tradeState == TradeState.Downloaded)
                 || (tradeState == TradeState.Created)
+                || (tradeState == TradeState.NotPecuniarilyDone)
                 || (tradeState == TradeState.Error)
                 || (tradeState == TradeState.UtsError__Received_NotAccepted)
                 || (tradeState == TradeState.UtsError__NotReceived_Accepted)
