@@ -61,7 +61,7 @@ namespace Norrizo.MwAccess.Client
                 // An exception ending an async void handler (login, menus) reaches the handler
                 // above through the UI context also under Mono, whose own context drops it.
                 WindowsFormsSynchronizationContext.AutoInstall = false;
-                SynchronizationContext.SetSynchronizationContext(new ThreadExceptionSynchronizationContext(new WindowsFormsSynchronizationContext()));
+                SynchronizationContext.SetSynchronizationContext(new ThreadExceptionSynchronizationContext());
 
                 ConfigurationForm.InitProxy();
 

@@ -5,42 +5,53 @@ using System.Windows.Forms;
 namespace Norrizo.MwAccess.Client
 {
     /// <summary>
-    /// The UI thread's synchronization context (WinForms' own, wrapped): a callback posted to the
-    /// UI thread that throws (the end of an async void handler) has its exception given to
-    /// Application.ThreadException, as .NET's WinForms does; Mono's would drop it.
+    /// The UI thread's synchronization context: a callback posted to the UI thread runs there
+    /// through a control of that thread, and one that throws (the end of an async void handler)
+    /// has its exception given to Application.ThreadException, as .NET's WinForms does; Mono's own
+    /// context would drop it (and posts to the first thread that used WinForms in the process).
+    /// Made on the UI thread.
     /// </summary>
     public class ThreadExceptionSynchronizationContext : SynchronizationContext
     {
-        private readonly SynchronizationContext uiSynchronizationContext;
+        private readonly Control uiThreadControl;
 
-        public ThreadExceptionSynchronizationContext(SynchronizationContext uiSynchronizationContext)
+        public ThreadExceptionSynchronizationContext()
         {
-            this.uiSynchronizationContext = uiSynchronizationContext;
+            uiThreadControl = new Control();
+            uiThreadControl.CreateControl();
+        }
+
+        private ThreadExceptionSynchronizationContext(Control uiThreadControl)
+        {
+            this.uiThreadControl = uiThreadControl;
         }
 
         public override void Post(SendOrPostCallback d, object state)
         {
-            uiSynchronizationContext.Post(s =>
+            uiThreadControl.BeginInvoke(new Action(() =>
             {
                 try
                 {
-                    d(s);
+                    d(state);
                 }
                 catch (Exception exception)
                 {
                     Application.OnThreadException(exception);
                 }
-            }, state);
+            }));
         }
 
         public override void Send(SendOrPostCallback d, object state)
         {
-            uiSynchronizationContext.Send(d, state);
+            if (uiThreadControl.InvokeRequired)
+                uiThreadControl.Invoke(d, state);
+            else
+                d(state);
         }
 
         public override SynchronizationContext CreateCopy()
         {
-            return new ThreadExceptionSynchronizationContext(uiSynchronizationContext.CreateCopy());
+            return new ThreadExceptionSynchronizationContext(uiThreadControl);
         }
     }
 }

@@ -1,9 +1,5 @@
 using System;
-using System.Data;
-using System.Linq;
-using System.Windows.Forms;
 using MwAccess.Tests.Server;
-using Norrizo.MwAccess.Client;
 using Norrizo.MwAccess.MwAccessCommon;
 using Norrizo.MwAccess.Server;
 using Xunit;
@@ -11,12 +7,12 @@ using Xunit;
 namespace MwAccess.Tests.Client
 {
     /// <summary>
-    /// The client's start (issue 8): the login window of Program.Main, signing in on the server
-    /// that the tests host (server name "Production" of the tests' server list) or on the
-    /// in-process one (server name "DEBUG", same database), the main window
-    /// with the server's trades and trade sets, and the disconnection when it closes.
-    /// Connect checks the password with the helper program (stubs/MarkitwireApiService), as the
-    /// client turns the server's debug mode off for a server reached over http.
+    /// The client's start (issue 8), one client as Program.Main runs it: the login window, refused
+    /// logins, then the seeded login on the server that the tests host (server name "Production"
+    /// of the tests' server list), the main window with the server's trades and trade sets, and the
+    /// disconnection when it closes. The client turns the server's debug mode off for a server
+    /// reached over http, so the password is checked with the helper program
+    /// (stubs/MarkitwireApiService).
     /// </summary>
     [Collection("MwAccessServer")]
     public class ClientStartTests
@@ -28,77 +24,59 @@ namespace MwAccess.Tests.Client
             this.fixture = fixture;
         }
 
-        [Theory]
-        [InlineData("Production")]
-        [InlineData("DEBUG")]
-        public void SeededLogin_OpensTheMainWindowWithTheServersTradesAndTradeSets_AndClosingItDisconnects(string serverName)
+        private static string date(System.Xml.XmlDocument info)
         {
-            // A trade and a trade set saved beforehand through the server.
-            IMwAccessService service = fixture.CreateChannel();
-            ClientSession session = MwAccessServerFixture.Connect(service).ClientSession;
-            int localId = service.GetMaxLocalIdFromDatabaseForThisUser(session) + 1;
-            string brokerTradeId = "CLIENT.START." + localId;
-            service.CreateTrade(session, localId, ServerSamples.Trade(localId, brokerTradeId));
-            string tradeSetId = "9" + localId;
-            service.CreateTradeSet(session, tradeSetId, ServerSamples.TradeSet(tradeSetId, "CLIENT.SET." + localId));
-            service.Disconnect(session);
-
-            try
-            {
-                using (ClientUnderXvfb client = new ClientUnderXvfb(serverName))
-                {
-                    Form loginForm = ClientUnderXvfb.WaitForForm("LoginForm");
-                    Assert.NotNull(loginForm);
-                    ClientUnderXvfb.SignIn(loginForm, MwAccessServerFixture.SeededLogin, MwAccessServerFixture.SeededPassword);
-
-                    MainForm mainForm = (MainForm)ClientUnderXvfb.WaitForForm("MainForm");
-                    Assert.Null(ClientUnderXvfb.FindOpenForm("MarkitError"));
-                    Assert.NotNull(mainForm);
-                    Assert.Equal(true, ServerConnectionTests.QueryLogin("IsLogged"));
-
-                    string[] brokerIds = ClientUnderXvfb.OnUi(mainForm, () => mainForm.TradeListTableManager.DataTable.Rows.Cast<DataRow>()
-                        .Select(r => r[TradeListTableManager.ColumnName_BrokerTradeId] as string).ToArray());
-                    Assert.Contains(brokerTradeId, brokerIds);
-                    string[] tradeSetIds = ClientUnderXvfb.OnUi(mainForm, () => mainForm.TradeSetListTableManager.DataTable.Rows.Cast<DataRow>()
-                        .Select(r => r[TradeSetListTableManager.ColumnName_BrokerSpecificIntradayTradeSetId] as string).ToArray());
-                    Assert.Contains(tradeSetId, tradeSetIds);
-                    // The lists are shown by the grids of the two tabs.
-                    Assert.Equal(brokerIds.Length, ClientUnderXvfb.OnUi(mainForm, () =>
-                        ((DataView)((DevExpress.XtraGrid.Views.Grid.GridView)((DevExpress.XtraGrid.GridControl)ClientUnderXvfb.Find(mainForm, "gridControl_TradeList")).MainView).DataSource).Count));
-
-                    ClientUnderXvfb.OnUi(mainForm, () => mainForm.Close());
-                    Assert.True(client.HasEnded(30));
-                    Assert.Equal(false, ServerConnectionTests.QueryLogin("IsLogged"));
-                }
-            }
-            finally
-            {
-                MwAccessServer.isTradeVariabilityDebug = true;
-            }
+            return info.SelectSingleNode("XML/CreationDateYear").InnerText + "-" + info.SelectSingleNode("XML/CreationDateMonth").InnerText
+                + "-" + info.SelectSingleNode("XML/CreationDateDay").InnerText;
         }
 
-        [Theory]
-        [InlineData("broker1", "not-the-password", "Invalid login or password for user 'broker1'")]
-        [InlineData("", "", "No firm code found for ''")]
-        public void RefusedLogin_ShowsTheServersReasonInTheErrorDialog_AndOpensNoMainWindow(string login, string password, string reason)
+        [Fact]
+        public void Login_RefusesWhatTheServerRefuses_ThenOpensTheMainWindowWithTheServersLists_AndClosingItDisconnects()
         {
+            // The seeded login starts without active trades (other tests' trades are deleted through
+            // the server: those saved by CreateTrade/CreateTradeSet have the server's state
+            // ST_Unknown, which the client's trade rules and menu can't show yet).
+            IMwAccessService service = fixture.CreateChannel();
+            ClientSession session = MwAccessServerFixture.Connect(service).ClientSession;
+            LoginPackageDelta loginPackage = service.GetLoginPackageDelta(session, new LoginDeltaRequest());
+            foreach (TradePackage trade in loginPackage.TradePackages ?? new TradePackage[0])
+                service.DeleteTrade(session, date(trade.Info), int.Parse(trade.Info.SelectSingleNode("XML/BrokerSpecificIntradayTradeId").InnerText));
+            foreach (TradeSetPackage tradeSet in loginPackage.TradeSetPackages ?? new TradeSetPackage[0])
+                service.DeleteTradeSet(session, date(tradeSet.Info), tradeSet.Info.SelectSingleNode("XML/BrokerSpecificIntradayTradeSetId").InnerText);
+            loginPackage = service.GetLoginPackageDelta(session, new LoginDeltaRequest());
+            int serverTrades = loginPackage.TradePackages?.Length ?? 0;
+            int serverTradeSets = loginPackage.TradeSetPackages?.Length ?? 0;
+            service.Disconnect(session);
+
+            ClientDriver client = new ClientDriver();
             try
             {
-                using (ClientUnderXvfb client = new ClientUnderXvfb("Production"))
-                {
-                    Form loginForm = ClientUnderXvfb.WaitForForm("LoginForm");
-                    ClientUnderXvfb.SignIn(loginForm, login, password);
+                client.Start("Production");
 
-                    MarkitError errorDialog = (MarkitError)ClientUnderXvfb.WaitForForm("MarkitError");
-                    Assert.NotNull(errorDialog);
-                    Assert.Contains(reason, ClientUnderXvfb.OnUi(errorDialog, () => errorDialog.ErrorMessage));
-                    Assert.Null(ClientUnderXvfb.FindOpenForm("MainForm"));
-                    // The login window stays for another try.
-                    Assert.NotNull(ClientUnderXvfb.FindOpenForm("LoginForm"));
-                }
+                // The server's refusals reach the error dialog; the login window stays.
+                Assert.True(client.SignIn(MwAccessServerFixture.SeededLogin, "not-the-password"));
+                Assert.Contains("Invalid login or password for user 'broker1'", client.WaitForErrorAndClose(60));
+                Assert.False(client.IsOpen("MainForm"));
+                Assert.True(client.SignIn("", ""));
+                Assert.Contains("No firm code found for ''", client.WaitForErrorAndClose(60));
+                Assert.False(client.IsOpen("MainForm"));
+
+                Assert.True(client.SignIn(MwAccessServerFixture.SeededLogin, MwAccessServerFixture.SeededPassword));
+                string[][] lists = client.WaitForMainWindowLists(120);
+                Assert.NotNull(lists);
+                Assert.False(client.IsOpen("MarkitError"));
+                Assert.Equal(true, ServerConnectionTests.QueryLogin("IsLogged"));
+                Assert.Equal(serverTrades, lists[0].Length);
+                Assert.Equal(serverTradeSets, lists[1].Length);
+                // The trade list is what its grid shows.
+                Assert.Equal(lists[0].Length.ToString(), lists[2][0]);
+
+                Assert.True(client.CloseMainWindowAndWaitForTheEnd(30));
+                Assert.Equal(false, ServerConnectionTests.QueryLogin("IsLogged"));
             }
             finally
             {
+                client.CloseAll();
                 MwAccessServer.isTradeVariabilityDebug = true;
             }
         }

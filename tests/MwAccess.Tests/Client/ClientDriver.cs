@@ -1,0 +1,161 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Norrizo.MwAccess.Client;
+using Norrizo.MwAccess.Client.Properties;
+
+namespace MwAccess.Tests.Client
+{
+    /// <summary>
+    /// Runs the client as its Main does (Program.Main on an STA thread with its own message loop)
+    /// under the tests' Xvfb display, and reaches its windows through Application.OpenForms, each
+    /// touched on its UI thread. The server is chosen through the user setting the login reads.
+    /// WinForms under Mono keeps process-wide state (the exception event, text layout caches): one
+    /// client per test process, as one per process when it is run.
+    /// </summary>
+    internal sealed class ClientDriver
+    {
+        private readonly ManualResetEvent ended = new ManualResetEvent(false);
+
+        public void Start(string serverName)
+        {
+            Settings.Default.SettingsVersionUpdated = "tests";
+            Settings.Default.EnvironmentServerName = serverName;
+            Settings.Default.LoginLastUsername = null;
+            Settings.Default.LoginLastPassword = null;
+            Thread uiThread = new Thread(() =>
+            {
+                try
+                {
+                    Program.Main();
+                }
+                finally
+                {
+                    ended.Set();
+                }
+            }) { IsBackground = true, Name = "client UI" };
+            uiThread.SetApartmentState(ApartmentState.STA);
+            uiThread.Start();
+        }
+
+        private static Form findOpenForm(string typeName)
+        {
+            try
+            {
+                return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == typeName && !f.IsDisposed);
+            }
+            catch (InvalidOperationException)
+            {
+                // The collection changed while it was read: the next poll reads it again.
+                return null;
+            }
+        }
+
+        private static Form waitForForm(string typeName, int seconds)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+            while (DateTime.UtcNow < end)
+            {
+                Form form = findOpenForm(typeName);
+                if (form != null && form.IsHandleCreated)
+                    return form;
+                Thread.Sleep(100);
+            }
+            return null;
+        }
+
+        private static Control find(Form form, string controlName)
+        {
+            return form.Controls.Find(controlName, true).Single();
+        }
+
+        public bool IsOpen(string formTypeName)
+        {
+            return findOpenForm(formTypeName) != null;
+        }
+
+        /// <summary>
+        /// Types the login and password in the login window, once its version check has enabled
+        /// the Connect button, and presses it. False without a login window.
+        /// </summary>
+        public bool SignIn(string login, string password)
+        {
+            Form loginForm = waitForForm("LoginForm", 60);
+            if (loginForm == null)
+                return false;
+            Control connect = find(loginForm, "simpleButton_Connect");
+            DateTime end = DateTime.UtcNow.AddSeconds(30);
+            while (!(bool)loginForm.Invoke(new Func<bool>(() => connect.Enabled)) && DateTime.UtcNow < end)
+                Thread.Sleep(100);
+            loginForm.Invoke(new Action(() =>
+            {
+                find(loginForm, "textEdit_BrokerCode").Text = login;
+                find(loginForm, "textEdit_Password").Text = password;
+                ((Button)connect).PerformClick();
+            }));
+            return true;
+        }
+
+        /// <summary>
+        /// The message of the error dialog once it shows (null if none within the time), which is
+        /// then closed.
+        /// </summary>
+        public string WaitForErrorAndClose(int seconds)
+        {
+            MarkitError markitError = (MarkitError)waitForForm("MarkitError", seconds);
+            if (markitError == null)
+                return null;
+            return (string)markitError.Invoke(new Func<string>(() =>
+            {
+                string message = markitError.ErrorMessage;
+                markitError.Close();
+                return message;
+            }));
+        }
+
+        /// <summary>
+        /// The broker trade ids of the trade list, the ids of the trade set list and the number of
+        /// rows the trade grid shows, once the main window is open (null if it doesn't open).
+        /// </summary>
+        public string[][] WaitForMainWindowLists(int seconds)
+        {
+            MainForm mainForm = (MainForm)waitForForm("MainForm", seconds);
+            if (mainForm == null)
+                return null;
+            return (string[][])mainForm.Invoke(new Func<string[][]>(() => new[]
+            {
+                mainForm.TradeListTableManager.DataTable.Rows.Cast<DataRow>().Select(r => r[TradeListTableManager.ColumnName_BrokerTradeId] as string).ToArray(),
+                mainForm.TradeSetListTableManager.DataTable.Rows.Cast<DataRow>().Select(r => r[TradeSetListTableManager.ColumnName_BrokerSpecificIntradayTradeSetId] as string).ToArray(),
+                new[] { ((DataView)((DevExpress.XtraGrid.Views.Grid.GridView)((DevExpress.XtraGrid.GridControl)find(mainForm, "gridControl_TradeList")).MainView).DataSource).Count.ToString() },
+            }));
+        }
+
+        /// <summary>
+        /// Closes the main window; true when the client then ends (Main returns).
+        /// </summary>
+        public bool CloseMainWindowAndWaitForTheEnd(int seconds)
+        {
+            Form mainForm = findOpenForm("MainForm");
+            if (mainForm == null)
+                return false;
+            mainForm.Invoke(new Action(() => mainForm.Close()));
+            return ended.WaitOne(TimeSpan.FromSeconds(seconds));
+        }
+
+        /// <summary>
+        /// Closes what the test left open, so that Main returns.
+        /// </summary>
+        public void CloseAll()
+        {
+            foreach (string typeName in new[] { "MarkitError", "MainForm", "LoginForm" })
+            {
+                Form form = findOpenForm(typeName);
+                if (form != null && form.IsHandleCreated)
+                    form.Invoke(new Action(() => form.Close()));
+            }
+            ended.WaitOne(TimeSpan.FromSeconds(20));
+        }
+    }
+}
