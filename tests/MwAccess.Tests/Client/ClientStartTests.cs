@@ -24,26 +24,23 @@ namespace MwAccess.Tests.Client
             this.fixture = fixture;
         }
 
-        private static string date(System.Xml.XmlDocument info)
-        {
-            return info.SelectSingleNode("XML/CreationDateYear").InnerText + "-" + info.SelectSingleNode("XML/CreationDateMonth").InnerText
-                + "-" + info.SelectSingleNode("XML/CreationDateDay").InnerText;
-        }
-
         [Fact]
         public void Login_RefusesWhatTheServerRefuses_ThenOpensTheMainWindowWithTheServersLists_AndClosingItDisconnects()
         {
-            // The seeded login starts without active trades (other tests' trades are deleted through
-            // the server: those saved by CreateTrade/CreateTradeSet have the server's state
-            // ST_Unknown, which the client's trade rules and menu can't show yet).
+            // The seeded login starts without active trades (other tests' trades are put aside in the
+            // database: those saved by CreateTrade/CreateTradeSet have the server's state ST_Unknown, which
+            // the client's trade rules and menu can't show yet, and the deals of those sent are gone with
+            // the helper program that the other test classes stop).
+            using (var connection = MwAccessServerFixture.OpenDatabase())
+            using (var command = connection.CreateCommand())
+            {
+                command.CommandText = "UPDATE Trade SET IsEnabled = 0 WHERE BrokerLoginCode = @Login; DELETE FROM TradeSet WHERE BrokerLoginCode = @Login";
+                command.Parameters.AddWithValue("@Login", MwAccessServerFixture.SeededLogin);
+                command.ExecuteNonQuery();
+            }
             IMwAccessService service = fixture.CreateChannel();
             ClientSession session = MwAccessServerFixture.Connect(service).ClientSession;
             LoginPackageDelta loginPackage = service.GetLoginPackageDelta(session, new LoginDeltaRequest());
-            foreach (TradePackage trade in loginPackage.TradePackages ?? new TradePackage[0])
-                service.DeleteTrade(session, date(trade.Info), int.Parse(trade.Info.SelectSingleNode("XML/BrokerSpecificIntradayTradeId").InnerText));
-            foreach (TradeSetPackage tradeSet in loginPackage.TradeSetPackages ?? new TradeSetPackage[0])
-                service.DeleteTradeSet(session, date(tradeSet.Info), tradeSet.Info.SelectSingleNode("XML/BrokerSpecificIntradayTradeSetId").InnerText);
-            loginPackage = service.GetLoginPackageDelta(session, new LoginDeltaRequest());
             int serverTrades = loginPackage.TradePackages?.Length ?? 0;
             int serverTradeSets = loginPackage.TradeSetPackages?.Length ?? 0;
             service.Disconnect(session);
