@@ -79,7 +79,7 @@ namespace Norrizo.MwAccess.Client.AutoUpdaterReference {
         }
 
         public System.Threading.Tasks.Task<string[]> GetLatestVersionsAsync(UtsCredential session) {
-            return base.Channel.GetLatestVersionsAsync(session);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetLatestVersions(session));
         }
 
         public void SendVersion(UtsCredential session, VersionPackage package) {
@@ -87,7 +87,7 @@ namespace Norrizo.MwAccess.Client.AutoUpdaterReference {
         }
 
         public System.Threading.Tasks.Task SendVersionAsync(UtsCredential session, VersionPackage package) {
-            return base.Channel.SendVersionAsync(session, package);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.SendVersion(session, package));
         }
 
         public string GetLatestVersion(UtsCredential session) {
@@ -95,7 +95,7 @@ namespace Norrizo.MwAccess.Client.AutoUpdaterReference {
         }
 
         public System.Threading.Tasks.Task<string> GetLatestVersionAsync(UtsCredential session) {
-            return base.Channel.GetLatestVersionAsync(session);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetLatestVersion(session));
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -114,7 +114,7 @@ namespace Norrizo.MwAccess.Client.AutoUpdaterReference {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<Norrizo.MwAccess.Client.AutoUpdaterReference.GetVersionResponse> Norrizo.MwAccess.Client.AutoUpdaterReference.AutoUpdaterSoap.GetVersionAsync(Norrizo.MwAccess.Client.AutoUpdaterReference.GetVersionRequest request) {
-            return base.Channel.GetVersionAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetVersion(request));
         }
 
         public System.Threading.Tasks.Task<Norrizo.MwAccess.Client.AutoUpdaterReference.GetVersionResponse> GetVersionAsync(UtsCredential session, bool isManualUpdate, string version) {
@@ -130,7 +130,7 @@ namespace Norrizo.MwAccess.Client.AutoUpdaterReference {
         }
 
         public System.Threading.Tasks.Task<Norrizo.MwAccess.Client.AutoUpdaterReference.UpdateChunk> GetChunkAsync(UtsCredential session, bool isManualUpdate, string version, string zipFilename, long startOffset) {
-            return base.Channel.GetChunkAsync(session, isManualUpdate, version, zipFilename, startOffset);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetChunk(session, isManualUpdate, version, zipFilename, startOffset));
         }
 
         public void ReleaseSession(UtsCredential session, bool wasManualUpdate) {
@@ -138,7 +138,7 @@ namespace Norrizo.MwAccess.Client.AutoUpdaterReference {
         }
 
         public System.Threading.Tasks.Task ReleaseSessionAsync(UtsCredential session, bool wasManualUpdate) {
-            return base.Channel.ReleaseSessionAsync(session, wasManualUpdate);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.ReleaseSession(session, wasManualUpdate));
         }
 
         public bool Ping() {
@@ -146,7 +146,7 @@ namespace Norrizo.MwAccess.Client.AutoUpdaterReference {
         }
 
         public System.Threading.Tasks.Task<bool> PingAsync() {
-            return base.Channel.PingAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.Ping());
         }
     }
 }
