@@ -8,9 +8,16 @@ log=$(mktemp)
 set +e
 # The output goes to a file, not a pipe: a helper program that the server under test started outlives the run and
 # would hold a pipe open. Those helpers of this checkout are stopped afterwards.
-xvfb-run -a mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+# A display of its own: xvfb-run waits for a SIGUSR1 from Xvfb, which never comes when the caller ignores that signal.
+display=99
+while [ -e "/tmp/.X11-unix/X$display" ] || [ -e "/tmp/.X$display-lock" ]; do display=$((display + 1)); done
+Xvfb ":$display" -screen 0 1280x1024x24 -nolisten tcp > /dev/null 2>&1 &
+xvfb=$!
+for _ in $(seq 100); do [ -e "/tmp/.X11-unix/X$display" ] && break; sleep 0.1; done
+DISPLAY=":$display" timeout -k 30 1800 mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   tests/MwAccess.Tests/bin/Debug/MwAccess.Tests.dll -noshadow -parallel none "$@" > "$log" 2>&1
 rc=$?
+kill "$xvfb" 2> /dev/null
 set -e
 cat "$log"
 pkill -f "$PWD/stubs/MarkitwireApiService/bin/Debug/MarkitwireApiService.exe" || true
