@@ -59,7 +59,7 @@ namespace Norrizo.MwAccess.Client {
             }
 
             tradeIdAttributeNode= infoXmlDocument.SelectSingleNode("XML/TradeState");
-            tradeIdAttributeNode.InnerText= TradeState.NoTrade.ToString();
+            tradeIdAttributeNode.InnerText= TradeStates.ConvertTradeStateToString_Hidden(TradeState.NoTrade);
 
             tradeIdAttributeNode= infoXmlDocument.SelectSingleNode("XML/BrokerTradeId");
             tradeIdAttributeNode.InnerText= brokerTradeId;
@@ -233,7 +233,7 @@ namespace Norrizo.MwAccess.Client {
       tradeSetPackage_InfoXmlDocument.SelectSingleNode("XML/CreationDateYear").InnerText= DateTime.Today.Year.ToString("0000", CultureInfo.InvariantCulture);
       tradeSetPackage_InfoXmlDocument.SelectSingleNode("XML/CreationDateMonth").InnerText= DateTime.Today.Month.ToString("00", CultureInfo.InvariantCulture);
       tradeSetPackage_InfoXmlDocument.SelectSingleNode("XML/CreationDateDay").InnerText= DateTime.Today.Day.ToString("00", CultureInfo.InvariantCulture);
-      tradeSetPackage_InfoXmlDocument.SelectSingleNode("XML/TradeSetState").InnerText= TradeState.NoTrade.ToString();
+      tradeSetPackage_InfoXmlDocument.SelectSingleNode("XML/TradeSetState").InnerText= TradeStates.ConvertTradeStateToString_Hidden(TradeState.NoTrade);
       tradeSetPackage_InfoXmlDocument.SelectSingleNode("XML/MwAccessTradeSetId").InnerText= "";
       tradeSetPackage_InfoXmlDocument.SelectSingleNode("XML/MwAccessTradeSetModificationId").InnerText= "";
       // Spécifique des TradeSet : mise à jour des "Trades" avec les BrokerSpecificIntradayTradeId qui viennent d'être clonés

@@ -17,127 +17,93 @@ namespace Norrizo.MwAccess.TradeVariability
         public static string[] GetItems_Hidden()
         {
             string[] listTradeStates = {
-                TradeState.Creating.ToString(),
-                TradeState.Saved_NeverSentYet.ToString(),
-                TradeState.Modified.ToString(),
-                TradeState.HasErrorBeforeMarkitwireRegistering.ToString(),
-                TradeState.SentToMarkitwire.ToString(),
-                TradeState.Rejected.ToString(),
-                TradeState.Withdrawn.ToString(),
-                TradeState.Corrected.ToString(),
-                TradeState.Saved_NotSentAgain.ToString(),
-                TradeState.HasErrorAfterMarkitwireRegistering.ToString(),
-                TradeState.PartiallyAccepted.ToString(),
-                TradeState.AcceptedByBothParties.ToString(),
-                TradeState.Terminated.ToString(),
-                TradeState.Canceled.ToString(),
-                TradeState.Affirmed.ToString(),
-                TradeState.Released.ToString(),
-                TradeState.ST_Unknown.ToString(),
-                TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown.ToString(),
-                TradeState.ST_WaitingAnswerFromMarkitwire_First_Withdrawn.ToString(),
-                TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed.ToString(),
-                TradeState.ST_WaitingAnswerFromMarkitwire_Second_Withdrawn.ToString(),
-                TradeState.ST_Confirmed_ThenModified_AndNotYetSentToMarkitwire.ToString(),
-                TradeState.ST_DoneForTrading.ToString(),
-                TradeState.ST_DoneForTrading_AcknowledgedModified.ToString(),
-                TradeState.ST_Withdrawn_Announced.ToString(),
-                TradeState.ST_Withdrawn_Acknowledged.ToString(),
-                TradeState.ST_Terminate_Announced.ToString(),
-                TradeState.ST_Terminated_Acknowledged.ToString(),
-                TradeState.ST_Term_PwaitingMWAPI.ToString(),
-                TradeState.ST_Term_UwaitingMWAPI.ToString(),
-                TradeState.PRETRADE.ToString(),
-                TradeState.Empty__.ToString(),
-                TradeState.Deleting__.ToString(),
-                TradeState.Waiting.ToString(),
-                TradeState.Checked.ToString(),
-                TradeState.Ready.ToString(),
-                TradeState.Downloaded.ToString(),
-                TradeState.Sent.ToString(),
-                TradeState.Processing.ToString(),
-                TradeState.Checking__.ToString(),
-                TradeState.Doing__.ToString(),
-                TradeState.Analyzing__.ToString(),
-                TradeState.Created.ToString(),
-                TradeState.ResultMatching.ToString(),
-                TradeState.Error.ToString(),
-                TradeState.Closed.ToString(),
-                TradeState.Displayed__Received_NotAccepted.ToString(),
-                TradeState.UtsError__Received_NotAccepted.ToString(),
-                TradeState.Displayed__NotReceived_Accepted.ToString(),
-                TradeState.UtsError__NotReceived_Accepted.ToString(),
-                TradeState.Displayed__NotReceived_NotAccepted.ToString(),
-                TradeState.Displayed__Received__Accepted__ErrorMessage.ToString(),
-                TradeState.Displayed__Received__Accepted__WarningMessage.ToString(),
-                TradeState.Displayed__Received__Rejected.ToString(),
-                TradeState.Displayed__Received__Accepted__PreAffirmed.ToString(),
-                TradeState.UtsSuspend__NotReceived.ToString(),
-                TradeState.MarkitWire__PartiallyMatched.ToString(),
-                TradeState.Displayed__Received__Rejected__Notified.ToString(),
-                TradeState.draft.ToString(),
-                TradeState.new_locked.ToString(),
-                TradeState.new_toSend.ToString(),
-                TradeState.new_sent.ToString(),
-                TradeState.new_waiting.ToString(),
-                TradeState.new_done.ToString(),
-                TradeState.new_error.ToString(),
-                TradeState.new_reusable.ToString(),
-                TradeState.cp_locked.ToString(),
-                TradeState.cp_toSend.ToString(),
-                TradeState.cp_waiting.ToString(),
-                TradeState.cp_sent.ToString(),
-                TradeState.cp_done.ToString(),
-                TradeState.cp_error.ToString(),
-                TradeState.Accepted.ToString(),
-                TradeState.New.ToString(),
-                TradeState.InventoryIncorrect.ToString(),
-                TradeState.Hidden.ToString(),
-                TradeState.NoTrade.ToString(),
-                TradeState.Empty.ToString(),
-                TradeState.NotSendedToMarkitWire.ToString(),
-                TradeState.SendToMarkitWire.ToString(),
-                TradeState.RegisteredInMwAccess.ToString(),
-                TradeState.HasAnError.ToString(),
-                TradeState.GivenUpByMarkitWire.ToString(),
-                TradeState.CancelationBlockedByMarkitWire.ToString(),
-                TradeState.ToBeReasked.ToString(),
-                TradeState.ReadyForRequoting.ToString(),
-                TradeState.ErrorWithRequoting.ToString(),
-                TradeState.TradeEnteredByUser.ToString(),
-                TradeState.ToBeRequested.ToString(),
-                TradeState.InputVerifiedSubmitted.ToString(),
-                TradeState.InputVerifiedParsedServer.ToString(),
-                TradeState.ConfirmationReceivedServer.ToString(),
-                TradeState.ConfirmationSuppliedVoid.ToString(),
-                TradeState.MARKET_CONFIRMED.ToString(),
-                TradeState.LOCKED_CNFIRMED.ToString(),
-                TradeState.REJECTED.ToString(),
-                TradeState.CANCELLED.ToString(),
-                TradeState.Valid.ToString(),
-                TradeState.Generated.ToString(),
-                TradeState.ModifiedNotGenerated.ToString(),
-                TradeState.Approved.ToString(),
-                TradeState.ApprovedCorrected.ToString(),
-                TradeState.Confirmed.ToString(),
-                TradeState.Submit.ToString(),
-                TradeState.Transmit.ToString(),
-                TradeState.Resubmit.ToString(),
-                TradeState.Failed_recovery.ToString(),
-                TradeState.Validated.ToString(),
-                TradeState.Agreed.ToString(),
-                TradeState.Completed.ToString(),
-                TradeState.ExecutedReadyToConfirm.ToString(),
-                TradeState.Submitted.ToString(),
-                TradeState.Matched.ToString(),
-                TradeState.Cloned.ToString(),
-                TradeState.Cancelled.ToString(),
-                TradeState.CancelledAndCloned.ToString(),
-                TradeState.SentOrPerformed.ToString(),
-                TradeState.CreatedAndSentOrPerformed.ToString(),
-                TradeState.TerminatedOrClosedOut.ToString(),
-                TradeState.CreatedAndTerminatedOrClosedOut.ToString(),
-                TradeState.NotPecuniarilyDone.ToString()
+                nameof(TradeState.Creating),
+                nameof(TradeState.Saved_NeverSentYet),
+                nameof(TradeState.Modified),
+                nameof(TradeState.HasErrorBeforeMarkitwireRegistering),
+                nameof(TradeState.SentToMarkitwire),
+                nameof(TradeState.Rejected),
+                nameof(TradeState.Withdrawn),
+                nameof(TradeState.Corrected),
+                nameof(TradeState.Saved_NotSentAgain),
+                nameof(TradeState.HasErrorAfterMarkitwireRegistering),
+                nameof(TradeState.PartiallyAccepted),
+                nameof(TradeState.AcceptedByBothParties),
+                nameof(TradeState.Terminated),
+                nameof(TradeState.Canceled),
+                nameof(TradeState.Affirmed),
+                nameof(TradeState.Released),
+                nameof(TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown),
+                nameof(TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed),
+                nameof(TradeState.ST_DoneForTrading_AcknowledgedModified),
+                nameof(TradeState.ST_Withdrawn_Acknowledged),
+                nameof(TradeState.ST_Terminated_Acknowledged),
+                nameof(TradeState.ST_Term_PwaitingMWAPI),
+                nameof(TradeState.ST_Term_UwaitingMWAPI),
+                nameof(TradeState.PRETRADE),
+                nameof(TradeState.Empty__),
+                nameof(TradeState.Deleting__),
+                nameof(TradeState.Waiting),
+                nameof(TradeState.Checked),
+                nameof(TradeState.Ready),
+                nameof(TradeState.Downloaded),
+                nameof(TradeState.Sent),
+                nameof(TradeState.Processing),
+                nameof(TradeState.Checking__),
+                nameof(TradeState.Doing__),
+                nameof(TradeState.Analyzing__),
+                nameof(TradeState.Created),
+                nameof(TradeState.ResultMatching),
+                nameof(TradeState.Error),
+                nameof(TradeState.Closed),
+                nameof(TradeState.Displayed__Received_NotAccepted),
+                nameof(TradeState.UtsError__Received_NotAccepted),
+                nameof(TradeState.Displayed__NotReceived_Accepted),
+                nameof(TradeState.UtsError__NotReceived_Accepted),
+                nameof(TradeState.Displayed__NotReceived_NotAccepted),
+                nameof(TradeState.Displayed__Received__Accepted__ErrorMessage),
+                nameof(TradeState.Displayed__Received__Accepted__WarningMessage),
+                nameof(TradeState.Displayed__Received__Rejected),
+                nameof(TradeState.Displayed__Received__Accepted__PreAffirmed),
+                nameof(TradeState.UtsSuspend__NotReceived),
+                nameof(TradeState.MarkitWire__PartiallyMatched),
+                nameof(TradeState.Displayed__Received__Rejected__Notified),
+                nameof(TradeState.Hidden),
+                nameof(TradeState.Empty),
+                nameof(TradeState.SendToMarkitWire),
+                nameof(TradeState.ToBeRequested),
+                nameof(TradeState.InputVerifiedSubmitted),
+                nameof(TradeState.InputVerifiedParsedServer),
+                nameof(TradeState.ConfirmationReceivedServer),
+                nameof(TradeState.ConfirmationSuppliedVoid),
+                nameof(TradeState.MARKET_CONFIRMED),
+                nameof(TradeState.LOCKED_CNFIRMED),
+                nameof(TradeState.REJECTED),
+                nameof(TradeState.CANCELLED),
+                nameof(TradeState.Valid),
+                nameof(TradeState.Generated),
+                nameof(TradeState.ModifiedNotGenerated),
+                nameof(TradeState.Approved),
+                nameof(TradeState.ApprovedCorrected),
+                nameof(TradeState.Confirmed),
+                nameof(TradeState.Submit),
+                nameof(TradeState.Transmit),
+                nameof(TradeState.Resubmit),
+                nameof(TradeState.Failed_recovery),
+                nameof(TradeState.Validated),
+                nameof(TradeState.Agreed),
+                nameof(TradeState.Completed),
+                nameof(TradeState.ExecutedReadyToConfirm),
+                nameof(TradeState.Submitted),
+                nameof(TradeState.Matched),
+                nameof(TradeState.Cloned),
+                nameof(TradeState.Cancelled),
+                nameof(TradeState.CancelledAndCloned),
+                nameof(TradeState.SentOrPerformed),
+                nameof(TradeState.CreatedAndSentOrPerformed),
+                nameof(TradeState.TerminatedOrClosedOut),
+                nameof(TradeState.CreatedAndTerminatedOrClosedOut),
+                nameof(TradeState.NotPecuniarilyDone)
             };
             return listTradeStates;
         }
@@ -166,17 +132,10 @@ namespace Norrizo.MwAccess.TradeVariability
                 ConvertTradeStateToString_Displayed(TradeState.Canceled),
                 ConvertTradeStateToString_Displayed(TradeState.Affirmed),
                 ConvertTradeStateToString_Displayed(TradeState.Released),
-                ConvertTradeStateToString_Displayed(TradeState.ST_Unknown),
                 ConvertTradeStateToString_Displayed(TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown),
-                ConvertTradeStateToString_Displayed(TradeState.ST_WaitingAnswerFromMarkitwire_First_Withdrawn),
                 ConvertTradeStateToString_Displayed(TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed),
-                ConvertTradeStateToString_Displayed(TradeState.ST_WaitingAnswerFromMarkitwire_Second_Withdrawn),
-                ConvertTradeStateToString_Displayed(TradeState.ST_Confirmed_ThenModified_AndNotYetSentToMarkitwire),
-                ConvertTradeStateToString_Displayed(TradeState.ST_DoneForTrading),
                 ConvertTradeStateToString_Displayed(TradeState.ST_DoneForTrading_AcknowledgedModified),
-                ConvertTradeStateToString_Displayed(TradeState.ST_Withdrawn_Announced),
                 ConvertTradeStateToString_Displayed(TradeState.ST_Withdrawn_Acknowledged),
-                ConvertTradeStateToString_Displayed(TradeState.ST_Terminate_Announced),
                 ConvertTradeStateToString_Displayed(TradeState.ST_Terminated_Acknowledged),
                 ConvertTradeStateToString_Displayed(TradeState.ST_Term_PwaitingMWAPI),
                 ConvertTradeStateToString_Displayed(TradeState.ST_Term_UwaitingMWAPI),
@@ -208,36 +167,9 @@ namespace Norrizo.MwAccess.TradeVariability
                 ConvertTradeStateToString_Displayed(TradeState.UtsSuspend__NotReceived),
                 ConvertTradeStateToString_Displayed(TradeState.MarkitWire__PartiallyMatched),
                 ConvertTradeStateToString_Displayed(TradeState.Displayed__Received__Rejected__Notified),
-                ConvertTradeStateToString_Displayed(TradeState.draft),
-                ConvertTradeStateToString_Displayed(TradeState.new_locked),
-                ConvertTradeStateToString_Displayed(TradeState.new_toSend),
-                ConvertTradeStateToString_Displayed(TradeState.new_sent),
-                ConvertTradeStateToString_Displayed(TradeState.new_waiting),
-                ConvertTradeStateToString_Displayed(TradeState.new_done),
-                ConvertTradeStateToString_Displayed(TradeState.new_error),
-                ConvertTradeStateToString_Displayed(TradeState.new_reusable),
-                ConvertTradeStateToString_Displayed(TradeState.cp_locked),
-                ConvertTradeStateToString_Displayed(TradeState.cp_toSend),
-                ConvertTradeStateToString_Displayed(TradeState.cp_waiting),
-                ConvertTradeStateToString_Displayed(TradeState.cp_sent),
-                ConvertTradeStateToString_Displayed(TradeState.cp_done),
-                ConvertTradeStateToString_Displayed(TradeState.cp_error),
-                ConvertTradeStateToString_Displayed(TradeState.Accepted),
-                ConvertTradeStateToString_Displayed(TradeState.New),
-                ConvertTradeStateToString_Displayed(TradeState.InventoryIncorrect),
                 ConvertTradeStateToString_Displayed(TradeState.Hidden),
-                ConvertTradeStateToString_Displayed(TradeState.NoTrade),
                 ConvertTradeStateToString_Displayed(TradeState.Empty),
-                ConvertTradeStateToString_Displayed(TradeState.NotSendedToMarkitWire),
                 ConvertTradeStateToString_Displayed(TradeState.SendToMarkitWire),
-                ConvertTradeStateToString_Displayed(TradeState.RegisteredInMwAccess),
-                ConvertTradeStateToString_Displayed(TradeState.HasAnError),
-                ConvertTradeStateToString_Displayed(TradeState.GivenUpByMarkitWire),
-                ConvertTradeStateToString_Displayed(TradeState.CancelationBlockedByMarkitWire),
-                ConvertTradeStateToString_Displayed(TradeState.ToBeReasked),
-                ConvertTradeStateToString_Displayed(TradeState.ReadyForRequoting),
-                ConvertTradeStateToString_Displayed(TradeState.ErrorWithRequoting),
-                ConvertTradeStateToString_Displayed(TradeState.TradeEnteredByUser),
                 ConvertTradeStateToString_Displayed(TradeState.ToBeRequested),
                 ConvertTradeStateToString_Displayed(TradeState.InputVerifiedSubmitted),
                 ConvertTradeStateToString_Displayed(TradeState.InputVerifiedParsedServer),
@@ -436,17 +368,10 @@ namespace Norrizo.MwAccess.TradeVariability
                 case TradeState.Canceled: return "Canceled";
                 case TradeState.Affirmed: return "Affirmed";
                 case TradeState.Released: return "Released";
-                case TradeState.ST_Unknown: return "Unknown";
                 case TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown: return "Waiting MW answer (first, unknown)";
-                case TradeState.ST_WaitingAnswerFromMarkitwire_First_Withdrawn: return "Waiting MW answer (first, withdrawn)";
                 case TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed: return "Waiting MW answer (second, confirmed)";
-                case TradeState.ST_WaitingAnswerFromMarkitwire_Second_Withdrawn: return "Waiting MW answer (second, withdrawn)";
-                case TradeState.ST_Confirmed_ThenModified_AndNotYetSentToMarkitwire: return "Confirmed, modified, not sent yet";
-                case TradeState.ST_DoneForTrading: return "Done for trading";
                 case TradeState.ST_DoneForTrading_AcknowledgedModified: return "Done for trading (modification acknowledged)";
-                case TradeState.ST_Withdrawn_Announced: return "Withdrawal announced";
                 case TradeState.ST_Withdrawn_Acknowledged: return "Withdrawal acknowledged";
-                case TradeState.ST_Terminate_Announced: return "Termination announced";
                 case TradeState.ST_Terminated_Acknowledged: return "Termination acknowledged";
                 case TradeState.ST_Term_PwaitingMWAPI: return "Termination (P) waiting MW API";
                 case TradeState.ST_Term_UwaitingMWAPI: return "Termination (U) waiting MW API";
@@ -478,36 +403,9 @@ namespace Norrizo.MwAccess.TradeVariability
                 case TradeState.UtsSuspend__NotReceived: return "Suspended: not received";
                 case TradeState.MarkitWire__PartiallyMatched: return "MarkitWire: partially matched";
                 case TradeState.Displayed__Received__Rejected__Notified: return "Received, rejected, notified";
-                case TradeState.draft: return "Draft";
-                case TradeState.new_locked: return "New (locked)";
-                case TradeState.new_toSend: return "New (to send)";
-                case TradeState.new_sent: return "New (sent)";
-                case TradeState.new_waiting: return "New (waiting)";
-                case TradeState.new_done: return "New (done)";
-                case TradeState.new_error: return "New (error)";
-                case TradeState.new_reusable: return "New (reusable)";
-                case TradeState.cp_locked: return "CP (locked)";
-                case TradeState.cp_toSend: return "CP (to send)";
-                case TradeState.cp_waiting: return "CP (waiting)";
-                case TradeState.cp_sent: return "CP (sent)";
-                case TradeState.cp_done: return "CP (done)";
-                case TradeState.cp_error: return "CP (error)";
-                case TradeState.Accepted: return "Accepted (leg)";
-                case TradeState.New: return "New";
-                case TradeState.InventoryIncorrect: return "Inventory incorrect";
                 case TradeState.Hidden: return "Hidden";
-                case TradeState.NoTrade: return "No trade";
                 case TradeState.Empty: return "Empty";
-                case TradeState.NotSendedToMarkitWire: return "Not sent to MarkitWire";
                 case TradeState.SendToMarkitWire: return "Send to MarkitWire";
-                case TradeState.RegisteredInMwAccess: return "Registered in MwAccess";
-                case TradeState.HasAnError: return "Has an error";
-                case TradeState.GivenUpByMarkitWire: return "Given up by MarkitWire";
-                case TradeState.CancelationBlockedByMarkitWire: return "Cancelation blocked by MarkitWire";
-                case TradeState.ToBeReasked: return "To be reasked";
-                case TradeState.ReadyForRequoting: return "Ready for requoting";
-                case TradeState.ErrorWithRequoting: return "Error with requoting";
-                case TradeState.TradeEnteredByUser: return "Trade entered by user";
                 case TradeState.ToBeRequested: return "To be requested";
                 case TradeState.InputVerifiedSubmitted: return "Input verified, submitted";
                 case TradeState.InputVerifiedParsedServer: return "Input verified, parsed by server";
@@ -569,17 +467,10 @@ namespace Norrizo.MwAccess.TradeVariability
                 case "Canceled": return TradeState.Canceled;
                 case "Affirmed": return TradeState.Affirmed;
                 case "Released": return TradeState.Released;
-                case "Unknown": return TradeState.ST_Unknown;
                 case "Waiting MW answer (first, unknown)": return TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown;
-                case "Waiting MW answer (first, withdrawn)": return TradeState.ST_WaitingAnswerFromMarkitwire_First_Withdrawn;
                 case "Waiting MW answer (second, confirmed)": return TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed;
-                case "Waiting MW answer (second, withdrawn)": return TradeState.ST_WaitingAnswerFromMarkitwire_Second_Withdrawn;
-                case "Confirmed, modified, not sent yet": return TradeState.ST_Confirmed_ThenModified_AndNotYetSentToMarkitwire;
-                case "Done for trading": return TradeState.ST_DoneForTrading;
                 case "Done for trading (modification acknowledged)": return TradeState.ST_DoneForTrading_AcknowledgedModified;
-                case "Withdrawal announced": return TradeState.ST_Withdrawn_Announced;
                 case "Withdrawal acknowledged": return TradeState.ST_Withdrawn_Acknowledged;
-                case "Termination announced": return TradeState.ST_Terminate_Announced;
                 case "Termination acknowledged": return TradeState.ST_Terminated_Acknowledged;
                 case "Termination (P) waiting MW API": return TradeState.ST_Term_PwaitingMWAPI;
                 case "Termination (U) waiting MW API": return TradeState.ST_Term_UwaitingMWAPI;
@@ -611,36 +502,9 @@ namespace Norrizo.MwAccess.TradeVariability
                 case "Suspended: not received": return TradeState.UtsSuspend__NotReceived;
                 case "MarkitWire: partially matched": return TradeState.MarkitWire__PartiallyMatched;
                 case "Received, rejected, notified": return TradeState.Displayed__Received__Rejected__Notified;
-                case "Draft": return TradeState.draft;
-                case "New (locked)": return TradeState.new_locked;
-                case "New (to send)": return TradeState.new_toSend;
-                case "New (sent)": return TradeState.new_sent;
-                case "New (waiting)": return TradeState.new_waiting;
-                case "New (done)": return TradeState.new_done;
-                case "New (error)": return TradeState.new_error;
-                case "New (reusable)": return TradeState.new_reusable;
-                case "CP (locked)": return TradeState.cp_locked;
-                case "CP (to send)": return TradeState.cp_toSend;
-                case "CP (waiting)": return TradeState.cp_waiting;
-                case "CP (sent)": return TradeState.cp_sent;
-                case "CP (done)": return TradeState.cp_done;
-                case "CP (error)": return TradeState.cp_error;
-                case "Accepted (leg)": return TradeState.Accepted;
-                case "New": return TradeState.New;
-                case "Inventory incorrect": return TradeState.InventoryIncorrect;
                 case "Hidden": return TradeState.Hidden;
-                case "No trade": return TradeState.NoTrade;
                 case "Empty": return TradeState.Empty;
-                case "Not sent to MarkitWire": return TradeState.NotSendedToMarkitWire;
                 case "Send to MarkitWire": return TradeState.SendToMarkitWire;
-                case "Registered in MwAccess": return TradeState.RegisteredInMwAccess;
-                case "Has an error": return TradeState.HasAnError;
-                case "Given up by MarkitWire": return TradeState.GivenUpByMarkitWire;
-                case "Cancelation blocked by MarkitWire": return TradeState.CancelationBlockedByMarkitWire;
-                case "To be reasked": return TradeState.ToBeReasked;
-                case "Ready for requoting": return TradeState.ReadyForRequoting;
-                case "Error with requoting": return TradeState.ErrorWithRequoting;
-                case "Trade entered by user": return TradeState.TradeEnteredByUser;
                 case "To be requested": return TradeState.ToBeRequested;
                 case "Input verified, submitted": return TradeState.InputVerifiedSubmitted;
                 case "Input verified, parsed by server": return TradeState.InputVerifiedParsedServer;
@@ -686,127 +550,93 @@ namespace Norrizo.MwAccess.TradeVariability
         {
             switch (tradeState)
             {
-                case TradeState.Creating: return TradeState.Creating.ToString();
-                case TradeState.Saved_NeverSentYet: return TradeState.Saved_NeverSentYet.ToString();
-                case TradeState.Modified: return TradeState.Modified.ToString();
-                case TradeState.HasErrorBeforeMarkitwireRegistering: return TradeState.HasErrorBeforeMarkitwireRegistering.ToString();
-                case TradeState.SentToMarkitwire: return TradeState.SentToMarkitwire.ToString();
-                case TradeState.Rejected: return TradeState.Rejected.ToString();
-                case TradeState.Withdrawn: return TradeState.Withdrawn.ToString();
-                case TradeState.Corrected: return TradeState.Corrected.ToString();
-                case TradeState.Saved_NotSentAgain: return TradeState.Saved_NotSentAgain.ToString();
-                case TradeState.HasErrorAfterMarkitwireRegistering: return TradeState.HasErrorAfterMarkitwireRegistering.ToString();
-                case TradeState.PartiallyAccepted: return TradeState.PartiallyAccepted.ToString();
-                case TradeState.AcceptedByBothParties: return TradeState.AcceptedByBothParties.ToString();
-                case TradeState.Terminated: return TradeState.Terminated.ToString();
-                case TradeState.Canceled: return TradeState.Canceled.ToString();
-                case TradeState.Affirmed: return TradeState.Affirmed.ToString();
-                case TradeState.Released: return TradeState.Released.ToString();
-                case TradeState.ST_Unknown: return TradeState.ST_Unknown.ToString();
-                case TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown: return TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown.ToString();
-                case TradeState.ST_WaitingAnswerFromMarkitwire_First_Withdrawn: return TradeState.ST_WaitingAnswerFromMarkitwire_First_Withdrawn.ToString();
-                case TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed: return TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed.ToString();
-                case TradeState.ST_WaitingAnswerFromMarkitwire_Second_Withdrawn: return TradeState.ST_WaitingAnswerFromMarkitwire_Second_Withdrawn.ToString();
-                case TradeState.ST_Confirmed_ThenModified_AndNotYetSentToMarkitwire: return TradeState.ST_Confirmed_ThenModified_AndNotYetSentToMarkitwire.ToString();
-                case TradeState.ST_DoneForTrading: return TradeState.ST_DoneForTrading.ToString();
-                case TradeState.ST_DoneForTrading_AcknowledgedModified: return TradeState.ST_DoneForTrading_AcknowledgedModified.ToString();
-                case TradeState.ST_Withdrawn_Announced: return TradeState.ST_Withdrawn_Announced.ToString();
-                case TradeState.ST_Withdrawn_Acknowledged: return TradeState.ST_Withdrawn_Acknowledged.ToString();
-                case TradeState.ST_Terminate_Announced: return TradeState.ST_Terminate_Announced.ToString();
-                case TradeState.ST_Terminated_Acknowledged: return TradeState.ST_Terminated_Acknowledged.ToString();
-                case TradeState.ST_Term_PwaitingMWAPI: return TradeState.ST_Term_PwaitingMWAPI.ToString();
-                case TradeState.ST_Term_UwaitingMWAPI: return TradeState.ST_Term_UwaitingMWAPI.ToString();
-                case TradeState.PRETRADE: return TradeState.PRETRADE.ToString();
-                case TradeState.Empty__: return TradeState.Empty__.ToString();
-                case TradeState.Deleting__: return TradeState.Deleting__.ToString();
-                case TradeState.Waiting: return TradeState.Waiting.ToString();
-                case TradeState.Checked: return TradeState.Checked.ToString();
-                case TradeState.Ready: return TradeState.Ready.ToString();
-                case TradeState.Downloaded: return TradeState.Downloaded.ToString();
-                case TradeState.Sent: return TradeState.Sent.ToString();
-                case TradeState.Processing: return TradeState.Processing.ToString();
-                case TradeState.Checking__: return TradeState.Checking__.ToString();
-                case TradeState.Doing__: return TradeState.Doing__.ToString();
-                case TradeState.Analyzing__: return TradeState.Analyzing__.ToString();
-                case TradeState.Created: return TradeState.Created.ToString();
-                case TradeState.ResultMatching: return TradeState.ResultMatching.ToString();
-                case TradeState.Error: return TradeState.Error.ToString();
-                case TradeState.Closed: return TradeState.Closed.ToString();
-                case TradeState.Displayed__Received_NotAccepted: return TradeState.Displayed__Received_NotAccepted.ToString();
-                case TradeState.UtsError__Received_NotAccepted: return TradeState.UtsError__Received_NotAccepted.ToString();
-                case TradeState.Displayed__NotReceived_Accepted: return TradeState.Displayed__NotReceived_Accepted.ToString();
-                case TradeState.UtsError__NotReceived_Accepted: return TradeState.UtsError__NotReceived_Accepted.ToString();
-                case TradeState.Displayed__NotReceived_NotAccepted: return TradeState.Displayed__NotReceived_NotAccepted.ToString();
-                case TradeState.Displayed__Received__Accepted__ErrorMessage: return TradeState.Displayed__Received__Accepted__ErrorMessage.ToString();
-                case TradeState.Displayed__Received__Accepted__WarningMessage: return TradeState.Displayed__Received__Accepted__WarningMessage.ToString();
-                case TradeState.Displayed__Received__Rejected: return TradeState.Displayed__Received__Rejected.ToString();
-                case TradeState.Displayed__Received__Accepted__PreAffirmed: return TradeState.Displayed__Received__Accepted__PreAffirmed.ToString();
-                case TradeState.UtsSuspend__NotReceived: return TradeState.UtsSuspend__NotReceived.ToString();
-                case TradeState.MarkitWire__PartiallyMatched: return TradeState.MarkitWire__PartiallyMatched.ToString();
-                case TradeState.Displayed__Received__Rejected__Notified: return TradeState.Displayed__Received__Rejected__Notified.ToString();
-                case TradeState.draft: return TradeState.draft.ToString();
-                case TradeState.new_locked: return TradeState.new_locked.ToString();
-                case TradeState.new_toSend: return TradeState.new_toSend.ToString();
-                case TradeState.new_sent: return TradeState.new_sent.ToString();
-                case TradeState.new_waiting: return TradeState.new_waiting.ToString();
-                case TradeState.new_done: return TradeState.new_done.ToString();
-                case TradeState.new_error: return TradeState.new_error.ToString();
-                case TradeState.new_reusable: return TradeState.new_reusable.ToString();
-                case TradeState.cp_locked: return TradeState.cp_locked.ToString();
-                case TradeState.cp_toSend: return TradeState.cp_toSend.ToString();
-                case TradeState.cp_waiting: return TradeState.cp_waiting.ToString();
-                case TradeState.cp_sent: return TradeState.cp_sent.ToString();
-                case TradeState.cp_done: return TradeState.cp_done.ToString();
-                case TradeState.cp_error: return TradeState.cp_error.ToString();
-                case TradeState.Accepted: return TradeState.Accepted.ToString();
-                case TradeState.New: return TradeState.New.ToString();
-                case TradeState.InventoryIncorrect: return TradeState.InventoryIncorrect.ToString();
-                case TradeState.Hidden: return TradeState.Hidden.ToString();
-                case TradeState.NoTrade: return TradeState.NoTrade.ToString();
-                case TradeState.Empty: return TradeState.Empty.ToString();
-                case TradeState.NotSendedToMarkitWire: return TradeState.NotSendedToMarkitWire.ToString();
-                case TradeState.SendToMarkitWire: return TradeState.SendToMarkitWire.ToString();
-                case TradeState.RegisteredInMwAccess: return TradeState.RegisteredInMwAccess.ToString();
-                case TradeState.HasAnError: return TradeState.HasAnError.ToString();
-                case TradeState.GivenUpByMarkitWire: return TradeState.GivenUpByMarkitWire.ToString();
-                case TradeState.CancelationBlockedByMarkitWire: return TradeState.CancelationBlockedByMarkitWire.ToString();
-                case TradeState.ToBeReasked: return TradeState.ToBeReasked.ToString();
-                case TradeState.ReadyForRequoting: return TradeState.ReadyForRequoting.ToString();
-                case TradeState.ErrorWithRequoting: return TradeState.ErrorWithRequoting.ToString();
-                case TradeState.TradeEnteredByUser: return TradeState.TradeEnteredByUser.ToString();
-                case TradeState.ToBeRequested: return TradeState.ToBeRequested.ToString();
-                case TradeState.InputVerifiedSubmitted: return TradeState.InputVerifiedSubmitted.ToString();
-                case TradeState.InputVerifiedParsedServer: return TradeState.InputVerifiedParsedServer.ToString();
-                case TradeState.ConfirmationReceivedServer: return TradeState.ConfirmationReceivedServer.ToString();
-                case TradeState.ConfirmationSuppliedVoid: return TradeState.ConfirmationSuppliedVoid.ToString();
-                case TradeState.MARKET_CONFIRMED: return TradeState.MARKET_CONFIRMED.ToString();
-                case TradeState.LOCKED_CNFIRMED: return TradeState.LOCKED_CNFIRMED.ToString();
-                case TradeState.REJECTED: return TradeState.REJECTED.ToString();
-                case TradeState.CANCELLED: return TradeState.CANCELLED.ToString();
-                case TradeState.Valid: return TradeState.Valid.ToString();
-                case TradeState.Generated: return TradeState.Generated.ToString();
-                case TradeState.ModifiedNotGenerated: return TradeState.ModifiedNotGenerated.ToString();
-                case TradeState.Approved: return TradeState.Approved.ToString();
-                case TradeState.ApprovedCorrected: return TradeState.ApprovedCorrected.ToString();
-                case TradeState.Confirmed: return TradeState.Confirmed.ToString();
-                case TradeState.Submit: return TradeState.Submit.ToString();
-                case TradeState.Transmit: return TradeState.Transmit.ToString();
-                case TradeState.Resubmit: return TradeState.Resubmit.ToString();
-                case TradeState.Failed_recovery: return TradeState.Failed_recovery.ToString();
-                case TradeState.Validated: return TradeState.Validated.ToString();
-                case TradeState.Agreed: return TradeState.Agreed.ToString();
-                case TradeState.Completed: return TradeState.Completed.ToString();
-                case TradeState.ExecutedReadyToConfirm: return TradeState.ExecutedReadyToConfirm.ToString();
-                case TradeState.Submitted: return TradeState.Submitted.ToString();
-                case TradeState.Matched: return TradeState.Matched.ToString();
-                case TradeState.Cloned: return TradeState.Cloned.ToString();
-                case TradeState.Cancelled: return TradeState.Cancelled.ToString();
-                case TradeState.CancelledAndCloned: return TradeState.CancelledAndCloned.ToString();
-                case TradeState.SentOrPerformed: return TradeState.SentOrPerformed.ToString();
-                case TradeState.CreatedAndSentOrPerformed: return TradeState.CreatedAndSentOrPerformed.ToString();
-                case TradeState.TerminatedOrClosedOut: return TradeState.TerminatedOrClosedOut.ToString();
-                case TradeState.CreatedAndTerminatedOrClosedOut: return TradeState.CreatedAndTerminatedOrClosedOut.ToString();
-                case TradeState.NotPecuniarilyDone: return TradeState.NotPecuniarilyDone.ToString();
+                case TradeState.Creating: return nameof(TradeState.Creating);
+                case TradeState.Saved_NeverSentYet: return nameof(TradeState.Saved_NeverSentYet);
+                case TradeState.Modified: return nameof(TradeState.Modified);
+                case TradeState.HasErrorBeforeMarkitwireRegistering: return nameof(TradeState.HasErrorBeforeMarkitwireRegistering);
+                case TradeState.SentToMarkitwire: return nameof(TradeState.SentToMarkitwire);
+                case TradeState.Rejected: return nameof(TradeState.Rejected);
+                case TradeState.Withdrawn: return nameof(TradeState.Withdrawn);
+                case TradeState.Corrected: return nameof(TradeState.Corrected);
+                case TradeState.Saved_NotSentAgain: return nameof(TradeState.Saved_NotSentAgain);
+                case TradeState.HasErrorAfterMarkitwireRegistering: return nameof(TradeState.HasErrorAfterMarkitwireRegistering);
+                case TradeState.PartiallyAccepted: return nameof(TradeState.PartiallyAccepted);
+                case TradeState.AcceptedByBothParties: return nameof(TradeState.AcceptedByBothParties);
+                case TradeState.Terminated: return nameof(TradeState.Terminated);
+                case TradeState.Canceled: return nameof(TradeState.Canceled);
+                case TradeState.Affirmed: return nameof(TradeState.Affirmed);
+                case TradeState.Released: return nameof(TradeState.Released);
+                case TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown: return nameof(TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown);
+                case TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed: return nameof(TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed);
+                case TradeState.ST_DoneForTrading_AcknowledgedModified: return nameof(TradeState.ST_DoneForTrading_AcknowledgedModified);
+                case TradeState.ST_Withdrawn_Acknowledged: return nameof(TradeState.ST_Withdrawn_Acknowledged);
+                case TradeState.ST_Terminated_Acknowledged: return nameof(TradeState.ST_Terminated_Acknowledged);
+                case TradeState.ST_Term_PwaitingMWAPI: return nameof(TradeState.ST_Term_PwaitingMWAPI);
+                case TradeState.ST_Term_UwaitingMWAPI: return nameof(TradeState.ST_Term_UwaitingMWAPI);
+                case TradeState.PRETRADE: return nameof(TradeState.PRETRADE);
+                case TradeState.Empty__: return nameof(TradeState.Empty__);
+                case TradeState.Deleting__: return nameof(TradeState.Deleting__);
+                case TradeState.Waiting: return nameof(TradeState.Waiting);
+                case TradeState.Checked: return nameof(TradeState.Checked);
+                case TradeState.Ready: return nameof(TradeState.Ready);
+                case TradeState.Downloaded: return nameof(TradeState.Downloaded);
+                case TradeState.Sent: return nameof(TradeState.Sent);
+                case TradeState.Processing: return nameof(TradeState.Processing);
+                case TradeState.Checking__: return nameof(TradeState.Checking__);
+                case TradeState.Doing__: return nameof(TradeState.Doing__);
+                case TradeState.Analyzing__: return nameof(TradeState.Analyzing__);
+                case TradeState.Created: return nameof(TradeState.Created);
+                case TradeState.ResultMatching: return nameof(TradeState.ResultMatching);
+                case TradeState.Error: return nameof(TradeState.Error);
+                case TradeState.Closed: return nameof(TradeState.Closed);
+                case TradeState.Displayed__Received_NotAccepted: return nameof(TradeState.Displayed__Received_NotAccepted);
+                case TradeState.UtsError__Received_NotAccepted: return nameof(TradeState.UtsError__Received_NotAccepted);
+                case TradeState.Displayed__NotReceived_Accepted: return nameof(TradeState.Displayed__NotReceived_Accepted);
+                case TradeState.UtsError__NotReceived_Accepted: return nameof(TradeState.UtsError__NotReceived_Accepted);
+                case TradeState.Displayed__NotReceived_NotAccepted: return nameof(TradeState.Displayed__NotReceived_NotAccepted);
+                case TradeState.Displayed__Received__Accepted__ErrorMessage: return nameof(TradeState.Displayed__Received__Accepted__ErrorMessage);
+                case TradeState.Displayed__Received__Accepted__WarningMessage: return nameof(TradeState.Displayed__Received__Accepted__WarningMessage);
+                case TradeState.Displayed__Received__Rejected: return nameof(TradeState.Displayed__Received__Rejected);
+                case TradeState.Displayed__Received__Accepted__PreAffirmed: return nameof(TradeState.Displayed__Received__Accepted__PreAffirmed);
+                case TradeState.UtsSuspend__NotReceived: return nameof(TradeState.UtsSuspend__NotReceived);
+                case TradeState.MarkitWire__PartiallyMatched: return nameof(TradeState.MarkitWire__PartiallyMatched);
+                case TradeState.Displayed__Received__Rejected__Notified: return nameof(TradeState.Displayed__Received__Rejected__Notified);
+                case TradeState.Hidden: return nameof(TradeState.Hidden);
+                case TradeState.Empty: return nameof(TradeState.Empty);
+                case TradeState.SendToMarkitWire: return nameof(TradeState.SendToMarkitWire);
+                case TradeState.ToBeRequested: return nameof(TradeState.ToBeRequested);
+                case TradeState.InputVerifiedSubmitted: return nameof(TradeState.InputVerifiedSubmitted);
+                case TradeState.InputVerifiedParsedServer: return nameof(TradeState.InputVerifiedParsedServer);
+                case TradeState.ConfirmationReceivedServer: return nameof(TradeState.ConfirmationReceivedServer);
+                case TradeState.ConfirmationSuppliedVoid: return nameof(TradeState.ConfirmationSuppliedVoid);
+                case TradeState.MARKET_CONFIRMED: return nameof(TradeState.MARKET_CONFIRMED);
+                case TradeState.LOCKED_CNFIRMED: return nameof(TradeState.LOCKED_CNFIRMED);
+                case TradeState.REJECTED: return nameof(TradeState.REJECTED);
+                case TradeState.CANCELLED: return nameof(TradeState.CANCELLED);
+                case TradeState.Valid: return nameof(TradeState.Valid);
+                case TradeState.Generated: return nameof(TradeState.Generated);
+                case TradeState.ModifiedNotGenerated: return nameof(TradeState.ModifiedNotGenerated);
+                case TradeState.Approved: return nameof(TradeState.Approved);
+                case TradeState.ApprovedCorrected: return nameof(TradeState.ApprovedCorrected);
+                case TradeState.Confirmed: return nameof(TradeState.Confirmed);
+                case TradeState.Submit: return nameof(TradeState.Submit);
+                case TradeState.Transmit: return nameof(TradeState.Transmit);
+                case TradeState.Resubmit: return nameof(TradeState.Resubmit);
+                case TradeState.Failed_recovery: return nameof(TradeState.Failed_recovery);
+                case TradeState.Validated: return nameof(TradeState.Validated);
+                case TradeState.Agreed: return nameof(TradeState.Agreed);
+                case TradeState.Completed: return nameof(TradeState.Completed);
+                case TradeState.ExecutedReadyToConfirm: return nameof(TradeState.ExecutedReadyToConfirm);
+                case TradeState.Submitted: return nameof(TradeState.Submitted);
+                case TradeState.Matched: return nameof(TradeState.Matched);
+                case TradeState.Cloned: return nameof(TradeState.Cloned);
+                case TradeState.Cancelled: return nameof(TradeState.Cancelled);
+                case TradeState.CancelledAndCloned: return nameof(TradeState.CancelledAndCloned);
+                case TradeState.SentOrPerformed: return nameof(TradeState.SentOrPerformed);
+                case TradeState.CreatedAndSentOrPerformed: return nameof(TradeState.CreatedAndSentOrPerformed);
+                case TradeState.TerminatedOrClosedOut: return nameof(TradeState.TerminatedOrClosedOut);
+                case TradeState.CreatedAndTerminatedOrClosedOut: return nameof(TradeState.CreatedAndTerminatedOrClosedOut);
+                case TradeState.NotPecuniarilyDone: return nameof(TradeState.NotPecuniarilyDone);
                 default: throw new Exception("Unexpected string value for a TradeState (" + tradeState.ToString() + ").");
             }
         }
@@ -850,13 +680,8 @@ namespace Norrizo.MwAccess.TradeVariability
                 || (tradeState == TradeState.Saved_NotSentAgain)
                 || (tradeState == TradeState.HasErrorAfterMarkitwireRegistering)
                 || (tradeState == TradeState.Affirmed)
-                || (tradeState == TradeState.ST_Unknown)
                 || (tradeState == TradeState.ST_WaitingAnswerFromMarkitwire_First_Unknown)
-                || (tradeState == TradeState.ST_WaitingAnswerFromMarkitwire_First_Withdrawn)
                 || (tradeState == TradeState.ST_WaitingAnswerFromMarkitwire_Second_Confirmed)
-                || (tradeState == TradeState.ST_WaitingAnswerFromMarkitwire_Second_Withdrawn)
-                || (tradeState == TradeState.ST_Confirmed_ThenModified_AndNotYetSentToMarkitwire)
-                || (tradeState == TradeState.ST_Withdrawn_Announced)
                 || (tradeState == TradeState.ST_Withdrawn_Acknowledged)
                 || (tradeState == TradeState.PRETRADE)
                 || (tradeState == TradeState.Empty__)
@@ -868,23 +693,8 @@ namespace Norrizo.MwAccess.TradeVariability
                 || (tradeState == TradeState.Error)
                 || (tradeState == TradeState.UtsError__Received_NotAccepted)
                 || (tradeState == TradeState.UtsError__NotReceived_Accepted)
-                || (tradeState == TradeState.draft)
-                || (tradeState == TradeState.new_toSend)
-                || (tradeState == TradeState.new_sent)
-                || (tradeState == TradeState.new_reusable)
-                || (tradeState == TradeState.cp_toSend)
                 || (tradeState == TradeState.Hidden)
-                || (tradeState == TradeState.NoTrade)
                 || (tradeState == TradeState.Empty)
-                || (tradeState == TradeState.NotSendedToMarkitWire)
-                || (tradeState == TradeState.RegisteredInMwAccess)
-                || (tradeState == TradeState.HasAnError)
-                || (tradeState == TradeState.GivenUpByMarkitWire)
-                || (tradeState == TradeState.CancelationBlockedByMarkitWire)
-                || (tradeState == TradeState.ToBeReasked)
-                || (tradeState == TradeState.ReadyForRequoting)
-                || (tradeState == TradeState.ErrorWithRequoting)
-                || (tradeState == TradeState.TradeEnteredByUser)
                 || (tradeState == TradeState.ToBeRequested)
                 || (tradeState == TradeState.Valid)
                 || (tradeState == TradeState.Generated)
@@ -900,9 +710,7 @@ namespace Norrizo.MwAccess.TradeVariability
                 || (tradeState == TradeState.Terminated)
                 || (tradeState == TradeState.Canceled)
                 || (tradeState == TradeState.Released)
-                || (tradeState == TradeState.ST_DoneForTrading)
                 || (tradeState == TradeState.ST_DoneForTrading_AcknowledgedModified)
-                || (tradeState == TradeState.ST_Terminate_Announced)
                 || (tradeState == TradeState.ST_Terminated_Acknowledged)
                 || (tradeState == TradeState.ST_Term_PwaitingMWAPI)
                 || (tradeState == TradeState.ST_Term_UwaitingMWAPI)
@@ -925,18 +733,6 @@ namespace Norrizo.MwAccess.TradeVariability
                 || (tradeState == TradeState.UtsSuspend__NotReceived)
                 || (tradeState == TradeState.MarkitWire__PartiallyMatched)
                 || (tradeState == TradeState.Displayed__Received__Rejected__Notified)
-                || (tradeState == TradeState.new_locked)
-                || (tradeState == TradeState.new_waiting)
-                || (tradeState == TradeState.new_done)
-                || (tradeState == TradeState.new_error)
-                || (tradeState == TradeState.cp_locked)
-                || (tradeState == TradeState.cp_waiting)
-                || (tradeState == TradeState.cp_sent)
-                || (tradeState == TradeState.cp_done)
-                || (tradeState == TradeState.cp_error)
-                || (tradeState == TradeState.Accepted)
-                || (tradeState == TradeState.New)
-                || (tradeState == TradeState.InventoryIncorrect)
                 || (tradeState == TradeState.SendToMarkitWire)
                 || (tradeState == TradeState.InputVerifiedSubmitted)
                 || (tradeState == TradeState.InputVerifiedParsedServer)

@@ -15,12 +15,14 @@ namespace MwAccess.Tests.Client
     /// WinForms under Mono keeps process-wide state (the exception event, text layout caches): one
     /// client per test process, as one per process when it is run.
     /// </summary>
-    internal sealed class ClientDriver
+    public sealed class ClientDriver
     {
         private readonly ManualResetEvent ended = new ManualResetEvent(false);
 
         public void Start(string serverName)
         {
+            // Each client starts as on a computer where it never ran: no reference data of an earlier seed cached.
+            ConfigurationForm.DeleteLocalData();
             Settings.Default.SettingsVersionUpdated = "tests";
             Settings.Default.EnvironmentServerName = serverName;
             Settings.Default.LoginLastUsername = null;
@@ -53,13 +55,22 @@ namespace MwAccess.Tests.Client
             }
         }
 
+        /// <summary>
+        /// The open window of that type once its handle exists (null if none within the time).
+        /// </summary>
+        public Form WaitForForm(string typeName, int seconds)
+        {
+            return waitForForm(typeName, seconds);
+        }
+
         private static Form waitForForm(string typeName, int seconds)
         {
             DateTime end = DateTime.UtcNow.AddSeconds(seconds);
             while (DateTime.UtcNow < end)
             {
                 Form form = findOpenForm(typeName);
-                if (form != null && form.IsHandleCreated)
+                // Mono's WinForms marks the creating thread after the handle: until then Invoke runs on the caller.
+                if (form != null && form.IsHandleCreated && form.InvokeRequired)
                     return form;
                 Thread.Sleep(100);
             }
@@ -69,6 +80,60 @@ namespace MwAccess.Tests.Client
         private static Control find(Form form, string controlName)
         {
             return form.Controls.Find(controlName, true).Single();
+        }
+
+        /// <summary>
+        /// The main window (null when it is not open).
+        /// </summary>
+        public MainForm MainWindow
+        {
+            get { return (MainForm)findOpenForm("MainForm"); }
+        }
+
+        /// <summary>
+        /// Runs the function on the UI thread of the window and gives its result.
+        /// </summary>
+        public static T OnUi<T>(Control window, Func<T> function)
+        {
+            return (T)window.Invoke(function);
+        }
+
+        /// <summary>
+        /// A field of the main window (its controls and ribbon items are the designer's private fields).
+        /// </summary>
+        public T Field<T>(string name)
+        {
+            return (T)typeof(MainForm).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).GetValue(MainWindow);
+        }
+
+        /// <summary>
+        /// Clicks a ribbon item of the main window as the user does, without waiting for its handler
+        /// (which may open a modal dialog); false when the item is disabled.
+        /// </summary>
+        public bool Click(string barItemName)
+        {
+            MainForm mainForm = MainWindow;
+            DevExpress.XtraBars.BarItem item = Field<DevExpress.XtraBars.BarItem>(barItemName);
+            if (!OnUi(mainForm, () => item.Enabled))
+                return false;
+            mainForm.BeginInvoke(new Action(() => item.PerformClick()));
+            return true;
+        }
+
+        /// <summary>
+        /// Waits until the condition, read on the UI thread of the main window, holds.
+        /// </summary>
+        public bool WaitUntil(Func<MainForm, bool> condition, int seconds)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+            while (DateTime.UtcNow < end)
+            {
+                MainForm mainForm = MainWindow;
+                if (mainForm != null && OnUi(mainForm, () => condition(mainForm)))
+                    return true;
+                Thread.Sleep(200);
+            }
+            return false;
         }
 
         public bool IsOpen(string formTypeName)
@@ -145,14 +210,22 @@ namespace MwAccess.Tests.Client
         }
 
         /// <summary>
-        /// Closes what the test left open, so that Main returns.
+        /// Closes what the test left open (dialogs first), so that Main returns.
         /// </summary>
         public void CloseAll()
         {
-            foreach (string typeName in new[] { "MarkitError", "MainForm", "LoginForm" })
+            Form[] dialogs;
+            try
             {
-                Form form = findOpenForm(typeName);
-                if (form != null && form.IsHandleCreated)
+                dialogs = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name != "MainForm" && f.GetType().Name != "LoginForm").ToArray();
+            }
+            catch (InvalidOperationException)
+            {
+                dialogs = new Form[0];
+            }
+            foreach (Form form in dialogs.Concat(new[] { findOpenForm("MainForm"), findOpenForm("LoginForm") }))
+            {
+                if (form != null && form.IsHandleCreated && !form.IsDisposed)
                     form.Invoke(new Action(() => form.Close()));
             }
             ended.WaitOne(TimeSpan.FromSeconds(20));

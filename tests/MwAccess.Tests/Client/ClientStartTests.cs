@@ -27,10 +27,8 @@ namespace MwAccess.Tests.Client
         [Fact]
         public void Login_RefusesWhatTheServerRefuses_ThenOpensTheMainWindowWithTheServersLists_AndClosingItDisconnects()
         {
-            // The seeded login starts without active trades (other tests' trades are put aside in the
-            // database: those saved by CreateTrade/CreateTradeSet have the server's state ST_Unknown, which
-            // the client's trade rules and menu can't show yet, and the deals of those sent are gone with
-            // the helper program that the other test classes stop).
+            // The other tests' trades and trade sets are fragments (a trade of a few FpML fields, a trade-set data set
+            // of a lone Trade row), not trades that the client's rules can open: they are set aside in the database.
             using (var connection = MwAccessServerFixture.OpenDatabase())
             using (var command = connection.CreateCommand())
             {

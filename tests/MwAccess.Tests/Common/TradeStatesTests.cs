@@ -13,12 +13,11 @@ namespace MwAccess.Tests.Common
         [Fact]
         public void EveryTradeState_ConvertsToItsHiddenAndDisplayedStringsAndBack()
         {
-            TradeState[] all = (TradeState[])Enum.GetValues(typeof(TradeState));
+            TradeState[] all = ((TradeState[])Enum.GetValues(typeof(TradeState))).Distinct().ToArray();
             foreach (TradeState state in all)
             {
                 string hidden = TradeStates.ConvertTradeStateToString_Hidden(state);
                 string displayed = TradeStates.ConvertTradeStateToString_Displayed(state);
-                Assert.Equal(state.ToString(), hidden);
                 Assert.Equal(state, TradeStates.ConvertStringToTradeState_Hidden(hidden));
                 Assert.Equal(state, TradeStates.ConvertStringToTradeState_Displayed(displayed));
                 Assert.Equal(displayed, TradeStates.ConvertHiddenToDisplayed(hidden));
@@ -29,7 +28,7 @@ namespace MwAccess.Tests.Common
             // The combo box lists: every state once, hidden and displayed at the same index.
             string[] hiddenItems = TradeStates.GetItems_Hidden();
             string[] displayedItems = TradeStates.GetItems_Displayed();
-            Assert.Equal(all.Select(s => s.ToString()).OrderBy(s => s), hiddenItems.OrderBy(s => s));
+            Assert.Equal(all.Select(TradeStates.ConvertTradeStateToString_Hidden).OrderBy(s => s), hiddenItems.OrderBy(s => s));
             Assert.Equal(hiddenItems.Select(TradeStates.ConvertHiddenToDisplayed), displayedItems);
             // Labels are compared case-insensitively by grid filters, so they must differ that way too.
             Assert.Equal(displayedItems.Length, displayedItems.Distinct(StringComparer.OrdinalIgnoreCase).Count());
@@ -44,6 +43,17 @@ namespace MwAccess.Tests.Common
             Assert.Throws<Exception>(() => TradeStates.ConvertStringToTradeState_Displayed("Saved_NeverSentYet"));
             Assert.Throws<Exception>(() => TradeStates.ConvertStringToTradeState_Hidden("Sent to Markitwire"));
             Assert.Throws<Exception>(() => TradeStates.ComputeIsReadOnlyFromTradeState((TradeState)10000));
+        }
+
+        [Fact]
+        public void AStateThatTheServerOrTheClientNamesOtherwise_IsWrittenUnderTheNameTheTradeRulesRead()
+        {
+            Assert.Equal("Saved_NeverSentYet", TradeStates.ConvertTradeStateToString_Hidden(TradeState.ST_Unknown));
+            Assert.Equal("SentToMarkitwire", TradeStates.ConvertTradeStateToString_Hidden(TradeState.ST_DoneForTrading));
+            Assert.Equal("Creating", TradeStates.ConvertTradeStateToString_Hidden(TradeState.NoTrade));
+            // A name stored before still reads as that state.
+            Assert.Equal(TradeState.Saved_NeverSentYet, TradeStates.ConvertStringToTradeState_Hidden("ST_Unknown"));
+            Assert.Equal("Saved", TradeStates.ConvertHiddenToDisplayed("RegisteredInMwAccess"));
         }
 
         [Theory]
