@@ -136,6 +136,22 @@ namespace MwAccess.Tests.Client
             return false;
         }
 
+        /// <summary>
+        /// Answers the message box that the client shows (its text; null if none shows within the time).
+        /// </summary>
+        public string AnswerMessageBox(DialogResult answer, int seconds)
+        {
+            Form messageBox = waitForForm("MessageBoxForm", seconds);
+            if (messageBox == null)
+                return null;
+            return OnUi(messageBox, () =>
+            {
+                string text = (string)messageBox.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(messageBox);
+                messageBox.DialogResult = answer;
+                return text;
+            });
+        }
+
         public bool IsOpen(string formTypeName)
         {
             return findOpenForm(formTypeName) != null;

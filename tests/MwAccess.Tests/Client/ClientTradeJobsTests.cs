@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 using System.Windows.Forms;
 using MwAccess.Tests.Server;
 using Norrizo.MwAccess.Client;
@@ -78,11 +79,122 @@ namespace MwAccess.Tests.Client
             Assert.Equal("Creating", listedState(trade));
             Assert.Equal("EQ_OP_IN", ClientDriver.OnUi(client.MainWindow, () => trade.DocumentTypeInstance._ProductTypeSelecting_.MasterAgreementSelectingModeCode.Value));
 
+            TradeManager saved = save();
+            string[] stored = storedTrade(ClientDriver.OnUi(client.MainWindow, () => saved.Info__BrokerSpecificIntradayTradeId));
+            Assert.Equal("Saved_NeverSentYet", ServerSamples.Field(stored[0], "TradeState"));
+            Assert.Contains(".STOXX50E", stored[1]);
+            // The trade's pages still miss mandatory values (parties, deal): it can't be sent yet.
+            Assert.False(client.Click("barButtonItem_SendToMarkitServ"));
+        }
+
+        [Fact]
+        public void Delete_OfASavedTrade_AfterTheConfirmation_RemovesItFromTheServerAndTheList()
+        {
+            createTrade("Equity Index Option", ".STOXX50E");
+            TradeManager saved = save();
+            int localId = ClientDriver.OnUi(client.MainWindow, () => saved.Info__BrokerSpecificIntradayTradeId);
+            Assert.NotNull(storedTrade(localId));
+
+            Assert.True(client.Click("barButtonItem_Delete"));
+            Assert.Contains("Do you really want to delete Trade", client.AnswerMessageBox(DialogResult.Yes, 30));
+            Assert.True(client.WaitUntil(mainForm => saved.DataRow.RowState == DataRowState.Detached, 30));
+            Assert.Null(storedTrade(localId));
+        }
+
+        [Fact]
+        public void Clone_OfTheFocusedTrade_AddsANewTradeOfTheSameProductAndUnderlying_NotSavedYet()
+        {
+            TradeManager original = createTrade("Equity Index Option", ".STOXX50E");
+            int before = ClientDriver.OnUi(client.MainWindow, () => client.MainWindow.TradeListTableManager.DataTable.Rows.Count);
+
+            Assert.True(client.Click("barButtonItem_Clone"));
+            Assert.True(client.WaitUntil(mainForm => mainForm.TradeListTableManager.DataTable.Rows.Count == before + 1, 30));
+            TradeManager clone = focusedTrade();
+            Assert.NotSame(original, clone);
+            Assert.Equal("Creating", listedState(clone));
+            ClientDriver.OnUi(client.MainWindow, () =>
+            {
+                Assert.NotEqual(original.Info__BrokerSpecificIntradayTradeId, clone.Info__BrokerSpecificIntradayTradeId);
+                Assert.Equal("EQ_OP_IN", clone.DocumentTypeInstance._ProductTypeSelecting_.MasterAgreementSelectingModeCode.Value);
+                Assert.Equal(".STOXX50E", clone.DocumentTypeInstance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value);
+                return true;
+            });
+        }
+
+        [Fact]
+        public void Discard_OfAnEditOfASavedTrade_GivesBackTheSavedValue()
+        {
+            createTrade("Equity Index Option", ".STOXX50E");
+            TradeManager saved = save();
+            typeIn(saved.DocumentTypeInstance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode, ".SPX");
+            Assert.Equal(".SPX", ClientDriver.OnUi(client.MainWindow, () => saved.DocumentTypeInstance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value));
+
+            Assert.True(client.Click("barButtonItem_Discard"));
+            Assert.Contains("Do you really want to discard", client.AnswerMessageBox(DialogResult.Yes, 30));
+            Assert.True(client.WaitUntil(mainForm => focusedTrade().DocumentTypeInstance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value == ".STOXX50E", 30));
+        }
+
+        [Fact]
+        public void CreateTradeSet_ThenSave_StoresTheNewTradeSetOnTheServer()
+        {
+            try
+            {
+                ClientDriver.OnUi(client.MainWindow, () => client.Field<XtraTabControl>("xtraTabControl_Main").SelectedTabPage = client.Field<XtraTabPage>("xtraTabPage_TradeSets"));
+                int before = ClientDriver.OnUi(client.MainWindow, () => client.MainWindow.TradeSetListTableManager.DataTable.Rows.Count);
+                Assert.True(client.Click("barButtonItem_Create"));
+                Assert.True(client.WaitUntil(mainForm => mainForm.TradeSetListTableManager.DataTable.Rows.Count == before + 1, 30));
+                string localId = ClientDriver.OnUi(client.MainWindow, () => client.Field<TradeSetManager>("focusedTradeSetManager").BrokerSpecificIntradayTradeSetId);
+
+                Assert.True(client.Click("barButtonItem_Save"));
+                DateTime end = DateTime.UtcNow.AddSeconds(60);
+                string info = null;
+                while (info == null && DateTime.UtcNow < end)
+                {
+                    using (var connection = MwAccessServerFixture.OpenDatabase())
+                    using (var command = connection.CreateCommand())
+                    {
+                        command.CommandText = "SELECT XmlInfo FROM TradeSet WHERE BrokerLoginCode = @Login AND LocalId = @Id AND IsEnabled = 1";
+                        command.Parameters.AddWithValue("@Login", MwAccessServerFixture.SeededLogin);
+                        command.Parameters.AddWithValue("@Id", localId);
+                        info = command.ExecuteScalar() as string;
+                    }
+                    System.Threading.Thread.Sleep(500);
+                }
+                Assert.NotNull(info);
+                Assert.Equal("Saved_NeverSentYet", ServerSamples.Field(info, "TradeSetState"));
+                waitForTheEndOfTheSave();
+            }
+            finally
+            {
+                ClientDriver.OnUi(client.MainWindow, () => client.Field<XtraTabControl>("xtraTabControl_Main").SelectedTabPage = client.Field<XtraTabPage>("xtraTabPage_Trades"));
+            }
+        }
+
+        /// <summary>
+        /// Saves the focused trade with the ribbon's Save; the trade as listed once saved.
+        /// </summary>
+        private TradeManager save()
+        {
             Assert.True(client.Click("barButtonItem_Save"));
             Assert.True(client.WaitUntil(mainForm => listedState(focusedTrade()) == "Saved", 60));
+            waitForTheEndOfTheSave();
+            return focusedTrade();
+        }
 
-            TradeManager saved = focusedTrade();
-            int localId = ClientDriver.OnUi(client.MainWindow, () => saved.Info__BrokerSpecificIntradayTradeId);
+        /// <summary>
+        /// Waits until the Save handler unlocks the window (then refreshes the ribbon, in the same message).
+        /// </summary>
+        private void waitForTheEndOfTheSave()
+        {
+            Assert.True(client.WaitUntil(mainForm => client.Field<Control>("xtraTabControl_Main").Enabled, 60));
+            ClientDriver.OnUi(client.MainWindow, () => true);
+        }
+
+        /// <summary>
+        /// The info and SWBML documents that the server holds for the trade of that local id (null when it holds none).
+        /// </summary>
+        private string[] storedTrade(int localId)
+        {
             using (var connection = MwAccessServerFixture.OpenDatabase())
             using (var command = connection.CreateCommand())
             {
@@ -90,11 +202,7 @@ namespace MwAccess.Tests.Client
                 command.Parameters.AddWithValue("@Login", MwAccessServerFixture.SeededLogin);
                 command.Parameters.AddWithValue("@Id", localId);
                 using (var reader = command.ExecuteReader())
-                {
-                    Assert.True(reader.Read());
-                    Assert.Equal("Saved_NeverSentYet", ServerSamples.Field(reader.GetString(0), "TradeState"));
-                    Assert.Contains(".STOXX50E", reader.GetString(1));
-                }
+                    return reader.Read() ? new[] { reader.GetString(0), reader.GetString(1) } : null;
             }
         }
     }
