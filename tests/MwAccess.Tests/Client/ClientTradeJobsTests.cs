@@ -170,6 +170,34 @@ namespace MwAccess.Tests.Client
             }
         }
 
+        [Fact]
+        public void Refresh_ReadsTheServersReferenceDataAgain_ATraderAddedOnTheServerIsOffered()
+        {
+            const string trader = "Carol Refresh";
+            execute("INSERT INTO Trader (BankCode, Name) VALUES ('BANKTWO', @Name)", trader);
+            try
+            {
+                Assert.False(ClientDriver.OnUi(client.MainWindow, () => client.MainWindow.TraderActivity_EQDataSet.Trader.Any(t => t.Name == trader)));
+                Assert.True(client.Click("barButtonItemRefresh"));
+                Assert.True(client.WaitUntil(mainForm => mainForm.TraderActivity_EQDataSet.Trader.Any(t => t.Name == trader), 60));
+            }
+            finally
+            {
+                execute("DELETE FROM Trader WHERE Name = @Name", trader);
+            }
+        }
+
+        private static void execute(string sql, string name)
+        {
+            using (var connection = MwAccessServerFixture.OpenDatabase())
+            using (var command = connection.CreateCommand())
+            {
+                command.CommandText = sql;
+                command.Parameters.AddWithValue("@Name", name);
+                command.ExecuteNonQuery();
+            }
+        }
+
         /// <summary>
         /// Saves the focused trade with the ribbon's Save; the trade as listed once saved.
         /// </summary>
