@@ -47,7 +47,7 @@ namespace Norrizo.MwAccess.Client
         {
             this.mwAccessServer = mwAccessServer;
             this.clientSession = clientSession;
-            comboBoxEdit_ProductType.Properties.Items.AddRange(traderActivity_EQ.ProductType.Select(p => (object)p.Code).OrderBy(c => c).ToArray());
+            comboBoxEdit_ProductType.Properties.Items.AddRange(traderActivity_EQ.ProductType.Select(p => (object)p.Name).OrderBy(c => c).ToArray());
             object[] legalEntityBics = traderActivity_EQ.LegalEntity.Select(l => (object)l.BIC).OrderBy(b => b).ToArray();
             comboBoxEdit_LegalEntityA.Properties.Items.Add(bic);
             comboBoxEdit_LegalEntityA.Properties.Items.AddRange(legalEntityBics);

@@ -1,0 +1,269 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using MwAccess.Tests.MarkitwireApi;
+using MwAccess.Tests.Server;
+using Norrizo.MwAccess.Client;
+using Norrizo.MwAccess.MwAccessCommon;
+using Norrizo.MwAccess.TradeVariability;
+using Xunit;
+
+namespace MwAccess.Tests.Client
+{
+    /// <summary>
+    /// The dialogs the main window opens from its ribbon (issue 10): History..., Trade history...,
+    /// Refresh's Reload participants... and Master agreements..., About..., each clicked, typed into
+    /// and closed on the signed-in client, against the tests' hosted server and its helper program.
+    /// </summary>
+    [Collection("MwAccessServer")]
+    public class ClientWindowsTests : IClassFixture<SignedInClient>
+    {
+        private readonly MwAccessServerFixture fixture;
+        private readonly ClientDriver client;
+
+        public ClientWindowsTests(MwAccessServerFixture fixture, SignedInClient signedIn)
+        {
+            this.fixture = fixture;
+            client = signedIn.Client;
+        }
+
+        private static T control<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        private static void closeForm(Form form)
+        {
+            ClientDriver.OnUi(form, () => { form.Close(); return true; });
+        }
+
+        private Form openFromRibbon(string barItemName, string formTypeName)
+        {
+            Assert.True(client.Click(barItemName));
+            Form form = client.WaitForForm(formTypeName, 30);
+            Assert.NotNull(form);
+            return form;
+        }
+
+        private static void executeSql(string sql, params Tuple<string, object>[] parameters)
+        {
+            using (var connection = MwAccessServerFixture.OpenDatabase())
+            using (var command = connection.CreateCommand())
+            {
+                command.CommandText = sql;
+                foreach (Tuple<string, object> parameter in parameters)
+                    command.Parameters.AddWithValue(parameter.Item1, parameter.Item2);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        private static DataTable gridTable(Form form, string gridName)
+        {
+            GridControl grid = control<GridControl>(form, gridName);
+            return ClientDriver.OnUi(form, () => grid.DataSource is DataView ? ((DataView)grid.DataSource).Table : (DataTable)grid.DataSource);
+        }
+
+        [Fact]
+        public void History_AsksTheServerForThePeriodTyped_AndShowsItsTradesInTheHistoryWindow()
+        {
+            // A trade of the seeded login created on a past day, set aside (not loaded by the main window).
+            executeSql("INSERT INTO Trade (CreationDate, BrokerageFirmCode, BrokerLoginCode, LocalId, XmlInfo, TradeState, BrokerTradeId, DealDescription, PartyABank, PartyAFee, IsEnabled)"
+                + " VALUES ('2026-01-05', @Firm, @Login, 1, '<XML/>', @State, 'D_WINDOW_HISTORY', 'Call 4100 Jun27', 'BANKONE', 75, 0)",
+                Tuple.Create("@Firm", (object)MwAccessServerFixture.SeededFirm), Tuple.Create("@Login", (object)MwAccessServerFixture.SeededLogin),
+                Tuple.Create("@State", (object)TradeStates.ConvertTradeStateToString_Hidden(TradeState.AcceptedByBothParties)));
+
+            Form datesForm = openFromRibbon("barButtonItem_History", "HistoryDatesForm");
+            ClientDriver.OnUi(datesForm, () =>
+            {
+                control<DateEdit>(datesForm, "dateEdit_Start").Text = "2026-01-01";
+                control<DateEdit>(datesForm, "dateEdit_End").Text = "2026-01-10";
+                control<SimpleButton>(datesForm, "simpleButton_OK").PerformClick();
+                return true;
+            });
+
+            Form historyForm = client.WaitForForm("HistoryForm", 30);
+            Assert.NotNull(historyForm);
+            try
+            {
+                Assert.False(client.IsOpen("HistoryDatesForm"));
+                DataRow row = gridTable(historyForm, "gridControl").Rows.Cast<DataRow>().Single();
+                Assert.Equal("D_WINDOW_HISTORY", row["BrokerTradeId"]);
+                Assert.Equal("Call 4100 Jun27", row["DealDescription"]);
+                Assert.Equal(75m, row["FeeA"]);
+                Assert.Equal("2026-01-05", row["CreationDate"]);
+                Assert.Equal(TradeStates.ConvertTradeStateToString_Displayed(TradeState.AcceptedByBothParties), row["TradeState"]);
+                // History... can be clicked again once the window is shown.
+                Assert.True(client.WaitUntil(m => client.Field<DevExpress.XtraBars.BarItem>("barButtonItem_History").Enabled, 10));
+            }
+            finally
+            {
+                closeForm(historyForm);
+            }
+        }
+
+        [Fact]
+        public void History_AnEndDateBeforeTheStart_IsRefusedAndTheDialogStays()
+        {
+            Form datesForm = openFromRibbon("barButtonItem_History", "HistoryDatesForm");
+            try
+            {
+                datesForm.BeginInvoke(new Action(() =>
+                {
+                    control<DateEdit>(datesForm, "dateEdit_Start").Text = "2026-01-10";
+                    control<DateEdit>(datesForm, "dateEdit_End").Text = "2026-01-01";
+                    control<SimpleButton>(datesForm, "simpleButton_OK").PerformClick();
+                }));
+                Form warning = client.WaitForForm("MessageBoxForm", 30);
+                Assert.NotNull(warning);
+                Assert.Equal("Trade history", ClientDriver.OnUi(warning, () => warning.Text));
+                closeForm(warning);
+
+                Thread.Sleep(500);
+                Assert.True(client.IsOpen("HistoryDatesForm"));
+                Assert.False(client.IsOpen("HistoryForm"));
+            }
+            finally
+            {
+                closeForm(datesForm);
+            }
+            Assert.True(client.WaitUntil(m => client.Field<DevExpress.XtraBars.BarItem>("barButtonItem_History").Enabled, 10));
+        }
+
+        [Fact]
+        public void TradeHistory_ShowsTheDealThePlatformHoldsForTheBrokerTradeIdTyped()
+        {
+            // A deal sent through the client's own session (a second session of the login would log the client out).
+            MainForm mainForm = client.MainWindow;
+            IMwAccessService service = mainForm.mwAccessServer;
+            ClientSession session = mainForm.clientSession;
+            string brokerTradeId = HelperProgramTests.NewBrokerTradeId("WINDOW");
+            SendTradeReply sent = HelperProgramTests.CreateAndSend(service, session, HelperProgramTests.Trade(service.GetMaxLocalIdFromDatabaseForThisUser(session) + 1, brokerTradeId));
+            Assert.False(sent.HasError, sent.MarkitwireError);
+            executeSql("UPDATE Trade SET IsEnabled = 0 WHERE BrokerTradeId = @Id", Tuple.Create("@Id", (object)brokerTradeId));
+
+            Form form = openFromRibbon("barButtonItem_TradeHistory", "TradeHistoryForm");
+            try
+            {
+                ClientDriver.OnUi(form, () =>
+                {
+                    control<TextEdit>(form, "textEdit_BrokerTradeId").Text = brokerTradeId;
+                    control<SimpleButton>(form, "simpleButton_Show").PerformClick();
+                    return true;
+                });
+                MemoEdit memo = control<MemoEdit>(form, "memoEdit_History");
+                DateTime end = DateTime.UtcNow.AddSeconds(30);
+                string text = "";
+                while (DateTime.UtcNow < end && !(text = ClientDriver.OnUi(form, () => memo.Text)).Contains("<"))
+                    Thread.Sleep(200);
+                Assert.Equal(brokerTradeId, HelperProgramTests.Text(text, "//*[local-name()='swbBrokerTradeId']"));
+            }
+            finally
+            {
+                closeForm(form);
+            }
+        }
+
+        [Fact]
+        public void ReloadParticipants_ReloadsTheChosenParticipantOnTheServer_ThenTheMainWindowsRefreshTakesIt()
+        {
+            // BANKTWO's recipients are gone from the server's reference data, and the main window's Refresh took that.
+            executeSql("DELETE FROM Recipient WHERE BankCode = 'BANKTWO'; DELETE FROM MwAccessLogin_Recipient WHERE RecipientBankCode = 'BANKTWO'");
+            Assert.True(client.Click("barButtonItemRefresh"));
+            Assert.True(client.WaitUntil(m => m.TraderActivity_EQDataSet.Recipient.Count > 0 && !m.TraderActivity_EQDataSet.Recipient.Any(r => r.BankCode == "BANKTWO"), 30));
+
+            Form form = openFromRibbon("barButtonItemReloadParticipants", "ReloadParticipantsForm");
+            try
+            {
+                GridView view = (GridView)control<GridControl>(form, "gridControl_Participants").MainView;
+                DateTime end = DateTime.UtcNow.AddSeconds(30);
+                DataTable participants;
+                while ((participants = gridTable(form, "gridControl_Participants")) == null && DateTime.UtcNow < end)
+                    Thread.Sleep(200);
+                Assert.NotNull(participants);
+                Assert.Contains("BKTWGB2LXXX", participants.Rows.Cast<DataRow>().Select(r => (string)r["Bic"]));
+
+                ClientDriver.OnUi(form, () =>
+                {
+                    view.FocusedRowHandle = view.GetRowHandle(participants.Rows.IndexOf(participants.Rows.Cast<DataRow>().First(r => (string)r["BankCode"] == "BANKTWO")));
+                    control<SimpleButton>(form, "simpleButton_Reload").PerformClick();
+                    return true;
+                });
+                LabelControl status = control<LabelControl>(form, "labelControl_Status");
+                end = DateTime.UtcNow.AddSeconds(60);
+                while (DateTime.UtcNow < end && !ClientDriver.OnUi(form, () => status.Text).Contains("reloaded"))
+                    Thread.Sleep(200);
+                Assert.Equal("BKTWGB2LXXX reloaded", ClientDriver.OnUi(form, () => status.Text));
+
+                // Its users (logins and listed users) and groups, as the helper program lists them.
+                Assert.Equal(new[] { "Bob Smith", "Equity Options", "banktwo1" }, MwAccessServerFixture.Column("SELECT Name FROM Recipient WHERE BankCode = 'BANKTWO' ORDER BY Name").ToArray());
+                Assert.True(client.WaitUntil(m => m.TraderActivity_EQDataSet.Recipient.Count(r => r.BankCode == "BANKTWO") == 3, 30));
+            }
+            finally
+            {
+                closeForm(form);
+            }
+        }
+
+        [Fact]
+        public void MasterAgreements_ShowsTheAgreementsThePlatformGivesForTheChosenPair_AndTheServerStoresThem()
+        {
+            // The seeded agreement of the pair carries another date than the platform's: the server updates it.
+            executeSql("UPDATE SignedAgreement SET AgreementDate = '2015-06-01' WHERE LegalEntityBIC__A = 'BKONFRPPXXX' AND LegalEntityBIC__B = 'BKTWGB2LXXX'");
+
+            Form form = openFromRibbon("barButtonMasterAgreement", "MasterAgreementForm");
+            try
+            {
+                ComboBoxEdit legalEntityA = control<ComboBoxEdit>(form, "comboBoxEdit_LegalEntityA");
+                // The firm's own legal entity is party A at first.
+                Assert.Equal(MwAccessServerFixture.SeededFirmBic, ClientDriver.OnUi(form, () => legalEntityA.EditValue));
+                ComboBoxEdit productType = control<ComboBoxEdit>(form, "comboBoxEdit_ProductType");
+                // The product types offered are the platform's names of the reference data's product types.
+                Assert.Contains("Equity Index Option", ClientDriver.OnUi(form, () => productType.Properties.Items.Cast<object>().ToArray()));
+                ClientDriver.OnUi(form, () =>
+                {
+                    productType.EditValue = "Equity Index Option";
+                    legalEntityA.EditValue = "BKONFRPPXXX";
+                    control<ComboBoxEdit>(form, "comboBoxEdit_LegalEntityB").EditValue = "BKTWGB2LXXX";
+                    control<TextEdit>(form, "textEdit_AreaCode").Text = "EU";
+                    control<SimpleButton>(form, "simpleButton_Search").PerformClick();
+                    return true;
+                });
+                MemoEdit memo = control<MemoEdit>(form, "memoEdit_Agreements");
+                DateTime end = DateTime.UtcNow.AddSeconds(30);
+                string text = "";
+                while (DateTime.UtcNow < end && (text = ClientDriver.OnUi(form, () => memo.Text)) == "")
+                    Thread.Sleep(200);
+
+                Assert.Equal("ISDA2007EuropeanInterdealer" + Environment.NewLine + "(new agreements added to the reference data)", text);
+                Assert.Equal(new[] { "2008-05-14" }, MwAccessServerFixture.Column("SELECT AgreementDate FROM SignedAgreement WHERE LegalEntityBIC__A='BKONFRPPXXX' AND LegalEntityBIC__B='BKTWGB2LXXX' AND DerivativeCode='EOP'"));
+            }
+            finally
+            {
+                closeForm(form);
+            }
+            // Closed by the user, the window is only hidden and opens again as it was.
+            Form again = openFromRibbon("barButtonMasterAgreement", "MasterAgreementForm");
+            Assert.Equal("BKONFRPPXXX", ClientDriver.OnUi(again, () => control<ComboBoxEdit>(again, "comboBoxEdit_LegalEntityA").EditValue));
+            closeForm(again);
+        }
+
+        [Fact]
+        public void About_ShowsTheClientsVersionAndServer()
+        {
+            Form form = openFromRibbon("barButtonItem_About", "AboutForm");
+            string[] texts = ClientDriver.OnUi(form, () => form.Controls.OfType<LabelControl>().Select(l => l.Text).ToArray());
+            Assert.Contains("Version " + typeof(MainForm).Assembly.GetName().Version, texts);
+            Assert.Contains("Server: Production", texts);
+            ClientDriver.OnUi(form, () => { control<SimpleButton>(form, "simpleButton_OK").PerformClick(); return true; });
+            DateTime end = DateTime.UtcNow.AddSeconds(10);
+            while (DateTime.UtcNow < end && client.IsOpen("AboutForm"))
+                Thread.Sleep(100);
+            Assert.False(client.IsOpen("AboutForm"));
+        }
+    }
+}
