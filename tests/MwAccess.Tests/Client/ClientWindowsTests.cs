@@ -68,6 +68,34 @@ namespace MwAccess.Tests.Client
             return ClientDriver.OnUi(form, () => grid.DataSource is DataView ? ((DataView)grid.DataSource).Table : (DataTable)grid.DataSource);
         }
 
+        /// <summary>Presses the button on the UI thread without waiting (its handler may show a modal message box).</summary>
+        private static void press(Form form, string buttonName)
+        {
+            form.BeginInvoke(new Action(() => control<SimpleButton>(form, buttonName).PerformClick()));
+        }
+
+        /// <summary>The warning the dialog shows (its caption), which is then closed; the dialog stays open.</summary>
+        private string warningCaptionAndClose()
+        {
+            Form warning = client.WaitForForm("MessageBoxForm", 30);
+            Assert.NotNull(warning);
+            string caption = ClientDriver.OnUi(warning, () => warning.Text);
+            closeForm(warning);
+            return caption;
+        }
+
+        private static string waitForText(Form form, Control textControl, Func<string, bool> isShown)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(30);
+            string text = ClientDriver.OnUi(form, () => textControl.Text);
+            while (DateTime.UtcNow < end && !isShown(text))
+            {
+                Thread.Sleep(200);
+                text = ClientDriver.OnUi(form, () => textControl.Text);
+            }
+            return text;
+        }
+
         [Fact]
         public void History_AsksTheServerForThePeriodTyped_AndShowsItsTradesInTheHistoryWindow()
         {
@@ -112,16 +140,13 @@ namespace MwAccess.Tests.Client
             Form datesForm = openFromRibbon("barButtonItem_History", "HistoryDatesForm");
             try
             {
-                datesForm.BeginInvoke(new Action(() =>
+                ClientDriver.OnUi(datesForm, () =>
                 {
                     control<DateEdit>(datesForm, "dateEdit_Start").Text = "2026-01-10";
-                    control<DateEdit>(datesForm, "dateEdit_End").Text = "2026-01-01";
-                    control<SimpleButton>(datesForm, "simpleButton_OK").PerformClick();
-                }));
-                Form warning = client.WaitForForm("MessageBoxForm", 30);
-                Assert.NotNull(warning);
-                Assert.Equal("Trade history", ClientDriver.OnUi(warning, () => warning.Text));
-                closeForm(warning);
+                    return control<DateEdit>(datesForm, "dateEdit_End").Text = "2026-01-01";
+                });
+                press(datesForm, "simpleButton_OK");
+                Assert.Equal("Trade history", warningCaptionAndClose());
 
                 Thread.Sleep(500);
                 Assert.True(client.IsOpen("HistoryDatesForm"));
@@ -250,6 +275,57 @@ namespace MwAccess.Tests.Client
             Form again = openFromRibbon("barButtonMasterAgreement", "MasterAgreementForm");
             Assert.Equal("BKONFRPPXXX", ClientDriver.OnUi(again, () => control<ComboBoxEdit>(again, "comboBoxEdit_LegalEntityA").EditValue));
             closeForm(again);
+        }
+
+        [Fact]
+        public void TradeHistory_WithoutABrokerTradeId_AsksForIt_AndAnIdThePlatformDoesNotKnowShowsItsError()
+        {
+            Form form = openFromRibbon("barButtonItem_TradeHistory", "TradeHistoryForm");
+            try
+            {
+                MemoEdit memo = control<MemoEdit>(form, "memoEdit_History");
+                press(form, "simpleButton_Show");
+                Assert.Equal("Trade history", warningCaptionAndClose());
+                Assert.Equal("", ClientDriver.OnUi(form, () => memo.Text));
+
+                ClientDriver.OnUi(form, () => control<TextEdit>(form, "textEdit_BrokerTradeId").Text = "D_NOT_ON_THE_PLATFORM");
+                press(form, "simpleButton_Show");
+                Assert.Contains("Unknown broker deal 'D_NOT_ON_THE_PLATFORM'", waitForText(form, memo, t => t != ""));
+            }
+            finally
+            {
+                closeForm(form);
+            }
+        }
+
+        [Fact]
+        public void MasterAgreements_WithoutTheSecondLegalEntity_AsksForIt_AndAPairWithoutTradingPermissionsShowsThePlatformsError()
+        {
+            Form form = openFromRibbon("barButtonMasterAgreement", "MasterAgreementForm");
+            try
+            {
+                MemoEdit memo = control<MemoEdit>(form, "memoEdit_Agreements");
+                ClientDriver.OnUi(form, () =>
+                {
+                    memo.Text = "";
+                    control<ComboBoxEdit>(form, "comboBoxEdit_ProductType").EditValue = "Equity Index Option";
+                    control<ComboBoxEdit>(form, "comboBoxEdit_LegalEntityA").EditValue = "BKTWGB2LXXX";
+                    control<ComboBoxEdit>(form, "comboBoxEdit_LegalEntityB").EditValue = null;
+                    control<TextEdit>(form, "textEdit_AreaCode").Text = "EU";
+                    return true;
+                });
+                press(form, "simpleButton_Search");
+                Assert.Equal("Master agreements", warningCaptionAndClose());
+                Assert.Equal("", ClientDriver.OnUi(form, () => memo.Text));
+
+                ClientDriver.OnUi(form, () => control<ComboBoxEdit>(form, "comboBoxEdit_LegalEntityB").EditValue = "GAMMUS33XXX");
+                press(form, "simpleButton_Search");
+                Assert.StartsWith("Error: The BICs supplied have no Trading Permissions", waitForText(form, memo, t => t != ""));
+            }
+            finally
+            {
+                closeForm(form);
+            }
         }
 
         [Fact]
