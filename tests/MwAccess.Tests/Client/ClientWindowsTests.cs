@@ -329,6 +329,29 @@ namespace MwAccess.Tests.Client
         }
 
         [Fact]
+        public void MasterAgreements_WhileTheFirmHasNoLegalEntity_IsRefusedWithTheReason()
+        {
+            Func<MainForm, string> firmBic = m => m.BrokerActivityDataSet.BrokerageFirm.FindByCode(MwAccessServerFixture.SeededFirm)?["Bic"].ToString();
+            executeSql("UPDATE BrokerageFirm SET Bic = '' WHERE Code = @Firm", Tuple.Create("@Firm", (object)MwAccessServerFixture.SeededFirm));
+            try
+            {
+                Assert.True(client.Click("barButtonItemRefresh"));
+                Assert.True(client.WaitUntil(m => firmBic(m) == "", 30));
+
+                Assert.True(client.Click("barButtonMasterAgreement"));
+                Assert.Equal("LegalEntity not set", warningCaptionAndClose());
+                Form form = client.WaitForForm("MasterAgreementForm", 1);
+                Assert.True(form == null || !ClientDriver.OnUi(form, () => form.Visible));
+            }
+            finally
+            {
+                executeSql("UPDATE BrokerageFirm SET Bic = @Bic WHERE Code = @Firm", Tuple.Create("@Bic", (object)MwAccessServerFixture.SeededFirmBic), Tuple.Create("@Firm", (object)MwAccessServerFixture.SeededFirm));
+                Assert.True(client.Click("barButtonItemRefresh"));
+                Assert.True(client.WaitUntil(m => firmBic(m) == MwAccessServerFixture.SeededFirmBic, 30));
+            }
+        }
+
+        [Fact]
         public void About_ShowsTheClientsVersionAndServer()
         {
             Form form = openFromRibbon("barButtonItem_About", "AboutForm");
