@@ -30,6 +30,7 @@ namespace Norrizo.MwAccess.Client
             this.ribbonPageGroupDebug.CaptionButtonVisible = DevExpress.Utils.DefaultBoolean.False;
             this.ribbonPageGroupDebug.ItemLinks.Add(this.debugSubmitToMarkitWireButton, "MS");
             this.ribbonPageGroupDebug.ItemLinks.Add(this.mwActiveDealsButton);
+            this.ribbonPageGroupDebug.ItemLinks.Add(this.NullRefButton);
             this.ribbonPageGroupDebug.KeyTip = "MD";
             this.ribbonPageGroupDebug.Name = "ribbonPageGroupDebug";
             this.ribbonPageGroupDebug.Text = "Debug";

@@ -699,7 +699,7 @@ namespace Norrizo.MwAccess.Client
 			DebugSubmitToMarkitWireForm debugSubmitToMarkitWireForm = new DebugSubmitToMarkitWireForm();
 			debugSubmitToMarkitWireForm.Init(this.mwAccessServer, this.clientSession, tradeManager.Info__CreationDate, tradeManager.Info__BrokerSpecificIntradayTradeId
 											, tradeManager.XmlDocumentDictionary[TypeOfXmlDocument.Swbml]
-											, tradeManager.XmlDocumentDictionary[TypeOfXmlDocument.Swdml]
+											, tradeManager.XmlDocumentDictionary.ContainsKey(TypeOfXmlDocument.Swdml) ? tradeManager.XmlDocumentDictionary[TypeOfXmlDocument.Swdml] : null
 											);
 
 			// GetHicon creates an icon handle from the button glyph to use as the window icon.

@@ -1,6 +1,8 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using System.Xml;
 using DevExpress.XtraEditors;
 using log4net;
 using Norrizo.MwAccess.MwAccessCommon;
@@ -9,7 +11,7 @@ namespace Norrizo.MwAccess.Client
 {
     /// <summary>
     /// Debug: the deals active on the platform for this login (GetActiveDeals) and the XML of
-    /// the one chosen (DealGetXML).
+    /// the one chosen (its entry of GetActiveDealInfo).
     /// </summary>
     public class DebugActiveDealForm : XtraForm
     {
@@ -56,14 +58,17 @@ namespace Norrizo.MwAccess.Client
             }
         }
 
-        private async Task showDeal(string dealVersionHandle)
+        private async Task showDeal(string brokerTradeId)
         {
-            if (dealVersionHandle == null)
+            if (brokerTradeId == null)
                 return;
             try
             {
-                string xml = await Task.Run(() => mwAccessServer.DealGetXML(clientSession, dealVersionHandle));
-                memoEdit_Deal.Text = string.IsNullOrEmpty(xml) ? "" : Tools.FormatXml(xml, System.Xml.Formatting.Indented);
+                // The list holds the deals' broker trade ids (GetActiveDeals): the deal's entry of the active deal info.
+                XmlDocument dealInfo = new XmlDocument();
+                dealInfo.LoadXml(await Task.Run(() => mwAccessServer.GetActiveDealInfo(clientSession)));
+                XmlNode deal = dealInfo.SelectNodes("DealInfo/Deal").Cast<XmlNode>().FirstOrDefault(d => d.SelectSingleNode("BrokerTradeId")?.InnerText == brokerTradeId);
+                memoEdit_Deal.Text = deal == null ? "" : Tools.FormatXml(deal.OuterXml, Formatting.Indented);
             }
             catch (Exception exception)
             {
