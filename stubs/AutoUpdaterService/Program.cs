@@ -1,5 +1,5 @@
 // Stand-in for the updater web service: starts it on BasicHttpBinding (SOAP 1.1) at the address of App.config
-// and runs until stopped (Ctrl+C or the process being ended).
+// and runs until stopped (Ctrl+C or the process being ended). Argument: the versions folder (optional).
 using System;
 using System.Configuration;
 using System.IO;
@@ -28,7 +28,8 @@ namespace AutoUpdaterServiceStandIn
         public static void Main(string[] args)
         {
             string url = ConfigurationManager.AppSettings["Url"];
-            string versionsFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["VersionsFolder"]);
+            // The folder of the versions: the first argument if given, else VersionsFolder of App.config.
+            string versionsFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, args.Length > 0 ? args[0] : ConfigurationManager.AppSettings["VersionsFolder"]);
             int chunkSize = int.Parse(ConfigurationManager.AppSettings["ChunkSize"]);
 
             ServiceHost host = AutoUpdaterHost.Start(url, versionsFolder, chunkSize);
