@@ -172,7 +172,10 @@ namespace MwAccess.Tests.Client
             Assert.Contains("NullRefButton_ItemClick", dialog[1]);
             // The tests' configuration names no SMTP server: the report can't be sent.
             Assert.Equal("False", dialog[2]);
-            // The main window goes on.
+            // The main window goes on. (Under Mono a callback posted to the UI thread may run a second time
+            // when it opens a modal loop before it is taken off the queue: a second dialog of the same error.)
+            for (Form again; (again = client.WaitForForm("MarkitError", 2)) != null; )
+                ClientDriver.OnUi(again, () => { again.Close(); return true; });
             Assert.True(client.WaitUntil(mainForm => mainForm.Visible && !client.IsOpen("MarkitError"), 10));
         }
     }
