@@ -364,5 +364,40 @@ namespace MwAccess.Tests.Client
                 Thread.Sleep(100);
             Assert.False(client.IsOpen("AboutForm"));
         }
+
+        [Fact]
+        public void SelectIndex_OfANewTradeSet_FindsTheRicTyped_AndTheTradeSetTakesTheChosenUnderlying()
+        {
+            try
+            {
+                ClientDriver.OnUi(client.MainWindow, () => client.Field<DevExpress.XtraTab.XtraTabControl>("xtraTabControl_Main").SelectedTabPage = client.Field<DevExpress.XtraTab.XtraTabPage>("xtraTabPage_TradeSets"));
+                int before = ClientDriver.OnUi(client.MainWindow, () => client.MainWindow.TradeSetListTableManager.DataTable.Rows.Count);
+                Assert.True(client.Click("barButtonItem_Create"));
+                Assert.True(client.WaitUntil(mainForm => mainForm.TradeSetListTableManager.DataTable.Rows.Count == before + 1, 30));
+                // The Underlying page of the new trade set, and its "Select Index" button.
+                ClientDriver.OnUi(client.MainWindow, () => client.Field<DevExpress.XtraTab.XtraTabControl>("xtraTabControl_TradeSetDescription").SelectedTabPage = client.Field<DevExpress.XtraTab.XtraTabPage>("xtraTabPage_TradeSet_EQ_Underlying"));
+                SimpleButton selectIndex = client.Field<SimpleButton>("simpleButton_TradeSet_EQ_Underlyings_SelectIndex");
+                client.MainWindow.BeginInvoke(new Action(() => selectIndex.PerformClick()));
+
+                Form selectEquity = client.WaitForForm("SelectEquityForm", 30);
+                Assert.NotNull(selectEquity);
+                const System.Reflection.BindingFlags fields = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                Func<string, object> field = name => selectEquity.GetType().GetField(name, fields).GetValue(selectEquity);
+                ClientDriver.OnUi(selectEquity, () =>
+                {
+                    ((TextEdit)field("textEdit_ReutersCode")).Text = ".STOXX50E";
+                    ((SimpleButton)field("simpleButton_FindByReutersCode")).PerformClick();
+                    return true;
+                });
+                Assert.Equal(".STOXX50E", ClientDriver.OnUi(selectEquity, () => ((GridView)field("gridView_Results")).GetDataRow(0)?["ReutersCode"] as string));
+                selectEquity.BeginInvoke(new Action(() => ((SimpleButton)field("simpleButton_Select")).PerformClick()));
+
+                Assert.True(client.WaitUntil(mainForm => client.Field<TradeSetManager>("focusedTradeSetManager").EQ_Underlying_ReutersCode.ValueString == ".STOXX50E", 30));
+            }
+            finally
+            {
+                ClientDriver.OnUi(client.MainWindow, () => client.Field<DevExpress.XtraTab.XtraTabControl>("xtraTabControl_Main").SelectedTabPage = client.Field<DevExpress.XtraTab.XtraTabPage>("xtraTabPage_Trades"));
+            }
+        }
     }
 }
