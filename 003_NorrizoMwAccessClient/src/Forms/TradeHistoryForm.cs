@@ -9,7 +9,7 @@ namespace Norrizo.MwAccess.Client
 {
     /// <summary>
     /// The history of one trade on the platform: the deal the broker trade id names, as the
-    /// server returns it (BrokeredDealGetXML), shown formatted.
+    /// server returns it (BrokeredDealGetXML), shown formatted in the trade XML window.
     /// </summary>
     public class TradeHistoryForm : XtraForm
     {
@@ -57,7 +57,20 @@ namespace Norrizo.MwAccess.Client
             try
             {
                 string xml = await Task.Run(() => mwAccessServer.BrokeredDealGetXML(clientSession, brokerTradeId));
-                memoEdit_History.Text = string.IsNullOrEmpty(xml) ? "No deal " + brokerTradeId + " on the platform." : Tools.FormatXml(xml, System.Xml.Formatting.Indented);
+                if (string.IsNullOrEmpty(xml))
+                {
+                    memoEdit_History.Text = "No deal " + brokerTradeId + " on the platform.";
+                }
+                else
+                {
+                    memoEdit_History.Text = "";
+                    // The deal's XML in the trade XML window.
+                    using (TradeXmlForm tradeXmlForm = new TradeXmlForm())
+                    {
+                        tradeXmlForm.Init(brokerTradeId, null, xml);
+                        tradeXmlForm.ShowDialog(this);
+                    }
+                }
             }
             catch (Exception exception)
             {

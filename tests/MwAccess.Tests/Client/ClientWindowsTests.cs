@@ -160,7 +160,7 @@ namespace MwAccess.Tests.Client
         }
 
         [Fact]
-        public void TradeHistory_ShowsTheDealThePlatformHoldsForTheBrokerTradeIdTyped()
+        public void TradeHistory_ShowsTheDealThePlatformHoldsForTheBrokerTradeIdTyped_InTheTradeXmlWindow()
         {
             // A deal sent through the client's own session (a second session of the login would log the client out).
             MainForm mainForm = client.MainWindow;
@@ -180,11 +180,12 @@ namespace MwAccess.Tests.Client
                     control<SimpleButton>(form, "simpleButton_Show").PerformClick();
                     return true;
                 });
-                MemoEdit memo = control<MemoEdit>(form, "memoEdit_History");
-                DateTime end = DateTime.UtcNow.AddSeconds(30);
-                string text = "";
-                while (DateTime.UtcNow < end && !(text = ClientDriver.OnUi(form, () => memo.Text)).Contains("<"))
-                    Thread.Sleep(200);
+                // The deal's XML opens in the trade XML window, titled with the broker trade id.
+                Form xmlWindow = client.WaitForForm("TradeXmlForm", 30);
+                Assert.NotNull(xmlWindow);
+                Assert.Equal(brokerTradeId, ClientDriver.OnUi(xmlWindow, () => xmlWindow.Text));
+                string text = ClientDriver.OnUi(xmlWindow, () => control<MemoEdit>(xmlWindow, "memoEdit").Text);
+                closeForm(xmlWindow);
                 Assert.Equal(brokerTradeId, HelperProgramTests.Text(text, "//*[local-name()='swbBrokerTradeId']"));
             }
             finally
