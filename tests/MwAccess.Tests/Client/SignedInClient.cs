@@ -21,6 +21,9 @@ namespace MwAccess.Tests.Client
                 Client.CloseAll();
                 throw new InvalidOperationException("The client did not open its main window.");
             }
+            // The tests begin once the poller's first poll is answered (the server's Poll holds the login's lock
+            // while it asks the helper program, which the trade jobs' server calls wait on).
+            Client.WaitUntil(mainForm => Client.Field<Guid>("pollerLastMwSession") != Guid.Empty, 60);
         }
 
         public void Dispose()
