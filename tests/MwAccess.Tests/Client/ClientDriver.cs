@@ -77,9 +77,20 @@ namespace MwAccess.Tests.Client
             return null;
         }
 
-        private static Control find(Form form, string controlName)
+        /// <summary>
+        /// The control of that name in the window.
+        /// </summary>
+        public static T Find<T>(Form form, string controlName) where T : Control
         {
-            return form.Controls.Find(controlName, true).Single();
+            return (T)form.Controls.Find(controlName, true).Single();
+        }
+
+        /// <summary>
+        /// The trade the main window shows.
+        /// </summary>
+        public TradeManager FocusedTrade()
+        {
+            return OnUi(MainWindow, () => Field<TradeManager>("focusedTradeManager"));
         }
 
         /// <summary>
@@ -166,14 +177,14 @@ namespace MwAccess.Tests.Client
             Form loginForm = waitForForm("LoginForm", 60);
             if (loginForm == null)
                 return false;
-            Control connect = find(loginForm, "simpleButton_Connect");
+            Control connect = Find<Control>(loginForm, "simpleButton_Connect");
             DateTime end = DateTime.UtcNow.AddSeconds(30);
             while (!(bool)loginForm.Invoke(new Func<bool>(() => connect.Enabled)) && DateTime.UtcNow < end)
                 Thread.Sleep(100);
             loginForm.Invoke(new Action(() =>
             {
-                find(loginForm, "textEdit_BrokerCode").Text = login;
-                find(loginForm, "textEdit_Password").Text = password;
+                Find<Control>(loginForm, "textEdit_BrokerCode").Text = login;
+                Find<Control>(loginForm, "textEdit_Password").Text = password;
                 ((Button)connect).PerformClick();
             }));
             return true;
@@ -209,7 +220,7 @@ namespace MwAccess.Tests.Client
             {
                 mainForm.TradeListTableManager.DataTable.Rows.Cast<DataRow>().Select(r => r[TradeListTableManager.ColumnName_BrokerTradeId] as string).ToArray(),
                 mainForm.TradeSetListTableManager.DataTable.Rows.Cast<DataRow>().Select(r => r[TradeSetListTableManager.ColumnName_BrokerSpecificIntradayTradeSetId] as string).ToArray(),
-                new[] { ((DataView)((DevExpress.XtraGrid.Views.Grid.GridView)((DevExpress.XtraGrid.GridControl)find(mainForm, "gridControl_TradeList")).MainView).DataSource).Count.ToString() },
+                new[] { ((DataView)((DevExpress.XtraGrid.Views.Grid.GridView)((DevExpress.XtraGrid.GridControl)Find<Control>(mainForm, "gridControl_TradeList")).MainView).DataSource).Count.ToString() },
             }));
         }
 

@@ -67,16 +67,6 @@ namespace MwAccess.Tests.Client
             uiContext.Post(state => button.PerformClick(), null);
         }
 
-        private TradeManager focusedTrade()
-        {
-            return ClientDriver.OnUi(client.MainWindow, () => client.Field<TradeManager>("focusedTradeManager"));
-        }
-
-        private static T control<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true).Single();
-        }
-
         /// <summary>
         /// The reply the dialog shows once it is there (null if none within the time).
         /// </summary>
@@ -105,15 +95,15 @@ namespace MwAccess.Tests.Client
             Assert.True(client.Click("barButtonItem_Create"));
             Assert.True(client.WaitUntil(mainForm => mainForm.TradeListTableManager.DataTable.Rows.Count == before + 1, 30));
             Assert.True(client.Click("barButtonItem_Save"));
-            Assert.True(client.WaitUntil(mainForm => (string)focusedTrade().DataRow[TradeListTableManager.ColumnName_TradeState] == "Saved", 60));
-            TradeManager trade = focusedTrade();
+            Assert.True(client.WaitUntil(mainForm => (string)client.FocusedTrade().DataRow[TradeListTableManager.ColumnName_TradeState] == "Saved", 60));
+            TradeManager trade = client.FocusedTrade();
             string[] expected = ClientDriver.OnUi(client.MainWindow, () => new[] { trade.Info__BrokerSpecificIntradayTradeId.ToString(), trade.Info__CreationDate,
                                                                                   trade.XmlDocumentDictionary[TypeOfXmlDocument.Swbml].DocumentElement.OuterXml, trade.Info__BrokerTradeId });
 
             clickDebugButton("Submit to MW");
             Form submit = client.WaitForForm("DebugSubmitToMarkitWireForm", 30);
             Assert.NotNull(submit);
-            string[] shown = ClientDriver.OnUi(submit, () => new[] { control<Control>(submit, "labelControl_Trade").Text, control<Control>(submit, "memoEdit_Swbml").Text });
+            string[] shown = ClientDriver.OnUi(submit, () => new[] { ClientDriver.Find<Control>(submit, "labelControl_Trade").Text, ClientDriver.Find<Control>(submit, "memoEdit_Swbml").Text });
             Assert.Equal("Trade " + expected[0] + " of " + expected[1], shown[0]);
             XmlDocument shownSwbml = new XmlDocument();
             shownSwbml.LoadXml(shown[1]);
@@ -121,13 +111,13 @@ namespace MwAccess.Tests.Client
 
             // An edit that is not XML is caught before anything is sent.
             Func<string> reply = () => ((DebugSubmitToMarkitWireForm)submit).Reply;
-            ClientDriver.OnUi(submit, () => { control<Control>(submit, "memoEdit_Swbml").Text = shown[1].Substring(0, shown[1].Length / 2); control<Button>(submit, "simpleButton_Submit").PerformClick(); return true; });
+            ClientDriver.OnUi(submit, () => { ClientDriver.Find<Control>(submit, "memoEdit_Swbml").Text = shown[1].Substring(0, shown[1].Length / 2); ClientDriver.Find<Button>(submit, "simpleButton_Submit").PerformClick(); return true; });
             Assert.StartsWith("The SWBML is not well-formed", waitForText(submit, reply, 10));
 
             // The SWBML as edited reaches the server's SendTrade for this trade; the dialog shows the answer (the
             // platform refuses a deal without recipients, and the dialog sends none).
             string edited = shown[1].Replace("</SWBML>", "<!-- edited in the debug dialog --></SWBML>");
-            ClientDriver.OnUi(submit, () => { control<Control>(submit, "memoEdit_Reply").Text = ""; control<Control>(submit, "memoEdit_Swbml").Text = edited; control<Button>(submit, "simpleButton_Submit").PerformClick(); return true; });
+            ClientDriver.OnUi(submit, () => { ClientDriver.Find<Control>(submit, "memoEdit_Reply").Text = ""; ClientDriver.Find<Control>(submit, "memoEdit_Swbml").Text = edited; ClientDriver.Find<Button>(submit, "simpleButton_Submit").PerformClick(); return true; });
             Assert.Contains("The server was unable to process the request", waitForText(submit, reply, 60));
             string log = serverLog();
             int submitted = log.LastIndexOf("/" + expected[3] + "\nRecipients:");
@@ -143,8 +133,8 @@ namespace MwAccess.Tests.Client
             clickDebugButton("MW active deals");
             Form deals = client.WaitForForm("DebugActiveDealForm", 30);
             Assert.NotNull(deals);
-            string count = waitForText(deals, () => control<Control>(deals, "memoEdit_Deal").Text, 30);
-            string[] listed = ClientDriver.OnUi(deals, () => control<ListBox>(deals, "listBox_Deals").Items.Cast<string>().ToArray());
+            string count = waitForText(deals, () => ClientDriver.Find<Control>(deals, "memoEdit_Deal").Text, 30);
+            string[] listed = ClientDriver.OnUi(deals, () => ClientDriver.Find<ListBox>(deals, "listBox_Deals").Items.Cast<string>().ToArray());
             Assert.Equal(listed.Length + " active deal(s)", count);
             ClientDriver.OnUi(deals, () => { deals.Close(); return true; });
         }

@@ -27,11 +27,6 @@ namespace MwAccess.Tests.Client
             client = signedIn.Client;
         }
 
-        private TradeManager focusedTrade()
-        {
-            return ClientDriver.OnUi(client.MainWindow, () => client.Field<TradeManager>("focusedTradeManager"));
-        }
-
         private string listedState(TradeManager trade)
         {
             return ClientDriver.OnUi(client.MainWindow, () => (string)trade.DataRow[TradeListTableManager.ColumnName_TradeState]);
@@ -66,7 +61,7 @@ namespace MwAccess.Tests.Client
             int before = ClientDriver.OnUi(client.MainWindow, () => client.MainWindow.TradeListTableManager.DataTable.Rows.Count);
             Assert.True(client.Click("barButtonItem_Create"));
             Assert.True(client.WaitUntil(mainForm => mainForm.TradeListTableManager.DataTable.Rows.Count == before + 1, 30));
-            TradeManager trade = focusedTrade();
+            TradeManager trade = client.FocusedTrade();
             typeIn(trade.DocumentTypeInstance._ProductTypeSelecting_.ProductTypeName, productTypeName);
             typeIn(trade.DocumentTypeInstance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode, ric);
             return trade;
@@ -109,7 +104,7 @@ namespace MwAccess.Tests.Client
 
             Assert.True(client.Click("barButtonItem_Clone"));
             Assert.True(client.WaitUntil(mainForm => mainForm.TradeListTableManager.DataTable.Rows.Count == before + 1, 30));
-            TradeManager clone = focusedTrade();
+            TradeManager clone = client.FocusedTrade();
             Assert.NotSame(original, clone);
             Assert.Equal("Creating", listedState(clone));
             ClientDriver.OnUi(client.MainWindow, () =>
@@ -131,7 +126,7 @@ namespace MwAccess.Tests.Client
 
             Assert.True(client.Click("barButtonItem_Discard"));
             Assert.Contains("Do you really want to discard", client.AnswerMessageBox(DialogResult.Yes, 30));
-            Assert.True(client.WaitUntil(mainForm => focusedTrade().DocumentTypeInstance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value == ".STOXX50E", 30));
+            Assert.True(client.WaitUntil(mainForm => client.FocusedTrade().DocumentTypeInstance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value == ".STOXX50E", 30));
         }
 
         [Fact]
@@ -174,7 +169,7 @@ namespace MwAccess.Tests.Client
         public void Refresh_ReadsTheServersReferenceDataAgain_ATraderAddedOnTheServerIsOffered()
         {
             const string trader = "Carol Refresh";
-            execute("INSERT INTO Trader (BankCode, Name) VALUES ('BANKTWO', @Name)", trader);
+            MwAccessServerFixture.Execute("INSERT INTO Trader (BankCode, Name) VALUES ('BANKTWO', @Name)", Tuple.Create("@Name", (object)trader));
             try
             {
                 Assert.False(ClientDriver.OnUi(client.MainWindow, () => client.MainWindow.TraderActivity_EQDataSet.Trader.Any(t => t.Name == trader)));
@@ -183,18 +178,7 @@ namespace MwAccess.Tests.Client
             }
             finally
             {
-                execute("DELETE FROM Trader WHERE Name = @Name", trader);
-            }
-        }
-
-        private static void execute(string sql, string name)
-        {
-            using (var connection = MwAccessServerFixture.OpenDatabase())
-            using (var command = connection.CreateCommand())
-            {
-                command.CommandText = sql;
-                command.Parameters.AddWithValue("@Name", name);
-                command.ExecuteNonQuery();
+                MwAccessServerFixture.Execute("DELETE FROM Trader WHERE Name = @Name", Tuple.Create("@Name", (object)trader));
             }
         }
 
@@ -204,9 +188,9 @@ namespace MwAccess.Tests.Client
         private TradeManager save()
         {
             Assert.True(client.Click("barButtonItem_Save"));
-            Assert.True(client.WaitUntil(mainForm => listedState(focusedTrade()) == "Saved", 60));
+            Assert.True(client.WaitUntil(mainForm => listedState(client.FocusedTrade()) == "Saved", 60));
             waitForTheEndOfTheSave();
-            return focusedTrade();
+            return client.FocusedTrade();
         }
 
         /// <summary>

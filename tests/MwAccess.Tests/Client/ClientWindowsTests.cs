@@ -32,11 +32,6 @@ namespace MwAccess.Tests.Client
             client = signedIn.Client;
         }
 
-        private static T control<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true).Single();
-        }
-
         private static void closeForm(Form form)
         {
             ClientDriver.OnUi(form, () => { form.Close(); return true; });
@@ -50,28 +45,16 @@ namespace MwAccess.Tests.Client
             return form;
         }
 
-        private static void executeSql(string sql, params Tuple<string, object>[] parameters)
-        {
-            using (var connection = MwAccessServerFixture.OpenDatabase())
-            using (var command = connection.CreateCommand())
-            {
-                command.CommandText = sql;
-                foreach (Tuple<string, object> parameter in parameters)
-                    command.Parameters.AddWithValue(parameter.Item1, parameter.Item2);
-                command.ExecuteNonQuery();
-            }
-        }
-
         private static DataTable gridTable(Form form, string gridName)
         {
-            GridControl grid = control<GridControl>(form, gridName);
+            GridControl grid = ClientDriver.Find<GridControl>(form, gridName);
             return ClientDriver.OnUi(form, () => grid.DataSource is DataView ? ((DataView)grid.DataSource).Table : (DataTable)grid.DataSource);
         }
 
         /// <summary>Presses the button on the UI thread without waiting (its handler may show a modal message box).</summary>
         private static void press(Form form, string buttonName)
         {
-            form.BeginInvoke(new Action(() => control<SimpleButton>(form, buttonName).PerformClick()));
+            form.BeginInvoke(new Action(() => ClientDriver.Find<SimpleButton>(form, buttonName).PerformClick()));
         }
 
         /// <summary>The warning the dialog shows (its caption), which is then closed; the dialog stays open.</summary>
@@ -100,7 +83,7 @@ namespace MwAccess.Tests.Client
         public void History_AsksTheServerForThePeriodTyped_AndShowsItsTradesInTheHistoryWindow()
         {
             // A trade of the seeded login created on a past day, set aside (not loaded by the main window).
-            executeSql("INSERT INTO Trade (CreationDate, BrokerageFirmCode, BrokerLoginCode, LocalId, XmlInfo, TradeState, BrokerTradeId, DealDescription, PartyABank, PartyAFee, IsEnabled)"
+            MwAccessServerFixture.Execute("INSERT INTO Trade (CreationDate, BrokerageFirmCode, BrokerLoginCode, LocalId, XmlInfo, TradeState, BrokerTradeId, DealDescription, PartyABank, PartyAFee, IsEnabled)"
                 + " VALUES ('2026-01-05', @Firm, @Login, 1, '<XML/>', @State, 'D_WINDOW_HISTORY', 'Call 4100 Jun27', 'BANKONE', 75, 0)",
                 Tuple.Create("@Firm", (object)MwAccessServerFixture.SeededFirm), Tuple.Create("@Login", (object)MwAccessServerFixture.SeededLogin),
                 Tuple.Create("@State", (object)TradeStates.ConvertTradeStateToString_Hidden(TradeState.AcceptedByBothParties)));
@@ -108,9 +91,9 @@ namespace MwAccess.Tests.Client
             Form datesForm = openFromRibbon("barButtonItem_History", "HistoryDatesForm");
             ClientDriver.OnUi(datesForm, () =>
             {
-                control<DateEdit>(datesForm, "dateEdit_Start").Text = "2026-01-01";
-                control<DateEdit>(datesForm, "dateEdit_End").Text = "2026-01-10";
-                control<SimpleButton>(datesForm, "simpleButton_OK").PerformClick();
+                ClientDriver.Find<DateEdit>(datesForm, "dateEdit_Start").Text = "2026-01-01";
+                ClientDriver.Find<DateEdit>(datesForm, "dateEdit_End").Text = "2026-01-10";
+                ClientDriver.Find<SimpleButton>(datesForm, "simpleButton_OK").PerformClick();
                 return true;
             });
 
@@ -142,8 +125,8 @@ namespace MwAccess.Tests.Client
             {
                 ClientDriver.OnUi(datesForm, () =>
                 {
-                    control<DateEdit>(datesForm, "dateEdit_Start").Text = "2026-01-10";
-                    return control<DateEdit>(datesForm, "dateEdit_End").Text = "2026-01-01";
+                    ClientDriver.Find<DateEdit>(datesForm, "dateEdit_Start").Text = "2026-01-10";
+                    return ClientDriver.Find<DateEdit>(datesForm, "dateEdit_End").Text = "2026-01-01";
                 });
                 press(datesForm, "simpleButton_OK");
                 Assert.Equal("Trade history", warningCaptionAndClose());
@@ -169,22 +152,22 @@ namespace MwAccess.Tests.Client
             string brokerTradeId = HelperProgramTests.NewBrokerTradeId("WINDOW");
             SendTradeReply sent = HelperProgramTests.CreateAndSend(service, session, HelperProgramTests.Trade(service.GetMaxLocalIdFromDatabaseForThisUser(session) + 1, brokerTradeId));
             Assert.False(sent.HasError, sent.MarkitwireError);
-            executeSql("UPDATE Trade SET IsEnabled = 0 WHERE BrokerTradeId = @Id", Tuple.Create("@Id", (object)brokerTradeId));
+            MwAccessServerFixture.Execute("UPDATE Trade SET IsEnabled = 0 WHERE BrokerTradeId = @Id", Tuple.Create("@Id", (object)brokerTradeId));
 
             Form form = openFromRibbon("barButtonItem_TradeHistory", "TradeHistoryForm");
             try
             {
                 ClientDriver.OnUi(form, () =>
                 {
-                    control<TextEdit>(form, "textEdit_BrokerTradeId").Text = brokerTradeId;
-                    control<SimpleButton>(form, "simpleButton_Show").PerformClick();
+                    ClientDriver.Find<TextEdit>(form, "textEdit_BrokerTradeId").Text = brokerTradeId;
+                    ClientDriver.Find<SimpleButton>(form, "simpleButton_Show").PerformClick();
                     return true;
                 });
                 // The deal's XML opens in the trade XML window, titled with the broker trade id.
                 Form xmlWindow = client.WaitForForm("TradeXmlForm", 30);
                 Assert.NotNull(xmlWindow);
                 Assert.Equal(brokerTradeId, ClientDriver.OnUi(xmlWindow, () => xmlWindow.Text));
-                string text = ClientDriver.OnUi(xmlWindow, () => control<MemoEdit>(xmlWindow, "memoEdit").Text);
+                string text = ClientDriver.OnUi(xmlWindow, () => ClientDriver.Find<MemoEdit>(xmlWindow, "memoEdit").Text);
                 closeForm(xmlWindow);
                 Assert.Equal(brokerTradeId, HelperProgramTests.Text(text, "//*[local-name()='swbBrokerTradeId']"));
             }
@@ -198,14 +181,14 @@ namespace MwAccess.Tests.Client
         public void ReloadParticipants_ReloadsTheChosenParticipantOnTheServer_ThenTheMainWindowsRefreshTakesIt()
         {
             // BANKTWO's recipients are gone from the server's reference data, and the main window's Refresh took that.
-            executeSql("DELETE FROM Recipient WHERE BankCode = 'BANKTWO'; DELETE FROM MwAccessLogin_Recipient WHERE RecipientBankCode = 'BANKTWO'");
+            MwAccessServerFixture.Execute("DELETE FROM Recipient WHERE BankCode = 'BANKTWO'; DELETE FROM MwAccessLogin_Recipient WHERE RecipientBankCode = 'BANKTWO'");
             Assert.True(client.Click("barButtonItemRefresh"));
             Assert.True(client.WaitUntil(m => m.TraderActivity_EQDataSet.Recipient.Count > 0 && !m.TraderActivity_EQDataSet.Recipient.Any(r => r.BankCode == "BANKTWO"), 30));
 
             Form form = openFromRibbon("barButtonItemReloadParticipants", "ReloadParticipantsForm");
             try
             {
-                GridView view = (GridView)control<GridControl>(form, "gridControl_Participants").MainView;
+                GridView view = (GridView)ClientDriver.Find<GridControl>(form, "gridControl_Participants").MainView;
                 DateTime end = DateTime.UtcNow.AddSeconds(30);
                 DataTable participants;
                 while ((participants = gridTable(form, "gridControl_Participants")) == null && DateTime.UtcNow < end)
@@ -216,10 +199,10 @@ namespace MwAccess.Tests.Client
                 ClientDriver.OnUi(form, () =>
                 {
                     view.FocusedRowHandle = view.GetRowHandle(participants.Rows.IndexOf(participants.Rows.Cast<DataRow>().First(r => (string)r["BankCode"] == "BANKTWO")));
-                    control<SimpleButton>(form, "simpleButton_Reload").PerformClick();
+                    ClientDriver.Find<SimpleButton>(form, "simpleButton_Reload").PerformClick();
                     return true;
                 });
-                LabelControl status = control<LabelControl>(form, "labelControl_Status");
+                LabelControl status = ClientDriver.Find<LabelControl>(form, "labelControl_Status");
                 end = DateTime.UtcNow.AddSeconds(60);
                 while (DateTime.UtcNow < end && !ClientDriver.OnUi(form, () => status.Text).Contains("reloaded"))
                     Thread.Sleep(200);
@@ -239,27 +222,27 @@ namespace MwAccess.Tests.Client
         public void MasterAgreements_ShowsTheAgreementsThePlatformGivesForTheChosenPair_AndTheServerStoresThem()
         {
             // The seeded agreement of the pair carries another date than the platform's: the server updates it.
-            executeSql("UPDATE SignedAgreement SET AgreementDate = '2015-06-01' WHERE LegalEntityBIC__A = 'BKONFRPPXXX' AND LegalEntityBIC__B = 'BKTWGB2LXXX'");
+            MwAccessServerFixture.Execute("UPDATE SignedAgreement SET AgreementDate = '2015-06-01' WHERE LegalEntityBIC__A = 'BKONFRPPXXX' AND LegalEntityBIC__B = 'BKTWGB2LXXX'");
 
             Form form = openFromRibbon("barButtonMasterAgreement", "MasterAgreementForm");
             try
             {
-                ComboBoxEdit legalEntityA = control<ComboBoxEdit>(form, "comboBoxEdit_LegalEntityA");
+                ComboBoxEdit legalEntityA = ClientDriver.Find<ComboBoxEdit>(form, "comboBoxEdit_LegalEntityA");
                 // The firm's own legal entity is party A at first.
                 Assert.Equal(MwAccessServerFixture.SeededFirmBic, ClientDriver.OnUi(form, () => legalEntityA.EditValue));
-                ComboBoxEdit productType = control<ComboBoxEdit>(form, "comboBoxEdit_ProductType");
+                ComboBoxEdit productType = ClientDriver.Find<ComboBoxEdit>(form, "comboBoxEdit_ProductType");
                 // The product types offered are the platform's names of the reference data's product types.
                 Assert.Contains("Equity Index Option", ClientDriver.OnUi(form, () => productType.Properties.Items.Cast<object>().ToArray()));
                 ClientDriver.OnUi(form, () =>
                 {
                     productType.EditValue = "Equity Index Option";
                     legalEntityA.EditValue = "BKONFRPPXXX";
-                    control<ComboBoxEdit>(form, "comboBoxEdit_LegalEntityB").EditValue = "BKTWGB2LXXX";
-                    control<TextEdit>(form, "textEdit_AreaCode").Text = "EU";
-                    control<SimpleButton>(form, "simpleButton_Search").PerformClick();
+                    ClientDriver.Find<ComboBoxEdit>(form, "comboBoxEdit_LegalEntityB").EditValue = "BKTWGB2LXXX";
+                    ClientDriver.Find<TextEdit>(form, "textEdit_AreaCode").Text = "EU";
+                    ClientDriver.Find<SimpleButton>(form, "simpleButton_Search").PerformClick();
                     return true;
                 });
-                MemoEdit memo = control<MemoEdit>(form, "memoEdit_Agreements");
+                MemoEdit memo = ClientDriver.Find<MemoEdit>(form, "memoEdit_Agreements");
                 DateTime end = DateTime.UtcNow.AddSeconds(30);
                 string text = "";
                 while (DateTime.UtcNow < end && (text = ClientDriver.OnUi(form, () => memo.Text)) == "")
@@ -274,7 +257,7 @@ namespace MwAccess.Tests.Client
             }
             // Closed by the user, the window is only hidden and opens again as it was.
             Form again = openFromRibbon("barButtonMasterAgreement", "MasterAgreementForm");
-            Assert.Equal("BKONFRPPXXX", ClientDriver.OnUi(again, () => control<ComboBoxEdit>(again, "comboBoxEdit_LegalEntityA").EditValue));
+            Assert.Equal("BKONFRPPXXX", ClientDriver.OnUi(again, () => ClientDriver.Find<ComboBoxEdit>(again, "comboBoxEdit_LegalEntityA").EditValue));
             closeForm(again);
         }
 
@@ -284,12 +267,12 @@ namespace MwAccess.Tests.Client
             Form form = openFromRibbon("barButtonItem_TradeHistory", "TradeHistoryForm");
             try
             {
-                MemoEdit memo = control<MemoEdit>(form, "memoEdit_History");
+                MemoEdit memo = ClientDriver.Find<MemoEdit>(form, "memoEdit_History");
                 press(form, "simpleButton_Show");
                 Assert.Equal("Trade history", warningCaptionAndClose());
                 Assert.Equal("", ClientDriver.OnUi(form, () => memo.Text));
 
-                ClientDriver.OnUi(form, () => control<TextEdit>(form, "textEdit_BrokerTradeId").Text = "D_NOT_ON_THE_PLATFORM");
+                ClientDriver.OnUi(form, () => ClientDriver.Find<TextEdit>(form, "textEdit_BrokerTradeId").Text = "D_NOT_ON_THE_PLATFORM");
                 press(form, "simpleButton_Show");
                 Assert.Contains("Unknown broker deal 'D_NOT_ON_THE_PLATFORM'", waitForText(form, memo, t => t != ""));
             }
@@ -305,21 +288,21 @@ namespace MwAccess.Tests.Client
             Form form = openFromRibbon("barButtonMasterAgreement", "MasterAgreementForm");
             try
             {
-                MemoEdit memo = control<MemoEdit>(form, "memoEdit_Agreements");
+                MemoEdit memo = ClientDriver.Find<MemoEdit>(form, "memoEdit_Agreements");
                 ClientDriver.OnUi(form, () =>
                 {
                     memo.Text = "";
-                    control<ComboBoxEdit>(form, "comboBoxEdit_ProductType").EditValue = "Equity Index Option";
-                    control<ComboBoxEdit>(form, "comboBoxEdit_LegalEntityA").EditValue = "BKTWGB2LXXX";
-                    control<ComboBoxEdit>(form, "comboBoxEdit_LegalEntityB").EditValue = null;
-                    control<TextEdit>(form, "textEdit_AreaCode").Text = "EU";
+                    ClientDriver.Find<ComboBoxEdit>(form, "comboBoxEdit_ProductType").EditValue = "Equity Index Option";
+                    ClientDriver.Find<ComboBoxEdit>(form, "comboBoxEdit_LegalEntityA").EditValue = "BKTWGB2LXXX";
+                    ClientDriver.Find<ComboBoxEdit>(form, "comboBoxEdit_LegalEntityB").EditValue = null;
+                    ClientDriver.Find<TextEdit>(form, "textEdit_AreaCode").Text = "EU";
                     return true;
                 });
                 press(form, "simpleButton_Search");
                 Assert.Equal("Master agreements", warningCaptionAndClose());
                 Assert.Equal("", ClientDriver.OnUi(form, () => memo.Text));
 
-                ClientDriver.OnUi(form, () => control<ComboBoxEdit>(form, "comboBoxEdit_LegalEntityB").EditValue = "GAMMUS33XXX");
+                ClientDriver.OnUi(form, () => ClientDriver.Find<ComboBoxEdit>(form, "comboBoxEdit_LegalEntityB").EditValue = "GAMMUS33XXX");
                 press(form, "simpleButton_Search");
                 Assert.StartsWith("Error: The BICs supplied have no Trading Permissions", waitForText(form, memo, t => t != ""));
             }
@@ -333,7 +316,7 @@ namespace MwAccess.Tests.Client
         public void MasterAgreements_WhileTheFirmHasNoLegalEntity_IsRefusedWithTheReason()
         {
             Func<MainForm, string> firmBic = m => m.BrokerActivityDataSet.BrokerageFirm.FindByCode(MwAccessServerFixture.SeededFirm)?["Bic"].ToString();
-            executeSql("UPDATE BrokerageFirm SET Bic = '' WHERE Code = @Firm", Tuple.Create("@Firm", (object)MwAccessServerFixture.SeededFirm));
+            MwAccessServerFixture.Execute("UPDATE BrokerageFirm SET Bic = '' WHERE Code = @Firm", Tuple.Create("@Firm", (object)MwAccessServerFixture.SeededFirm));
             try
             {
                 Assert.True(client.Click("barButtonItemRefresh"));
@@ -346,7 +329,7 @@ namespace MwAccess.Tests.Client
             }
             finally
             {
-                executeSql("UPDATE BrokerageFirm SET Bic = @Bic WHERE Code = @Firm", Tuple.Create("@Bic", (object)MwAccessServerFixture.SeededFirmBic), Tuple.Create("@Firm", (object)MwAccessServerFixture.SeededFirm));
+                MwAccessServerFixture.Execute("UPDATE BrokerageFirm SET Bic = @Bic WHERE Code = @Firm", Tuple.Create("@Bic", (object)MwAccessServerFixture.SeededFirmBic), Tuple.Create("@Firm", (object)MwAccessServerFixture.SeededFirm));
                 Assert.True(client.Click("barButtonItemRefresh"));
                 Assert.True(client.WaitUntil(m => firmBic(m) == MwAccessServerFixture.SeededFirmBic, 30));
             }
@@ -359,7 +342,7 @@ namespace MwAccess.Tests.Client
             string[] texts = ClientDriver.OnUi(form, () => form.Controls.OfType<LabelControl>().Select(l => l.Text).ToArray());
             Assert.Contains("Version " + typeof(MainForm).Assembly.GetName().Version, texts);
             Assert.Contains("Server: Production", texts);
-            ClientDriver.OnUi(form, () => { control<SimpleButton>(form, "simpleButton_OK").PerformClick(); return true; });
+            ClientDriver.OnUi(form, () => { ClientDriver.Find<SimpleButton>(form, "simpleButton_OK").PerformClick(); return true; });
             DateTime end = DateTime.UtcNow.AddSeconds(10);
             while (DateTime.UtcNow < end && client.IsOpen("AboutForm"))
                 Thread.Sleep(100);

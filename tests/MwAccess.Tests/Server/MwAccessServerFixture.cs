@@ -105,6 +105,21 @@ namespace MwAccess.Tests.Server
         public Uri Address { get { return Host.BaseAddresses[0]; } }
 
         /// <summary>
+        /// Runs the SQL on the tests' database with its parameters (name, value).
+        /// </summary>
+        public static void Execute(string sql, params Tuple<string, object>[] parameters)
+        {
+            using (var connection = OpenDatabase())
+            using (var command = connection.CreateCommand())
+            {
+                command.CommandText = sql;
+                foreach (Tuple<string, object> parameter in parameters)
+                    command.Parameters.AddWithValue(parameter.Item1, parameter.Item2);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
         /// A channel as LoginForm.getMwAccessService makes it for an http server.
         /// </summary>
         public IMwAccessService CreateChannel(double timeoutInSeconds = 180)
