@@ -23,8 +23,8 @@ if [ $# -gt 0 ]; then
   runs=("$*")
 else
   runs=("-nonamespace MwAccess.Tests.Client")
-  for class in ClientStartTests ClientTradeJobsTests ClientWindowsTests ClientToolsTests AutoUpdateTests; do
-    runs+=("-class MwAccess.Tests.Client.$class")
+  for file in tests/MwAccess.Tests/Client/*Tests.cs; do
+    runs+=("-class MwAccess.Tests.Client.$(basename "$file" .cs)")
   done
 fi
 rc=0
