@@ -1,10 +1,14 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using MwAccess.Tests.Server;
 using Norrizo.MwAccess.Client;
 using Norrizo.MwAccess.Client.Properties;
+using Xunit;
 
 namespace MwAccess.Tests.Client
 {
@@ -256,6 +260,84 @@ namespace MwAccess.Tests.Client
                     form.Invoke(new Action(() => form.Close()));
             }
             ended.WaitOne(TimeSpan.FromSeconds(20));
+        }
+
+        //===================================================================== trades
+
+        public string ListedState(TradeManager trade)
+        {
+            return OnUi(MainWindow, () => (string)trade.DataRow[TradeListTableManager.ColumnName_TradeState]);
+        }
+
+        /// <summary>
+        /// Types the text into the control of the trade's property (a typed property of its rules) as the user
+        /// does, and leaves the control.
+        /// </summary>
+        public void TypeIn(object typedProperty, string text)
+        {
+            const BindingFlags fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            object propertyInstance = null;
+            for (Type type = typedProperty.GetType(); propertyInstance == null && type != null; type = type.BaseType)
+                propertyInstance = (type.GetField("PropertyInstance", fields) ?? type.GetField("propertyInstance_WithValue", fields))?.GetValue(typedProperty);
+            BaseEdit editor = null;
+            for (Type type = propertyInstance.GetType(); editor == null && type != null; type = type.BaseType)
+                editor = type.GetFields(fields | BindingFlags.DeclaredOnly).Where(f => typeof(BaseEdit).IsAssignableFrom(f.FieldType))
+                    .Select(f => (BaseEdit)f.GetValue(propertyInstance)).FirstOrDefault(e => e != null);
+            OnUi(MainWindow, () =>
+            {
+                editor.EditValue = text;
+                return MainWindow.ValidateChildren(ValidationConstraints.None);
+            });
+        }
+
+        /// <summary>
+        /// A new trade made with Create, its product and underlying typed in.
+        /// </summary>
+        public TradeManager CreateTrade(string productTypeName, string ric)
+        {
+            int before = OnUi(MainWindow, () => MainWindow.TradeListTableManager.DataTable.Rows.Count);
+            Assert.True(Click("barButtonItem_Create"));
+            Assert.True(WaitUntil(mainForm => mainForm.TradeListTableManager.DataTable.Rows.Count == before + 1, 30));
+            TradeManager trade = FocusedTrade();
+            TypeIn(trade.DocumentTypeInstance._ProductTypeSelecting_.ProductTypeName, productTypeName);
+            TypeIn(trade.DocumentTypeInstance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode, ric);
+            return trade;
+        }
+
+        /// <summary>
+        /// Saves the focused trade with the ribbon's Save; the trade as listed once saved.
+        /// </summary>
+        public TradeManager Save()
+        {
+            Assert.True(Click("barButtonItem_Save"));
+            Assert.True(WaitUntil(mainForm => ListedState(FocusedTrade()) == "Saved", 60));
+            WaitForTheEndOfTheSave();
+            return FocusedTrade();
+        }
+
+        /// <summary>
+        /// Waits until the Save handler unlocks the window (then refreshes the ribbon, in the same message).
+        /// </summary>
+        public void WaitForTheEndOfTheSave()
+        {
+            Assert.True(WaitUntil(mainForm => Field<Control>("xtraTabControl_Main").Enabled, 60));
+            OnUi(MainWindow, () => true);
+        }
+
+        /// <summary>
+        /// The info and SWBML documents that the server holds for the trade of that local id (null when it holds none).
+        /// </summary>
+        public static string[] StoredTrade(int localId)
+        {
+            using (var connection = MwAccessServerFixture.OpenDatabase())
+            using (var command = connection.CreateCommand())
+            {
+                command.CommandText = "SELECT XmlInfo, XmlSwbml FROM Trade WHERE BrokerLoginCode = @Login AND LocalId = @Id AND IsEnabled = 1";
+                command.Parameters.AddWithValue("@Login", MwAccessServerFixture.SeededLogin);
+                command.Parameters.AddWithValue("@Id", localId);
+                using (var reader = command.ExecuteReader())
+                    return reader.Read() ? new[] { reader.GetString(0), reader.GetString(1) } : null;
+            }
         }
     }
 }

@@ -27,55 +27,15 @@ namespace MwAccess.Tests.Client
             client = signedIn.Client;
         }
 
-        private string listedState(TradeManager trade)
-        {
-            return ClientDriver.OnUi(client.MainWindow, () => (string)trade.DataRow[TradeListTableManager.ColumnName_TradeState]);
-        }
-
-        /// <summary>
-        /// Types the text into the control of the trade's property (a typed property of its rules) as the user
-        /// does, and leaves the control.
-        /// </summary>
-        private void typeIn(object typedProperty, string text)
-        {
-            const BindingFlags fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            object propertyInstance = null;
-            for (Type type = typedProperty.GetType(); propertyInstance == null && type != null; type = type.BaseType)
-                propertyInstance = (type.GetField("PropertyInstance", fields) ?? type.GetField("propertyInstance_WithValue", fields))?.GetValue(typedProperty);
-            BaseEdit editor = null;
-            for (Type type = propertyInstance.GetType(); editor == null && type != null; type = type.BaseType)
-                editor = type.GetFields(fields | BindingFlags.DeclaredOnly).Where(f => typeof(BaseEdit).IsAssignableFrom(f.FieldType))
-                    .Select(f => (BaseEdit)f.GetValue(propertyInstance)).FirstOrDefault(e => e != null);
-            ClientDriver.OnUi(client.MainWindow, () =>
-            {
-                editor.EditValue = text;
-                return client.MainWindow.ValidateChildren(ValidationConstraints.None);
-            });
-        }
-
-        /// <summary>
-        /// A new trade made with Create, its product and underlying typed in.
-        /// </summary>
-        private TradeManager createTrade(string productTypeName, string ric)
-        {
-            int before = ClientDriver.OnUi(client.MainWindow, () => client.MainWindow.TradeListTableManager.DataTable.Rows.Count);
-            Assert.True(client.Click("barButtonItem_Create"));
-            Assert.True(client.WaitUntil(mainForm => mainForm.TradeListTableManager.DataTable.Rows.Count == before + 1, 30));
-            TradeManager trade = client.FocusedTrade();
-            typeIn(trade.DocumentTypeInstance._ProductTypeSelecting_.ProductTypeName, productTypeName);
-            typeIn(trade.DocumentTypeInstance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode, ric);
-            return trade;
-        }
-
         [Fact]
         public void Create_ThenSave_StoresTheTypedTradeOnTheServer_AndListsItSaved()
         {
-            TradeManager trade = createTrade("Equity Index Option", ".STOXX50E");
-            Assert.Equal("Creating", listedState(trade));
+            TradeManager trade = client.CreateTrade("Equity Index Option", ".STOXX50E");
+            Assert.Equal("Creating", client.ListedState(trade));
             Assert.Equal("EQ_OP_IN", ClientDriver.OnUi(client.MainWindow, () => trade.DocumentTypeInstance._ProductTypeSelecting_.MasterAgreementSelectingModeCode.Value));
 
-            TradeManager saved = save();
-            string[] stored = storedTrade(ClientDriver.OnUi(client.MainWindow, () => saved.Info__BrokerSpecificIntradayTradeId));
+            TradeManager saved = client.Save();
+            string[] stored = ClientDriver.StoredTrade(ClientDriver.OnUi(client.MainWindow, () => saved.Info__BrokerSpecificIntradayTradeId));
             Assert.Equal("Saved_NeverSentYet", ServerSamples.Field(stored[0], "TradeState"));
             Assert.Contains(".STOXX50E", stored[1]);
             // The trade's pages still miss mandatory values (parties, deal): it can't be sent yet.
@@ -85,28 +45,28 @@ namespace MwAccess.Tests.Client
         [Fact]
         public void Delete_OfASavedTrade_AfterTheConfirmation_RemovesItFromTheServerAndTheList()
         {
-            createTrade("Equity Index Option", ".STOXX50E");
-            TradeManager saved = save();
+            client.CreateTrade("Equity Index Option", ".STOXX50E");
+            TradeManager saved = client.Save();
             int localId = ClientDriver.OnUi(client.MainWindow, () => saved.Info__BrokerSpecificIntradayTradeId);
-            Assert.NotNull(storedTrade(localId));
+            Assert.NotNull(ClientDriver.StoredTrade(localId));
 
             Assert.True(client.Click("barButtonItem_Delete"));
             Assert.Contains("Do you really want to delete Trade", client.AnswerMessageBox(DialogResult.Yes, 30));
             Assert.True(client.WaitUntil(mainForm => saved.DataRow.RowState == DataRowState.Detached, 30));
-            Assert.Null(storedTrade(localId));
+            Assert.Null(ClientDriver.StoredTrade(localId));
         }
 
         [Fact]
         public void Clone_OfTheFocusedTrade_AddsANewTradeOfTheSameProductAndUnderlying_NotSavedYet()
         {
-            TradeManager original = createTrade("Equity Index Option", ".STOXX50E");
+            TradeManager original = client.CreateTrade("Equity Index Option", ".STOXX50E");
             int before = ClientDriver.OnUi(client.MainWindow, () => client.MainWindow.TradeListTableManager.DataTable.Rows.Count);
 
             Assert.True(client.Click("barButtonItem_Clone"));
             Assert.True(client.WaitUntil(mainForm => mainForm.TradeListTableManager.DataTable.Rows.Count == before + 1, 30));
             TradeManager clone = client.FocusedTrade();
             Assert.NotSame(original, clone);
-            Assert.Equal("Creating", listedState(clone));
+            Assert.Equal("Creating", client.ListedState(clone));
             ClientDriver.OnUi(client.MainWindow, () =>
             {
                 Assert.NotEqual(original.Info__BrokerSpecificIntradayTradeId, clone.Info__BrokerSpecificIntradayTradeId);
@@ -119,9 +79,9 @@ namespace MwAccess.Tests.Client
         [Fact]
         public void Discard_OfAnEditOfASavedTrade_GivesBackTheSavedValue()
         {
-            createTrade("Equity Index Option", ".STOXX50E");
-            TradeManager saved = save();
-            typeIn(saved.DocumentTypeInstance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode, ".SPX");
+            client.CreateTrade("Equity Index Option", ".STOXX50E");
+            TradeManager saved = client.Save();
+            client.TypeIn(saved.DocumentTypeInstance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode, ".SPX");
             Assert.Equal(".SPX", ClientDriver.OnUi(client.MainWindow, () => saved.DocumentTypeInstance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value));
 
             Assert.True(client.Click("barButtonItem_Discard"));
@@ -157,7 +117,7 @@ namespace MwAccess.Tests.Client
                 }
                 Assert.NotNull(info);
                 Assert.Equal("Saved_NeverSentYet", ServerSamples.Field(info, "TradeSetState"));
-                waitForTheEndOfTheSave();
+                client.WaitForTheEndOfTheSave();
             }
             finally
             {
@@ -179,42 +139,6 @@ namespace MwAccess.Tests.Client
             finally
             {
                 MwAccessServerFixture.Execute("DELETE FROM Trader WHERE Name = @Name", Tuple.Create("@Name", (object)trader));
-            }
-        }
-
-        /// <summary>
-        /// Saves the focused trade with the ribbon's Save; the trade as listed once saved.
-        /// </summary>
-        private TradeManager save()
-        {
-            Assert.True(client.Click("barButtonItem_Save"));
-            Assert.True(client.WaitUntil(mainForm => listedState(client.FocusedTrade()) == "Saved", 60));
-            waitForTheEndOfTheSave();
-            return client.FocusedTrade();
-        }
-
-        /// <summary>
-        /// Waits until the Save handler unlocks the window (then refreshes the ribbon, in the same message).
-        /// </summary>
-        private void waitForTheEndOfTheSave()
-        {
-            Assert.True(client.WaitUntil(mainForm => client.Field<Control>("xtraTabControl_Main").Enabled, 60));
-            ClientDriver.OnUi(client.MainWindow, () => true);
-        }
-
-        /// <summary>
-        /// The info and SWBML documents that the server holds for the trade of that local id (null when it holds none).
-        /// </summary>
-        private string[] storedTrade(int localId)
-        {
-            using (var connection = MwAccessServerFixture.OpenDatabase())
-            using (var command = connection.CreateCommand())
-            {
-                command.CommandText = "SELECT XmlInfo, XmlSwbml FROM Trade WHERE BrokerLoginCode = @Login AND LocalId = @Id AND IsEnabled = 1";
-                command.Parameters.AddWithValue("@Login", MwAccessServerFixture.SeededLogin);
-                command.Parameters.AddWithValue("@Id", localId);
-                using (var reader = command.ExecuteReader())
-                    return reader.Read() ? new[] { reader.GetString(0), reader.GetString(1) } : null;
             }
         }
     }
