@@ -243,6 +243,12 @@ namespace Norrizo.MwAccess.Client
             method_TradeSet_EQ_Underlyings_manageTabPage(activating);
 
             TradeSet_EQ_TradeOption__manageTabPage(activating);
+
+            TradeSet_EQ_TradeVarSwap__manageTabPage(activating);
+
+            TradeSet_EQ_TradeDivSwap_manageTabPage(activating);
+
+            TradeSet_EQ_TradeEquitySwap_manageTabPage(activating);
         }
 
         /// <summary>
