@@ -1,0 +1,192 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
+using MwAccess.Tests.Server;
+using Norrizo.MwAccess.Client;
+using Xunit;
+
+namespace MwAccess.Tests.Client
+{
+    /// <summary>
+    /// A trade set and its tabs on the main window's "Trade Sets" page (issue 9): values typed into the tabs'
+    /// controls and the tabs' buttons, the ribbon's Create, Clone, Save, Delete and Discard, and the result on the
+    /// hosted server (its TradeSet table), in the local files and in the trade set list.
+    /// </summary>
+    [Collection("MwAccessServer")]
+    public class ClientTradeSetTests : IClassFixture<SignedInClient>
+    {
+        private readonly ClientDriver client;
+
+        public ClientTradeSetTests(MwAccessServerFixture fixture, SignedInClient signedIn)
+        {
+            client = signedIn.Client;
+        }
+
+        [Fact]
+        public void MainAndParties_TypedIn_ThenSaved_AreStoredOnTheServerAndInTheLocalFiles()
+        {
+            onTradeSetsPage(() =>
+            {
+                TradeSetManager tradeSet = createTradeSet();
+                page("xtraTabPage_TradeSet_Main");
+                click("simpleButton_TradeSet_GenerateBrokerTradeSetId");
+                string brokerTradeSetId = text("textEdit_TradeSet_BrokerTradeSetId");
+                Assert.False(string.IsNullOrEmpty(brokerTradeSetId));
+                type("comboBoxEdit_TradeSet_MarketName", "Equity Derivatives");
+                Assert.Equal("Equity Derivatives", ui(() => tradeSet.MarketName));
+
+                page("xtraTabPage_TradeSet_Parties");
+                // Party A by its bank code, party B by its bank name: the other follows, and the bank's only legal entity
+                // and recipient are chosen.
+                type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKONE");
+                Assert.Equal("Bank One", text("comboBoxEdit_TradeSet_Parties_PartyA_BankName"));
+                type("comboBoxEdit_TradeSet_Parties_PartyA_LegalEntityName", "Bank One Paris");
+                Assert.Equal("BKONFRPPXXX", text("comboBoxEdit_TradeSet_Parties_PartyA_LegalEntityBIC"));
+                type("checkedComboBoxEdit_TradeSet_Parties_PartyA_RecipientNames", "[G] EQD Desk");
+                Assert.Equal("[G] EQD Desk", ui(() => tradeSet.PartyA_RecipientNames.ValueString));
+                type("comboBoxEdit_TradeSet_Parties_PartyB_BankName", "Bank Two");
+                Assert.Equal("BANKTWO", text("comboBoxEdit_TradeSet_Parties_PartyB_BankCode"));
+                Assert.Equal("Bank Two London", text("comboBoxEdit_TradeSet_Parties_PartyB_LegalEntityName"));
+                type("checkedComboBoxEdit_TradeSet_Parties_PartyB_RecipientNames", "[G] Equity Options");
+                type("comboBoxEdit_TradeSet_Parties_PartyA_TraderName", "Alice Martin");
+                type("comboBoxEdit_TradeSet_Parties_PartyB_TraderName", "Bob Smith");
+                type("comboBoxEdit_TradeSet_Parties_PartyA_BrokerName", "Broker One");
+                type("textEdit_TradeSet_Parties_PartyA_FeeAmount", "125.5");
+                type("comboBoxEdit_TradeSet_Parties_PartyA_FeeCurrency", "EUR");
+
+                string info = save(tradeSet);
+                foreach (string typed in new[] { brokerTradeSetId, "BANKONE", "BKONFRPPXXX", "EQD Desk", "Alice Martin", "Broker One", "125.5", "EUR", "BANKTWO", "BKTWGB2LXXX", "Equity Options", "Bob Smith" })
+                    Assert.Contains(typed, info);
+                string folder = Path.Combine(client.Field<DirectoryInfo>("activeTradeSetsDirectoryInfo").FullName, ui(() => tradeSet.TradeSetPackage.TradeSetDirectoryName));
+                Assert.Contains("BANKONE", File.ReadAllText(Path.Combine(folder, "info.xml")));
+                Assert.True(File.Exists(Path.Combine(folder, "tradeSet_eq_dataSet.xml")));
+            });
+        }
+
+        [Fact]
+        public void RecipientSearch_AndRecents_FillTheParty()
+        {
+            MwAccessServerFixture.Execute("INSERT INTO FavoriteRecipient (BrokerageFirmCode, TraderName, BankCode, LegalEntityBIC, RecipientName, LastTimeUsed) VALUES ('NORRIZOBRK', 'Bob Smith', 'BANKTWO', 'BKTWGB2LXXX', '[G] Equity Options', '2026-01-02')");
+            try
+            {
+                onTradeSetsPage(() =>
+                {
+                    TradeSetManager tradeSet = createTradeSet();
+                    page("xtraTabPage_TradeSet_Parties");
+                    client.MainWindow.BeginInvoke(new Action(() => client.Field<SimpleButton>("button_TradeSet_Parties_SearchA").PerformClick()));
+                    Form search = client.WaitForForm("RecipientSearchForm", 30);
+                    Assert.NotNull(search);
+                    ClientDriver.OnUi(search, () =>
+                    {
+                        ClientDriver.Find<TextEdit>(search, "textEdit_Search").EditValue = "equity opt";
+                        Assert.Equal(1, ((RecipientSearchForm)search).ResultCount);
+                        ClientDriver.Find<SimpleButton>(search, "simpleButton_OK").PerformClick();
+                        return true;
+                    });
+                    Assert.True(client.WaitUntil(mainForm => !client.IsOpen("RecipientSearchForm"), 30));
+                    Assert.Equal("BANKTWO", text("comboBoxEdit_TradeSet_Parties_PartyA_BankCode"));
+                    Assert.Equal("[G] Equity Options", ui(() => tradeSet.PartyA_RecipientNames.ValueString));
+
+                    // "Recents" lists the favourite recipients of the server once the data is refreshed.
+                    Assert.True(client.Click("barButtonItemRefresh"));
+                    Assert.True(client.WaitUntil(mainForm => mainForm.BrokerActivityDataSet.FavoriteRecipient.Count > 0 && client.Field<Control>("button_TradeSet_Parties_RecentB").Enabled, 60));
+                    page("xtraTabPage_TradeSet_Parties");
+                    click("button_TradeSet_Parties_RecentB");
+                    BarItem recent = ui(() => client.Field<PopupMenu>("popupMenuRecent").ItemLinks.Single().Item);
+                    Assert.Equal("Bob Smith - BANKTWO - [G] Equity Options", ui(() => recent.Caption));
+                    ui(() => { recent.PerformClick(); return true; });
+                    Assert.Equal("BANKTWO", ui(() => tradeSet.PartyB_BankCode.ValueString));
+                    Assert.Equal("Bob Smith", text("comboBoxEdit_TradeSet_Parties_PartyB_TraderName"));
+                    Assert.Equal("[G] Equity Options", ui(() => tradeSet.PartyB_RecipientNames.ValueString));
+                });
+            }
+            finally
+            {
+                MwAccessServerFixture.Execute("DELETE FROM FavoriteRecipient WHERE TraderName = 'Bob Smith'");
+            }
+        }
+
+        //===================================================================== helpers
+
+        private T ui<T>(Func<T> function)
+        {
+            return ClientDriver.OnUi(client.MainWindow, function);
+        }
+
+        private string text(string field)
+        {
+            return ui(() => client.Field<BaseEdit>(field).Text);
+        }
+
+        /// <summary>
+        /// Types the value into the editor of the main window and leaves it.
+        /// </summary>
+        private void type(string field, object value)
+        {
+            ui(() =>
+            {
+                client.Field<BaseEdit>(field).EditValue = value;
+                return client.MainWindow.ValidateChildren(ValidationConstraints.None);
+            });
+        }
+
+        private void page(string tabPageField)
+        {
+            ui(() => client.Field<XtraTabControl>("xtraTabControl_TradeSetDescription").SelectedTabPage = client.Field<XtraTabPage>(tabPageField));
+        }
+
+        private void click(string buttonField)
+        {
+            ui(() => { client.Field<SimpleButton>(buttonField).PerformClick(); return true; });
+        }
+
+        private void onTradeSetsPage(Action test)
+        {
+            try
+            {
+                ui(() => client.Field<XtraTabControl>("xtraTabControl_Main").SelectedTabPage = client.Field<XtraTabPage>("xtraTabPage_TradeSets"));
+                test();
+            }
+            finally
+            {
+                ui(() => client.Field<XtraTabControl>("xtraTabControl_Main").SelectedTabPage = client.Field<XtraTabPage>("xtraTabPage_Trades"));
+            }
+        }
+
+        private TradeSetManager createTradeSet()
+        {
+            int before = ui(() => client.MainWindow.TradeSetListTableManager.DataTable.Rows.Count);
+            Assert.True(client.Click("barButtonItem_Create"));
+            Assert.True(client.WaitUntil(mainForm => mainForm.TradeSetListTableManager.DataTable.Rows.Count == before + 1, 30));
+            return ui(() => client.Field<TradeSetManager>("focusedTradeSetManager"));
+        }
+
+        /// <summary>
+        /// Saves with the ribbon's Save; the info the server then holds for the trade set.
+        /// </summary>
+        private string save(TradeSetManager tradeSet)
+        {
+            string localId = ui(() => tradeSet.BrokerSpecificIntradayTradeSetId), before = storedInfo(localId);
+            Assert.True(client.Click("barButtonItem_Save"));
+            Assert.True(client.WaitUntil(mainForm => storedInfo(localId) != before, 60));
+            client.WaitForTheEndOfTheSave();
+            return storedInfo(localId);
+        }
+
+        private static string storedInfo(string localId)
+        {
+            using (var connection = MwAccessServerFixture.OpenDatabase())
+            using (var command = connection.CreateCommand())
+            {
+                command.CommandText = "SELECT XmlInfo FROM TradeSet WHERE BrokerLoginCode = @Login AND LocalId = @Id AND IsEnabled = 1";
+                command.Parameters.AddWithValue("@Login", MwAccessServerFixture.SeededLogin);
+                command.Parameters.AddWithValue("@Id", localId);
+                return command.ExecuteScalar() as string;
+            }
+        }
+    }
+}
