@@ -330,9 +330,9 @@ namespace Norrizo.MwAccess.Client
           foreach(TradeManager tradeManager in TradeManagers.Values)
           {
               TradeState tradeState=TradeStates.ConvertStringToTradeState_Hidden(tradeManager.Info__TradeState);
-              // Throws KeyNotFoundException for a trade state missing from the sorting dictionary.
-              // This needs TradeSetState__initialize to have filled it first.
-              int sortingIndex=TradeSetState__sortingDictionary[tradeState];
+              // A leg state outside the sorting dictionary (a trade's own state, e.g. NotSendedToMarkitWire)
+              // does not rank the set. This needs TradeSetState__initialize to have filled it first.
+              if(!TradeSetState__sortingDictionary.TryGetValue(tradeState, out int sortingIndex)) continue;
               if(sortingIndex>maxSortingIndex) maxSortingIndex=sortingIndex;
               if(tradeState==TradeState.Sent) anySent=true;
               // While allEmpty holds, the first non-empty trade settles both flags at once. After
@@ -352,6 +352,7 @@ namespace Norrizo.MwAccess.Client
               }
               if(tradeState!=TradeState.Error) allError=false;
           }
+          if(maxSortingIndex==int.MinValue) return;
           // ElementAt relies on the sorting dictionary enumerating in insertion order with ranks
           // 0..13 matching positions, so the highest rank maps back to its state; reordering or
           // removing an entry in the initializer breaks this mapping.

@@ -489,18 +489,18 @@ INSERT INTO [Derivative] ([Code]) VALUES ('ESW');
 INSERT INTO [Derivative] ([Code]) VALUES ('EVO');
 INSERT INTO [Derivative] ([Code]) VALUES ('EDS');
 INSERT INTO [Derivative] ([Code]) VALUES ('EVS');
-INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_OP_IN', 'Equity Index Option', 'EOP', 'IN', 'EQ_OP_IN');
-INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_OP_SH', 'Equity Share Option', 'EOP', 'SH', 'EQ_OP_SH');
-INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_SW_IN', 'Equity Index Swap', 'ESW', 'IN', 'EQ_SW_IN');
-INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_SW_SH', 'Equity Share Swap', 'ESW', 'SH', 'EQ_SW_SH');
-INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_VO_IN', 'Equity Index Volatility Swap', 'EVO', 'IN', 'EQ_VO_IN');
-INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_VO_SH', 'Equity Share Volatility Swap', 'EVO', 'SH', 'EQ_VO_SH');
-INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_DS_IN', 'Equity Index Dividend Swap', 'EDS', 'IN', 'EQ_DS_IN');
-INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_DS_SH', 'Equity Share Dividend Swap', 'EDS', 'SH', 'EQ_DS_SH');
-INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_VS_IN', 'Equity Index Variance Swap', 'EVS', 'IN', 'EQ_VS_IN');
-INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_VS_SH', 'Equity Share Variance Swap', 'EVS', 'SH', 'EQ_VS_SH');
-INSERT INTO [Recipient_ProductType] ([BankCode], [RecipientName], [ProductTypeCode]) VALUES ('BANKONE', 'EQD Desk', 'EQ_OP_IN');
-INSERT INTO [Trader_Recipient_ProductType] ([BankCode], [TraderName], [RecipientName], [ProductTypeCode]) VALUES ('BANKONE', 'Alice Martin', 'EQD Desk', 'EQ_OP_IN');
+INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EIOP', 'Equity Index Option', 'EOP', 'IN', 'EQ_OP_IN');
+INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('ESOP', 'Equity Share Option', 'EOP', 'SH', 'EQ_OP_SH');
+INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EISW', 'Equity Index Swap', 'ESW', 'IN', 'EQ_SW_IN');
+INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('ESSW', 'Equity Share Swap', 'ESW', 'SH', 'EQ_SW_SH');
+INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EIVO', 'Equity Index Volatility Swap', 'EVO', 'IN', 'EQ_VO_IN');
+INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('ESVO', 'Equity Share Volatility Swap', 'EVO', 'SH', 'EQ_VO_SH');
+INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EIDS', 'Equity Index Dividend Swap', 'EDS', 'IN', 'EQ_DS_IN');
+INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('ESDS', 'Equity Share Dividend Swap', 'EDS', 'SH', 'EQ_DS_SH');
+INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EIVS', 'Equity Index Variance Swap', 'EVS', 'IN', 'EQ_VS_IN');
+INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('ESVS', 'Equity Share Variance Swap', 'EVS', 'SH', 'EQ_VS_SH');
+INSERT INTO [Recipient_ProductType] ([BankCode], [RecipientName], [ProductTypeCode]) VALUES ('BANKONE', 'EQD Desk', 'EIOP');
+INSERT INTO [Trader_Recipient_ProductType] ([BankCode], [TraderName], [RecipientName], [ProductTypeCode]) VALUES ('BANKONE', 'Alice Martin', 'EQD Desk', 'EIOP');
 
 -- Areas, currencies, business centres (with the "____" one), exchanges and underlyings.
 INSERT INTO [DayCountFractionSet] ([Code]) VALUES ('DCF_EU');
@@ -561,10 +561,10 @@ INSERT INTO [SignedAgreement_Area] ([LegalEntityBIC__A], [LegalEntityBIC__B], [M
 VALUES ('BKONFRPPXXX', 'BKTWGB2LXXX', 'ISDA2007EuropeanInterdealer', 'EOP', '2007', 'EU');
 
 -- Trade set shapes.
-INSERT INTO [DerivativeClass] ([Code], [Name]) VALUES ('OP', 'Option');
+INSERT INTO [DerivativeClass] ([Code], [Name]) VALUES ('OP', 'American Options');
 INSERT INTO [DerivativeClass] ([Code], [Name]) VALUES ('SW', 'Swap');
-INSERT INTO [Filter] ([Code], [Name]) VALUES ('ALL', 'All');
-INSERT INTO [Contains_] ([Code], [Name]) VALUES ('OP', 'Options');
+INSERT INTO [Filter] ([Code], [Name]) VALUES ('ALL', 'Strategy');
+INSERT INTO [Contains_] ([Code], [Name]) VALUES ('OP', 'Only Calls');
 INSERT INTO [PercentInput] ([Code]) VALUES ('NONE');
 INSERT INTO [PercentInput] ([Code]) VALUES ('STRIKE');
 INSERT INTO [DerivativeType] ([Code], [Name], [DerivativeClassCode], [FilterCode], [ContainsCode], [PercentInputCode]) VALUES ('CALL', 'Call', 'OP', 'ALL', 'OP', 'STRIKE');
@@ -572,6 +572,9 @@ INSERT INTO [DerivativeType] ([Code], [Name], [DerivativeClassCode], [FilterCode
 INSERT INTO [DerivativeTypeLeg] ([DerivativeTypeCode], [Id]) VALUES ('CALL', 1);
 INSERT INTO [DerivativeTypeLeg] ([DerivativeTypeCode], [Id]) VALUES ('ACR', 1);
 INSERT INTO [DerivativeTypeLeg] ([DerivativeTypeCode], [Id]) VALUES ('ACR', 2);
-INSERT INTO [DerivativeTypeLegItem] ([DerivativeTypeCode], [DerivativeTypeLegId], [Id], [DerivativeTypeLegItemTypeCode], [DefaultValue]) VALUES ('CALL', 1, 1, 'Call', '1');
-INSERT INTO [DerivativeTypeLegItem] ([DerivativeTypeCode], [DerivativeTypeLegId], [Id], [DerivativeTypeLegItemTypeCode], [DefaultValue]) VALUES ('ACR', 1, 1, 'Call', '1');
-INSERT INTO [DerivativeTypeLegItem] ([DerivativeTypeCode], [DerivativeTypeLegId], [Id], [DerivativeTypeLegItemTypeCode], [DefaultValue]) VALUES ('ACR', 2, 1, 'Call', '-2');
+INSERT INTO [DerivativeTypeLegItem] ([DerivativeTypeCode], [DerivativeTypeLegId], [Id], [DerivativeTypeLegItemTypeCode], [DefaultValue]) VALUES ('CALL', 1, 1, 'Multiplier', '1');
+INSERT INTO [DerivativeTypeLegItem] ([DerivativeTypeCode], [DerivativeTypeLegId], [Id], [DerivativeTypeLegItemTypeCode], [DefaultValue]) VALUES ('CALL', 1, 2, 'DerivativeType', 'AC');
+INSERT INTO [DerivativeTypeLegItem] ([DerivativeTypeCode], [DerivativeTypeLegId], [Id], [DerivativeTypeLegItemTypeCode], [DefaultValue]) VALUES ('ACR', 1, 1, 'Multiplier', '1');
+INSERT INTO [DerivativeTypeLegItem] ([DerivativeTypeCode], [DerivativeTypeLegId], [Id], [DerivativeTypeLegItemTypeCode], [DefaultValue]) VALUES ('ACR', 1, 2, 'DerivativeType', 'AC');
+INSERT INTO [DerivativeTypeLegItem] ([DerivativeTypeCode], [DerivativeTypeLegId], [Id], [DerivativeTypeLegItemTypeCode], [DefaultValue]) VALUES ('ACR', 2, 1, 'Multiplier', '-2');
+INSERT INTO [DerivativeTypeLegItem] ([DerivativeTypeCode], [DerivativeTypeLegId], [Id], [DerivativeTypeLegItemTypeCode], [DefaultValue]) VALUES ('ACR', 2, 2, 'DerivativeType', 'AC');

@@ -110,7 +110,89 @@ namespace MwAccess.Tests.Client
             }
         }
 
+        [Fact]
+        public void UnderlyingAndSelecting_TheLegsFilterNarrowsTheStrategies_AndAStrategyCreatesItsOptionLegs()
+        {
+            onTradeSetsPage(() =>
+            {
+                TradeSetManager tradeSet = createTradeSet();
+                type("comboBoxEdit_TradeSet_MarketName", "Equity Derivatives");
+                page("xtraTabPage_TradeSet_EQ_Underlying");
+                type("textEdit_TradeSet_EQ_Underlying_ReutersCode", ".STOXX50E");
+                Assert.Equal("Euro Stoxx 50", ui(() => tradeSet.EQ_Underlying_ReutersCode.UnderlyingRow?.Name));
+
+                page("xtraTabPage_TradeSet_EQ_Selecting");
+                type("comboBoxEdit_TradeSet_EQ_DerivativeClass", "American Options");
+                type("comboBoxEdit_TradeSet_EQ_Legs", "2");
+                Assert.Equal(new[] { "(no selection)", "Call ratio" }, ui(() => client.Field<ComboBoxEdit>("comboBoxEdit_TradeSet_EQ_StrategyName").Properties.Items.Cast<object>().ToArray()));
+                Assert.Equal("1", ui(() => client.Field<Control>("labelControl_TradeSet_EQ_NumberOfSelectableStrategies").Text));
+                type("comboBoxEdit_TradeSet_EQ_StrategyName", "Call ratio");
+                Assert.Equal("ACR", ui(() => tradeSet.EQ_Selecting_StrategyName.DerivativeType?.Code));
+                Assert.Equal(2, ui(() => tradeSet.TradeManagers.Count));
+                Assert.True(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_EQ_Options").PageVisible));
+            });
+        }
+
+        [Fact]
+        public void Clone_OfASavedTradeSet_AddsANewTradeSetWithItsValues_AndDelete_RemovesItFromTheServerAndTheList()
+        {
+            onTradeSetsPage(() =>
+            {
+                TradeSetManager original = savedTradeSet();
+                int before = ui(() => client.MainWindow.TradeSetListTableManager.DataTable.Rows.Count);
+                Assert.True(client.Click("barButtonItem_Clone"));
+                Assert.True(client.WaitUntil(mainForm => mainForm.TradeSetListTableManager.DataTable.Rows.Count == before + 1, 30));
+                TradeSetManager clone = ui(() => client.Field<TradeSetManager>("focusedTradeSetManager"));
+                Assert.NotSame(original, clone);
+                ui(() =>
+                {
+                    Assert.NotEqual(original.BrokerSpecificIntradayTradeSetId, clone.BrokerSpecificIntradayTradeSetId);
+                    Assert.NotEqual(original.BrokerTradeSetId.ValueString, clone.BrokerTradeSetId.ValueString);
+                    Assert.Equal("Equity Derivatives", clone.MarketName);
+                    Assert.Equal("BANKONE", clone.PartyA_BankCode.ValueString);
+                    return true;
+                });
+
+                ui(() => { client.MainWindow.FocusTradeSet(original); return true; });
+                string localId = ui(() => original.BrokerSpecificIntradayTradeSetId);
+                Assert.True(client.Click("barButtonItem_Delete"));
+                Assert.Contains("Do you really want to delete the Trade Set", client.AnswerMessageBox(DialogResult.Yes, 30));
+                Assert.True(client.WaitUntil(mainForm => mainForm.TradeSetListTableManager.DataTable.Rows.Find(localId) == null, 30));
+                Assert.Null(storedInfo(localId));
+                Assert.False(ui(() => client.MainWindow.TradeSetListTableManager.TradeSetManagerDictionary.ContainsKey(localId)));
+            });
+        }
+
+        [Fact]
+        public void Discard_OfAChangeToASavedTradeSet_GivesBackTheSavedParty()
+        {
+            onTradeSetsPage(() =>
+            {
+                TradeSetManager tradeSet = savedTradeSet();
+                page("xtraTabPage_TradeSet_Parties");
+                type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKTWO");
+                Assert.Equal("Bank Two", text("comboBoxEdit_TradeSet_Parties_PartyA_BankName"));
+
+                Assert.True(client.Click("barButtonItem_Discard"));
+                Assert.True(client.WaitUntil(mainForm => tradeSet.PartyA_BankCode.ValueString == "BANKONE", 30));
+                Assert.Equal("Bank One", text("comboBoxEdit_TradeSet_Parties_PartyA_BankName"));
+            });
+        }
+
         //===================================================================== helpers
+
+        /// <summary>
+        /// A new trade set of the equity market, party A's bank typed in, saved.
+        /// </summary>
+        private TradeSetManager savedTradeSet()
+        {
+            TradeSetManager tradeSet = createTradeSet();
+            type("comboBoxEdit_TradeSet_MarketName", "Equity Derivatives");
+            page("xtraTabPage_TradeSet_Parties");
+            type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKONE");
+            Assert.Contains("BANKONE", save(tradeSet));
+            return tradeSet;
+        }
 
         private T ui<T>(Func<T> function)
         {

@@ -40,7 +40,7 @@ namespace MwAccess.Tests.Server
             Assert.Equal(MwAccessServerFixture.SeededLogin, brokerActivity.Broker.Single().Code);
 
             TraderActivity_EQ traderActivity = read<TraderActivity_EQ>(package.TraderActivityPackage);
-            Assert.Equal("Equity Index Option", traderActivity.ProductType.FindByCode("EQ_OP_IN").Name);
+            Assert.Equal("Equity Index Option", traderActivity.ProductType.FindByCode("EIOP").Name);
             Assert.NotNull(traderActivity.Recipient.FindByBankCodeName("BANKONE", "EQD Desk"));
 
             Equity equity = read<Equity>(Assert.Single(package.UnderlyingDataSetPackages));
