@@ -47,6 +47,8 @@ namespace Norrizo.MwAccess.Client
 			}
 			TradeSetManager.RefreshDescriptionRow();
 			TradeSetManager.TradeSetState__Update();
+			if (mainForm.IsTheProvidedTradeSetManagerTheCurrentlyFocusedOne(TradeSetManager))
+				mainForm.TradeSetGeneralRefreshState();
 		}
 	}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -33,7 +34,11 @@ namespace MwAccess.Tests.Client
             {
                 TradeSetManager tradeSet = createTradeSet();
                 page("xtraTabPage_TradeSet_Main");
+                // The id, made at the creation, typed away: the Main tab is marked until an id is generated.
+                type("textEdit_TradeSet_BrokerTradeSetId", "");
+                Assert.Equal(Color.Blue, header("xtraTabPage_TradeSet_Main"));
                 click("simpleButton_TradeSet_GenerateBrokerTradeSetId");
+                Assert.Equal(Color.Black, header("xtraTabPage_TradeSet_Main"));
                 string brokerTradeSetId = text("textEdit_TradeSet_BrokerTradeSetId");
                 Assert.False(string.IsNullOrEmpty(brokerTradeSetId));
                 type("comboBoxEdit_TradeSet_MarketName", "Equity Derivatives");
@@ -118,6 +123,12 @@ namespace MwAccess.Tests.Client
                 TradeSetManager tradeSet = createTradeSet();
                 type("comboBoxEdit_TradeSet_MarketName", "Equity Derivatives");
                 page("xtraTabPage_TradeSet_EQ_Underlying");
+                // An unknown RIC gives no underlying: the tab stays marked.
+                type("textEdit_TradeSet_EQ_Underlying_ReutersCode", "NOSUCH.PA");
+                page("xtraTabPage_TradeSet_EQ_Selecting");
+                Assert.Null(ui(() => tradeSet.EQ_Underlying_ReutersCode.UnderlyingRow));
+                Assert.Equal(Color.Blue, header("xtraTabPage_TradeSet_EQ_Underlying"));
+                page("xtraTabPage_TradeSet_EQ_Underlying");
                 type("textEdit_TradeSet_EQ_Underlying_ReutersCode", ".STOXX50E");
                 Assert.Equal("Euro Stoxx 50", ui(() => tradeSet.EQ_Underlying_ReutersCode.UnderlyingRow?.Name));
 
@@ -130,6 +141,12 @@ namespace MwAccess.Tests.Client
                 Assert.Equal("ACR", ui(() => tradeSet.EQ_Selecting_StrategyName.DerivativeType?.Code));
                 Assert.Equal(2, ui(() => tradeSet.TradeManagers.Count));
                 Assert.True(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_EQ_Options").PageVisible));
+
+                // Another market would delete the legs: the user is asked, and "No" keeps the market and the legs.
+                client.MainWindow.BeginInvoke(new Action(() => client.Field<ComboBoxEdit>("comboBoxEdit_TradeSet_MarketName").EditValue = "(to be developed)"));
+                Assert.Contains("will be definitely deleted", client.AnswerMessageBox(DialogResult.No, 30));
+                Assert.Equal("Equity Derivatives", ui(() => tradeSet.MarketName));
+                Assert.Equal(2, ui(() => tradeSet.TradeManagers.Count));
             });
         }
 
@@ -219,6 +236,11 @@ namespace MwAccess.Tests.Client
         private void page(string tabPageField)
         {
             ui(() => client.Field<XtraTabControl>("xtraTabControl_TradeSetDescription").SelectedTabPage = client.Field<XtraTabPage>(tabPageField));
+        }
+
+        private Color header(string tabPageField)
+        {
+            return ui(() => client.Field<XtraTabPage>(tabPageField).Appearance.Header.ForeColor);
         }
 
         private void click(string buttonField)
