@@ -182,7 +182,7 @@ namespace Norrizo.MwAccess.Client
 			// The id is compared before the package is cleared below; when the focused trade is
 			// removed, the grid moves focus and the focus handler is run again to refresh the
 			// detail panes.
-			if (tradeManager.Info__BrokerSpecificIntradayTradeId == this.focusedTradeManager.Info__BrokerSpecificIntradayTradeId)
+			if (tradeManager.Info__BrokerSpecificIntradayTradeId == this.focusedTradeManager?.Info__BrokerSpecificIntradayTradeId)
 			{
 				this.TradeListTableManager.RemoveTradeManager(tradeManager, isTheRemovedTradeTheFocusedOne: true);
 				this.TradeList_FocusedRowChanged();

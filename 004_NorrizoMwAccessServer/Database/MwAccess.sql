@@ -542,18 +542,24 @@ INSERT INTO [Derivative_Area] ([DerivativeCode], [AreaCode]) VALUES ('EOP', 'EU'
 INSERT INTO [Derivative_Area] ([DerivativeCode], [AreaCode]) VALUES ('EOP', 'AM');
 INSERT INTO [Derivative_Area] ([DerivativeCode], [AreaCode]) VALUES ('ESW', 'EU');
 INSERT INTO [Derivative_Area] ([DerivativeCode], [AreaCode]) VALUES ('EVS', 'EU');
+INSERT INTO [Derivative_Area] ([DerivativeCode], [AreaCode]) VALUES ('EDS', 'EU');
 INSERT INTO [MasterAgreement] ([MasterAgreementCode], [DerivativeCode], [Version]) VALUES ('ISDA2007EuropeanInterdealer', 'EOP', '2007');
 INSERT INTO [MasterAgreement] ([MasterAgreementCode], [DerivativeCode], [Version]) VALUES ('ISDA2004AmericasInterdealer', 'EOP', '2004');
 INSERT INTO [MasterAgreement] ([MasterAgreementCode], [DerivativeCode], [Version]) VALUES ('ISDA2007EquityEuropean', 'ESW', '2007');
 INSERT INTO [MasterAgreement] ([MasterAgreementCode], [DerivativeCode], [Version]) VALUES ('ISDA2007VarianceSwapEuropean', 'EVS', '2007');
+INSERT INTO [MasterAgreement] ([MasterAgreementCode], [DerivativeCode], [Version]) VALUES ('ISDA2006DividendSwapEuropean', 'EDS', '2006');
 INSERT INTO [MasterAgreement_Derivative_Area] ([MasterAgreementCode], [DerivativeCode], [AreaCode], [MasterAgreementVersion]) VALUES ('ISDA2007EuropeanInterdealer', 'EOP', 'EU', '2007');
 INSERT INTO [MasterAgreement_Derivative_Area] ([MasterAgreementCode], [DerivativeCode], [AreaCode], [MasterAgreementVersion]) VALUES ('ISDA2004AmericasInterdealer', 'EOP', 'AM', '2004');
 INSERT INTO [MasterAgreement_Derivative_Area] ([MasterAgreementCode], [DerivativeCode], [AreaCode], [MasterAgreementVersion]) VALUES ('ISDA2007EquityEuropean', 'ESW', 'EU', '2007');
 INSERT INTO [MasterAgreement_Derivative_Area] ([MasterAgreementCode], [DerivativeCode], [AreaCode], [MasterAgreementVersion]) VALUES ('ISDA2007VarianceSwapEuropean', 'EVS', 'EU', '2007');
+INSERT INTO [MasterAgreement_Derivative_Area] ([MasterAgreementCode], [DerivativeCode], [AreaCode], [MasterAgreementVersion]) VALUES ('ISDA2006DividendSwapEuropean', 'EDS', 'EU', '2006');
 INSERT INTO [DocumentType] ([DerivativeCode], [UnderlyingTypeCode], [AreaCode], [MasterAgreementVersion], [Code]) VALUES ('EOP', 'IN', 'EU', '2007', 'EQ_OP_IN_EU_2007');
 INSERT INTO [DocumentType] ([DerivativeCode], [UnderlyingTypeCode], [AreaCode], [MasterAgreementVersion], [Code]) VALUES ('EOP', 'SH', 'EU', '2007', 'EQ_OP_SH_EU_2007');
 INSERT INTO [DocumentType] ([DerivativeCode], [UnderlyingTypeCode], [AreaCode], [MasterAgreementVersion], [Code]) VALUES ('EOP', 'IN', 'AM', '2004', 'EQ_OP_IN_AM_2004');
 INSERT INTO [DocumentType] ([DerivativeCode], [UnderlyingTypeCode], [AreaCode], [MasterAgreementVersion], [Code]) VALUES ('ESW', 'SH', 'EU', '2007', 'EQ_SW_SH_EU_2007');
+INSERT INTO [DocumentType] ([DerivativeCode], [UnderlyingTypeCode], [AreaCode], [MasterAgreementVersion], [Code]) VALUES ('ESW', 'IN', 'EU', '2007', 'EQ_SW_IN_EU_2007');
+INSERT INTO [DocumentType] ([DerivativeCode], [UnderlyingTypeCode], [AreaCode], [MasterAgreementVersion], [Code]) VALUES ('EVS', 'IN', 'EU', '2007', 'EQ_VS_IN_EU_2007');
+INSERT INTO [DocumentType] ([DerivativeCode], [UnderlyingTypeCode], [AreaCode], [MasterAgreementVersion], [Code]) VALUES ('EDS', 'IN', 'EU', '2006', 'EQ_DS_IN_EU_2006');
 INSERT INTO [SignedAgreement] ([LegalEntityBIC__A], [LegalEntityBIC__B], [MasterAgreementCode], [DerivativeCode], [MasterAgreementVersion], [AgreementDate])
 VALUES ('BKONFRPPXXX', 'BKTWGB2LXXX', 'ISDA2007EuropeanInterdealer', 'EOP', '2007', '2015-06-01');
 INSERT INTO [LEA_LEB_Derivative_Area] ([LegalEntityBIC__A], [LegalEntityBIC__B], [DerivativeCode], [AreaCode]) VALUES ('BKONFRPPXXX', 'BKTWGB2LXXX', 'EOP', 'EU');

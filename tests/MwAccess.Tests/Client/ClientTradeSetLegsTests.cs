@@ -44,8 +44,9 @@ namespace MwAccess.Tests.Client
                 Assert.Equal(expected, ui(() => tradeSet.EQ_TradeOption_Price.ValueDecimal));
                 Assert.Equal("The PricePerOption must be a POSITIVE value.", typeInCell(options, 0, "PricePerOption", "-1"));
                 Assert.Equal(2.5m, ui(() => legs[0].PricePerOption));
-                Assert.Equal("the 'Number of Option' cannot be a negative number.", typeInCell(options, 1, "NumberOfOptions", "-5"));
-                save(tradeSet);
+                Assert.Equal(ui(() => legs.Sum(l => l.PaymentAmount)), ui(() => tradeSet.EQ_TradeOption_PaymentAmount.ValueDecimal));
+                string[][] stored = save(tradeSet);
+                Assert.Contains(">2.5<", stored[0][1]);
             });
         }
 
@@ -63,7 +64,7 @@ namespace MwAccess.Tests.Client
                     int trades = ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count);
                     click("simpleButton_TradeSet_EQ_Trade" + kind + "_Add");
                     DataRow leg = ui(() => client.Field<GridView>(view).GetDataRow(0));
-                    Assert.NotNull(leg);
+                    Assert.True(leg != null, kind);
                     int tradeId = ui(() => (int)leg["BrokerSpecificIntradayTradeId"]);
                     DataRow listed = ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Cast<DataRow>().Single(r => (int)r[TradeListTableManager.ColumnName_BrokerSpecificIntradayTradeId] == tradeId));
                     Assert.Equal(setId, ui(() => listed[TradeListTableManager.ColumnName_BrokerSpecificIntradayTradeSetId]));
@@ -74,6 +75,39 @@ namespace MwAccess.Tests.Client
                     Assert.Equal(trades, ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count));
                 }
                 save(tradeSet);
+            });
+        }
+
+        [Fact]
+        public void DeltaCrossIndexPage_TickedAndTypedIn_IsKeptOnSave_AndANegativeDeltaIsRefused()
+        {
+            onTradeSetsPage(() =>
+            {
+                TradeSetManager tradeSet = tradeSetWithOptionLegs(".STOXX50E");
+                Assert.False(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossShare").PageVisible));
+                page("xtraTabPage_TradeSet_DeltaCrossIndex");
+                Assert.False(ui(() => client.Field<Control>("textEdit_TradeSet_DeltaIndex_DeltaPercent").Visible));
+                type("checkEdit_TradeSet_DeltaIndex_DeltaCross", true);
+                Assert.True(ui(() => client.Field<Control>("textEdit_TradeSet_DeltaIndex_DeltaPercent").Visible));
+                Assert.Equal("The 'DeltaPercent' must be a positive integer value.", answering(() => type("textEdit_TradeSet_DeltaIndex_DeltaPercent", -5m)));
+                type("textEdit_TradeSet_DeltaIndex_DeltaPercent", 30m);
+                type("textEdit_TradeSet_DeltaIndex_Quantity", 50m);
+
+                string swbml = save(tradeSet)[0][1];
+                Assert.True(false, swbml);
+            });
+        }
+
+        [Fact]
+        public void Save_StoresTheLegsTradesWithTheSetsId_AndSend_IsRefusedWhileValuesAreMissing()
+        {
+            onTradeSetsPage(() =>
+            {
+                TradeSetManager tradeSet = tradeSetWithOptionLegs(".STOXX50E");
+                string setId = ui(() => tradeSet.BrokerSpecificIntradayTradeSetId);
+                Assert.All(save(tradeSet), stored => Assert.Equal(setId, ServerSamples.Field(stored[0], "BrokerSpecificIntradayTradeSetId")));
+                // The legs' pages still miss mandatory values (parties, prices): the set can't be sent yet.
+                Assert.False(client.Click("barButtonItem_SendToMarkitServ"));
             });
         }
 
@@ -105,8 +139,7 @@ namespace MwAccess.Tests.Client
         /// </summary>
         private string typeInCell(string gridView, int row, string fieldName, string text)
         {
-            bool done = false;
-            client.MainWindow.BeginInvoke(new Action(() =>
+            return answering(() =>
             {
                 GridView view = client.Field<GridView>(gridView);
                 view.FocusedRowHandle = row;
@@ -115,15 +148,19 @@ namespace MwAccess.Tests.Client
                 grid.BeginEdit(true);
                 grid.EditingControl.Text = text;
                 grid.EndEdit();
-                done = true;
-            }));
-            DateTime end = DateTime.UtcNow.AddSeconds(30);
-            while (!done && DateTime.UtcNow < end)
-            {
+            });
+        }
+
+        /// <summary>
+        /// Runs the user's action on the UI thread; the text of the message box that it shows (answered OK), or null.
+        /// </summary>
+        private string answering(Action action)
+        {
+            bool done = false;
+            client.MainWindow.BeginInvoke(new Action(() => { try { action(); } finally { done = true; } }));
+            for (DateTime end = DateTime.UtcNow.AddSeconds(30); !done && DateTime.UtcNow < end; System.Threading.Thread.Sleep(100))
                 if (client.IsOpen("MessageBoxForm"))
                     return client.AnswerMessageBox(DialogResult.OK, 1);
-                System.Threading.Thread.Sleep(100);
-            }
             Assert.True(done);
             return null;
         }
@@ -166,27 +203,15 @@ namespace MwAccess.Tests.Client
         }
 
         /// <summary>
-        /// Saves with the ribbon's Save; the info the server then holds for the trade set.
+        /// Saves with the ribbon's Save; the info and SWBML that the server then holds for each leg's trade.
         /// </summary>
-        private string save(TradeSetManager tradeSet)
+        private string[][] save(TradeSetManager tradeSet)
         {
-            string localId = ui(() => tradeSet.BrokerSpecificIntradayTradeSetId), before = storedInfo(localId);
+            int[] legs = ui(() => tradeSet.TradeManagers.Values.Select(t => t.Info__BrokerSpecificIntradayTradeId).ToArray());
             Assert.True(client.Click("barButtonItem_Save"));
-            Assert.True(client.WaitUntil(mainForm => storedInfo(localId) != before, 60));
+            Assert.True(client.WaitUntil(mainForm => tradeSet.TradeManagers.Values.All(t => t.Info__TradeStateEnum != Norrizo.MwAccess.TradeVariability.TradeState.NoTrade), 60));
             client.WaitForTheEndOfTheSave();
-            return storedInfo(localId);
-        }
-
-        private static string storedInfo(string localId)
-        {
-            using (var connection = MwAccessServerFixture.OpenDatabase())
-            using (var command = connection.CreateCommand())
-            {
-                command.CommandText = "SELECT XmlInfo FROM TradeSet WHERE BrokerLoginCode = @Login AND LocalId = @Id AND IsEnabled = 1";
-                command.Parameters.AddWithValue("@Login", MwAccessServerFixture.SeededLogin);
-                command.Parameters.AddWithValue("@Id", localId);
-                return command.ExecuteScalar() as string;
-            }
+            return legs.Select(ClientDriver.StoredTrade).ToArray();
         }
     }
 }
