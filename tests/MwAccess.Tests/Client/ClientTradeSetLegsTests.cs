@@ -84,6 +84,8 @@ namespace MwAccess.Tests.Client
             onTradeSetsPage(() =>
             {
                 TradeSetManager tradeSet = tradeSetWithOptionLegs(".STOXX50E");
+                page("xtraTabPage_TradeSet_EQ_Options");
+                type("textEdit_TradeSet_EQ_TradeOption_Quantity", 1000m);
                 Assert.False(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossShare").PageVisible));
                 page("xtraTabPage_TradeSet_DeltaCrossIndex");
                 Assert.False(ui(() => client.Field<Control>("textEdit_TradeSet_DeltaIndex_DeltaPercent").Visible));
@@ -91,10 +93,10 @@ namespace MwAccess.Tests.Client
                 Assert.True(ui(() => client.Field<Control>("textEdit_TradeSet_DeltaIndex_DeltaPercent").Visible));
                 Assert.Equal("The 'DeltaPercent' must be a positive integer value.", answering(() => type("textEdit_TradeSet_DeltaIndex_DeltaPercent", -5m)));
                 type("textEdit_TradeSet_DeltaIndex_DeltaPercent", 30m);
-                type("textEdit_TradeSet_DeltaIndex_Quantity", 50m);
 
+                // The first leg's trade carries the delta cross: 1000 options at 30 % on a future of point value 10 give 30 futures.
                 string swbml = save(tradeSet)[0][1];
-                Assert.True(false, swbml);
+                Assert.Contains("<swbQuantity>30</swbQuantity><swbDelta>0.30</swbDelta>", swbml);
             });
         }
 
