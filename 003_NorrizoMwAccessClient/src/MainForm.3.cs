@@ -189,6 +189,7 @@ namespace Norrizo.MwAccess.Client
         public void CheckEdit_TradeSet_EQ_TradeOption_IncludesDeltaCrossSynthetic__BusinessLogic_After(bool includesDeltaCrossSynthetic)
         {
             TradeSet_EQ_TradeOption_refreshIncludeDeltaCrossSynthetic(includesDeltaCrossSynthetic);
+            TradeSet_RefreshFirstLegDeltaTabPage();
         }
 
         /// <summary>

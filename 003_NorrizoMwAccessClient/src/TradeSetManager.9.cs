@@ -489,6 +489,28 @@ namespace Norrizo.MwAccess.Client
             UpdateBrokerTradeIdsAndLegIds();
         }
 
+        /// <summary>
+        /// The 2 Call-Put legs of the delta-cross synthetic, after the other legs, with the exercise of the first leg:
+        /// the call sold and the put bought (multipliers -1 and +1, or from the Delta (%) when typed).
+        /// </summary>
+        public void EQ_TradeOption__InsertDeltaCrossSyntheticLegs()
+        {
+            int idMax = 0;
+            foreach (TradeSet_EQ_DataSet.TradeOptionRow thisTradeOption in EQ_Trades_DataSet.TradeOption) if (idMax < thisTradeOption.Id) idMax = thisTradeOption.Id;
+            string exercise = EQ_Trades_DataSet.TradeOption.FirstOrDefault(r => !r.IsDerivativeTypeNull())?.DerivativeType.StartsWith("A") == true ? "A" : "E";
+
+            int totalNumberOfTrades = TotalNumberOfTrades.Value + 2;
+            TotalNumberOfTrades__Set_Gui_Trades(totalNumberOfTrades);
+            EQ_TradeOption__CreateTrade(totalNumberOfTrades, idMax + 1, exercise + "C", "Delta-Cross Synthetic Call", "Synthetic Call", -1m, null, isPriceEqualToZero: true, false, true, BrokerTradeSetId.ValueString);
+            EQ_TradeOption__CreateTrade(totalNumberOfTrades, idMax + 2, exercise + "P", "Delta-Cross Synthetic Put", "Synthetic Put", 1m, null, isPriceEqualToZero: true, false, true, BrokerTradeSetId.ValueString);
+            if (EQ_TradeOption_DeltaPercent.ValueDecimal.HasValue)
+                EQ_TradeOption_Column_Multiplier_ComputeAllSynthetic(EQ_TradeOption_DeltaPercent.ValueDecimal);
+
+            MainForm.CheckEdit_TradeSet_EQ_Selecting_Includes____Refresh();
+            this.EQ_DataSet__Save_LegIds_TradeKeys_InInfoXml();
+            UpdateBrokerTradeIdsAndLegIds();
+        }
+
         #endregion
 
         #region EQ_DataSet

@@ -288,7 +288,7 @@ namespace Norrizo.MwAccess.Client
 	}
 
 	/// <summary>
-	/// The strategy comes with its delta-cross synthetic legs; unchecking it removes them.
+	/// Checking it inserts the 2 Call-Put legs of the delta-cross synthetic; unchecking it removes them.
 	/// </summary>
 	public class EQ_TradeOption_IncludesDeltaCrossSynthetic : ControlManagerBoolean
 	{
@@ -302,8 +302,11 @@ namespace Norrizo.MwAccess.Client
 				mainForm.CheckEdit_TradeSet_EQ_TradeOption_IncludesDeltaCrossSynthetic__BusinessLogic_After(includes);
 			if (TradeSetManager.Initializing)
 				return;
-			if (!includes && TradeSetManager.EQ_Trades_DataSet.TradeOption.Any(r => r.RowState != DataRowState.Deleted && r.BelongsToDeltaCrossSynthetic))
+			bool hasSyntheticLegs = TradeSetManager.EQ_Trades_DataSet.TradeOption.Any(r => r.RowState != DataRowState.Deleted && r.BelongsToDeltaCrossSynthetic);
+			if (!includes && hasSyntheticLegs)
 				TradeSetManager.EQ_TradeOption__DeleteTrades(false, true);
+			else if (includes && !hasSyntheticLegs)
+				TradeSetManager.EQ_TradeOption__InsertDeltaCrossSyntheticLegs();
 			TradeSetManager.TradeSetState__Update();
 		}
 	}

@@ -101,6 +101,35 @@ namespace MwAccess.Tests.Client
         }
 
         [Fact]
+        public void IncludesDeltaCrossSynthetic_Ticked_AddsTheCallPutLegsThatFollowTheDelta_AndUnticked_RemovesThem()
+        {
+            onTradeSetsPage(() =>
+            {
+                TradeSetManager tradeSet = tradeSetWithOptionLegs(".STOXX50E");
+                page("xtraTabPage_TradeSet_EQ_Options");
+                type("textEdit_TradeSet_EQ_TradeOption_Quantity", 1000m);
+                type("checkEdit_TradeSet_EQ_TradeOption_IncludesDeltaCrossSynthetic", true);
+                Func<TradeSet_EQ_DataSet.TradeOptionRow[]> synthetic = () => ui(() => tradeSet.EQ_Trades_DataSet.TradeOption.Where(r => r.BelongsToDeltaCrossSynthetic).OrderBy(r => r.Id).ToArray());
+                Assert.Equal(new[] { "EC", "EP" }, ui(() => synthetic().Select(r => r.DerivativeType).ToArray()));
+                Assert.Equal(4, ui(() => tradeSet.TradeManagers.Count));
+                Assert.False(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossIndex").PageVisible));
+                Assert.False(ui(() => client.Field<TextEdit>("textEdit_TradeSet_EQ_TradeOption_DeltaPercent").Properties.ReadOnly));
+
+                Assert.Equal("The 'Delta (%)' must be between 0 and 100.", answering(() => type("textEdit_TradeSet_EQ_TradeOption_DeltaPercent", 120m)));
+                type("textEdit_TradeSet_EQ_TradeOption_DeltaPercent", 40m);
+                type("textEdit_TradeSet_EQ_TradeOption_DeltaCrossSyntheticStrike", 4500m);
+                Assert.Equal(new[] { -0.4m, 0.4m }, ui(() => synthetic().Select(r => r.Multiplier).ToArray()));
+                Assert.Equal(new[] { 4500m, 4500m }, ui(() => synthetic().Select(r => r.Strike).ToArray()));
+
+                type("checkEdit_TradeSet_EQ_TradeOption_IncludesDeltaCrossSynthetic", false);
+                Assert.Empty(synthetic());
+                Assert.Equal(2, ui(() => tradeSet.TradeManagers.Count));
+                Assert.True(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossIndex").PageVisible));
+                save(tradeSet);
+            });
+        }
+
+        [Fact]
         public void Save_StoresTheLegsTradesWithTheSetsId_AndSend_IsRefusedWhileValuesAreMissing()
         {
             onTradeSetsPage(() =>
