@@ -51,30 +51,44 @@ namespace MwAccess.Tests.Client
         }
 
         [Fact]
-        public void SwapTabs_Add_MakesALegTradeOfTheSet_AndRemove_DeletesIt()
+        public void SwapTabs_Add_MakesALegTradeOfTheSet_ItsCellsRefuseANegativeValue_AndRemove_DeletesItFromTheListAndTheServer()
         {
+            var kinds = new[]
+            {
+                new { Kind = "VarSwap", Page = "xtraTabPage_TradeSet_EQ_VarSwaps", Field = "VegaNotional", Refusal = "The 'Vega Notional Amount must be positive.'" },
+                new { Kind = "DivSwap", Page = "xtraTabPage_TradeSet_EQ_DividendSwaps", Field = "NumberOfUnits", Refusal = "The 'Number of units' must be positive." },
+                new { Kind = "EquitySwap", Page = "xtraTabPage_TradeSet_EQ_EquitySwaps", Field = "InitialPrice", Refusal = "The InitialPrice must be a POSITIVE decimal value." },
+            };
             onTradeSetsPage(() =>
             {
                 TradeSetManager tradeSet = tradeSetWithOptionLegs(".STOXX50E");
                 string setId = ui(() => tradeSet.BrokerSpecificIntradayTradeSetId);
-                foreach (string kind in new[] { "VarSwap", "DivSwap", "EquitySwap" })
+                int trades = ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count);
+                foreach (var kind in kinds)
                 {
-                    string view = "gridView_TradeSet_EQ_Trade" + kind;
-                    page(kind == "VarSwap" ? "xtraTabPage_TradeSet_EQ_VarSwaps" : kind == "DivSwap" ? "xtraTabPage_TradeSet_EQ_DividendSwaps" : "xtraTabPage_TradeSet_EQ_EquitySwaps");
-                    int trades = ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count);
-                    click("simpleButton_TradeSet_EQ_Trade" + kind + "_Add");
-                    DataRow leg = ui(() => client.Field<GridView>(view).GetDataRow(0));
-                    Assert.True(leg != null, kind);
-                    int tradeId = ui(() => (int)leg["BrokerSpecificIntradayTradeId"]);
-                    DataRow listed = ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Cast<DataRow>().Single(r => (int)r[TradeListTableManager.ColumnName_BrokerSpecificIntradayTradeId] == tradeId));
+                    page(kind.Page);
+                    click("simpleButton_TradeSet_EQ_Trade" + kind.Kind + "_Add");
+                    DataRow leg = ui(() => client.Field<GridView>("gridView_TradeSet_EQ_Trade" + kind.Kind).GetDataRow(0));
+                    Assert.True(leg != null, kind.Kind);
+                    DataRow listed = ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Find(leg["BrokerSpecificIntradayTradeId"]));
                     Assert.Equal(setId, ui(() => listed[TradeListTableManager.ColumnName_BrokerSpecificIntradayTradeSetId]));
-
-                    ui(() => client.Field<GridView>(view).FocusedRowHandle = 0);
-                    click("simpleButton_TradeSet_EQ_Trade" + kind + "_Remove");
-                    Assert.Null(ui(() => client.Field<GridView>(view).GetDataRow(0)));
-                    Assert.Equal(trades, ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count));
+                    Assert.Null(typeInCell("gridView_TradeSet_EQ_Trade" + kind.Kind, 0, kind.Field, "100"));
+                    Assert.Equal(kind.Refusal, typeInCell("gridView_TradeSet_EQ_Trade" + kind.Kind, 0, kind.Field, "-100"));
+                    Assert.Equal(100m, ui(() => Convert.ToDecimal(leg[kind.Field])));
                 }
-                save(tradeSet);
+                Assert.All(save(tradeSet), Assert.NotNull);
+
+                foreach (var kind in kinds)
+                {
+                    page(kind.Page);
+                    int tradeId = ui(() => (int)client.Field<GridView>("gridView_TradeSet_EQ_Trade" + kind.Kind).GetDataRow(0)["BrokerSpecificIntradayTradeId"]);
+                    Assert.NotNull(ClientDriver.StoredTrade(tradeId));
+                    ui(() => client.Field<GridView>("gridView_TradeSet_EQ_Trade" + kind.Kind).FocusedRowHandle = 0);
+                    click("simpleButton_TradeSet_EQ_Trade" + kind.Kind + "_Remove");
+                    Assert.Null(ui(() => client.Field<GridView>("gridView_TradeSet_EQ_Trade" + kind.Kind).GetDataRow(0)));
+                    Assert.Null(ClientDriver.StoredTrade(tradeId));
+                }
+                Assert.Equal(trades, ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count));
             });
         }
 
