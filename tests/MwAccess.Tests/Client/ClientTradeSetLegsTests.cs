@@ -45,8 +45,10 @@ namespace MwAccess.Tests.Client
                 Assert.Equal("The PricePerOption must be a POSITIVE value.", typeInCell(options, 0, "PricePerOption", "-1"));
                 Assert.Equal(2.5m, ui(() => legs[0].PricePerOption));
                 Assert.Equal(ui(() => legs.Sum(l => l.PaymentAmount)), ui(() => tradeSet.EQ_TradeOption_PaymentAmount.ValueDecimal));
+                type("comboBoxEdit_TradeSet_EQ_TradeOption_SettlementType", "Physical");
                 string[][] stored = save(tradeSet);
                 Assert.Contains(">2.5<", stored[0][1]);
+                Assert.All(stored, trade => Assert.Contains("<settlementType>Physical</settlementType>", trade[1]));
             });
         }
 
@@ -202,12 +204,13 @@ namespace MwAccess.Tests.Client
         private string answering(Action action)
         {
             bool done = false;
+            string message = null;
             client.MainWindow.BeginInvoke(new Action(() => { try { action(); } finally { done = true; } }));
             for (DateTime end = DateTime.UtcNow.AddSeconds(30); !done && DateTime.UtcNow < end; System.Threading.Thread.Sleep(100))
-                if (client.IsOpen("MessageBoxForm"))
-                    return client.AnswerMessageBox(DialogResult.OK, 1);
+                if (message == null && client.IsOpen("MessageBoxForm"))
+                    message = client.AnswerMessageBox(DialogResult.OK, 1);
             Assert.True(done);
-            return null;
+            return message;
         }
 
         private T ui<T>(Func<T> function)
