@@ -85,10 +85,16 @@ namespace MwAccess.Tests.Client
                     client.MainWindow.BeginInvoke(new Action(() => client.Field<SimpleButton>("button_TradeSet_Parties_SearchA").PerformClick()));
                     Form search = client.WaitForForm("RecipientSearchForm", 30);
                     Assert.NotNull(search);
+                    // No recipient found: OK asks for one and the dialog stays.
+                    ClientDriver.OnUi(search, () => ClientDriver.Find<TextEdit>(search, "textEdit_Search").EditValue = "no such desk");
+                    search.BeginInvoke(new Action(() => ClientDriver.Find<SimpleButton>(search, "simpleButton_OK").PerformClick()));
+                    Assert.Equal("Choose a recipient.", client.AnswerMessageBox(DialogResult.OK, 30));
+                    Assert.True(client.IsOpen("RecipientSearchForm"));
                     ClientDriver.OnUi(search, () =>
                     {
                         ClientDriver.Find<TextEdit>(search, "textEdit_Search").EditValue = "equity opt";
                         Assert.Equal(1, ((RecipientSearchForm)search).ResultCount);
+                        ((RecipientSearchForm)search).Select(0);
                         ClientDriver.Find<SimpleButton>(search, "simpleButton_OK").PerformClick();
                         return true;
                     });
@@ -147,6 +153,13 @@ namespace MwAccess.Tests.Client
                 Assert.Contains("will be definitely deleted", client.AnswerMessageBox(DialogResult.No, 30));
                 Assert.Equal("Equity Derivatives", ui(() => tradeSet.MarketName));
                 Assert.Equal(2, ui(() => tradeSet.TradeManagers.Count));
+
+                // Saved with its legs: each leg is saved as a trade of the set (the set itself is saved only without legs).
+                int[] legs = ui(() => tradeSet.TradeManagers.Values.Select(t => t.Info__BrokerSpecificIntradayTradeId).ToArray());
+                Assert.True(client.Click("barButtonItem_Save"));
+                Assert.True(client.WaitUntil(mainForm => legs.All(id => ClientDriver.StoredTrade(id) != null), 60));
+                client.WaitForTheEndOfTheSave();
+                Assert.Equal(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId), ServerSamples.Field(ClientDriver.StoredTrade(legs[1])[0], "BrokerSpecificIntradayTradeSetId"));
             });
         }
 
