@@ -495,10 +495,10 @@ INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [Underlyi
 INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_SW_SH', 'Equity Share Swap', 'ESW', 'SH', 'EQ_SW_SH');
 INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_VO_IN', 'Equity Index Volatility Swap', 'EVO', 'IN', 'EQ_VO_IN');
 INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_VO_SH', 'Equity Share Volatility Swap', 'EVO', 'SH', 'EQ_VO_SH');
-INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_DS_IN', 'Equity Index Dividend Swap', 'EDS', 'IN', 'EQ_DS_IN');
-INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_DS_SH', 'Equity Share Dividend Swap', 'EDS', 'SH', 'EQ_DS_SH');
-INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_VS_IN', 'Equity Index Variance Swap', 'EVS', 'IN', 'EQ_VS_IN');
-INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_VS_SH', 'Equity Share Variance Swap', 'EVS', 'SH', 'EQ_VS_SH');
+INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_DS_IN', 'Index Dividend Swap', 'EDS', 'IN', 'EQ_DS_IN');
+INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_DS_SH', 'Share Dividend Swap', 'EDS', 'SH', 'EQ_DS_SH');
+INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_VS_IN', 'Index Variance Swap', 'EVS', 'IN', 'EQ_VS_IN');
+INSERT INTO [ProductType] ([Code], [MarkitwireName], [DerivativeCode], [UnderlyingTypeCode], [MasterAgreementSelectingModeCode]) VALUES ('EQ_VS_SH', 'Share Variance Swap', 'EVS', 'SH', 'EQ_VS_SH');
 INSERT INTO [Recipient_ProductType] ([BankCode], [RecipientName], [ProductTypeCode]) VALUES ('BANKONE', 'EQD Desk', 'EQ_OP_IN');
 INSERT INTO [Trader_Recipient_ProductType] ([BankCode], [TraderName], [RecipientName], [ProductTypeCode]) VALUES ('BANKONE', 'Alice Martin', 'EQD Desk', 'EQ_OP_IN');
 
@@ -542,18 +542,28 @@ INSERT INTO [Derivative_Area] ([DerivativeCode], [AreaCode]) VALUES ('EOP', 'EU'
 INSERT INTO [Derivative_Area] ([DerivativeCode], [AreaCode]) VALUES ('EOP', 'AM');
 INSERT INTO [Derivative_Area] ([DerivativeCode], [AreaCode]) VALUES ('ESW', 'EU');
 INSERT INTO [Derivative_Area] ([DerivativeCode], [AreaCode]) VALUES ('EVS', 'EU');
+INSERT INTO [Derivative_Area] ([DerivativeCode], [AreaCode]) VALUES ('EVO', 'EU');
+INSERT INTO [Derivative_Area] ([DerivativeCode], [AreaCode]) VALUES ('EDS', 'EU');
 INSERT INTO [MasterAgreement] ([MasterAgreementCode], [DerivativeCode], [Version]) VALUES ('ISDA2007EuropeanInterdealer', 'EOP', '2007');
 INSERT INTO [MasterAgreement] ([MasterAgreementCode], [DerivativeCode], [Version]) VALUES ('ISDA2004AmericasInterdealer', 'EOP', '2004');
 INSERT INTO [MasterAgreement] ([MasterAgreementCode], [DerivativeCode], [Version]) VALUES ('ISDA2007EquityEuropean', 'ESW', '2007');
 INSERT INTO [MasterAgreement] ([MasterAgreementCode], [DerivativeCode], [Version]) VALUES ('ISDA2007VarianceSwapEuropean', 'EVS', '2007');
+INSERT INTO [MasterAgreement] ([MasterAgreementCode], [DerivativeCode], [Version]) VALUES ('VolatilitySwapEuropean', 'EVO', 'NONE');
+INSERT INTO [MasterAgreement] ([MasterAgreementCode], [DerivativeCode], [Version]) VALUES ('ISDA2006DividendSwapEuropean', 'EDS', '2006');
 INSERT INTO [MasterAgreement_Derivative_Area] ([MasterAgreementCode], [DerivativeCode], [AreaCode], [MasterAgreementVersion]) VALUES ('ISDA2007EuropeanInterdealer', 'EOP', 'EU', '2007');
 INSERT INTO [MasterAgreement_Derivative_Area] ([MasterAgreementCode], [DerivativeCode], [AreaCode], [MasterAgreementVersion]) VALUES ('ISDA2004AmericasInterdealer', 'EOP', 'AM', '2004');
 INSERT INTO [MasterAgreement_Derivative_Area] ([MasterAgreementCode], [DerivativeCode], [AreaCode], [MasterAgreementVersion]) VALUES ('ISDA2007EquityEuropean', 'ESW', 'EU', '2007');
 INSERT INTO [MasterAgreement_Derivative_Area] ([MasterAgreementCode], [DerivativeCode], [AreaCode], [MasterAgreementVersion]) VALUES ('ISDA2007VarianceSwapEuropean', 'EVS', 'EU', '2007');
+INSERT INTO [MasterAgreement_Derivative_Area] ([MasterAgreementCode], [DerivativeCode], [AreaCode], [MasterAgreementVersion]) VALUES ('VolatilitySwapEuropean', 'EVO', 'EU', 'NONE');
+INSERT INTO [MasterAgreement_Derivative_Area] ([MasterAgreementCode], [DerivativeCode], [AreaCode], [MasterAgreementVersion]) VALUES ('ISDA2006DividendSwapEuropean', 'EDS', 'EU', '2006');
 INSERT INTO [DocumentType] ([DerivativeCode], [UnderlyingTypeCode], [AreaCode], [MasterAgreementVersion], [Code]) VALUES ('EOP', 'IN', 'EU', '2007', 'EQ_OP_IN_EU_2007');
 INSERT INTO [DocumentType] ([DerivativeCode], [UnderlyingTypeCode], [AreaCode], [MasterAgreementVersion], [Code]) VALUES ('EOP', 'SH', 'EU', '2007', 'EQ_OP_SH_EU_2007');
 INSERT INTO [DocumentType] ([DerivativeCode], [UnderlyingTypeCode], [AreaCode], [MasterAgreementVersion], [Code]) VALUES ('EOP', 'IN', 'AM', '2004', 'EQ_OP_IN_AM_2004');
 INSERT INTO [DocumentType] ([DerivativeCode], [UnderlyingTypeCode], [AreaCode], [MasterAgreementVersion], [Code]) VALUES ('ESW', 'SH', 'EU', '2007', 'EQ_SW_SH_EU_2007');
+INSERT INTO [DocumentType] ([DerivativeCode], [UnderlyingTypeCode], [AreaCode], [MasterAgreementVersion], [Code]) VALUES ('ESW', 'IN', 'EU', '2007', 'EQ_SW_IN_EU_2007');
+INSERT INTO [DocumentType] ([DerivativeCode], [UnderlyingTypeCode], [AreaCode], [MasterAgreementVersion], [Code]) VALUES ('EVS', 'IN', 'EU', '2007', 'EQ_VS_IN_EU_2007');
+INSERT INTO [DocumentType] ([DerivativeCode], [UnderlyingTypeCode], [AreaCode], [MasterAgreementVersion], [Code]) VALUES ('EVO', 'IN', 'EU', 'NONE', 'EQ_VO_IN_EU_NONE');
+INSERT INTO [DocumentType] ([DerivativeCode], [UnderlyingTypeCode], [AreaCode], [MasterAgreementVersion], [Code]) VALUES ('EDS', 'IN', 'EU', '2006', 'EQ_DS_IN_EU_2006');
 INSERT INTO [SignedAgreement] ([LegalEntityBIC__A], [LegalEntityBIC__B], [MasterAgreementCode], [DerivativeCode], [MasterAgreementVersion], [AgreementDate])
 VALUES ('BKONFRPPXXX', 'BKTWGB2LXXX', 'ISDA2007EuropeanInterdealer', 'EOP', '2007', '2015-06-01');
 INSERT INTO [LEA_LEB_Derivative_Area] ([LegalEntityBIC__A], [LegalEntityBIC__B], [DerivativeCode], [AreaCode]) VALUES ('BKONFRPPXXX', 'BKTWGB2LXXX', 'EOP', 'EU');
