@@ -58,7 +58,7 @@ namespace MwAccess.Tests.Client
             Assert.Contains(value, stored[1]);
 
             string folder = ClientDriver.OnUi(client.MainWindow, () => Path.Combine(client.Field<DirectoryInfo>("activeTradesDirectoryInfo").FullName, saved.TradePackage.TradeDirectoryName));
-            // swdml.xml is written only for a trade that holds one (none before it is sent).
+            // swdml.xml is written only for a trade that holds one (a new trade holds none).
             Assert.All(new[] { "info", "swbml", "recipients" }, name => Assert.True(File.Exists(Path.Combine(folder, name + ".xml")), name));
             Assert.Equal("Saved_NeverSentYet", ServerSamples.Field(File.ReadAllText(Path.Combine(folder, "info.xml")), "TradeState"));
             Assert.Contains(value, File.ReadAllText(Path.Combine(folder, "swbml.xml")));
