@@ -110,7 +110,8 @@ namespace Norrizo.MwAccess.Client
 				reason = "Your session has been closed by the server (the same login is in use elsewhere).";
 			else if (!string.IsNullOrEmpty(clientSession.TradeDate)
 				&& DateTime.TryParse(clientSession.TradeDate, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime tradeDate)
-				&& DateTime.Today > tradeDate.Date)
+				// The server's operation date (MwAccessServer.setOperationDate: UTC + 1 h), after which it refuses the session.
+				&& DateTime.UtcNow.AddHours(1).Date > tradeDate.Date)
 				reason = "The operation date " + clientSession.TradeDate + " is over.";
 
 			if (reason == null)
