@@ -98,7 +98,7 @@ namespace MwAccess.Tests.Client
                         ClientDriver.Find<SimpleButton>(search, "simpleButton_OK").PerformClick();
                         return true;
                     });
-                    Assert.True(client.WaitUntil(mainForm => !client.IsOpen("RecipientSearchForm"), 30));
+                    Assert.True(client.WaitUntil(mainForm => tradeSet.PartyA_BankCode.ValueString == "BANKTWO", 30));
                     Assert.Equal("BANKTWO", text("comboBoxEdit_TradeSet_Parties_PartyA_BankCode"));
                     Assert.Equal("[G] Equity Options", ui(() => tradeSet.PartyA_RecipientNames.ValueString));
 
