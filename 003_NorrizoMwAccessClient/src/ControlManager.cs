@@ -106,7 +106,8 @@ namespace Norrizo.MwAccess.Client
         }
 
         /// <summary>
-        /// Stores the value, writes it to the Info XML and runs the business hook.
+        /// Stores the value, writes it to the Info XML, gives it to the property of the set's legs
+        /// that PropertyIdentification names, and runs the business hook.
         /// isChangedByUser tells a value typed in the editor from one set by the code.
         /// </summary>
         public void Set_Xml_Propagate_BusinessLogic(Object newValue, Boolean isChangedByUser)
@@ -119,6 +120,9 @@ namespace Norrizo.MwAccess.Client
                 if (xmlNode != null)
                     xmlNode.InnerText = convertValueToXmlNodeInnerText(value);
             }
+
+            if (PropertyIdentification != null && !TradeSetManager.Initializing)
+                TradeSetManager.UpdatePropertyInstanceValuesOfChildTrades(PropertyIdentification, value, true);
 
             if (PerformsBusinessLogic)
                 businessLogic_after();

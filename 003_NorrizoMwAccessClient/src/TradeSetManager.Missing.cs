@@ -11,7 +11,7 @@ namespace Norrizo.MwAccess.Client
 		/// marked as coming from the set (UpdatedPropertyIdentification), so the legs do not send
 		/// it back.
 		/// </summary>
-		private void UpdatePropertyInstanceValuesOfChildTrades(PropertyIdentification propertyIdentification, object propertyInstanceValue, bool isTheSourceLegUpdatedToo)
+		internal void UpdatePropertyInstanceValuesOfChildTrades(PropertyIdentification propertyIdentification, object propertyInstanceValue, bool isTheSourceLegUpdatedToo)
 		{
 			if (TradeManagers == null)
 				return;

@@ -154,12 +154,17 @@ namespace MwAccess.Tests.Client
                 Assert.Equal("Equity Derivatives", ui(() => tradeSet.MarketName));
                 Assert.Equal(2, ui(() => tradeSet.TradeManagers.Count));
 
-                // Saved with its legs: each leg is saved as a trade of the set (the set itself is saved only without legs).
+                // Saved with its legs and party A: each leg is saved as a trade of the set, with the party (the set itself is
+                // saved only without legs).
+                page("xtraTabPage_TradeSet_Parties");
+                type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKONE");
+                type("comboBoxEdit_TradeSet_Parties_PartyA_LegalEntityName", "Bank One Paris");
                 int[] legs = ui(() => tradeSet.TradeManagers.Values.Select(t => t.Info__BrokerSpecificIntradayTradeId).ToArray());
                 Assert.True(client.Click("barButtonItem_Save"));
                 Assert.True(client.WaitUntil(mainForm => legs.All(id => ClientDriver.StoredTrade(id) != null), 60));
                 client.WaitForTheEndOfTheSave();
                 Assert.Equal(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId), ServerSamples.Field(ClientDriver.StoredTrade(legs[1])[0], "BrokerSpecificIntradayTradeSetId"));
+                Assert.All(legs, id => Assert.Contains("<partyId>BKONFRPPXXX</partyId>", ClientDriver.StoredTrade(id)[1]));
             });
         }
 
