@@ -45,8 +45,8 @@ namespace MwAccess.Tests.Client
                 Assert.Equal("Equity Derivatives", ui(() => tradeSet.MarketName));
 
                 page("xtraTabPage_TradeSet_Parties");
-                // Party A by its bank code, party B by its bank name: the other follows, and the bank's only legal entity
-                // and recipient are chosen.
+                // Party A by its bank code, party B by its bank name: the other follows, and the lists of legal entities and
+                // recipients are the chosen bank's (bank two's only legal entity is chosen).
                 type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKONE");
                 Assert.Equal("Bank One", text("comboBoxEdit_TradeSet_Parties_PartyA_BankName"));
                 type("comboBoxEdit_TradeSet_Parties_PartyA_LegalEntityName", "Bank One Paris");
