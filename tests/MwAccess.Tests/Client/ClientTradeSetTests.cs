@@ -45,8 +45,8 @@ namespace MwAccess.Tests.Client
                 Assert.Equal("Equity Derivatives", ui(() => tradeSet.MarketName));
 
                 page("xtraTabPage_TradeSet_Parties");
-                // Party A by its bank code, party B by its bank name: the other follows, and the bank's only legal entity
-                // and recipient are chosen.
+                // Party A by its bank code, party B by its bank name: the other follows, and the lists of legal entities and
+                // recipients are the chosen bank's (bank two's only legal entity is chosen).
                 type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKONE");
                 Assert.Equal("Bank One", text("comboBoxEdit_TradeSet_Parties_PartyA_BankName"));
                 type("comboBoxEdit_TradeSet_Parties_PartyA_LegalEntityName", "Bank One Paris");
@@ -98,7 +98,7 @@ namespace MwAccess.Tests.Client
                         ClientDriver.Find<SimpleButton>(search, "simpleButton_OK").PerformClick();
                         return true;
                     });
-                    Assert.True(client.WaitUntil(mainForm => !client.IsOpen("RecipientSearchForm"), 30));
+                    Assert.True(client.WaitUntil(mainForm => tradeSet.PartyA_BankCode.ValueString == "BANKTWO", 30));
                     Assert.Equal("BANKTWO", text("comboBoxEdit_TradeSet_Parties_PartyA_BankCode"));
                     Assert.Equal("[G] Equity Options", ui(() => tradeSet.PartyA_RecipientNames.ValueString));
 
@@ -154,12 +154,17 @@ namespace MwAccess.Tests.Client
                 Assert.Equal("Equity Derivatives", ui(() => tradeSet.MarketName));
                 Assert.Equal(2, ui(() => tradeSet.TradeManagers.Count));
 
-                // Saved with its legs: each leg is saved as a trade of the set (the set itself is saved only without legs).
+                // Saved with its legs and party A: each leg is saved as a trade of the set, with the party (the set itself is
+                // saved only without legs).
+                page("xtraTabPage_TradeSet_Parties");
+                type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKONE");
+                type("comboBoxEdit_TradeSet_Parties_PartyA_LegalEntityName", "Bank One Paris");
                 int[] legs = ui(() => tradeSet.TradeManagers.Values.Select(t => t.Info__BrokerSpecificIntradayTradeId).ToArray());
                 Assert.True(client.Click("barButtonItem_Save"));
                 Assert.True(client.WaitUntil(mainForm => legs.All(id => ClientDriver.StoredTrade(id) != null), 60));
                 client.WaitForTheEndOfTheSave();
                 Assert.Equal(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId), ServerSamples.Field(ClientDriver.StoredTrade(legs[1])[0], "BrokerSpecificIntradayTradeSetId"));
+                Assert.All(legs, id => Assert.Contains("<partyId>BKONFRPPXXX</partyId>", ClientDriver.StoredTrade(id)[1]));
             });
         }
 
