@@ -2467,12 +2467,16 @@ namespace Norrizo.MwAccess.Server
                 case "Equity Share Volatility Swap":
                     return "EVO";
                 case "Equity Index Dividend Swap":
+                case "Index Dividend Swap":
                     return "EDS";
                 case "Equity Index Variance Swap":
+                case "Index Variance Swap":
                     return "EVS";
                 case "Equity Share Dividend Swap":
+                case "Share Dividend Swap":
                     return "EDS";
                 case "Equity Share Variance Swap":
+                case "Share Variance Swap":
                     return "EVS";
                 default:
                     log.Error("Unexpected swProductType '" + swProductType + "'");

@@ -257,9 +257,11 @@ namespace MwAccess.Tests.Client
             foreach (Form form in dialogs.Concat(new[] { findOpenForm("MainForm"), findOpenForm("LoginForm") }))
             {
                 if (form != null && form.IsHandleCreated && !form.IsDisposed)
-                    form.Invoke(new Action(() => form.Close()));
+                    form.BeginInvoke(new Action(() => form.Close()));
             }
-            ended.WaitOne(TimeSpan.FromSeconds(20));
+            // The main window asks before it closes when a failed test left a trade unsaved.
+            for (int i = 0; i < 20 && !ended.WaitOne(0); i++)
+                AnswerMessageBox(DialogResult.Yes, 1);
         }
 
         //===================================================================== trades
