@@ -40,6 +40,9 @@ namespace MwAccess.Tests.Server
         public MwAccessServerFixture()
         {
             log4net.Config.XmlConfigurator.Configure();
+            // The client under test, its poller and the tests' own channels share this process's connections to the
+            // server: Mono's default of 2 per host let a client request wait, unsent, until its timeout.
+            System.Net.ServicePointManager.DefaultConnectionLimit = 16;
             CreateDatabase(ConfigurationManager.AppSettings["SqlConnection"]);
             Directory.CreateDirectory(ConfigurationManager.AppSettings["ResourcesRootPath"]);
             MwAccessServer.isTradeVariabilityDebug = true;
