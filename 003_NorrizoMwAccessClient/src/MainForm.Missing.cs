@@ -7,6 +7,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using System.Xml;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -182,7 +183,7 @@ namespace Norrizo.MwAccess.Client
 		}
 
 		/// <summary>
-		/// Reloads the info of each trade whose broker trade id the server reported as changed.
+		/// Gives each trade whose broker trade id the server reported as changed the state of its deal on the platform.
 		/// </summary>
 		private void applyModifiedDeals(string[] modifiedBrokerDealIds)
 		{
@@ -191,7 +192,7 @@ namespace Norrizo.MwAccess.Client
 			foreach (TradeManager tradeManager in TradeListTableManager.TradeManagerDictionary.Values.ToList())
 			{
 				string brokerTradeId = tradeManager.Info__BrokerTradeId;
-				if (string.IsNullOrEmpty(brokerTradeId))
+				if (string.IsNullOrEmpty(brokerTradeId) || string.IsNullOrEmpty(tradeManager.Info__MarkitwireTradeId))
 					continue;
 				if (!modifiedBrokerDealIds.Any(id => id == brokerTradeId || id == tradeManager.GetMarkitwireApiTradeId()))
 					continue;
@@ -199,6 +200,14 @@ namespace Norrizo.MwAccess.Client
 				{
 					string dealInfo = mwAccessServer.GetModifiedBrokerDealInfo(clientSession, tradeManager.GetMarkitwireApiTradeId());
 					log.Info("Deal modified on the platform: " + brokerTradeId + " " + dealInfo);
+					// The deal's state and its recipients' become the trade's state, kept locally and on the server.
+					XmlDocument dealInfoXml = new XmlDocument();
+					dealInfoXml.LoadXml(dealInfo);
+					XmlNodeList recipients = dealInfoXml.SelectNodes("//Recipients/Recipient");
+					tradeManager.XmlDocumentDictionary[TypeOfXmlDocument.Info].SelectSingleNode(TradeManager.XPath__Info__TradeState).InnerText = TradeStates.ConvertTradeStateToString_Hidden(
+						TradeStates.ConvertMwCodeToTradeState(dealInfoXml.SelectSingleNode("//Deal/dealState")?.InnerText, recipients[0]?["state"]?.InnerText, recipients[1]?["state"]?.InnerText,
+							recipients[0]?["rejectReason"]?.InnerText, recipients[1]?["rejectReason"]?.InnerText));
+					save(tradeManager);
 					reloadTradeInfoFile(tradeManager);
 					discardAnyTradeChange(tradeManager, reloadSwbml: true);
 					TradeListTableManager.UpdateTradeState(TradeManager.BuildKey(tradeManager.Info__BrokerSpecificIntradayTradeId),

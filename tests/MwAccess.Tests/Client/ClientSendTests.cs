@@ -1,0 +1,159 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using MwAccess.Tests.Server;
+using MwAccess.Tests.MarkitwireApi;
+using Norrizo.MwAccess.Client;
+using Norrizo.MwAccess.MwAccessCommon;
+using Xunit;
+
+namespace MwAccess.Tests.Client
+{
+    /// <summary>
+    /// The platform jobs of the main window's ribbon (issue 9): Send and Withdraw of a trade typed into its pages, the
+    /// platform's refusal, and the poller that shows a deal changed on the helper program, on the client of the class
+    /// fixture, with the result on the hosted server, the helper program and in the trade list.
+    /// </summary>
+    [Collection("MwAccessServer")]
+    public class ClientSendTests : IClassFixture<SignedInClient>
+    {
+        private readonly ClientDriver client;
+        private readonly IMwAccessService service;
+        /// <summary>Bank Two, the recipient of the trades' deals, signed in through the server as another participant of the platform.</summary>
+        private readonly ClientSession bankTwo;
+
+        public ClientSendTests(MwAccessServerFixture fixture, SignedInClient signedIn)
+        {
+            client = signedIn.Client;
+            service = fixture.CreateChannel();
+            MwAccessServerFixture.Execute("INSERT OR IGNORE INTO MwAccessLogin (Code, BrokerageFirmCode) VALUES ('banktwo1', 'BANKTWO')");
+            bankTwo = MwAccessServerFixture.Connect(service, "banktwo1", "banktwo1pwd").ClientSession;
+        }
+
+        /// <summary>Types the value into the focused trade's control of that name as the user does, and leaves the control.</summary>
+        private void typeIn(string controlName, object value)
+        {
+            ClientDriver.OnUi(client.MainWindow, () =>
+            {
+                ((BaseEdit)client.MainWindow.Controls.Find(controlName, true).First()).EditValue = value;
+                return client.MainWindow.ValidateChildren(ValidationConstraints.None);
+            });
+        }
+
+        private string listed(TradeManager trade, string column)
+        {
+            return ClientDriver.OnUi(client.MainWindow, () => trade.DataRow[column] as string);
+        }
+
+        /// <summary>
+        /// A new index option with every mandatory value of its pages typed in (parties, agreement, deal), saved: the
+        /// Send button is then enabled.
+        /// </summary>
+        private TradeManager createCompleteTrade()
+        {
+            client.CreateTrade("Equity Index Option", ".STOXX50E");
+            foreach (string[] party in new[] { new[] { "A", "Bank One", "Bank One Paris", "Alice Martin", "[G] EQD Desk" }, new[] { "B", "Bank Two", "Bank Two London", "Bob Smith", "[G] Equity Options" } })
+            {
+                typeIn("comboBoxEdit__Party__Party" + party[0] + "BankName", party[1]);
+                typeIn("comboBoxEdit__Party__Party" + party[0] + "LegalEntityName", party[2]);
+                typeIn("textEdit__Party__Party" + party[0] + "TraderName", party[3]);
+                typeIn("checkedComboBoxEdit__Party__Party" + party[0] + "RecipientNames", party[4]);
+                typeIn("textEdit__Party__Party" + party[0] + "FeeAmount", "100");
+                typeIn("comboBoxEdit__Party__Party" + party[0] + "FeeCurrency", "EUR");
+                typeIn("comboBoxEdit__Party__Party" + party[0] + "BrokerName", "Broker One");
+            }
+            DateTime expiry = DateTime.Today.AddMonths(6);
+            typeIn("textEdit___MasterAgreementSelectingTail__AgreementSignedOn", "2020-01-15");
+            typeIn("comboBoxEdit__EQ_OP__LegalEntityNameBuyingTheOptions", "Bank One Paris");
+            typeIn("comboBoxEdit__EQ_OP__OptionType", "Call");
+            typeIn("textEdit__EQ_OP__StrikePrice", "4000");
+            typeIn("textEdit__EQ_OP__NumberOfOptions", "10");
+            typeIn("textEdit__EQ_OP__PricePerOptionValue", "12.5");
+            typeIn("dateEdit__UnadjustedDate__UnadjustedDate", DateTime.Today.AddDays(2));
+            typeIn("dateEdit__EQ_OP_ExerciceType__ExpiryDate_GuiOnly", expiry);
+            typeIn("comboBoxEdit__EQ_OP_ListedExpiryDateEntry__ExpiryYear", expiry.Year.ToString());
+            typeIn("comboBoxEdit__EQ_OP_ListedExpiryDateEntry__ExpiryMonth", expiry.ToString("MM"));
+            return client.Save();
+        }
+
+        /// <summary>Sends the focused trade with the ribbon's Send; true once the list shows it in another state than Saved.</summary>
+        private bool send(TradeManager trade)
+        {
+            Assert.True(client.Click("barButtonItem_SendToMarkitServ"));
+            bool sent = client.WaitUntil(mainForm => client.ListedState(trade) != "Saved", 60);
+            client.WaitForTheEndOfTheSave();
+            return sent;
+        }
+
+        [Fact]
+        public void Send_OfACompleteSavedTrade_SubmitsItsDealToThePlatform_AndListsItSentWithItsMarkitwireId()
+        {
+            TradeManager trade = createCompleteTrade();
+
+            Assert.True(send(trade));
+
+            Assert.Equal("Sent to Markitwire", client.ListedState(trade));
+            string[] stored = ClientDriver.StoredTrade(ClientDriver.OnUi(client.MainWindow, () => trade.Info__BrokerSpecificIntradayTradeId));
+            Assert.Equal("SentToMarkitwire", ServerSamples.Field(stored[0], "TradeState"));
+            string tradeId = listed(trade, TradeListTableManager.ColumnName_MarkitwireTradeId);
+            Assert.Equal(ServerSamples.Field(stored[0], "MarkitwireTradeId"), tradeId);
+            // The recipient sees the deal on the platform, under the trade's broker trade id.
+            Assert.Equal(listed(trade, TradeListTableManager.ColumnName_BrokerTradeId), HelperProgramTests.Text(service.GetActiveDealInfo(bankTwo), "/DealInfo/Deal[tradeId='" + tradeId + "']/BrokerTradeId"));
+        }
+
+        [Fact]
+        public void Send_RefusedByThePlatform_ShowsItsErrorInTheMarkitwireErrorForm_AndKeepsItOnTheTrade()
+        {
+            TradeManager first = createCompleteTrade();
+            Assert.True(send(first));
+            string brokerTradeId = listed(first, TradeListTableManager.ColumnName_BrokerTradeId);
+            TradeManager trade = createCompleteTrade();
+            // The user types the broker trade id of a deal already on the platform.
+            typeIn("textEdit__ProductTypeSelecting_TradeSetAndTradeStateNoBrokerTradeIdEditable__BrokerTradeId", brokerTradeId);
+            client.Save();
+
+            Assert.True(client.Click("barButtonItem_SendToMarkitServ"));
+
+            Form errorForm = client.WaitForForm("MarkitwireErrorForm", 60);
+            Assert.NotNull(errorForm);
+            string refusal = "A deal already exists for broker trade id " + brokerTradeId;
+            Assert.Contains(refusal, ClientDriver.OnUi(errorForm, () => ClientDriver.Find<Control>(errorForm, "labelControl").Text));
+            ClientDriver.OnUi(errorForm, () => { errorForm.Close(); return true; });
+            client.WaitForTheEndOfTheSave();
+            Assert.Equal("Error", client.ListedState(trade));
+            string[] stored = ClientDriver.StoredTrade(ClientDriver.OnUi(client.MainWindow, () => trade.Info__BrokerSpecificIntradayTradeId));
+            Assert.Contains(refusal, ServerSamples.Field(stored[0], "ErrorMessage"));
+            Assert.Equal("", ServerSamples.Field(stored[0], "MarkitwireTradeId"));
+        }
+
+        [Fact]
+        public void Withdraw_OfASentTrade_WithdrawsItsDealOnThePlatform_AndListsItWithdrawn()
+        {
+            TradeManager trade = createCompleteTrade();
+            Assert.True(send(trade));
+            string tradeId = listed(trade, TradeListTableManager.ColumnName_MarkitwireTradeId);
+
+            Assert.True(client.Click("barButtonItem_Withdraw"));
+            Assert.Contains("Do you really want to withdraw the Trade", client.AnswerMessageBox(DialogResult.Yes, 30));
+
+            Assert.True(client.WaitUntil(mainForm => client.ListedState(trade) == "Withdrawn", 30));
+            Assert.Equal("Withdrawn", HelperProgramTests.Text(service.DealGetXML(bankTwo, service.GetDealAllVersionHandles_UTS(bankTwo, long.Parse(tradeId)).Last()), "/DealStateInfo/Deal/dealState"));
+        }
+
+        [Fact]
+        public void Poller_ShowsTheStateOfADealThatTheCounterpartyRejectedOnThePlatform_WithoutAClick()
+        {
+            TradeManager trade = createCompleteTrade();
+            Assert.True(send(trade));
+            string tradeId = listed(trade, TradeListTableManager.ColumnName_MarkitwireTradeId);
+
+            service.RejectDeal_UTS(bankTwo, tradeId, service.GetDealAllVersionHandles_UTS(bankTwo, long.Parse(tradeId)).Last(), "Wrong strike");
+
+            // The poller asks every 10 s.
+            Assert.True(client.WaitUntil(mainForm => client.ListedState(trade) == "Rejected", 40));
+            Assert.Equal("Rejected", ServerSamples.Field(ClientDriver.StoredTrade(ClientDriver.OnUi(client.MainWindow, () => trade.Info__BrokerSpecificIntradayTradeId))[0], "TradeState"));
+        }
+    }
+}
