@@ -205,10 +205,15 @@ namespace Norrizo.MwAccess.Client
 					XmlDocument dealInfoXml = new XmlDocument();
 					dealInfoXml.LoadXml(dealInfo);
 					XmlNodeList recipients = dealInfoXml.SelectNodes("//Recipients/Recipient");
-					tradeManager.XmlDocumentDictionary[TypeOfXmlDocument.Info].SelectSingleNode(TradeManager.XPath__Info__TradeState).InnerText = TradeStates.ConvertTradeStateToString_Hidden(
+					XmlNode tradeState = tradeManager.XmlDocumentDictionary[TypeOfXmlDocument.Info].SelectSingleNode(TradeManager.XPath__Info__TradeState);
+					string dealTradeState = TradeStates.ConvertTradeStateToString_Hidden(
 						TradeStates.ConvertMwCodeToTradeState(dealInfoXml.SelectSingleNode("//Deal/dealState")?.InnerText, recipients[0]?["state"]?.InnerText, recipients[1]?["state"]?.InnerText,
 							recipients[0]?["rejectReason"]?.InnerText, recipients[1]?["rejectReason"]?.InnerText));
-					save(tradeManager);
+					if (tradeState.InnerText != dealTradeState)
+					{
+						tradeState.InnerText = dealTradeState;
+						save(tradeManager);
+					}
 					reloadTradeInfoFile(tradeManager);
 					discardAnyTradeChange(tradeManager, reloadSwbml: true);
 					TradeListTableManager.UpdateTradeState(TradeManager.BuildKey(tradeManager.Info__BrokerSpecificIntradayTradeId),

@@ -19,13 +19,18 @@ namespace MwAccess.Tests.Client
     public class ClientSendTests : IClassFixture<SignedInClient>
     {
         private readonly ClientDriver client;
-        private readonly IMwAccessService service;
-        /// <summary>Bank Two, the recipient of the trades' deals, signed in through the server as another participant of the platform.</summary>
-        private readonly ClientSession bankTwo;
+        private static IMwAccessService service;
+        /// <summary>
+        /// Bank Two, the recipient of the trades' deals, signed in through the server as another participant of the platform,
+        /// once for the class (a sign-in beside the client's calls may leave one of them unanswered under Mono).
+        /// </summary>
+        private static ClientSession bankTwo;
 
         public ClientSendTests(MwAccessServerFixture fixture, SignedInClient signedIn)
         {
             client = signedIn.Client;
+            if (service != null)
+                return;
             service = fixture.CreateChannel();
             MwAccessServerFixture.Execute("INSERT OR IGNORE INTO MwAccessLogin (Code, BrokerageFirmCode) VALUES ('banktwo1', 'BANKTWO')");
             bankTwo = MwAccessServerFixture.Connect(service, "banktwo1", "banktwo1pwd").ClientSession;
