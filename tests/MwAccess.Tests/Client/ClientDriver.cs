@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 using MwAccess.Tests.Server;
 using Norrizo.MwAccess.Client;
 using Norrizo.MwAccess.Client.Properties;
@@ -339,6 +340,52 @@ namespace MwAccess.Tests.Client
                 command.Parameters.AddWithValue("@Id", localId);
                 using (var reader = command.ExecuteReader())
                     return reader.Read() ? new[] { reader.GetString(0), reader.GetString(1) } : null;
+            }
+        }
+
+        //===================================================================== main window editors
+
+        /// <summary>
+        /// Types the value into the editor of the main window and leaves it.
+        /// </summary>
+        public void Type(string field, object value)
+        {
+            OnUi(MainWindow, () =>
+            {
+                Field<BaseEdit>(field).EditValue = value;
+                return MainWindow.ValidateChildren(ValidationConstraints.None);
+            });
+        }
+
+        /// <summary>
+        /// Shows that page of the trade set's detail tabs.
+        /// </summary>
+        public void ShowTradeSetPage(string tabPageField)
+        {
+            OnUi(MainWindow, () => Field<XtraTabControl>("xtraTabControl_TradeSetDescription").SelectedTabPage = Field<XtraTabPage>(tabPageField));
+        }
+
+        /// <summary>
+        /// Clicks that button of the main window and waits for its handler.
+        /// </summary>
+        public void ClickButton(string buttonField)
+        {
+            OnUi(MainWindow, () => { Field<SimpleButton>(buttonField).PerformClick(); return true; });
+        }
+
+        /// <summary>
+        /// Runs the test on the main window's "Trade Sets" page, then shows the "Trades" page again.
+        /// </summary>
+        public void OnTradeSetsPage(Action test)
+        {
+            try
+            {
+                OnUi(MainWindow, () => Field<XtraTabControl>("xtraTabControl_Main").SelectedTabPage = Field<XtraTabPage>("xtraTabPage_TradeSets"));
+                test();
+            }
+            finally
+            {
+                OnUi(MainWindow, () => Field<XtraTabControl>("xtraTabControl_Main").SelectedTabPage = Field<XtraTabPage>("xtraTabPage_Trades"));
             }
         }
     }

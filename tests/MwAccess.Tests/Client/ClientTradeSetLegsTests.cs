@@ -30,11 +30,11 @@ namespace MwAccess.Tests.Client
         [Fact]
         public void OptionLegs_TypedInTheGrid_GiveTheComputedQuantitiesAndPrices_AndANegativePriceIsRefused()
         {
-            onTradeSetsPage(() =>
+            client.OnTradeSetsPage(() =>
             {
                 TradeSetManager tradeSet = tradeSetWithOptionLegs(".STOXX50E");
-                page("xtraTabPage_TradeSet_EQ_Options");
-                type("textEdit_TradeSet_EQ_TradeOption_Quantity", 1000m);
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Options");
+                client.Type("textEdit_TradeSet_EQ_TradeOption_Quantity", 1000m);
                 TradeSet_EQ_DataSet.TradeOptionRow[] legs = ui(() => tradeSet.EQ_Trades_DataSet.TradeOption.OrderBy(r => r.Id).ToArray());
                 Assert.Equal(ui(() => legs.Select(l => (long)(1000 * Math.Abs(l.Multiplier))).ToArray()), ui(() => legs.Select(l => l.NumberOfOptions).ToArray()));
 
@@ -45,7 +45,7 @@ namespace MwAccess.Tests.Client
                 Assert.Equal("The PricePerOption must be a POSITIVE value.", typeInCell(options, 0, "PricePerOption", "-1"));
                 Assert.Equal(2.5m, ui(() => legs[0].PricePerOption));
                 Assert.Equal(ui(() => legs.Sum(l => l.PaymentAmount)), ui(() => tradeSet.EQ_TradeOption_PaymentAmount.ValueDecimal));
-                type("comboBoxEdit_TradeSet_EQ_TradeOption_SettlementType", "Physical");
+                client.Type("comboBoxEdit_TradeSet_EQ_TradeOption_SettlementType", "Physical");
                 string[][] stored = save(tradeSet);
                 Assert.Contains(">2.5<", stored[0][1]);
                 Assert.All(stored, trade => Assert.Contains("<settlementType>Physical</settlementType>", trade[1]));
@@ -61,15 +61,15 @@ namespace MwAccess.Tests.Client
                 new { Kind = "DivSwap", Page = "xtraTabPage_TradeSet_EQ_DividendSwaps", Field = "NumberOfUnits", Refusal = "The 'Number of units' must be positive." },
                 new { Kind = "EquitySwap", Page = "xtraTabPage_TradeSet_EQ_EquitySwaps", Field = "InitialPrice", Refusal = "The InitialPrice must be a POSITIVE decimal value." },
             };
-            onTradeSetsPage(() =>
+            client.OnTradeSetsPage(() =>
             {
                 TradeSetManager tradeSet = tradeSetWithOptionLegs(".STOXX50E");
                 string setId = ui(() => tradeSet.BrokerSpecificIntradayTradeSetId);
                 int trades = ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count);
                 foreach (var kind in kinds)
                 {
-                    page(kind.Page);
-                    click("simpleButton_TradeSet_EQ_Trade" + kind.Kind + "_Add");
+                    client.ShowTradeSetPage(kind.Page);
+                    client.ClickButton("simpleButton_TradeSet_EQ_Trade" + kind.Kind + "_Add");
                     DataRow leg = ui(() => client.Field<GridView>("gridView_TradeSet_EQ_Trade" + kind.Kind).GetDataRow(0));
                     Assert.True(leg != null, kind.Kind);
                     DataRow listed = ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Find(leg["BrokerSpecificIntradayTradeId"]));
@@ -82,11 +82,11 @@ namespace MwAccess.Tests.Client
 
                 foreach (var kind in kinds)
                 {
-                    page(kind.Page);
+                    client.ShowTradeSetPage(kind.Page);
                     int tradeId = ui(() => (int)client.Field<GridView>("gridView_TradeSet_EQ_Trade" + kind.Kind).GetDataRow(0)["BrokerSpecificIntradayTradeId"]);
                     Assert.NotNull(ClientDriver.StoredTrade(tradeId));
                     ui(() => client.Field<GridView>("gridView_TradeSet_EQ_Trade" + kind.Kind).FocusedRowHandle = 0);
-                    click("simpleButton_TradeSet_EQ_Trade" + kind.Kind + "_Remove");
+                    client.ClickButton("simpleButton_TradeSet_EQ_Trade" + kind.Kind + "_Remove");
                     Assert.Null(ui(() => client.Field<GridView>("gridView_TradeSet_EQ_Trade" + kind.Kind).GetDataRow(0)));
                     Assert.Null(ClientDriver.StoredTrade(tradeId));
                 }
@@ -97,18 +97,18 @@ namespace MwAccess.Tests.Client
         [Fact]
         public void DeltaCrossIndexPage_TickedAndTypedIn_IsKeptOnSave_AndANegativeDeltaIsRefused()
         {
-            onTradeSetsPage(() =>
+            client.OnTradeSetsPage(() =>
             {
                 TradeSetManager tradeSet = tradeSetWithOptionLegs(".STOXX50E");
-                page("xtraTabPage_TradeSet_EQ_Options");
-                type("textEdit_TradeSet_EQ_TradeOption_Quantity", 1000m);
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Options");
+                client.Type("textEdit_TradeSet_EQ_TradeOption_Quantity", 1000m);
                 Assert.False(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossShare").PageVisible));
-                page("xtraTabPage_TradeSet_DeltaCrossIndex");
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_DeltaCrossIndex");
                 Assert.False(ui(() => client.Field<Control>("textEdit_TradeSet_DeltaIndex_DeltaPercent").Visible));
-                type("checkEdit_TradeSet_DeltaIndex_DeltaCross", true);
+                client.Type("checkEdit_TradeSet_DeltaIndex_DeltaCross", true);
                 Assert.True(ui(() => client.Field<Control>("textEdit_TradeSet_DeltaIndex_DeltaPercent").Visible));
-                Assert.Equal("The 'DeltaPercent' must be a positive integer value.", answering(() => type("textEdit_TradeSet_DeltaIndex_DeltaPercent", -5m)));
-                type("textEdit_TradeSet_DeltaIndex_DeltaPercent", 30m);
+                Assert.Equal("The 'DeltaPercent' must be a positive integer value.", answering(() => client.Type("textEdit_TradeSet_DeltaIndex_DeltaPercent", -5m)));
+                client.Type("textEdit_TradeSet_DeltaIndex_DeltaPercent", 30m);
 
                 // The first leg's trade carries the delta cross: 1000 options at 30 % on a future of point value 10 give 30 futures.
                 string swbml = save(tradeSet)[0][1];
@@ -119,25 +119,25 @@ namespace MwAccess.Tests.Client
         [Fact]
         public void IncludesDeltaCrossSynthetic_Ticked_AddsTheCallPutLegsThatFollowTheDelta_AndUnticked_RemovesThem()
         {
-            onTradeSetsPage(() =>
+            client.OnTradeSetsPage(() =>
             {
                 TradeSetManager tradeSet = tradeSetWithOptionLegs(".STOXX50E");
-                page("xtraTabPage_TradeSet_EQ_Options");
-                type("textEdit_TradeSet_EQ_TradeOption_Quantity", 1000m);
-                type("checkEdit_TradeSet_EQ_TradeOption_IncludesDeltaCrossSynthetic", true);
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Options");
+                client.Type("textEdit_TradeSet_EQ_TradeOption_Quantity", 1000m);
+                client.Type("checkEdit_TradeSet_EQ_TradeOption_IncludesDeltaCrossSynthetic", true);
                 Func<TradeSet_EQ_DataSet.TradeOptionRow[]> synthetic = () => ui(() => tradeSet.EQ_Trades_DataSet.TradeOption.Where(r => r.BelongsToDeltaCrossSynthetic).OrderBy(r => r.Id).ToArray());
                 Assert.Equal(new[] { "EC", "EP" }, ui(() => synthetic().Select(r => r.DerivativeType).ToArray()));
                 Assert.Equal(4, ui(() => tradeSet.TradeManagers.Count));
                 Assert.False(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossIndex").PageVisible));
                 Assert.False(ui(() => client.Field<TextEdit>("textEdit_TradeSet_EQ_TradeOption_DeltaPercent").Properties.ReadOnly));
 
-                Assert.Equal("The 'Delta (%)' must be between 0 and 100.", answering(() => type("textEdit_TradeSet_EQ_TradeOption_DeltaPercent", 120m)));
-                type("textEdit_TradeSet_EQ_TradeOption_DeltaPercent", 40m);
-                type("textEdit_TradeSet_EQ_TradeOption_DeltaCrossSyntheticStrike", 4500m);
+                Assert.Equal("The 'Delta (%)' must be between 0 and 100.", answering(() => client.Type("textEdit_TradeSet_EQ_TradeOption_DeltaPercent", 120m)));
+                client.Type("textEdit_TradeSet_EQ_TradeOption_DeltaPercent", 40m);
+                client.Type("textEdit_TradeSet_EQ_TradeOption_DeltaCrossSyntheticStrike", 4500m);
                 Assert.Equal(new[] { -0.4m, 0.4m }, ui(() => synthetic().Select(r => r.Multiplier).ToArray()));
                 Assert.Equal(new[] { 4500m, 4500m }, ui(() => synthetic().Select(r => r.Strike).ToArray()));
 
-                type("checkEdit_TradeSet_EQ_TradeOption_IncludesDeltaCrossSynthetic", false);
+                client.Type("checkEdit_TradeSet_EQ_TradeOption_IncludesDeltaCrossSynthetic", false);
                 Assert.Empty(synthetic());
                 Assert.Equal(2, ui(() => tradeSet.TradeManagers.Count));
                 Assert.True(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossIndex").PageVisible));
@@ -148,7 +148,7 @@ namespace MwAccess.Tests.Client
         [Fact]
         public void Save_StoresTheLegsTradesWithTheSetsId_AndSend_IsRefusedWhileValuesAreMissing()
         {
-            onTradeSetsPage(() =>
+            client.OnTradeSetsPage(() =>
             {
                 TradeSetManager tradeSet = tradeSetWithOptionLegs(".STOXX50E");
                 string setId = ui(() => tradeSet.BrokerSpecificIntradayTradeSetId);
@@ -169,13 +169,13 @@ namespace MwAccess.Tests.Client
             Assert.True(client.Click("barButtonItem_Create"));
             Assert.True(client.WaitUntil(mainForm => mainForm.TradeSetListTableManager.DataTable.Rows.Count == before + 1, 30));
             TradeSetManager tradeSet = ui(() => client.Field<TradeSetManager>("focusedTradeSetManager"));
-            type("comboBoxEdit_TradeSet_MarketName", "Equity Derivatives");
-            page("xtraTabPage_TradeSet_EQ_Underlying");
-            type("textEdit_TradeSet_EQ_Underlying_ReutersCode", ric);
-            page("xtraTabPage_TradeSet_EQ_Selecting");
-            type("comboBoxEdit_TradeSet_EQ_DerivativeClass", "American Options");
-            type("comboBoxEdit_TradeSet_EQ_Legs", "2");
-            type("comboBoxEdit_TradeSet_EQ_StrategyName", "Call ratio");
+            client.Type("comboBoxEdit_TradeSet_MarketName", "Equity Derivatives");
+            client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Underlying");
+            client.Type("textEdit_TradeSet_EQ_Underlying_ReutersCode", ric);
+            client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Selecting");
+            client.Type("comboBoxEdit_TradeSet_EQ_DerivativeClass", "American Options");
+            client.Type("comboBoxEdit_TradeSet_EQ_Legs", "2");
+            client.Type("comboBoxEdit_TradeSet_EQ_StrategyName", "Call ratio");
             Assert.Equal(2, ui(() => tradeSet.TradeManagers.Count));
             return tradeSet;
         }
@@ -216,38 +216,6 @@ namespace MwAccess.Tests.Client
         private T ui<T>(Func<T> function)
         {
             return ClientDriver.OnUi(client.MainWindow, function);
-        }
-
-        private void type(string field, object value)
-        {
-            ui(() =>
-            {
-                client.Field<BaseEdit>(field).EditValue = value;
-                return client.MainWindow.ValidateChildren(ValidationConstraints.None);
-            });
-        }
-
-        private void page(string tabPageField)
-        {
-            ui(() => client.Field<XtraTabControl>("xtraTabControl_TradeSetDescription").SelectedTabPage = client.Field<XtraTabPage>(tabPageField));
-        }
-
-        private void click(string buttonField)
-        {
-            ui(() => { client.Field<SimpleButton>(buttonField).PerformClick(); return true; });
-        }
-
-        private void onTradeSetsPage(Action test)
-        {
-            try
-            {
-                ui(() => client.Field<XtraTabControl>("xtraTabControl_Main").SelectedTabPage = client.Field<XtraTabPage>("xtraTabPage_TradeSets"));
-                test();
-            }
-            finally
-            {
-                ui(() => client.Field<XtraTabControl>("xtraTabControl_Main").SelectedTabPage = client.Field<XtraTabPage>("xtraTabPage_Trades"));
-            }
         }
 
         /// <summary>

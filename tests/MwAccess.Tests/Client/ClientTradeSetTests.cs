@@ -30,38 +30,38 @@ namespace MwAccess.Tests.Client
         [Fact]
         public void MainAndParties_TypedIn_ThenSaved_AreStoredOnTheServerAndInTheLocalFiles()
         {
-            onTradeSetsPage(() =>
+            client.OnTradeSetsPage(() =>
             {
                 TradeSetManager tradeSet = createTradeSet();
-                page("xtraTabPage_TradeSet_Main");
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_Main");
                 // The id, made at the creation, typed away: the Main tab is marked until an id is generated.
-                type("textEdit_TradeSet_BrokerTradeSetId", "");
+                client.Type("textEdit_TradeSet_BrokerTradeSetId", "");
                 Assert.Equal(Color.Blue, header("xtraTabPage_TradeSet_Main"));
-                click("simpleButton_TradeSet_GenerateBrokerTradeSetId");
+                client.ClickButton("simpleButton_TradeSet_GenerateBrokerTradeSetId");
                 Assert.Equal(Color.Black, header("xtraTabPage_TradeSet_Main"));
                 string brokerTradeSetId = text("textEdit_TradeSet_BrokerTradeSetId");
                 Assert.False(string.IsNullOrEmpty(brokerTradeSetId));
-                type("comboBoxEdit_TradeSet_MarketName", "Equity Derivatives");
+                client.Type("comboBoxEdit_TradeSet_MarketName", "Equity Derivatives");
                 Assert.Equal("Equity Derivatives", ui(() => tradeSet.MarketName));
 
-                page("xtraTabPage_TradeSet_Parties");
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_Parties");
                 // Party A by its bank code, party B by its bank name: the other follows, and the lists of legal entities and
                 // recipients are the chosen bank's (bank two's only legal entity is chosen).
-                type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKONE");
+                client.Type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKONE");
                 Assert.Equal("Bank One", text("comboBoxEdit_TradeSet_Parties_PartyA_BankName"));
-                type("comboBoxEdit_TradeSet_Parties_PartyA_LegalEntityName", "Bank One Paris");
+                client.Type("comboBoxEdit_TradeSet_Parties_PartyA_LegalEntityName", "Bank One Paris");
                 Assert.Equal("BKONFRPPXXX", text("comboBoxEdit_TradeSet_Parties_PartyA_LegalEntityBIC"));
-                type("checkedComboBoxEdit_TradeSet_Parties_PartyA_RecipientNames", "[G] EQD Desk");
+                client.Type("checkedComboBoxEdit_TradeSet_Parties_PartyA_RecipientNames", "[G] EQD Desk");
                 Assert.Equal("[G] EQD Desk", ui(() => tradeSet.PartyA_RecipientNames.ValueString));
-                type("comboBoxEdit_TradeSet_Parties_PartyB_BankName", "Bank Two");
+                client.Type("comboBoxEdit_TradeSet_Parties_PartyB_BankName", "Bank Two");
                 Assert.Equal("BANKTWO", text("comboBoxEdit_TradeSet_Parties_PartyB_BankCode"));
                 Assert.Equal("Bank Two London", text("comboBoxEdit_TradeSet_Parties_PartyB_LegalEntityName"));
-                type("checkedComboBoxEdit_TradeSet_Parties_PartyB_RecipientNames", "[G] Equity Options");
-                type("comboBoxEdit_TradeSet_Parties_PartyA_TraderName", "Alice Martin");
-                type("comboBoxEdit_TradeSet_Parties_PartyB_TraderName", "Bob Smith");
-                type("comboBoxEdit_TradeSet_Parties_PartyA_BrokerName", "Broker One");
-                type("textEdit_TradeSet_Parties_PartyA_FeeAmount", "125.5");
-                type("comboBoxEdit_TradeSet_Parties_PartyA_FeeCurrency", "EUR");
+                client.Type("checkedComboBoxEdit_TradeSet_Parties_PartyB_RecipientNames", "[G] Equity Options");
+                client.Type("comboBoxEdit_TradeSet_Parties_PartyA_TraderName", "Alice Martin");
+                client.Type("comboBoxEdit_TradeSet_Parties_PartyB_TraderName", "Bob Smith");
+                client.Type("comboBoxEdit_TradeSet_Parties_PartyA_BrokerName", "Broker One");
+                client.Type("textEdit_TradeSet_Parties_PartyA_FeeAmount", "125.5");
+                client.Type("comboBoxEdit_TradeSet_Parties_PartyA_FeeCurrency", "EUR");
 
                 string info = save(tradeSet);
                 foreach (string typed in new[] { brokerTradeSetId, "BANKONE", "BKONFRPPXXX", "EQD Desk", "Alice Martin", "Broker One", "125.5", "EUR", "BANKTWO", "BKTWGB2LXXX", "Equity Options", "Bob Smith" })
@@ -78,10 +78,10 @@ namespace MwAccess.Tests.Client
             MwAccessServerFixture.Execute("INSERT INTO FavoriteRecipient (BrokerageFirmCode, TraderName, BankCode, LegalEntityBIC, RecipientName, LastTimeUsed) VALUES ('NORRIZOBRK', 'Bob Smith', 'BANKTWO', 'BKTWGB2LXXX', '[G] Equity Options', '2026-01-02')");
             try
             {
-                onTradeSetsPage(() =>
+                client.OnTradeSetsPage(() =>
                 {
                     TradeSetManager tradeSet = createTradeSet();
-                    page("xtraTabPage_TradeSet_Parties");
+                    client.ShowTradeSetPage("xtraTabPage_TradeSet_Parties");
                     client.MainWindow.BeginInvoke(new Action(() => client.Field<SimpleButton>("button_TradeSet_Parties_SearchA").PerformClick()));
                     Form search = client.WaitForForm("RecipientSearchForm", 30);
                     Assert.NotNull(search);
@@ -105,8 +105,8 @@ namespace MwAccess.Tests.Client
                     // "Recents" lists the favourite recipients of the server once the data is refreshed.
                     Assert.True(client.Click("barButtonItemRefresh"));
                     Assert.True(client.WaitUntil(mainForm => mainForm.BrokerActivityDataSet.FavoriteRecipient.Count > 0 && client.Field<Control>("button_TradeSet_Parties_RecentB").Enabled, 60));
-                    page("xtraTabPage_TradeSet_Parties");
-                    click("button_TradeSet_Parties_RecentB");
+                    client.ShowTradeSetPage("xtraTabPage_TradeSet_Parties");
+                    client.ClickButton("button_TradeSet_Parties_RecentB");
                     BarItem recent = ui(() => client.Field<PopupMenu>("popupMenuRecent").ItemLinks.Single().Item);
                     Assert.Equal("Bob Smith - BANKTWO - [G] Equity Options", ui(() => recent.Caption));
                     ui(() => { recent.PerformClick(); return true; });
@@ -124,26 +124,26 @@ namespace MwAccess.Tests.Client
         [Fact]
         public void UnderlyingAndSelecting_TheLegsFilterNarrowsTheStrategies_AndAStrategyCreatesItsOptionLegs()
         {
-            onTradeSetsPage(() =>
+            client.OnTradeSetsPage(() =>
             {
                 TradeSetManager tradeSet = createTradeSet();
-                type("comboBoxEdit_TradeSet_MarketName", "Equity Derivatives");
-                page("xtraTabPage_TradeSet_EQ_Underlying");
+                client.Type("comboBoxEdit_TradeSet_MarketName", "Equity Derivatives");
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Underlying");
                 // An unknown RIC gives no underlying: the tab stays marked.
-                type("textEdit_TradeSet_EQ_Underlying_ReutersCode", "NOSUCH.PA");
-                page("xtraTabPage_TradeSet_EQ_Selecting");
+                client.Type("textEdit_TradeSet_EQ_Underlying_ReutersCode", "NOSUCH.PA");
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Selecting");
                 Assert.Null(ui(() => tradeSet.EQ_Underlying_ReutersCode.UnderlyingRow));
                 Assert.Equal(Color.Blue, header("xtraTabPage_TradeSet_EQ_Underlying"));
-                page("xtraTabPage_TradeSet_EQ_Underlying");
-                type("textEdit_TradeSet_EQ_Underlying_ReutersCode", ".STOXX50E");
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Underlying");
+                client.Type("textEdit_TradeSet_EQ_Underlying_ReutersCode", ".STOXX50E");
                 Assert.Equal("Euro Stoxx 50", ui(() => tradeSet.EQ_Underlying_ReutersCode.UnderlyingRow?.Name));
 
-                page("xtraTabPage_TradeSet_EQ_Selecting");
-                type("comboBoxEdit_TradeSet_EQ_DerivativeClass", "American Options");
-                type("comboBoxEdit_TradeSet_EQ_Legs", "2");
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Selecting");
+                client.Type("comboBoxEdit_TradeSet_EQ_DerivativeClass", "American Options");
+                client.Type("comboBoxEdit_TradeSet_EQ_Legs", "2");
                 Assert.Equal(new[] { "(no selection)", "Call ratio" }, ui(() => client.Field<ComboBoxEdit>("comboBoxEdit_TradeSet_EQ_StrategyName").Properties.Items.Cast<object>().ToArray()));
                 Assert.Equal("1", ui(() => client.Field<Control>("labelControl_TradeSet_EQ_NumberOfSelectableStrategies").Text));
-                type("comboBoxEdit_TradeSet_EQ_StrategyName", "Call ratio");
+                client.Type("comboBoxEdit_TradeSet_EQ_StrategyName", "Call ratio");
                 Assert.Equal("ACR", ui(() => tradeSet.EQ_Selecting_StrategyName.DerivativeType?.Code));
                 Assert.Equal(2, ui(() => tradeSet.TradeManagers.Count));
                 Assert.True(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_EQ_Options").PageVisible));
@@ -156,9 +156,9 @@ namespace MwAccess.Tests.Client
 
                 // Saved with its legs and party A: each leg is saved as a trade of the set, with the party (the set itself is
                 // saved only without legs).
-                page("xtraTabPage_TradeSet_Parties");
-                type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKONE");
-                type("comboBoxEdit_TradeSet_Parties_PartyA_LegalEntityName", "Bank One Paris");
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_Parties");
+                client.Type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKONE");
+                client.Type("comboBoxEdit_TradeSet_Parties_PartyA_LegalEntityName", "Bank One Paris");
                 int[] legs = ui(() => tradeSet.TradeManagers.Values.Select(t => t.Info__BrokerSpecificIntradayTradeId).ToArray());
                 Assert.True(client.Click("barButtonItem_Save"));
                 Assert.True(client.WaitUntil(mainForm => legs.All(id => ClientDriver.StoredTrade(id) != null), 60));
@@ -171,7 +171,7 @@ namespace MwAccess.Tests.Client
         [Fact]
         public void Clone_OfASavedTradeSet_AddsANewTradeSetWithItsValues_AndDelete_RemovesItFromTheServerAndTheList()
         {
-            onTradeSetsPage(() =>
+            client.OnTradeSetsPage(() =>
             {
                 TradeSetManager original = savedTradeSet();
                 int before = ui(() => client.MainWindow.TradeSetListTableManager.DataTable.Rows.Count);
@@ -201,11 +201,11 @@ namespace MwAccess.Tests.Client
         [Fact]
         public void Discard_OfAChangeToASavedTradeSet_GivesBackTheSavedParty()
         {
-            onTradeSetsPage(() =>
+            client.OnTradeSetsPage(() =>
             {
                 TradeSetManager tradeSet = savedTradeSet();
-                page("xtraTabPage_TradeSet_Parties");
-                type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKTWO");
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_Parties");
+                client.Type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKTWO");
                 Assert.Equal("Bank Two", text("comboBoxEdit_TradeSet_Parties_PartyA_BankName"));
 
                 Assert.True(client.Click("barButtonItem_Discard"));
@@ -222,9 +222,9 @@ namespace MwAccess.Tests.Client
         private TradeSetManager savedTradeSet()
         {
             TradeSetManager tradeSet = createTradeSet();
-            type("comboBoxEdit_TradeSet_MarketName", "Equity Derivatives");
-            page("xtraTabPage_TradeSet_Parties");
-            type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKONE");
+            client.Type("comboBoxEdit_TradeSet_MarketName", "Equity Derivatives");
+            client.ShowTradeSetPage("xtraTabPage_TradeSet_Parties");
+            client.Type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKONE");
             Assert.Contains("BANKONE", save(tradeSet));
             return tradeSet;
         }
@@ -239,44 +239,9 @@ namespace MwAccess.Tests.Client
             return ui(() => client.Field<BaseEdit>(field).Text);
         }
 
-        /// <summary>
-        /// Types the value into the editor of the main window and leaves it.
-        /// </summary>
-        private void type(string field, object value)
-        {
-            ui(() =>
-            {
-                client.Field<BaseEdit>(field).EditValue = value;
-                return client.MainWindow.ValidateChildren(ValidationConstraints.None);
-            });
-        }
-
-        private void page(string tabPageField)
-        {
-            ui(() => client.Field<XtraTabControl>("xtraTabControl_TradeSetDescription").SelectedTabPage = client.Field<XtraTabPage>(tabPageField));
-        }
-
         private Color header(string tabPageField)
         {
             return ui(() => client.Field<XtraTabPage>(tabPageField).Appearance.Header.ForeColor);
-        }
-
-        private void click(string buttonField)
-        {
-            ui(() => { client.Field<SimpleButton>(buttonField).PerformClick(); return true; });
-        }
-
-        private void onTradeSetsPage(Action test)
-        {
-            try
-            {
-                ui(() => client.Field<XtraTabControl>("xtraTabControl_Main").SelectedTabPage = client.Field<XtraTabPage>("xtraTabPage_TradeSets"));
-                test();
-            }
-            finally
-            {
-                ui(() => client.Field<XtraTabControl>("xtraTabControl_Main").SelectedTabPage = client.Field<XtraTabPage>("xtraTabPage_Trades"));
-            }
         }
 
         private TradeSetManager createTradeSet()
