@@ -41,7 +41,7 @@ namespace MwAccess.Tests.Server
         {
             log4net.Config.XmlConfigurator.Configure();
             // The client under test, its poller and the tests' own channels share this process's connections to the
-            // server: Mono's default of 2 per host let a client request wait, unsent, until its timeout.
+            // server: with Mono's default of 2 per host a client request could wait until its timeout, the server idle.
             System.Net.ServicePointManager.DefaultConnectionLimit = 16;
             CreateDatabase(ConfigurationManager.AppSettings["SqlConnection"]);
             Directory.CreateDirectory(ConfigurationManager.AppSettings["ResourcesRootPath"]);
