@@ -302,6 +302,11 @@ namespace Norrizo.MwAccess.Client
 							}
 							bAlreadyProcessed = true;
 						}
+						else if (propertyIdentification.Equals(new PropertyIdentification(propertyExtensionIdentification, TradeVaribilityRuleSet.__EQ_OP.EconomicalQuantity)))
+						{
+							// computed in each leg from its own number of options
+							bAlreadyProcessed = true;
+						}
 						else if (propertyIdentification.Equals(new PropertyIdentification(propertyExtensionIdentification, TradeVaribilityRuleSet.__EQ_OP.OptionType)))
 						{
 							if (propertyInstanceValue != null)
