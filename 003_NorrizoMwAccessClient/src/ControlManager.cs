@@ -97,9 +97,6 @@ namespace Norrizo.MwAccess.Client
             return false;
         }
 
-        /// <summary>False where businessLogic_after gives the value to the legs itself.</summary>
-        protected virtual bool IsGivenToTheLegs { get { return true; } }
-
         protected virtual void businessLogic_after()
         {
         }
@@ -124,7 +121,7 @@ namespace Norrizo.MwAccess.Client
                     xmlNode.InnerText = convertValueToXmlNodeInnerText(value);
             }
 
-            if (PropertyIdentification != null && !TradeSetManager.Initializing && IsGivenToTheLegs)
+            if (PropertyIdentification != null && !TradeSetManager.Initializing)
                 TradeSetManager.UpdatePropertyInstanceValuesOfChildTrades(PropertyIdentification, value, true);
 
             if (PerformsBusinessLogic)
