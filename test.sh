@@ -31,20 +31,14 @@ rc=0
 for run in "${runs[@]}"; do
   # The output goes to a file, not a pipe: a helper program that the server under test started outlives the run and
   # would hold a pipe open. Those helpers of this checkout are stopped after each run.
-  # A client class that fails runs once more in a new process: under Mono a request of the client to the server
-  # is now and then left unanswered until its 180 s timeout (the server idle); a real fault fails both times.
-  for attempt in 1 2; do
-    # shellcheck disable=SC2086
-    DISPLAY=":$display" timeout -k 30 900 mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-      tests/MwAccess.Tests/bin/Debug/MwAccess.Tests.dll -noshadow -parallel none $run > "$log.run" 2>&1
-    code=$?
-    cat "$log.run"
-    pkill -f "$PWD/stubs/MarkitwireApiService/bin/Debug/MarkitwireApiService.exe"
-    if [ $code -eq 0 ] || [ $attempt -eq 2 ] || [[ $run != "-class MwAccess.Tests.Client."* ]]; then break; fi
-    echo "test.sh: $run failed; it runs once more"
-  done
+  # shellcheck disable=SC2086
+  DISPLAY=":$display" timeout -k 30 900 mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+    tests/MwAccess.Tests/bin/Debug/MwAccess.Tests.dll -noshadow -parallel none $run > "$log.run" 2>&1
+  code=$?
   [ $code -ne 0 ] && rc=$code
   cat "$log.run" >> "$log"
+  cat "$log.run"
+  pkill -f "$PWD/stubs/MarkitwireApiService/bin/Debug/MarkitwireApiService.exe"
 done
 kill "$xvfb" 2> /dev/null
 set -e
