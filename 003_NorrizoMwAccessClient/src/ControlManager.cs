@@ -97,6 +97,9 @@ namespace Norrizo.MwAccess.Client
             return false;
         }
 
+        /// <summary>False where businessLogic_after gives the value to the legs itself.</summary>
+        protected virtual bool IsGivenToTheLegs { get { return true; } }
+
         protected virtual void businessLogic_after()
         {
         }
@@ -121,7 +124,7 @@ namespace Norrizo.MwAccess.Client
                     xmlNode.InnerText = convertValueToXmlNodeInnerText(value);
             }
 
-            if (PropertyIdentification != null && !TradeSetManager.Initializing)
+            if (PropertyIdentification != null && !TradeSetManager.Initializing && IsGivenToTheLegs)
                 TradeSetManager.UpdatePropertyInstanceValuesOfChildTrades(PropertyIdentification, value, true);
 
             if (PerformsBusinessLogic)

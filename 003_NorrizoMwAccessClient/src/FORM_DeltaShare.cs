@@ -114,6 +114,9 @@ namespace Norrizo.MwAccess.Client {
 		public DeltaShare_DeltaCross(TradeSetManager tradeSetManager, string xPath, PropertyIdentification propertyIdentification, ControlWrapper controlWrapper) : base(tradeSetManager, xPath, propertyIdentification, controlWrapper) {
 		}
 
+		// Only the first leg carries the delta cross (businessLogic_after).
+		protected override bool IsGivenToTheLegs { get { return false; } }
+
 		protected override void businessLogic_after() {
 			if (TradeSetManager.Initializing) { return; }
 			// Turning the hedge off resets the dependent fields, the offshore flag to false and

@@ -117,6 +117,28 @@ namespace MwAccess.Tests.Client
         }
 
         [Fact]
+        public void DeltaCrossSharePage_OnAShare_TickedAndTypedIn_IsKeptOnSave_AndANegativeDeltaIsRefused()
+        {
+            client.OnTradeSetsPage(() =>
+            {
+                TradeSetManager tradeSet = tradeSetWithOptionLegs("SAPG.DE");
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Options");
+                client.Type("textEdit_TradeSet_EQ_TradeOption_Quantity", 1000m);
+                Assert.False(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossIndex").PageVisible));
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_DeltaCrossShare");
+                client.Type("checkEdit_TradeSet_DeltaShare_DeltaCross", true);
+                Assert.True(ui(() => client.Field<Control>("textEdit_TradeSet_DeltaShare_DeltaPercent").Visible));
+                Assert.Equal("The 'DeltaPercent' must be a positive integer value.", answering(() => client.Type("textEdit_TradeSet_DeltaShare_DeltaPercent", -5m)));
+                client.Type("textEdit_TradeSet_DeltaShare_DeltaPercent", 30m);
+                client.Type("textEdit_TradeSet_DeltaShare_Price", 150.5m);
+
+                // The first leg's trade carries it: 1000 options of 1 share at 30 % give 300 shares (its own legs' count).
+                string swbml = save(tradeSet)[0][1];
+                Assert.Contains("<amount>150.5</amount></swbPrice><swbQuantity>300</swbQuantity><swbDelta>0.30</swbDelta>", swbml);
+            });
+        }
+
+        [Fact]
         public void IncludesDeltaCrossSynthetic_Ticked_AddsTheCallPutLegsThatFollowTheDelta_AndUnticked_RemovesThem()
         {
             client.OnTradeSetsPage(() =>
