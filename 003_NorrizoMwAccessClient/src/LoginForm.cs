@@ -288,7 +288,7 @@ namespace Norrizo.MwAccess.Client {
                 binding.SendTimeout = TimeSpan.FromSeconds(timeoutInSeconds);
             };
             EndpointAddress endpoint = new EndpointAddress(uriString);
-            return ChannelFactory<IMwAccessService>.CreateChannel(binding, endpoint);
+            return ChannelWithoutSynchronizationContext<IMwAccessService>.Wrap(ChannelFactory<IMwAccessService>.CreateChannel(binding, endpoint));
         }
 
         private async void simpleButton_Connect_Click(object sender, EventArgs e) {
