@@ -4,7 +4,6 @@ using System.Configuration;
 using System.Data.Common;
 using System.IO;
 using System.ServiceModel;
-using System.ServiceModel.Channels;
 using Mono.Data.Sqlite;
 using Norrizo.MwAccess.MwAccessCommon;
 using Norrizo.MwAccess.MwAccessCommon.Security;
@@ -133,11 +132,7 @@ namespace MwAccess.Tests.Server
             binding.MaxBufferPoolSize = Int32.MaxValue;
             binding.ReceiveTimeout = TimeSpan.FromSeconds(timeoutInSeconds);
             binding.SendTimeout = TimeSpan.FromSeconds(timeoutInSeconds);
-            // Without keep-alive: a connection of the tests' channels left in the process's pool would be taken up by
-            // the client that a test starts in this process, and under Mono a request sent on it can go unanswered.
-            CustomBinding withoutKeepAlive = new CustomBinding(binding);
-            withoutKeepAlive.Elements.Find<HttpTransportBindingElement>().KeepAliveEnabled = false;
-            return ChannelFactory<IMwAccessService>.CreateChannel(withoutKeepAlive, new EndpointAddress(Address));
+            return ChannelFactory<IMwAccessService>.CreateChannel(binding, new EndpointAddress(Address));
         }
 
         /// <summary>
