@@ -39,9 +39,6 @@ namespace MwAccess.Tests.Server
         public MwAccessServerFixture()
         {
             log4net.Config.XmlConfigurator.Configure();
-            // The client under test, its poller and the tests' own channels share this process's connections to the
-            // server: with Mono's default of 2 per host a client request could wait until its timeout, the server idle.
-            System.Net.ServicePointManager.DefaultConnectionLimit = 16;
             CreateDatabase(ConfigurationManager.AppSettings["SqlConnection"]);
             Directory.CreateDirectory(ConfigurationManager.AppSettings["ResourcesRootPath"]);
             MwAccessServer.isTradeVariabilityDebug = true;
