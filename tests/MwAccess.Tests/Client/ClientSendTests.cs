@@ -22,7 +22,7 @@ namespace MwAccess.Tests.Client
         private static IMwAccessService service;
         /// <summary>
         /// Bank Two, the recipient of the trades' deals, signed in through the server as another participant of the platform,
-        /// once for the class (a sign-in beside the client's calls may leave one of them unanswered under Mono).
+        /// once for the class.
         /// </summary>
         private static ClientSession bankTwo;
 
