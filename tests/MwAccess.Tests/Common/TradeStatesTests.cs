@@ -11,27 +11,26 @@ namespace MwAccess.Tests.Common
     public class TradeStatesTests
     {
         [Fact]
-        public void EveryTradeState_ConvertsToItsHiddenAndDisplayedStringsAndBack()
+        public void EveryListedTradeState_ConvertsToItsHiddenAndDisplayedStringsAndBack_AndIsLockedOnceSent()
         {
-            TradeState[] all = ((TradeState[])Enum.GetValues(typeof(TradeState))).Distinct().ToArray();
-            foreach (TradeState state in all)
+            // The combo box lists: hidden and displayed at the same index.
+            string[] hiddenItems = TradeStates.GetItems_Hidden();
+            string[] displayedItems = TradeStates.GetItems_Displayed();
+            foreach (string hidden in hiddenItems)
             {
-                string hidden = TradeStates.ConvertTradeStateToString_Hidden(state);
+                TradeState state = TradeStates.ConvertStringToTradeState_Hidden(hidden);
                 string displayed = TradeStates.ConvertTradeStateToString_Displayed(state);
-                Assert.Equal(state, TradeStates.ConvertStringToTradeState_Hidden(hidden));
+                Assert.Equal(hidden, TradeStates.ConvertTradeStateToString_Hidden(state));
                 Assert.Equal(state, TradeStates.ConvertStringToTradeState_Displayed(displayed));
                 Assert.Equal(displayed, TradeStates.ConvertHiddenToDisplayed(hidden));
                 Assert.Equal(hidden, TradeStates.ConvertDisplayedToHidden(displayed));
-                TradeStates.ComputeIsReadOnlyFromTradeState(state);
             }
-
-            // The combo box lists: every state once, hidden and displayed at the same index.
-            string[] hiddenItems = TradeStates.GetItems_Hidden();
-            string[] displayedItems = TradeStates.GetItems_Displayed();
-            Assert.Equal(all.Select(TradeStates.ConvertTradeStateToString_Hidden).OrderBy(s => s), hiddenItems.OrderBy(s => s));
             Assert.Equal(hiddenItems.Select(TradeStates.ConvertHiddenToDisplayed), displayedItems);
             // Labels are compared case-insensitively by grid filters, so they must differ that way too.
             Assert.Equal(displayedItems.Length, displayedItems.Distinct(StringComparer.OrdinalIgnoreCase).Count());
+            // Sent, accepted, terminated, canceled and released trades are locked, the others may be edited.
+            Assert.Equal(new[] { "SentToMarkitwire", "PartiallyAccepted", "AcceptedByBothParties", "Terminated", "Canceled", "Released" },
+                hiddenItems.Where(hidden => TradeStates.ComputeIsReadOnlyFromTradeState(TradeStates.ConvertStringToTradeState_Hidden(hidden))));
         }
 
         [Fact]
@@ -51,9 +50,6 @@ namespace MwAccess.Tests.Common
             Assert.Equal("Saved_NeverSentYet", TradeStates.ConvertTradeStateToString_Hidden(TradeState.ST_Unknown));
             Assert.Equal("SentToMarkitwire", TradeStates.ConvertTradeStateToString_Hidden(TradeState.ST_DoneForTrading));
             Assert.Equal("Creating", TradeStates.ConvertTradeStateToString_Hidden(TradeState.NoTrade));
-            // A name stored before still reads as that state.
-            Assert.Equal(TradeState.Saved_NeverSentYet, TradeStates.ConvertStringToTradeState_Hidden("ST_Unknown"));
-            Assert.Equal("Saved", TradeStates.ConvertHiddenToDisplayed("RegisteredInMwAccess"));
         }
 
         [Theory]

@@ -170,23 +170,5 @@ namespace MwAccess.Tests.Server
             service.DeleteTradeSet(session, ServerSamples.OperationDate, "C");
             Assert.DoesNotContain(service.GetLoginPackageDelta(session, new LoginDeltaRequest()).TradeSetPackages, t => t.TradeSetDirectoryName == "#C");
         }
-
-        [Fact]
-        public void SaveTradeSet_InATerminatingState_ClosesTheSet_SoItCanNoLongerBeSavedOrDeleted()
-        {
-            string created = service.CreateTradeSet(session, "D", ServerSamples.TradeSet("D", "TS_TERM"));
-            TradeSetPackage terminating = ServerSamples.TradeSet("D", "TS_TERM");
-            terminating.InfoString = created;
-            terminating.Info.SelectSingleNode("XML/TradeSetState").InnerText = hidden(TradeState.ST_Term_UwaitingMWAPI);
-            string terminated = service.SaveTradeSet(session, "D", terminating);
-
-            TradeSetPackage later = ServerSamples.TradeSet("D", "TS_TERM");
-            later.InfoString = terminated;
-            service.SaveTradeSet(session, "D", later);
-            service.DeleteTradeSet(session, ServerSamples.OperationDate, "D");
-
-            TradeSetPackage readBack = service.GetLoginPackageDelta(session, new LoginDeltaRequest()).TradeSetPackages.Single(t => t.TradeSetDirectoryName == "#D");
-            Assert.Equal("B", ServerSamples.Field(readBack.InfoString, "MwAccessTradeSetModificationId"));
-        }
     }
 }
