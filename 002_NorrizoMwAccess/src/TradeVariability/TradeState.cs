@@ -67,7 +67,6 @@ namespace Norrizo.MwAccess.TradeVariability
         // Other states the client names.
         Hidden,
         Empty,
-        SendToMarkitWire,
         ToBeRequested,
         InputVerifiedSubmitted,
         InputVerifiedParsedServer,
@@ -116,6 +115,7 @@ namespace Norrizo.MwAccess.TradeVariability
         ST_Terminate_Announced = Terminated,
         NoTrade = Creating,
         NotSendedToMarkitWire = Creating,
+        SendToMarkitWire = SentToMarkitwire,
         TradeEnteredByUser = Saved_NeverSentYet,
         ToBeReasked = Saved_NeverSentYet,
         ReadyForRequoting = Modified,

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using MwAccess.Tests.Server;
 using MwAccess.Tests.MarkitwireApi;
@@ -105,6 +106,18 @@ namespace MwAccess.Tests.Client
             Assert.Equal(ServerSamples.Field(stored[0], "MarkitwireTradeId"), tradeId);
             // The recipient sees the deal on the platform, under the trade's broker trade id.
             Assert.Equal(listed(trade, TradeListTableManager.ColumnName_BrokerTradeId), HelperProgramTests.Text(service.GetActiveDealInfo(bankTwo), "/DealInfo/Deal[tradeId='" + tradeId + "']/BrokerTradeId"));
+
+            // Its parties' recipients become the favourite ones, kept on the server and offered by a trade set's "Recents".
+            const string favourite = "Bob Smith - BANKTWO - [G] Equity Options";
+            Assert.True(client.WaitUntil(mainForm => MwAccessServerFixture.Column("SELECT TraderName || ' - ' || BankCode || ' - ' || RecipientName FROM FavoriteRecipient").Contains(favourite), 30));
+            client.OnTradeSetsPage(() =>
+            {
+                Assert.True(client.Click("barButtonItem_Create"));
+                Assert.True(client.WaitUntil(mainForm => client.Field<Control>("button_TradeSet_Parties_RecentB").Enabled, 30));
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_Parties");
+                client.ClickButton("button_TradeSet_Parties_RecentB");
+                Assert.Contains(favourite, ClientDriver.OnUi(client.MainWindow, () => client.Field<PopupMenu>("popupMenuRecent").ItemLinks.Select(link => link.Item.Caption).ToArray()));
+            });
         }
 
         [Fact]
