@@ -201,17 +201,20 @@ namespace Norrizo.MwAccess.Client
 				{
 					string dealInfo = mwAccessServer.GetModifiedBrokerDealInfo(clientSession, tradeManager.GetMarkitwireApiTradeId());
 					log.Info("Deal modified on the platform: " + brokerTradeId + " " + dealInfo);
-					// The deal's state and its recipients' become the trade's state, kept locally and on the server.
+					// The deal's state and its recipients' become the trade's state, and a recipient's reject reason its
+					// rejecting reason, kept locally and on the server.
 					XmlDocument dealInfoXml = new XmlDocument();
 					dealInfoXml.LoadXml(dealInfo);
 					XmlNodeList recipients = dealInfoXml.SelectNodes("//Recipients/Recipient");
 					XmlNode tradeState = tradeManager.XmlDocumentDictionary[TypeOfXmlDocument.Info].SelectSingleNode(TradeManager.XPath__Info__TradeState);
+					string rejectReason = recipients[0]?["rejectReason"]?.InnerText ?? recipients[1]?["rejectReason"]?.InnerText ?? "";
 					string dealTradeState = TradeStates.ConvertTradeStateToString_Hidden(
 						TradeStates.ConvertMwCodeToTradeState(dealInfoXml.SelectSingleNode("//Deal/dealState")?.InnerText, recipients[0]?["state"]?.InnerText, recipients[1]?["state"]?.InnerText,
 							recipients[0]?["rejectReason"]?.InnerText, recipients[1]?["rejectReason"]?.InnerText));
-					if (tradeState.InnerText != dealTradeState)
+					if (tradeState.InnerText != dealTradeState || tradeManager.Info__RejectingReason != rejectReason)
 					{
 						tradeState.InnerText = dealTradeState;
+						tradeManager.Info__RejectingReason = rejectReason;
 						save(tradeManager);
 					}
 					reloadTradeInfoFile(tradeManager);

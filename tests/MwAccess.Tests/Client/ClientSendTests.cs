@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 using MwAccess.Tests.Server;
 using MwAccess.Tests.MarkitwireApi;
 using Norrizo.MwAccess.Client;
@@ -170,7 +171,12 @@ namespace MwAccess.Tests.Client
 
             // The poller asks every 10 s.
             Assert.True(client.WaitUntil(mainForm => client.ListedState(trade) == "Rejected", 40));
-            Assert.Equal("Rejected", ServerSamples.Field(ClientDriver.StoredTrade(ClientDriver.OnUi(client.MainWindow, () => trade.Info__BrokerSpecificIntradayTradeId))[0], "TradeState"));
+            string stored = ClientDriver.StoredTrade(ClientDriver.OnUi(client.MainWindow, () => trade.Info__BrokerSpecificIntradayTradeId))[0];
+            Assert.Equal("Rejected", ServerSamples.Field(stored, "TradeState"));
+            // The bank's reason is the trade's rejecting reason, stored and shown on its Rejected page.
+            Assert.Equal("Wrong strike", ServerSamples.Field(stored, "RejectingReason"));
+            Assert.Equal("Wrong strike", ClientDriver.OnUi(client.MainWindow, () => client.Field<XtraTabControl>("xtraTabControl_TradeDescription").TabPages
+                .Cast<XtraTabPage>().Single(page => page.Name == "tabPage__Rejected").Controls.OfType<MemoEdit>().Single().Text));
         }
     }
 }
