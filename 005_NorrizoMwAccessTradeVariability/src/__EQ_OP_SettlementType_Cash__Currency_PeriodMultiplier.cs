@@ -1,9 +1,12 @@
+using System.Linq;
+
 namespace Norrizo.MwAccess.TradeVariability
 {
 	/// <summary>
 	/// Settlement currency of a cash-settled option, the twin of the physical one
 	/// (__EQ_OP_SettlementType_Physical_SettlementPhysical__SettlementCurrency); its item list
-	/// is set by the option sub-type rules.
+	/// holds every currency, as the volatility swap's settlement currency offers them, and the
+	/// AEJ option sub-type rules narrow it.
 	/// </summary>
 	public class __EQ_OP_SettlementType_Cash__SettlementCurrency : TypedPropertyInstance_ItemList_Variable_WithoutDisplayedItems
 	{
@@ -24,6 +27,11 @@ namespace Norrizo.MwAccess.TradeVariability
 			equityCurrencyCode = null;
 			__EQ_OP_SettlementType_Cash_SettlementCash_ = null;
 			base.Delete();
+		}
+
+		public override void InitializeItemList()
+		{
+			SetItemList(DocumentTypeInstance.Equity.Currency.Select(currencyRow => currencyRow.Code).ToArray());
 		}
 
 		public override void InitializeValue()

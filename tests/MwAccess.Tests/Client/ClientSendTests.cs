@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -119,6 +120,25 @@ namespace MwAccess.Tests.Client
                 client.ClickButton("button_TradeSet_Parties_RecentB");
                 Assert.Contains(favourite, ClientDriver.OnUi(client.MainWindow, () => client.Field<PopupMenu>("popupMenuRecent").ItemLinks.Select(link => link.Item.Caption).ToArray()));
             });
+        }
+
+        [Fact]
+        public void Send_IsNotOffered_ForAnOptionWithoutStrike()
+        {
+            createCompleteTrade();
+            Func<Color> dealPage = () => ClientDriver.OnUi(client.MainWindow, () =>
+            {
+                Control control = client.MainWindow.Controls.Find("textEdit__EQ_OP__StrikePrice", true).First();
+                while (!(control is XtraTabPage))
+                    control = control.Parent;
+                return ((XtraTabPage)control).Appearance.Header.ForeColor;
+            });
+            // Complete: the currency of its cash settlement is one of those offered.
+            Assert.Equal(Color.Black, dealPage());
+            // Without its strike, the page asks for it (blue).
+            typeIn("textEdit__EQ_OP__StrikePrice", "");
+            Assert.Equal(Color.Blue, dealPage());
+            Assert.False(client.Click("barButtonItem_SendToMarkitServ"));
         }
 
         [Fact]
