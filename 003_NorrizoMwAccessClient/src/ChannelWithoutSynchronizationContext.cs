@@ -6,9 +6,9 @@ using System.Threading;
 namespace Norrizo.MwAccess.Client
 {
     /// <summary>
-    /// A WCF channel whose calls run without the caller's synchronization context. Under Mono a
-    /// request's System.Net continuation is posted to that context: on the UI thread, which waits in
-    /// the call, it never ran, and the call waited for its timeout though the server had answered.
+    /// A WCF channel whose calls run without the caller's synchronization context. Under Mono,
+    /// System.Net posts an HTTP request's continuation to the calling thread's synchronization
+    /// context: the window thread is blocked in the call, so the continuation would never run.
     /// </summary>
     public class ChannelWithoutSynchronizationContext<T> : RealProxy
     {

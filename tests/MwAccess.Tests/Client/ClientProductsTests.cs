@@ -10,7 +10,7 @@ using Xunit;
 namespace MwAccess.Tests.Client
 {
     /// <summary>
-    /// The products of the trade form (issue 9), created from the main window of the class fixture's client: each
+    /// The products of the trade form, created from the main window of the class fixture's client: each
     /// opens its own pages, takes a value typed into one of them and is saved on the server and in the local files.
     /// </summary>
     [Collection("MwAccessServer")]

@@ -14,9 +14,10 @@ using Xunit;
 namespace MwAccess.Tests.Client
 {
     /// <summary>
-    /// The platform jobs of the main window's ribbon (issue 9): Send and Withdraw of a trade typed into its pages, the
-    /// platform's refusal, and the poller that shows a deal changed on the helper program, on the client of the class
-    /// fixture, with the result on the hosted server, the helper program and in the trade list.
+    /// The platform jobs of the main window's ribbon: Send and Withdraw of a trade typed into its pages (Send only once
+    /// they are complete; the recipients of a send become the favourite ones), the platform's refusal, and the poller that
+    /// shows a deal changed on the helper program, on the client of the class fixture, with the result on the hosted
+    /// server, the helper program and in the trade list.
     /// </summary>
     [Collection("MwAccessServer")]
     public class ClientSendTests : IClassFixture<SignedInClient>
@@ -35,7 +36,8 @@ namespace MwAccess.Tests.Client
             if (service != null)
                 return;
             service = fixture.CreateChannel();
-            MwAccessServerFixture.Execute("INSERT OR IGNORE INTO MwAccessLogin (Code, BrokerageFirmCode) VALUES ('banktwo1', 'BANKTWO')");
+            MwAccessServerFixture.Execute("INSERT OR IGNORE INTO MwAccessLogin (Code, BrokerageFirmCode) VALUES (@Code, @Firm)",
+                Tuple.Create("@Code", (object)"banktwo1"), Tuple.Create("@Firm", (object)"BANKTWO"));
             bankTwo = MwAccessServerFixture.Connect(service, "banktwo1", "banktwo1pwd").ClientSession;
         }
 
