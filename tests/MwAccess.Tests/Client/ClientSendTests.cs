@@ -1,7 +1,10 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 using MwAccess.Tests.Server;
 using MwAccess.Tests.MarkitwireApi;
 using Norrizo.MwAccess.Client;
@@ -11,9 +14,10 @@ using Xunit;
 namespace MwAccess.Tests.Client
 {
     /// <summary>
-    /// The platform jobs of the main window's ribbon (issue 9): Send and Withdraw of a trade typed into its pages, the
-    /// platform's refusal, and the poller that shows a deal changed on the helper program, on the client of the class
-    /// fixture, with the result on the hosted server, the helper program and in the trade list.
+    /// The platform jobs of the main window's ribbon: Send and Withdraw of a trade typed into its pages (Send only once
+    /// they are complete; the recipients of a send become the favourite ones), the platform's refusal, and the poller that
+    /// shows a deal changed on the helper program, on the client of the class fixture, with the result on the hosted
+    /// server, the helper program and in the trade list.
     /// </summary>
     [Collection("MwAccessServer")]
     public class ClientSendTests : IClassFixture<SignedInClient>
@@ -32,7 +36,8 @@ namespace MwAccess.Tests.Client
             if (service != null)
                 return;
             service = fixture.CreateChannel();
-            MwAccessServerFixture.Execute("INSERT OR IGNORE INTO MwAccessLogin (Code, BrokerageFirmCode) VALUES ('banktwo1', 'BANKTWO')");
+            MwAccessServerFixture.Execute("INSERT OR IGNORE INTO MwAccessLogin (Code, BrokerageFirmCode) VALUES (@Code, @Firm)",
+                Tuple.Create("@Code", (object)"banktwo1"), Tuple.Create("@Firm", (object)"BANKTWO"));
             bankTwo = MwAccessServerFixture.Connect(service, "banktwo1", "banktwo1pwd").ClientSession;
         }
 
@@ -105,6 +110,37 @@ namespace MwAccess.Tests.Client
             Assert.Equal(ServerSamples.Field(stored[0], "MarkitwireTradeId"), tradeId);
             // The recipient sees the deal on the platform, under the trade's broker trade id.
             Assert.Equal(listed(trade, TradeListTableManager.ColumnName_BrokerTradeId), HelperProgramTests.Text(service.GetActiveDealInfo(bankTwo), "/DealInfo/Deal[tradeId='" + tradeId + "']/BrokerTradeId"));
+
+            // Its parties' recipients become the favourite ones, kept on the server and offered by a trade set's "Recents".
+            const string favourite = "Bob Smith - BANKTWO - [G] Equity Options";
+            Assert.True(client.WaitUntil(mainForm => MwAccessServerFixture.Column("SELECT TraderName || ' - ' || BankCode || ' - ' || RecipientName FROM FavoriteRecipient").Contains(favourite), 30));
+            client.OnTradeSetsPage(() =>
+            {
+                Assert.True(client.Click("barButtonItem_Create"));
+                Assert.True(client.WaitUntil(mainForm => client.Field<Control>("button_TradeSet_Parties_RecentB").Enabled, 30));
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_Parties");
+                client.ClickButton("button_TradeSet_Parties_RecentB");
+                Assert.Contains(favourite, ClientDriver.OnUi(client.MainWindow, () => client.Field<PopupMenu>("popupMenuRecent").ItemLinks.Select(link => link.Item.Caption).ToArray()));
+            });
+        }
+
+        [Fact]
+        public void Send_IsNotOffered_ForAnOptionWithoutStrike()
+        {
+            createCompleteTrade();
+            Func<Color> dealPage = () => ClientDriver.OnUi(client.MainWindow, () =>
+            {
+                Control control = client.MainWindow.Controls.Find("textEdit__EQ_OP__StrikePrice", true).First();
+                while (!(control is XtraTabPage))
+                    control = control.Parent;
+                return ((XtraTabPage)control).Appearance.Header.ForeColor;
+            });
+            // Complete: the currency of its cash settlement is one of those offered.
+            Assert.Equal(Color.Black, dealPage());
+            // Without its strike, the page asks for it (blue).
+            typeIn("textEdit__EQ_OP__StrikePrice", "");
+            Assert.Equal(Color.Blue, dealPage());
+            Assert.False(client.Click("barButtonItem_SendToMarkitServ"));
         }
 
         [Fact]
@@ -157,7 +193,12 @@ namespace MwAccess.Tests.Client
 
             // The poller asks every 10 s.
             Assert.True(client.WaitUntil(mainForm => client.ListedState(trade) == "Rejected", 40));
-            Assert.Equal("Rejected", ServerSamples.Field(ClientDriver.StoredTrade(ClientDriver.OnUi(client.MainWindow, () => trade.Info__BrokerSpecificIntradayTradeId))[0], "TradeState"));
+            string stored = ClientDriver.StoredTrade(ClientDriver.OnUi(client.MainWindow, () => trade.Info__BrokerSpecificIntradayTradeId))[0];
+            Assert.Equal("Rejected", ServerSamples.Field(stored, "TradeState"));
+            // The bank's reason is the trade's rejecting reason, stored and shown on its Rejected page.
+            Assert.Equal("Wrong strike", ServerSamples.Field(stored, "RejectingReason"));
+            Assert.Equal("Wrong strike", ClientDriver.OnUi(client.MainWindow, () => client.Field<XtraTabControl>("xtraTabControl_TradeDescription").TabPages
+                .Cast<XtraTabPage>().Single(page => page.Name == "tabPage__Rejected").Controls.OfType<MemoEdit>().Single().Text));
         }
     }
 }
