@@ -64,12 +64,12 @@ namespace Norrizo.MwAccess.TradeVariability
     {
       if( (string)newValue == "" )
       {
-        MessageBox.Show( "The value of 'Payment delay' must not let undefined.\n\n=> You will have to press the 'Escape' key to restore the last correct value." );
+        System.Windows.Forms.MessageBox.Show( "The value of 'Payment delay' must not let undefined.\n\n=> You will have to press the 'Escape' key to restore the last correct value." );
         return true;
       }
       if( long.Parse( (string) newValue, CultureInfo.InvariantCulture ) < 0 )
       {
-        MessageBox.Show( "The value of 'Payment delay' must be positive.\n\n=> You will have to press the 'Escape' key to restore the last correct value." );
+        System.Windows.Forms.MessageBox.Show( "The value of 'Payment delay' must be positive.\n\n=> You will have to press the 'Escape' key to restore the last correct value." );
         return true;
       }
       return false;

@@ -95,7 +95,7 @@ namespace Norrizo.MwAccess.TradeVariability
 			// Decimal.Parse below never sees an empty string.
 			if ((string) newValue == "")
 			{
-				MessageBox.Show("The value of 'Quantity' must not let undefined.\n\n" +
+				System.Windows.Forms.MessageBox.Show("The value of 'Quantity' must not let undefined.\n\n" +
 													 "=> You will have to press the 'Escape' key to restore the last correct value.");
 				return true;
 			}
@@ -103,7 +103,7 @@ namespace Norrizo.MwAccess.TradeVariability
 			// Decimal.Parse throw, because nothing above catches it.
 			if (Decimal.Parse((string) newValue, System.Globalization.CultureInfo.InvariantCulture) < 0)
 			{
-				MessageBox.Show("The value of 'Quantity' must be positive.\n\n" +
+				System.Windows.Forms.MessageBox.Show("The value of 'Quantity' must be positive.\n\n" +
 													 "=> You will have to press the 'Escape' key to restore the last correct value.");
 				return true;
 			}
@@ -215,13 +215,13 @@ namespace Norrizo.MwAccess.TradeVariability
 		{
 			if ((string) newValue == "")
 			{
-				MessageBox.Show("The value of 'Delta (%)' must not let undefined.\n\n" +
+				System.Windows.Forms.MessageBox.Show("The value of 'Delta (%)' must not let undefined.\n\n" +
 													 "=> You will have to press the 'Escape' key to restore the last correct value.");
 				return true;
 			}
 			if (Decimal.Parse((string) newValue, System.Globalization.CultureInfo.InvariantCulture) < 0)
 			{
-				MessageBox.Show("The value of 'Delta (%)' must be positive.\n\n" +
+				System.Windows.Forms.MessageBox.Show("The value of 'Delta (%)' must be positive.\n\n" +
 													 "=> You will have to press the 'Escape' key to restore the last correct value.");
 				return true;
 			}

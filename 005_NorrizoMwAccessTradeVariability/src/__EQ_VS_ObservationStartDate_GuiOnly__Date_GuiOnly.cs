@@ -72,7 +72,7 @@ namespace Norrizo.MwAccess.TradeVariability
 
 			if ( newValueAsDateTime < DocumentTypeInstance._ProductTypeSelecting_.CreationDate.ValueDate )
 			{
-				MessageBox.Show
+				System.Windows.Forms.MessageBox.Show
 				(
 					"The 'Start Date' must be superior or equal to the 'Creation Date' of this Trade.\n" +
 					"Your editing attempt will be consequently cancelled."
@@ -84,7 +84,7 @@ namespace Norrizo.MwAccess.TradeVariability
 			// rejected, so the observation period is never empty.
 			if ( newValueAsDateTime >= __EQ_VS_ObservationStartDate_GuiOnly_.__EQ_VS_._ValuationDate_GuiOnly_.Date_GuiOnly.ValueDate )
 			{
-				MessageBox.Show
+				System.Windows.Forms.MessageBox.Show
 				(
 					"The 'Start Date' must be strictly-inferior to the 'Valuation Date' of this Trade.\n" +
 					"Your editing attempt will be consequently cancelled."

@@ -77,7 +77,7 @@ namespace Norrizo.MwAccess.TradeVariability
 
 			if ( newValueAsDateTime <= DocumentTypeInstance._ProductTypeSelecting_.CreationDate.ValueDate )
 			{
-				MessageBox.Show
+				System.Windows.Forms.MessageBox.Show
 				(
 					"The 'Valuation Date' must be strictly-superior to the 'Creation Date' of this Trade.\n" +
 					"Your editing attempt will be consequently cancelled."

@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using System.Xml;
 using Norrizo.MwAccess.DataSetFactory;
 using Norrizo.MwAccess.TradeVariability;
@@ -135,17 +138,47 @@ namespace MwAccess.Tests.TradeVariability
 		public string SwbmlText(string path) => SwbmlNode(path)?.InnerText;
 	}
 
-	/// <summary>The messages the rules show (TradeVariability.MessageBox) while it is open, each answered with OK.</summary>
+	/// <summary>
+	/// The messages the rules show while it is open: a thread of its own answers each message box (modal, on the test's
+	/// thread, under the tests' Xvfb) with OK, as the user does, and keeps its text.
+	/// </summary>
 	public sealed class RuleMessages : List<string>, IDisposable
 	{
+		readonly ManualResetEvent closed = new ManualResetEvent(false);
+		readonly Thread answering;
+
 		public RuleMessages()
 		{
-			Norrizo.MwAccess.TradeVariability.MessageBox.Handler = (text, caption, buttons) => { Add(text); return System.Windows.Forms.DialogResult.OK; };
+			answering = new Thread(() =>
+			{
+				// A box once answered closes on the test's thread, which may then no longer run its messages: it is not invoked again.
+				Form answered = null;
+				while (!closed.WaitOne(100))
+				{
+					Form box;
+					try
+					{
+						box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f != answered && f.Visible && f.IsHandleCreated && f.InvokeRequired);
+					}
+					catch (InvalidOperationException)
+					{
+						continue; // the list changed while it was read
+					}
+					box?.Invoke(new Action(() =>
+					{
+						Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+						box.DialogResult = DialogResult.OK;
+					}));
+					answered = box ?? answered;
+				}
+			}) { IsBackground = true };
+			answering.Start();
 		}
 
 		public void Dispose()
 		{
-			Norrizo.MwAccess.TradeVariability.MessageBox.Handler = null;
+			closed.Set();
+			answering.Join();
 		}
 	}
 
