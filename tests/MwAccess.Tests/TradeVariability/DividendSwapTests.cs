@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Globalization;
 using Norrizo.MwAccess.TradeVariability;
 using Xunit;
@@ -14,7 +13,7 @@ namespace MwAccess.Tests.TradeVariability
 	{
 		// The expiry calendar of the rules starts with the current year, so the periods are laid out from it.
 		static readonly int year = DateTime.Today.Year;
-		static readonly DateTime start = thirdFriday(year), end1 = thirdFriday(year + 1), end2 = thirdFriday(year + 2);
+		internal static readonly DateTime start = thirdFriday(year), end1 = thirdFriday(year + 1), end2 = thirdFriday(year + 2);
 
 		static DateTime thirdFriday(int y)
 		{
@@ -22,7 +21,7 @@ namespace MwAccess.Tests.TradeVariability
 			return first.AddDays(((int)DayOfWeek.Friday - (int)first.DayOfWeek + 7) % 7 + 14);
 		}
 
-		static string d(DateTime date) => date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+		internal static string d(DateTime date) => date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
 
 		static string period(int id, DateTime periodStart, DateTime periodEnd, string fixedStrike) =>
 			"<dividendPeriod id='d" + id + "'><unadjustedStartDate>" + d(periodStart) + "</unadjustedStartDate><unadjustedEndDate id='e" + id + "'>" + d(periodEnd) + "</unadjustedEndDate>" +
@@ -48,7 +47,7 @@ namespace MwAccess.Tests.TradeVariability
 		const string DividendLeg = "SWBML/swbStructuredTradeDetails/FpML/trade/dividendSwapTransactionSupplement/dividendLeg/";
 		const string FixedLeg = "SWBML/swbStructuredTradeDetails/FpML/trade/dividendSwapTransactionSupplement/fixedLeg/";
 
-		static TradeDocuments saved()
+		internal static TradeDocuments Saved()
 		{
 			TradeDocuments trade = TradeDocuments.Saved(new ReferenceData(), "Index Dividend Swap", "EQ_DS_IN_EU_2006", "ISDA2006DSEU", ".STOXX50E",
 				product(), "<swbDividendSwapDetails/>");
@@ -57,28 +56,9 @@ namespace MwAccess.Tests.TradeVariability
 		}
 
 		[Fact]
-		public void ASavedDividendSwap_IsReadFromItsXml()
-		{
-			TradeDocuments trade = saved();
-			DocumentTypeInstance instance = trade.Build();
-			__EQ_DS_ dividendSwap = instance.__._EQ_._DS_;
-			DataTable periods = dividendSwap._EU_.DividendPeriods.ValueDataTable;
-
-			Assert.Equal(".STOXX50E", instance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value);
-			Assert.Equal(2, periods.Rows.Count);
-			Assert.Equal(120.5m, periods.Rows[0]["FixedStrike"]);
-			Assert.Equal(end2, periods.Rows[1]["EndDate"]);
-			Assert.Equal(2L, dividendSwap.NumberOfYears.ValueInteger);
-			Assert.Equal(start, dividendSwap.StartOn.ValueDate);
-			Assert.Equal(end2, dividendSwap.EndOn.ValueDate);
-			Assert.Equal(3L, dividendSwap._EU_.PaymentDelayInWorkingDays.ValueInteger);
-			Assert.Equal("EUR", dividendSwap.SettlementCurrency.Value);
-		}
-
-		[Fact]
 		public void AnEndDateSetInTheGrid_IsWrittenToItsPeriod_AndMovesTheSwapsEnd()
 		{
-			TradeDocuments trade = saved();
+			TradeDocuments trade = Saved();
 			DocumentTypeInstance instance = trade.Build();
 			__EQ_DS_ dividendSwap = instance.__._EQ_._DS_;
 			DateTime newEnd = end2.AddDays(7);
@@ -92,7 +72,7 @@ namespace MwAccess.Tests.TradeVariability
 		[Fact]
 		public void AFixedStrike_GivesTheFixedPayment_OpenUnitsTimesTheStrike()
 		{
-			TradeDocuments trade = saved();
+			TradeDocuments trade = Saved();
 			DocumentTypeInstance instance = trade.Build();
 			__EQ_DS_ dividendSwap = instance.__._EQ_._DS_;
 
@@ -115,21 +95,6 @@ namespace MwAccess.Tests.TradeVariability
 			Assert.Equal(end2, dividendSwap.EndOn.ValueDate);
 			Assert.Equal(d(end1), trade.SwbmlText(DividendLeg + "dividendPeriod[@id='d1']/unadjustedEndDate"));
 			Assert.Equal("p2", trade.SwbmlNode(FixedLeg + "fixedPayment[2]/paymentDate/dateRelativeTo").Attributes["href"].Value);
-		}
-
-		[Fact]
-		public void ANegativeOrMissingNumberOfYears_IsRefused()
-		{
-			TradeDocuments trade = saved();
-			DocumentTypeInstance instance = trade.Build();
-			using (RuleMessages messages = new RuleMessages())
-			{
-				var numberOfYears = instance.__._EQ_._DS_.NumberOfYears;
-				Assert.True(numberOfYears.BeforeChanging("2", "-1"));
-				Assert.True(numberOfYears.BeforeChanging("2", ""));
-				Assert.False(numberOfYears.BeforeChanging("2", "3"));
-				Assert.Equal(2, messages.Count);
-			}
 		}
 	}
 }

@@ -59,9 +59,9 @@ namespace MwAccess.Tests.TradeVariability
 			"<period>M</period></swbInterestLegPaymentDate><returnLeg>15</returnLeg></swbScheduleFrequencies>" +
 			"<interestLegPaymentDateToFixingDateOffset>-2</interestLegPaymentDateToFixingDateOffset>";
 
-		const string ReturnLeg = "SWBML/swbStructuredTradeDetails/FpML/trade/equitySwapTransactionSupplement/returnLeg/";
+		internal const string ReturnLeg = "SWBML/swbStructuredTradeDetails/FpML/trade/equitySwapTransactionSupplement/returnLeg/";
 
-		static TradeDocuments saved()
+		internal static TradeDocuments Saved()
 		{
 			TradeDocuments trade = TradeDocuments.Saved(new ReferenceData(), "Equity Share Swap", "EQ_SW_SH_EU_2009", "ISDA2009SWEU", "TOTF.PA",
 				Product, Details, InfoData);
@@ -70,38 +70,9 @@ namespace MwAccess.Tests.TradeVariability
 		}
 
 		[Fact]
-		public void ASavedEquitySwap_IsReadFromItsXml()
-		{
-			TradeDocuments trade = saved();
-			DocumentTypeInstance instance = trade.Build();
-			__EQ_SW_ equitySwap = instance.__._EQ_._SW_;
-
-			Assert.Equal("TOTF.PA", instance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value);
-			Assert.Equal(20000L, equitySwap._SH_.NumberOfShares.ValueInteger);
-			Assert.Equal(57.5m, equitySwap.returnLeg_rateOfReturn_initialPrice_netPrice_Amount.ValueDecimal);
-			Assert.Equal(1150000m, equitySwap.returnLeg_notional_notionalAmount_Amount.ValueDecimal);
-			Assert.Equal(new DateTime(2024, 3, 15), equitySwap.returnLeg_effectiveDate_adjustableDate_UnadjustedDate.ValueDate);
-			Assert.Equal(new DateTime(2025, 3, 17), equitySwap.returnLeg_terminationDate_adjustableDate_UnadjustedDate.ValueDate);
-			Assert.Equal("Total", equitySwap.returnLeg_return_ReturnType.Value);
-			Assert.Equal("ACT/360", equitySwap.interestLeg_interestCalculation_DayCountFraction.Value);
-			Assert.Equal("ListDateEntry", equitySwap.SchedulingMethod.Value);
-		}
-
-		[Fact]
-		public void AnInitialPriceSetThroughTheTypedInstance_IsWrittenToItsNode()
-		{
-			TradeDocuments trade = saved();
-			DocumentTypeInstance instance = trade.Build();
-
-			instance.__._EQ_._SW_.returnLeg_rateOfReturn_initialPrice_netPrice_Amount.ValueDecimal = 58.25m;
-
-			Assert.Equal("58.25", trade.SwbmlText(ReturnLeg + "rateOfReturn/initialPrice/netPrice/amount"));
-		}
-
-		[Fact]
 		public void TheNotional_IsTheInitialPriceTimesTheNumberOfShares()
 		{
-			TradeDocuments trade = saved();
+			TradeDocuments trade = Saved();
 			DocumentTypeInstance instance = trade.Build();
 			__EQ_SW_ equitySwap = instance.__._EQ_._SW_;
 
@@ -115,7 +86,7 @@ namespace MwAccess.Tests.TradeVariability
 		[Fact]
 		public void ATenor_GivesTheTerminationDateOnAWorkingDay()
 		{
-			TradeDocuments trade = saved();
+			TradeDocuments trade = Saved();
 			DocumentTypeInstance instance = trade.Build();
 			__EQ_SW_ equitySwap = instance.__._EQ_._SW_;
 
@@ -129,7 +100,7 @@ namespace MwAccess.Tests.TradeVariability
 		[Fact]
 		public void ANegativeOrMissingPaymentOffset_IsRefused()
 		{
-			TradeDocuments trade = saved();
+			TradeDocuments trade = Saved();
 			DocumentTypeInstance instance = trade.Build();
 			using (RuleMessages messages = new RuleMessages())
 			{

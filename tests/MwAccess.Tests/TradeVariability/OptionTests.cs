@@ -30,36 +30,6 @@ namespace MwAccess.Tests.TradeVariability
 			Product, "<swbEquityOptionDetails/>");
 
 		[Fact]
-		public void ASavedOption_IsReadFromItsXml()
-		{
-			TradeDocuments trade = Saved();
-			DocumentTypeInstance instance = trade.Build();
-			__EQ_OP_ option = instance.__._EQ_._OP_;
-
-			Assert.Equal("EQ_OP_SH_EU_2007", instance._ProductTypeSelecting_._MasterAgreementSelecting_._Tail_.DocumentTypeCode.Value);
-			Assert.Equal("TOTF.PA", instance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value);
-			Assert.Equal("EUR", instance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.CurrencyCode.Value);
-			Assert.Equal("Call", option.OptionType.Value);
-			Assert.Equal(55.5m, option.StrikePrice.ValueDecimal);
-			Assert.Equal(1000L, option.NumberOfOptions.ValueInteger);
-			Assert.Equal(2.35m, option.PricePerOptionValue.ValueDecimal);
-			Assert.Equal(2350m, option.PaymentAmountValue.ValueDecimal);
-			Assert.Equal("Physical", option.SettlementType.Value);
-			Assert.NotNull(option._SH_);
-		}
-
-		[Fact]
-		public void AStrikeSetThroughTheTypedInstance_IsWrittenToTheStrikePriceNode()
-		{
-			TradeDocuments trade = Saved();
-			DocumentTypeInstance instance = trade.Build();
-
-			instance.__._EQ_._OP_.StrikePrice.ValueDecimal = 60.25m;
-
-			Assert.Equal("60.25", trade.SwbmlText(Supplement + "strike/strikePrice"));
-		}
-
-		[Fact]
 		public void ThePremium_IsTheNumberOfOptionsTimesThePricePerOption()
 		{
 			TradeDocuments trade = Saved();

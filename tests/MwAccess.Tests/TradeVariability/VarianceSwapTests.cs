@@ -29,34 +29,6 @@ namespace MwAccess.Tests.TradeVariability
 			Product, Details);
 
 		[Fact]
-		public void ASavedVarianceSwap_IsReadFromItsXml()
-		{
-			TradeDocuments trade = Saved();
-			DocumentTypeInstance instance = trade.Build();
-			__EQ_VS_ varianceSwap = instance.__._EQ_._VS_;
-
-			Assert.Equal(".STOXX50E", instance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value);
-			Assert.Equal(20m, varianceSwap.VolatilityStrike.ValueDecimal);
-			Assert.Equal(400m, varianceSwap.VarianceStrikePrice.ValueDecimal);
-			Assert.Equal(100000m, varianceSwap.VegaNotionalAmount.ValueDecimal);
-			Assert.Equal(2500m, varianceSwap.VarianceAmountValue.ValueDecimal);
-			Assert.Equal("EUR", varianceSwap.VarianceAmountCurrency.Value);
-			Assert.NotNull(varianceSwap._IN_);
-			Assert.NotNull(varianceSwap._EU_);
-		}
-
-		[Fact]
-		public void AVegaNotionalSetThroughTheTypedInstance_IsWrittenToItsNode()
-		{
-			TradeDocuments trade = Saved();
-			DocumentTypeInstance instance = trade.Build();
-
-			instance.__._EQ_._VS_.VegaNotionalAmount.ValueDecimal = 150000m;
-
-			Assert.Equal("150000", trade.SwbmlText(Variance + "vegaNotionalAmount"));
-		}
-
-		[Fact]
 		public void TheVarianceStrikeAndAmount_DeriveFromTheVolatilityStrikeAndTheVega()
 		{
 			TradeDocuments trade = Saved();

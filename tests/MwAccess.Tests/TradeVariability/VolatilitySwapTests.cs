@@ -22,41 +22,15 @@ namespace MwAccess.Tests.TradeVariability
 
 		const string Details = "<swbVolatilitySwapDetails><swbExpectedNOverride>false</swbExpectedNOverride></swbVolatilitySwapDetails>";
 
-		const string Volatility = "SWBML/swbStructuredTradeDetails/FpML/trade/swVolatilitySwapTransactionSupplement/swVolatilityLeg/swAmount/swVolatility/";
+		internal const string Volatility = "SWBML/swbStructuredTradeDetails/FpML/trade/swVolatilitySwapTransactionSupplement/swVolatilityLeg/swAmount/swVolatility/";
 
-		static TradeDocuments saved() => TradeDocuments.Saved(new ReferenceData(), "Equity Index Volatility Swap", "EQ_VO_IN_EU_NONE", "ISDANONEVOEU", ".STOXX50E",
+		internal static TradeDocuments Saved() => TradeDocuments.Saved(new ReferenceData(), "Equity Index Volatility Swap", "EQ_VO_IN_EU_NONE", "ISDANONEVOEU", ".STOXX50E",
 			Product, Details);
-
-		[Fact]
-		public void ASavedVolatilitySwap_IsReadFromItsXml()
-		{
-			TradeDocuments trade = saved();
-			DocumentTypeInstance instance = trade.Build();
-			__EQ_VO_ volatilitySwap = instance.__._EQ_._VO_;
-
-			Assert.Equal(".STOXX50E", instance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value);
-			Assert.Equal(20m, volatilitySwap.VolatilityStrike.ValueDecimal);
-			Assert.Equal("false", volatilitySwap.HasSpecificVolatilityCap.Value);
-			Assert.Equal(100000m, volatilitySwap._FxFeature_._False_.VegaNotionalAmount.ValueDecimal);
-			Assert.Equal("EUR", volatilitySwap.SettlementCurrency.Value);
-			Assert.NotNull(volatilitySwap._IN_);
-		}
-
-		[Fact]
-		public void AVolatilityStrikeSetThroughTheTypedInstance_IsWrittenToItsNode()
-		{
-			TradeDocuments trade = saved();
-			DocumentTypeInstance instance = trade.Build();
-
-			instance.__._EQ_._VO_.VolatilityStrike.ValueDecimal = 21.75m;
-
-			Assert.Equal("21.75", trade.SwbmlText(Volatility + "swVolatilityStrikePrice"));
-		}
 
 		[Fact]
 		public void TheVolatilityCap_IsTheFactorTimesTheStrike()
 		{
-			TradeDocuments trade = saved();
+			TradeDocuments trade = Saved();
 			DocumentTypeInstance instance = trade.Build();
 			__EQ_VO_ volatilitySwap = instance.__._EQ_._VO_;
 
@@ -71,7 +45,7 @@ namespace MwAccess.Tests.TradeVariability
 		[Fact]
 		public void ANonPositiveCapFactor_IsRefused()
 		{
-			TradeDocuments trade = saved();
+			TradeDocuments trade = Saved();
 			DocumentTypeInstance instance = trade.Build();
 			__EQ_VO_ volatilitySwap = instance.__._EQ_._VO_;
 			volatilitySwap.HasSpecificVolatilityCap.Value = "true";
