@@ -207,6 +207,9 @@ namespace DevExpress.XtraBars
             if (DropDownControl == null || ButtonStyle != BarButtonStyle.DropDown) return base.CreateLink(inMenu);
             ToolStripDropDownItem item = ActAsDropDown ? new ToolStripDropDownButton() : (ToolStripDropDownItem)new ToolStripSplitButton();
             item.DropDown = DropDownControl.Strip;
+            // Mono shows an item's drop-down only when it has items after DropDownOpening, before any Opening of its own.
+            PopupMenu menu = DropDownControl;
+            item.DropDownOpening += (s, e) => menu.Fill();
             return item;
         }
 
@@ -372,12 +375,15 @@ namespace DevExpress.XtraBars
         public PopupMenuBase()
         {
             ItemLinks.Changed += (s, e) => dirty = true;
-            Strip.Opening += (s, e) =>
-            {
-                if (dirty) Links.Fill(Strip.Items, ItemLinks, true, (object)Ribbon ?? Manager);
-                dirty = false;
-                e.Cancel = Strip.Items.Count == 0;
-            };
+            Strip.Opening += (s, e) => e.Cancel = Fill() == 0;
+        }
+
+        /// <summary>Fills the strip with the links when they changed; the number of its items.</summary>
+        internal int Fill()
+        {
+            if (dirty) Links.Fill(Strip.Items, ItemLinks, true, (object)Ribbon ?? Manager);
+            dirty = false;
+            return Strip.Items.Count;
         }
 
         public string Name { get; set; }

@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress controls: the grid. GridControl hosts a WinForms DataGridView; its GridView shows the
-// DataView of the DataSource through the designer's columns (only visible ones, in VisibleIndex order), edits cells
-// with the columns' repository items, and raises the view's events with the GridView as sender.
+// DataView of the DataSource through the designer's columns (only visible ones, in VisibleIndex order; one for each
+// field when the view has none), edits cells with the columns' repository items, and raises the view's events with
+// the GridView as sender.
 // A row handle is the row's position in that DataView (what the grid shows, sorted and filtered).
 using System;
 using System.Collections.Generic;
@@ -487,6 +488,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (grid == null || InitCount > 0) return;
             Hook(grid);
             DataView view = View;
+            // A view without columns of its own gets one for each field of the data source.
+            if (Columns.Count == 0 && view != null)
+                Columns.AddRange(view.Table.Columns.Cast<DataColumn>().Select((c, i) => new GridColumn { FieldName = c.ColumnName, VisibleIndex = i }).ToArray());
             if (hookedView != view)
             {
                 if (hookedView != null) hookedView.ListChanged -= View_ListChanged;

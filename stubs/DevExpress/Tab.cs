@@ -122,8 +122,10 @@ namespace DevExpress.XtraTab
             if (base.TabPages.Cast<TabPage>().SequenceEqual(visible)) return;
             showing = true;
             SuspendLayout();
-            base.TabPages.Clear();
-            foreach (XtraTabPage page in visible) base.TabPages.Add(page);
+            // Only the tabs that change go off or on: under Mono, taking off the page that holds the focus throws.
+            foreach (TabPage page in base.TabPages.Cast<TabPage>().Except(visible).ToList()) base.TabPages.Remove(page);
+            for (int i = 0; i < visible.Count; i++)
+                if (i == base.TabPages.Count || base.TabPages[i] != visible[i]) base.TabPages.Insert(i, visible[i]);
             if (selected != null && visible.Contains(selected)) SelectedTab = selected;
             ResumeLayout();
             showing = false;
