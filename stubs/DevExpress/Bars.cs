@@ -45,7 +45,6 @@ namespace DevExpress.XtraBars
         public AppearanceObject Normal { get; } = new AppearanceObject();
         public AppearanceObject Hovered { get; } = new AppearanceObject();
         public AppearanceObject Pressed { get; } = new AppearanceObject();
-        public AppearanceObject Disabled { get; } = new AppearanceObject();
     }
 
     /// <summary>A link of an item in a bar, group or menu; BeginGroup puts a separator before it.</summary>

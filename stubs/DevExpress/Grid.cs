@@ -274,12 +274,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
-        {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
-            FocusedRowHandle = focusedRowHandle;
-        }
-        public int PrevFocusedRowHandle { get; }
+        public FocusedRowChangedEventArgs(int focusedRowHandle) { FocusedRowHandle = focusedRowHandle; }
         public int FocusedRowHandle { get; }
     }
 
@@ -438,9 +433,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (handle < 0 || handle >= count) handle = count == 0 ? GridControl.InvalidRowHandle : (handle < 0 ? handle : count - 1);
             if (moveGrid && handle >= 0) MoveGridTo(handle);
             if (handle == focusedRowHandle) return;
-            int previous = focusedRowHandle;
             focusedRowHandle = handle;
-            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, handle));
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(handle));
         }
 
         void MoveGridTo(int handle)

@@ -14,7 +14,6 @@ namespace DevExpress.XtraTab
     public class PageAppearance
     {
         public AppearanceObject Header { get; } = new AppearanceObject();
-        public AppearanceObject PageClient { get; } = new AppearanceObject();
     }
 
     public class XtraTabPage : TabPage
@@ -77,8 +76,7 @@ namespace DevExpress.XtraTab
 
     public class TabPageChangedEventArgs : EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-        public XtraTabPage PrevPage { get; }
+        public TabPageChangedEventArgs(XtraTabPage page) { Page = page; }
         public XtraTabPage Page { get; }
     }
 
@@ -136,9 +134,8 @@ namespace DevExpress.XtraTab
         {
             XtraTabPage page = SelectedTabPage;
             if (page == shownPage) return;
-            XtraTabPage previous = shownPage;
             shownPage = page;
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(previous, page));
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(page));
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)

@@ -128,13 +128,8 @@ namespace DevExpress.Utils
 
     public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
     {
-        public ToolTipControllerGetActiveObjectInfoEventArgs(Control selectedControl, Point controlMousePosition)
-        {
-            SelectedControl = selectedControl;
-            ControlMousePosition = controlMousePosition;
-        }
+        public ToolTipControllerGetActiveObjectInfoEventArgs(Control selectedControl) { SelectedControl = selectedControl; }
         public Control SelectedControl { get; }
-        public Point ControlMousePosition { get; }
         public object Info { get; set; }
     }
 
@@ -147,8 +142,7 @@ namespace DevExpress.Utils
 
         public ToolTipController()
         {
-            ToolTip.Popup += (s, e) => GetActiveObjectInfo?.Invoke(this, new ToolTipControllerGetActiveObjectInfoEventArgs(
-                e.AssociatedControl, e.AssociatedControl?.PointToClient(Control.MousePosition) ?? Point.Empty));
+            ToolTip.Popup += (s, e) => GetActiveObjectInfo?.Invoke(this, new ToolTipControllerGetActiveObjectInfoEventArgs(e.AssociatedControl));
         }
 
         public ToolTipController(IContainer container) : this() { container?.Add(this); }
