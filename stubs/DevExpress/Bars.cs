@@ -45,7 +45,6 @@ namespace DevExpress.XtraBars
         public AppearanceObject Normal { get; } = new AppearanceObject();
         public AppearanceObject Hovered { get; } = new AppearanceObject();
         public AppearanceObject Pressed { get; } = new AppearanceObject();
-        public AppearanceObject Disabled { get; } = new AppearanceObject();
     }
 
     /// <summary>A link of an item in a bar, group or menu; BeginGroup puts a separator before it.</summary>
@@ -207,6 +206,9 @@ namespace DevExpress.XtraBars
             if (DropDownControl == null || ButtonStyle != BarButtonStyle.DropDown) return base.CreateLink(inMenu);
             ToolStripDropDownItem item = ActAsDropDown ? new ToolStripDropDownButton() : (ToolStripDropDownItem)new ToolStripSplitButton();
             item.DropDown = DropDownControl.Strip;
+            // Mono shows an item's drop-down only when it has items after DropDownOpening, before any Opening of its own.
+            PopupMenu menu = DropDownControl;
+            item.DropDownOpening += (s, e) => menu.Fill();
             return item;
         }
 
@@ -372,12 +374,15 @@ namespace DevExpress.XtraBars
         public PopupMenuBase()
         {
             ItemLinks.Changed += (s, e) => dirty = true;
-            Strip.Opening += (s, e) =>
-            {
-                if (dirty) Links.Fill(Strip.Items, ItemLinks, true, (object)Ribbon ?? Manager);
-                dirty = false;
-                e.Cancel = Strip.Items.Count == 0;
-            };
+            Strip.Opening += (s, e) => e.Cancel = Fill() == 0;
+        }
+
+        /// <summary>Fills the strip with the links when they changed; the number of its items.</summary>
+        internal int Fill()
+        {
+            if (dirty) Links.Fill(Strip.Items, ItemLinks, true, (object)Ribbon ?? Manager);
+            dirty = false;
+            return Strip.Items.Count;
         }
 
         public string Name { get; set; }

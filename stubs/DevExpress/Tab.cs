@@ -14,7 +14,6 @@ namespace DevExpress.XtraTab
     public class PageAppearance
     {
         public AppearanceObject Header { get; } = new AppearanceObject();
-        public AppearanceObject PageClient { get; } = new AppearanceObject();
     }
 
     public class XtraTabPage : TabPage
@@ -77,8 +76,7 @@ namespace DevExpress.XtraTab
 
     public class TabPageChangedEventArgs : EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-        public XtraTabPage PrevPage { get; }
+        public TabPageChangedEventArgs(XtraTabPage page) { Page = page; }
         public XtraTabPage Page { get; }
     }
 
@@ -122,8 +120,10 @@ namespace DevExpress.XtraTab
             if (base.TabPages.Cast<TabPage>().SequenceEqual(visible)) return;
             showing = true;
             SuspendLayout();
-            base.TabPages.Clear();
-            foreach (XtraTabPage page in visible) base.TabPages.Add(page);
+            // Only the tabs that change go off or on: under Mono, taking off the page that holds the focus throws.
+            foreach (TabPage page in base.TabPages.Cast<TabPage>().Except(visible).ToList()) base.TabPages.Remove(page);
+            for (int i = 0; i < visible.Count; i++)
+                if (i == base.TabPages.Count || base.TabPages[i] != visible[i]) base.TabPages.Insert(i, visible[i]);
             if (selected != null && visible.Contains(selected)) SelectedTab = selected;
             ResumeLayout();
             showing = false;
@@ -134,9 +134,8 @@ namespace DevExpress.XtraTab
         {
             XtraTabPage page = SelectedTabPage;
             if (page == shownPage) return;
-            XtraTabPage previous = shownPage;
             shownPage = page;
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(previous, page));
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(page));
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
