@@ -35,8 +35,6 @@ namespace AutoUpdaterServiceStandIn
         private class DownloadSession
         {
             public string Version;
-            public DateTime Started;
-            public long BytesSent;
         }
 
         private readonly Dictionary<string, DownloadSession> sessions = new Dictionary<string, DownloadSession>();
@@ -82,7 +80,7 @@ namespace AutoUpdaterServiceStandIn
             }).ToArray();
             lock (sessions)
             {
-                sessions[sessionKey(session)] = new DownloadSession { Version = folder.Name, Started = DateTime.Now };
+                sessions[sessionKey(session)] = new DownloadSession { Version = folder.Name };
             }
             log("GetVersion " + describe(session) + ": version " + folder.Name + ", " + files.Length + " files" + (isManualUpdate ? " (manual)" : ""));
             return new UpdateVersionInfo { NotAvailable = false, PublicKeyId = publicKeyId, files = files };
@@ -119,12 +117,6 @@ namespace AutoUpdaterServiceStandIn
                 }
                 if (read < buffer.Length)
                     Array.Resize(ref buffer, read);
-                lock (sessions)
-                {
-                    DownloadSession s;
-                    if (sessions.TryGetValue(sessionKey(session), out s))
-                        s.BytesSent += read;
-                }
                 return new UpdateChunk { NotAvailable = false, Chunk = buffer, Size = read };
             }
         }
@@ -141,7 +133,7 @@ namespace AutoUpdaterServiceStandIn
                     sessions.Remove(sessionKey(session));
             }
             if (s != null)
-                log("ReleaseSession " + describe(session) + ": version " + s.Version + ", " + s.BytesSent + " bytes sent in " + (int)(DateTime.Now - s.Started).TotalSeconds + " s");
+                log("ReleaseSession " + describe(session) + ": version " + s.Version);
             else
                 log("ReleaseSession " + describe(session) + ": no open session");
         }

@@ -21,16 +21,15 @@ namespace SqlClientStandIn
             SqlDbType = dbType;
         }
 
+        /// <summary>SQLite's columns take any length: the size is not kept.</summary>
         public SqlParameter(string parameterName, SqlDbType dbType, int size)
             : this(parameterName, dbType)
         {
-            Size = size;
         }
 
         public string ParameterName { get; set; }
         public object Value { get; set; }
         public SqlDbType? SqlDbType { get; set; }
-        public int Size { get; set; }
         public ParameterDirection Direction { get; set; } = ParameterDirection.Input;
     }
 
