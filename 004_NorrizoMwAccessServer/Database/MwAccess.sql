@@ -475,6 +475,10 @@ INSERT INTO [Trader] ([BankCode], [Name]) VALUES ('BANKONE', 'Alice Martin');
 INSERT INTO [Trader] ([BankCode], [Name]) VALUES ('BANKTWO', 'Bob Smith');
 INSERT INTO [Trader_LegalEntity] ([BankCode], [TraderName], [LegalEntityBIC]) VALUES ('BANKONE', 'Alice Martin', 'BKONFRPPXXX');
 INSERT INTO [Trader_LegalEntity] ([BankCode], [TraderName], [LegalEntityBIC]) VALUES ('BANKTWO', 'Bob Smith', 'BKTWGB2LXXX');
+-- The banks' logins, each under its bank's code (the helper program's stand-in accepts bankone1 / bankone1pwd and
+-- banktwo1 / banktwo1pwd).
+INSERT INTO [MwAccessLogin] ([Code], [BrokerageFirmCode]) VALUES ('bankone1', 'BANKONE');
+INSERT INTO [MwAccessLogin] ([Code], [BrokerageFirmCode]) VALUES ('banktwo1', 'BANKTWO');
 -- The banks, recipients and legal entities broker1 deals with (a client newer than 6.5 sees only these).
 INSERT INTO [MwAccessLogin_Bank] ([MwAccessLoginCode], [BankCode]) VALUES ('broker1', 'BANKONE');
 INSERT INTO [MwAccessLogin_Bank] ([MwAccessLoginCode], [BankCode]) VALUES ('broker1', 'BANKTWO');

@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using Mono.Data.Sqlite;
 using MwAccess.Tests.Server;
 using Norrizo.MwAccess.MwAccessCommon;
 using Norrizo.MwAccess.TradeVariability;
@@ -10,8 +9,7 @@ namespace MwAccess.Tests.MarkitwireApi
 {
     /// <summary>
     /// The banks' side of a deal through the server (the *_UTS operations), against the helper program: each
-    /// bank signs in with a login the helper lists (bankone1, banktwo1), which the tests add to the server's
-    /// MwAccessLogin table under the bank's code.
+    /// bank signs in with its login of the seed (bankone1, banktwo1), which the helper lists too.
     /// </summary>
     [Collection("MwAccessServer")]
     public class BankSideTests : HelperProgramCalls
@@ -23,21 +21,8 @@ namespace MwAccess.Tests.MarkitwireApi
 
         public BankSideTests(MwAccessServerFixture fixture) : base(fixture)
         {
-            addLogin("bankone1", "BANKONE");
-            addLogin("banktwo1", "BANKTWO");
             bankOne = MwAccessServerFixture.Connect(service, "bankone1", "bankone1pwd").ClientSession;
             bankTwo = MwAccessServerFixture.Connect(service, "banktwo1", "banktwo1pwd").ClientSession;
-        }
-
-        private static void addLogin(string login, string firm)
-        {
-            using (SqliteConnection connection = MwAccessServerFixture.OpenDatabase())
-            using (SqliteCommand command = new SqliteCommand("INSERT OR IGNORE INTO MwAccessLogin (Code, BrokerageFirmCode) VALUES (@Code, @Firm)", connection))
-            {
-                command.Parameters.Add(new SqliteParameter("@Code", login));
-                command.Parameters.Add(new SqliteParameter("@Firm", firm));
-                command.ExecuteNonQuery();
-            }
         }
 
         /// <summary>The broker's trade to BANKONE and BANKTWO, sent; gives its trade id and first version handle.</summary>
