@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Configuration;
+using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -37,6 +38,7 @@ namespace Norrizo.MwAccess.Server
             behavior.InstanceContextMode = InstanceContextMode.Single;
             behavior.ConcurrencyMode = ConcurrencyMode.Multiple;
             host.Description.Behaviors.Add(new FaultExceptionPassing());
+            host.Description.Behaviors.Add(new SessionSignatureCheck());
 
             BasicHttpBinding binding = new BasicHttpBinding();
             binding.MaxReceivedMessageSize = Int32.MaxValue;
@@ -85,6 +87,55 @@ namespace Norrizo.MwAccess.Server
                     fault = Message.CreateMessage(version, MessageFault.CreateFault(code, faultException.Reason), faultException.Action);
                 }
             }
+        }
+
+        /// <summary>
+        /// Has every operation that takes a ClientSession check its signature (MwAccessServer.CheckSignature)
+        /// before it runs; Connect and GetRsaPublicKey take none. Mono's dispatcher calls no parameter inspector,
+        /// so the check wraps each operation's invoker, and throws what the check throws as Mono's invoker throws
+        /// an operation's exceptions (in a TargetInvocationException): the client gets CheckSignature's message.
+        /// </summary>
+        private class SessionSignatureCheck : IServiceBehavior, IOperationInvoker
+        {
+            private readonly IOperationInvoker invoker;
+
+            public SessionSignatureCheck(IOperationInvoker invoker = null)
+            {
+                this.invoker = invoker;
+            }
+
+            public void AddBindingParameters(ServiceDescription description, ServiceHostBase host, Collection<ServiceEndpoint> endpoints, BindingParameterCollection parameters) { }
+
+            public void Validate(ServiceDescription description, ServiceHostBase host) { }
+
+            public void ApplyDispatchBehavior(ServiceDescription description, ServiceHostBase host)
+            {
+                foreach (ChannelDispatcher dispatcher in host.ChannelDispatchers)
+                    foreach (EndpointDispatcher endpoint in dispatcher.Endpoints)
+                        foreach (DispatchOperation operation in endpoint.DispatchRuntime.Operations)
+                            operation.Invoker = new SessionSignatureCheck(operation.Invoker);
+            }
+
+            public object Invoke(object instance, object[] inputs, out object[] outputs)
+            {
+                try
+                {
+                    foreach (ClientSession session in inputs.OfType<ClientSession>()) ((MwAccessServer)instance).CheckSignature(session);
+                }
+                catch (Exception e)
+                {
+                    throw new TargetInvocationException(e);
+                }
+                return invoker.Invoke(instance, inputs, out outputs);
+            }
+
+            public object[] AllocateInputs() { return invoker.AllocateInputs(); }
+
+            public IAsyncResult InvokeBegin(object instance, object[] inputs, AsyncCallback callback, object state) { return invoker.InvokeBegin(instance, inputs, callback, state); }
+
+            public object InvokeEnd(object instance, out object[] outputs, IAsyncResult result) { return invoker.InvokeEnd(instance, out outputs, result); }
+
+            public bool IsSynchronous { get { return invoker.IsSynchronous; } }
         }
 
         private static string getClientIpAddress()

@@ -20,8 +20,9 @@ namespace MwAccess.Tests.Server
         internal static object QueryLogin(string column)
         {
             using (SqliteConnection connection = MwAccessServerFixture.OpenDatabase())
-            using (SqliteCommand command = new SqliteCommand("SELECT " + column + " FROM MwAccessLogin WHERE Code='broker1'", connection))
+            using (SqliteCommand command = new SqliteCommand("SELECT " + column + " FROM MwAccessLogin WHERE Code=@Code", connection))
             {
+                command.Parameters.AddWithValue("@Code", MwAccessServerFixture.SeededLogin);
                 return command.ExecuteScalar();
             }
         }
@@ -86,14 +87,18 @@ namespace MwAccess.Tests.Server
             Assert.False(service.Poll(session).ClientMustLogOut);
         }
 
-        [Fact]
-        public void TraderActivityPackage_LoadAndSave_AreRefusedAsDeprecated()
+        [Theory]
+        [InlineData("bankone1", null, "Invalid SessionProof")]
+        [InlineData(null, "1999-01-01", "Invalid SessionDate, please relogin.")]
+        public void AnOperation_OfAForgedOrOutOfDateSession_IsRefused(string brokerName, string sessionDate, string message)
         {
             IMwAccessService service = fixture.CreateChannel();
             ClientSession session = MwAccessServerFixture.Connect(service).ClientSession;
+            session.BrokerName = brokerName ?? session.BrokerName;
+            session.SessionDate = sessionDate ?? session.SessionDate;
 
-            Assert.Throws<FaultException>(() => service.LoadTraderActivityPackage(session));
-            Assert.Throws<FaultException>(() => service.SaveTraderActivityPackage(session, null));
+            FaultException fault = Assert.Throws<FaultException>(() => service.GetMaxLocalIdFromDatabaseForThisUser(session));
+            Assert.Equal(message, fault.Message);
         }
 
         [Fact]
