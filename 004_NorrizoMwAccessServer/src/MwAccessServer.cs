@@ -1542,7 +1542,7 @@ namespace Norrizo.MwAccess.Server
                 return true;
             if (bankCode == "BANKA" || bankCode == "BANKB" || bankCode == "TEST1" || bankCode == "TEST2")
                 return true;
-            if (bankName.Contains("DO NOT USE"))
+            if (bankName != null && bankName.Contains("DO NOT USE"))
                 return true;
 
             return false;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using MwAccess.Tests.Server;
@@ -13,8 +14,15 @@ namespace MwAccess.Tests.MarkitwireApi
     [Collection("MwAccessServer")]
     public class DirectoryTests : HelperProgramCalls
     {
+        private static readonly Tuple<string, object> Login = Tuple.Create("@Login", (object)MwAccessServerFixture.SeededLogin);
+
         public DirectoryTests(MwAccessServerFixture fixture) : base(fixture)
         {
+        }
+
+        private static Tuple<string, object> bank(string code)
+        {
+            return Tuple.Create("@Bank", (object)code);
         }
 
         [Fact]
@@ -30,16 +38,26 @@ namespace MwAccess.Tests.MarkitwireApi
 
             service.RefreshMyParticipantsInDB(broker);
 
-            List<string> banks = MwAccessServerFixture.Column("SELECT BankCode FROM MwAccessLogin_Bank WHERE MwAccessLoginCode='broker1'");
+            List<string> banks = MwAccessServerFixture.Column("SELECT BankCode FROM MwAccessLogin_Bank WHERE MwAccessLoginCode=@Login", Login);
             Assert.Contains("GAMMAFUND", banks);
             // A participant without legal entities is left out.
             Assert.DoesNotContain("BANKTHREE", banks);
-            Assert.Contains("Gina Park", MwAccessServerFixture.Column("SELECT RecipientName FROM MwAccessLogin_Recipient WHERE MwAccessLoginCode='broker1' AND RecipientBankCode='GAMMAFUND'"));
-            List<string> bankOneRecipients = MwAccessServerFixture.Column("SELECT Name FROM Recipient WHERE BankCode='BANKONE'");
+            Assert.Contains("Gina Park", MwAccessServerFixture.Column("SELECT RecipientName FROM MwAccessLogin_Recipient WHERE MwAccessLoginCode=@Login AND RecipientBankCode=@Bank", Login, bank("GAMMAFUND")));
+            List<string> bankOneRecipients = MwAccessServerFixture.Column("SELECT Name FROM Recipient WHERE BankCode=@Bank", bank("BANKONE"));
             Assert.Contains("EQD Desk", bankOneRecipients);
             // Robots (names starting with '*') are not recipients.
             Assert.DoesNotContain("*BANKONE Listener", bankOneRecipients);
-            Assert.Contains("BKONGB2LXXX", MwAccessServerFixture.Column("SELECT LegalEntityBIC FROM Bank_LegalEntity WHERE BankCode='BANKONE'"));
+            Assert.Contains("BKONGB2LXXX", MwAccessServerFixture.Column("SELECT LegalEntityBIC FROM Bank_LegalEntity WHERE BankCode=@Bank", bank("BANKONE")));
+        }
+
+        [Fact]
+        public void RefreshParticipant_ReloadsTheBanksRecipientsForTheLogin()
+        {
+            MwAccessServerFixture.Execute("DELETE FROM MwAccessLogin_Recipient WHERE MwAccessLoginCode=@Login AND RecipientBankCode=@Bank", Login, bank("BANKTWO"));
+
+            service.RefreshParticipant(broker, "BANKTWO");
+
+            Assert.Equal(new[] { "Bob Smith", "Equity Options", "banktwo1" }, MwAccessServerFixture.Column("SELECT RecipientName FROM MwAccessLogin_Recipient WHERE MwAccessLoginCode=@Login AND RecipientBankCode=@Bank ORDER BY RecipientName", Login, bank("BANKTWO")));
         }
 
         [Fact]
@@ -49,7 +67,8 @@ namespace MwAccess.Tests.MarkitwireApi
 
             Assert.Null(agreements.Error);
             Assert.Equal(new[] { "ISDA2007EuropeanInterdealer" }, agreements.AgreementNames);
-            Assert.Equal(new[] { "2008-05-14" }, MwAccessServerFixture.Column("SELECT AgreementDate FROM SignedAgreement WHERE LegalEntityBIC__A='BKONFRPPXXX' AND LegalEntityBIC__B='BKTWGB2LXXX' AND DerivativeCode='EOP'"));
+            Assert.Equal(new[] { "2008-05-14" }, MwAccessServerFixture.Column("SELECT AgreementDate FROM SignedAgreement WHERE LegalEntityBIC__A=@A AND LegalEntityBIC__B=@B AND DerivativeCode=@Derivative",
+                Tuple.Create("@A", (object)"BKONFRPPXXX"), Tuple.Create("@B", (object)"BKTWGB2LXXX"), Tuple.Create("@Derivative", (object)"EOP")));
 
             GetAgreementsResponse refused = service.GetAgreements(broker, "Index Option", "BKTWGB2LXXX", "GAMMUS33XXX", "EU");
 

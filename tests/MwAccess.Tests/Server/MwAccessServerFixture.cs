@@ -91,13 +91,23 @@ namespace MwAccess.Tests.Server
         /// <summary>The first column of the rows a query on the server's database gives, as text.</summary>
         public static List<string> Column(string sql)
         {
+            return Column(sql, new Tuple<string, object>[0]);
+        }
+
+        /// <summary>As Column(sql), with the query's parameters (name, value).</summary>
+        public static List<string> Column(string sql, params Tuple<string, object>[] parameters)
+        {
             using (SqliteConnection connection = OpenDatabase())
             using (SqliteCommand command = new SqliteCommand(sql, connection))
-            using (SqliteDataReader reader = command.ExecuteReader())
             {
-                List<string> values = new List<string>();
-                while (reader.Read()) values.Add(reader.GetString(0));
-                return values;
+                foreach (Tuple<string, object> parameter in parameters)
+                    command.Parameters.AddWithValue(parameter.Item1, parameter.Item2);
+                using (SqliteDataReader reader = command.ExecuteReader())
+                {
+                    List<string> values = new List<string>();
+                    while (reader.Read()) values.Add(reader.GetString(0));
+                    return values;
+                }
             }
         }
 

@@ -108,9 +108,10 @@ namespace MwAccess.Tests.Server
 
             service.CleanMwAccessLogin_BankFromUnknownBanks(session, new List<Participant> { new Participant { BankCode = "BANKONE", BankName = "Bank One" } });
 
-            Assert.Equal(new[] { "BANKONE" }, MwAccessServerFixture.Column("SELECT BankCode FROM MwAccessLogin_Bank WHERE MwAccessLoginCode='broker1'"));
-            Assert.Equal(new[] { "BANKONE" }, MwAccessServerFixture.Column("SELECT RecipientBankCode FROM MwAccessLogin_Recipient WHERE MwAccessLoginCode='broker1'"));
-            Assert.Equal(new[] { "BANKONE" }, MwAccessServerFixture.Column("SELECT BankCode FROM MwAccessLogin_Bank_LegalEntity WHERE MwAccessLoginCode='broker1'"));
+            Tuple<string, object> login = Tuple.Create("@Login", (object)MwAccessServerFixture.SeededLogin);
+            Assert.Equal(new[] { "BANKONE" }, MwAccessServerFixture.Column("SELECT BankCode FROM MwAccessLogin_Bank WHERE MwAccessLoginCode=@Login", login));
+            Assert.Equal(new[] { "BANKONE" }, MwAccessServerFixture.Column("SELECT RecipientBankCode FROM MwAccessLogin_Recipient WHERE MwAccessLoginCode=@Login", login));
+            Assert.Equal(new[] { "BANKONE" }, MwAccessServerFixture.Column("SELECT BankCode FROM MwAccessLogin_Bank_LegalEntity WHERE MwAccessLoginCode=@Login", login));
             Assert.Equal(int.Parse(before) + 1, int.Parse(service.GetLoginPackageDelta(session, new LoginDeltaRequest()).TraderActivityPackage.Version));
         }
 
