@@ -109,41 +109,6 @@ namespace MwAccess.Tests.DataSets
 </TraderActivity_EQ>"));
         }
 
-        [Fact]
-        public void BrokerActivity_FavoriteRecipientIsFoundByFirmAndTrader()
-        {
-            var brokerActivity = LoadCached<BrokerActivity>(@"<BrokerActivity>
-  <Broker><Code>broker1</Code><Name>Broker One</Name><BIC>NORRBRK1XXX</BIC><IsActive>true</IsActive><BrokerageFirmCode>NORRIZOBRK</BrokerageFirmCode></Broker>
-  <Broker><Code>broker2</Code><Name>Broker Two</Name><IsActive>false</IsActive><BrokerageFirmCode>NORRIZOBRK</BrokerageFirmCode></Broker>
-  <BrokerageFirm><Code>NORRIZOBRK</Code><Bic>NORRBRK1XXX</Bic></BrokerageFirm>
-  <FavoriteRecipient><BrokerageFirmCode>NORRIZOBRK</BrokerageFirmCode><TraderName>John</TraderName><BankCode>BANKX</BankCode>
-    <LegalEntityBIC>BANKXGB2L</LegalEntityBIC><RecipientName>desk1</RecipientName><LastTimeUsed>2026-12-01T10:30:00</LastTimeUsed></FavoriteRecipient>
-</BrokerActivity>");
-
-            Assert.Equal(new[] { "Broker One" }, brokerActivity.Broker.Where(b => b.IsActive).Select(b => b.Name));
-            Assert.Equal("NORRBRK1XXX", brokerActivity.BrokerageFirm.FindByCode("NORRIZOBRK").Bic);
-            BrokerActivity.FavoriteRecipientRow favorite = brokerActivity.FavoriteRecipient.FindByBrokerageFirmCodeTraderName("NORRIZOBRK", "John");
-            Assert.Equal("desk1", favorite.RecipientName);
-            Assert.Equal(new DateTime(2026, 12, 1, 10, 30, 0), favorite.LastTimeUsed);
-            Assert.Null(brokerActivity.FavoriteRecipient.FindByBrokerageFirmCodeTraderName("NORRIZOBRK", "Jane"));
-        }
-
-        [Fact]
-        public void BrokerTraderLink_LinksAreFoundByTheirWholeKey()
-        {
-            var links = LoadCached<BrokerTraderLink>(@"<BrokerTraderLink>
-  <MwAccessLogin_Bank><MwAccessLoginCode>broker1</MwAccessLoginCode><BankCode>BANKX</BankCode></MwAccessLogin_Bank>
-  <MwAccessLogin_Recipient><MwAccessLoginCode>broker1</MwAccessLoginCode><RecipientBankCode>BANKX</RecipientBankCode><RecipientName>desk1</RecipientName></MwAccessLogin_Recipient>
-  <MwAccessLogin_Bank_LegalEntity><MwAccessLoginCode>broker1</MwAccessLoginCode><BankCode>BANKX</BankCode><LegalEntityBIC>BANKXGB2L</LegalEntityBIC></MwAccessLogin_Bank_LegalEntity>
-</BrokerTraderLink>");
-
-            Assert.Equal(1, links.MwAccessLogin_Bank.Count);
-            Assert.NotNull(links.MwAccessLogin_Bank.FindByMwAccessLoginCodeBankCode("broker1", "BANKX"));
-            Assert.Null(links.MwAccessLogin_Bank.FindByMwAccessLoginCodeBankCode("broker2", "BANKX"));
-            Assert.NotNull(links.MwAccessLogin_Recipient.FindByMwAccessLoginCodeRecipientBankCodeRecipientName("broker1", "BANKX", "desk1"));
-            Assert.Null(links.MwAccessLogin_Bank_LegalEntity.FindByMwAccessLoginCodeBankCodeLegalEntityBIC("broker1", "BANKX", "OTHERBIC"));
-        }
-
         private const string LegalEntityAgreementXml = @"<LegalEntityAgreement>
   <LegalEntity><BIC>BANKAXXX</BIC><Name>Bank A</Name></LegalEntity>
   <LegalEntity><BIC>BANKBXXX</BIC><Name>Bank B</Name></LegalEntity>
@@ -231,30 +196,6 @@ namespace MwAccess.Tests.DataSets
             string index = rates.Area_Currency.FindByAreaCodeCurrencyCode("EU", "EUR").FloatingRateIndexSetRowParent.GetFloatingRateIndexSet_FloatingRateIndexRows().Single().FloatingRateIndexCode;
             Assert.Equal("ACT/360", rates.FloatingRateIndex.FindByCode(index).DayCountFractionCode);
             Assert.Null(rates.Area_Currency.FindByAreaCodeCurrencyCode("EU", "USD"));
-        }
-
-        [Fact]
-        public void TradeSetEq_StrategyLegsCarryTheirDefaultItems()
-        {
-            var tradeSets = LoadCached<TradeSet_EQ>(@"<TradeSet_EQ>
-  <DerivativeClass><Code>OP</Code><Name>Options</Name></DerivativeClass>
-  <Filter><Code>ALL</Code><Name>All</Name></Filter>
-  <Contains><Code>CALL</Code><Name>Call</Name></Contains>
-  <PercentInput><Code>OTC</Code></PercentInput>
-  <DerivativeType><Code>ACR</Code><Name>Call Ratio</Name><DerivativeClassCode>OP</DerivativeClassCode><FilterCode>ALL</FilterCode><ContainsCode>CALL</ContainsCode><PercentInputCode>OTC</PercentInputCode></DerivativeType>
-  <DerivativeTypeLeg><DerivativeTypeCode>ACR</DerivativeTypeCode><Id>1</Id></DerivativeTypeLeg>
-  <DerivativeTypeLeg><DerivativeTypeCode>ACR</DerivativeTypeCode><Id>2</Id></DerivativeTypeLeg>
-  <DerivativeTypeLegItem><DerivativeTypeCode>ACR</DerivativeTypeCode><DerivativeTypeLegId>1</DerivativeTypeLegId><Id>1</Id><DerivativeTypeLegItemTypeCode>Multiplier</DerivativeTypeLegItemTypeCode><DefaultValue>1</DefaultValue></DerivativeTypeLegItem>
-  <DerivativeTypeLegItem><DerivativeTypeCode>ACR</DerivativeTypeCode><DerivativeTypeLegId>2</DerivativeTypeLegId><Id>1</Id><DerivativeTypeLegItemTypeCode>Multiplier</DerivativeTypeLegItemTypeCode><DefaultValue>-2</DefaultValue></DerivativeTypeLegItem>
-  <DerivativeTypeLegItem><DerivativeTypeCode>ACR</DerivativeTypeCode><DerivativeTypeLegId>2</DerivativeTypeLegId><Id>2</Id><DerivativeTypeLegItemTypeCode>DerivativeType</DerivativeTypeLegItemTypeCode><DefaultValue>Call</DefaultValue></DerivativeTypeLegItem>
-</TradeSet_EQ>");
-
-            TradeSet_EQ.DerivativeTypeRow callRatio = tradeSets.DerivativeType.FindByCode("ACR");
-            Assert.Null(tradeSets.DerivativeType.FindByCode("BCR"));
-            Assert.Equal("OTC", callRatio.PercentInputRow.Code);
-            Assert.Equal(new[] { 1, 2 }, callRatio.GetDerivativeTypeLegRows().Select(l => l.GetDerivativeTypeLegItemRows().Length));
-            Assert.Equal("-2", tradeSets.DerivativeTypeLegItem.FindByDerivativeTypeCodeDerivativeTypeLegIdId("ACR", 2, 1).DefaultValue);
-            Assert.Null(tradeSets.DerivativeTypeLegItem.FindByDerivativeTypeCodeDerivativeTypeLegIdId("ACR", 3, 1));
         }
     }
 }

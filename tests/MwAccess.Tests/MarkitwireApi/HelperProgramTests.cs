@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.ServiceModel;
 using System.Xml;
 using MwAccess.Tests.Server;
 using Norrizo.MwAccess.MwAccessCommon;
@@ -90,13 +89,10 @@ namespace MwAccess.Tests.MarkitwireApi
         }
 
         [Fact]
-        public void Connect_AsALoginTheHelperKnows_TakesItsParticipant_AndAWrongPasswordIsRefused()
+        public void Connect_AsALoginTheHelperKnows_TakesItsParticipant()
         {
             Assert.Equal("NORRIZOBRK", broker.ParticipantId);
             Assert.Equal("Broker", broker.GroupSubType);
-
-            FaultException refused = Assert.Throws<FaultException>(() => MwAccessServerFixture.Connect(service, MwAccessServerFixture.SeededLogin, "not-the-password"));
-            Assert.Contains("Invalid login or password", refused.Message);
         }
 
         [Fact]

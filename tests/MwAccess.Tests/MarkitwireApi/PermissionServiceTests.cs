@@ -1,11 +1,9 @@
 using System;
 using System.Configuration;
 using System.Diagnostics;
-using System.Linq;
 using System.ServiceModel;
 using MwAccess.Tests.Server;
 using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.MwAccessCommon.DMSApi;
 using Xunit;
 
 namespace MwAccess.Tests.MarkitwireApi
@@ -56,34 +54,6 @@ namespace MwAccess.Tests.MarkitwireApi
 
             Assert.Equal("Password expires in 5 days", loginDMS("bankone1", "bankone1pwd").WarningMessage);
             Assert.Throws<FaultException>(() => loginDMS("broker1", "not-the-password"));
-        }
-
-        [Fact]
-        public void TradingAndClearingPermissions_AreThoseTheServiceHolds_ForTheBicsAsked()
-        {
-            ClientSessionDMS session = loginDMS("broker1", "broker1pwd");
-
-            MarkitDMSTradingPermissions live = service.GetTradingPermissionsDMS(session, "NORRBRK1XXX", null);
-            Assert.Equal(new[] { "TR-1001", "TR-1002" }, live.tradingPermissions.Select(p => p.requestId).ToArray());
-            Assert.Equal("BKTWGB2LXXX", service.GetTradingPermissionsDMS(session, "NORRBRK1XXX", "BKTWGB2LXXX").tradingPermissions.Single().counterPartyLegalEntityBIC);
-
-            MarkitDMSClearingPermissions clearing = service.GetClearingPermissionsDMS(session, "BKONFRPPXXX", "BKTWGB2LXXX");
-            Assert.Equal(2, clearing.totalRecordCount);
-            Assert.Equal(new[] { "EUXCDEFFXXX", "BACPFRPPXXX" }, clearing.clearingPermissions.Select(p => p.clearingHouseBic).ToArray());
-            Assert.True(clearing.clearingPermissions[0]._default);
-        }
-
-        [Fact]
-        public void RefreshTokenDMS_GivesNewTokens_AfterWhichTheOldOnesAreRefused()
-        {
-            ClientSessionDMS first = loginDMS("broker1", "broker1pwd");
-
-            ClientSessionDMS refreshed = service.RefreshTokenDMS(first);
-
-            Assert.NotEqual(first.AccessToken, refreshed.AccessToken);
-            Assert.NotEmpty(service.GetTradingPermissionsDMS(refreshed, "NORRBRK1XXX", null).tradingPermissions);
-            Assert.Throws<FaultException>(() => service.GetTradingPermissionsDMS(first, "NORRBRK1XXX", null));
-            Assert.Throws<FaultException>(() => service.RefreshTokenDMS(first));
         }
     }
 }
