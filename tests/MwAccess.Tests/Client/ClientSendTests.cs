@@ -36,8 +36,6 @@ namespace MwAccess.Tests.Client
             if (service != null)
                 return;
             service = fixture.CreateChannel();
-            MwAccessServerFixture.Execute("INSERT OR IGNORE INTO MwAccessLogin (Code, BrokerageFirmCode) VALUES (@Code, @Firm)",
-                Tuple.Create("@Code", (object)"banktwo1"), Tuple.Create("@Firm", (object)"BANKTWO"));
             bankTwo = MwAccessServerFixture.Connect(service, "banktwo1", "banktwo1pwd").ClientSession;
         }
 
