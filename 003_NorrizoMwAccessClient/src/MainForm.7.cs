@@ -634,7 +634,7 @@ Discard the whole TradeSet?", "Discarding TradeSet", MessageBoxButtons.YesNo, Me
 
     /// <summary>
     /// The parameter hides the focusedTradeSetManager field. An empty set is still saved as a set;
-    /// otherwise each trade is saved one by one and SaveTradeSet is not called.
+    /// otherwise each trade is saved one by one, then the set with them.
     /// </summary>
     async private Task saveTradeSetTrades(TradeSetManager focusedTradeSetManager) {
 
@@ -647,6 +647,7 @@ Discard the whole TradeSet?", "Discarding TradeSet", MessageBoxButtons.YesNo, Me
         foreach (TradeManager tradeManager in focusedTradeSetManager.TradeManagers.Values) {
           this.saveTrade(tradeManager);  // un appel par BrokerSpecificIntradayTradeId Trade
         }
+        await SaveTradeSet(focusedTradeSetManager);
       }
     }
 

@@ -154,8 +154,8 @@ namespace MwAccess.Tests.Client
                 Assert.Equal("Equity Derivatives", ui(() => tradeSet.MarketName));
                 Assert.Equal(2, ui(() => tradeSet.TradeManagers.Count));
 
-                // Saved with its legs and party A: each leg is saved as a trade of the set, with the party (the set itself is
-                // saved only without legs).
+                // Saved with its legs and party A: each leg is saved as a trade of the set, with the party, and the set with its
+                // legs, strategy and underlying; Discard reads it back so, and its clone gets its legs.
                 client.ShowTradeSetPage("xtraTabPage_TradeSet_Parties");
                 client.Type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKONE");
                 client.Type("comboBoxEdit_TradeSet_Parties_PartyA_LegalEntityName", "Bank One Paris");
@@ -165,6 +165,15 @@ namespace MwAccess.Tests.Client
                 client.WaitForTheEndOfTheSave();
                 Assert.Equal(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId), ServerSamples.Field(ClientDriver.StoredTrade(legs[1])[0], "BrokerSpecificIntradayTradeSetId"));
                 Assert.All(legs, id => Assert.Contains("<partyId>BKONFRPPXXX</partyId>", ClientDriver.StoredTrade(id)[1]));
+                string stored = storedInfo(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId));
+                Assert.Equal(new[] { "ACR", ".STOXX50E" }, new[] { ServerSamples.Field(stored, "StrategyCode"), ServerSamples.Field(stored, "EQ/UnderlyingReutersCode") });
+                Assert.Equal(legs.Select(id => id.ToString()), ServerSamples.Xml(stored).SelectNodes("XML/Trades/Trade").Cast<System.Xml.XmlNode>().Select(n => n.InnerText));
+                Assert.True(client.Click("barButtonItem_Discard"));
+                Assert.True(client.WaitUntil(mainForm => tradeSet.EQ_Underlying_ReutersCode.ValueString == ".STOXX50E", 30));
+                int sets = ui(() => client.MainWindow.TradeSetListTableManager.DataTable.Rows.Count);
+                Assert.True(client.Click("barButtonItem_Clone"));
+                Assert.True(client.WaitUntil(mainForm => mainForm.TradeSetListTableManager.DataTable.Rows.Count == sets + 1, 30));
+                Assert.Equal(2, ui(() => client.Field<TradeSetManager>("focusedTradeSetManager").TradeManagers.Count));
             });
         }
 
