@@ -722,6 +722,7 @@ namespace Norrizo.MwAccess.Client
             this.miscRibbonPageGroup.ItemLinks.Add(this.barButtonItem_ShowPrevious);
             this.miscRibbonPageGroup.ItemLinks.Add(this.barButtonItem_History);
             this.miscRibbonPageGroup.ItemLinks.Add(this.barButtonItem_About, "A");
+            this.miscRibbonPageGroup.ItemLinks.Add(this.barSubItem2);
             this.miscRibbonPageGroup.Name = "miscRibbonPageGroup";
             this.miscRibbonPageGroup.Text = "Misc.";
             // 

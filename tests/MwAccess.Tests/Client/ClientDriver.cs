@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using MwAccess.Tests.Server;
@@ -123,17 +126,26 @@ namespace MwAccess.Tests.Client
         }
 
         /// <summary>
-        /// Clicks a ribbon item of the main window as the user does, without waiting for its handler
-        /// (which may open a modal dialog); false when the item is disabled.
+        /// Clicks a ribbon item of the main window as the user does (one that a ribbon group links, or a menu or
+        /// drop-down that it links), without waiting for its handler (which may open a modal dialog); false when the
+        /// item is disabled.
         /// </summary>
         public bool Click(string barItemName)
         {
             MainForm mainForm = MainWindow;
-            DevExpress.XtraBars.BarItem item = Field<DevExpress.XtraBars.BarItem>(barItemName);
+            BarItem item = Field<BarItem>(barItemName);
+            Assert.True(OnUi(mainForm, () => Field<RibbonControl>("toolbar").Pages.SelectMany(p => p.Groups).Where(g => g.Visible).SelectMany(g => g.ItemLinks).SelectMany(l => linked(l.Item)).Contains(item)), barItemName + " is not on the ribbon.");
             if (!OnUi(mainForm, () => item.Enabled))
                 return false;
             mainForm.BeginInvoke(new Action(() => item.PerformClick()));
             return true;
+        }
+
+        /// <summary>The item and those that its menu or drop-down links.</summary>
+        private static IEnumerable<BarItem> linked(BarItem item)
+        {
+            IEnumerable<LinkPersistInfo> links = item is BarSubItem menu ? menu.LinksPersistInfo : (item as BarButtonItem)?.DropDownControl?.ItemLinks;
+            return new[] { item }.Concat(links?.SelectMany(l => linked(l.Item)) ?? new BarItem[0]);
         }
 
         /// <summary>
