@@ -127,8 +127,8 @@ namespace MwAccess.Tests.Client
 
         /// <summary>
         /// Clicks a ribbon item of the main window as the user does (one that a ribbon group links, or a menu or
-        /// drop-down that it links), without waiting for its handler (which may open a modal dialog); false when the
-        /// item is disabled.
+        /// drop-down that it links), waiting for its handler only until it returns or opens a modal dialog; false when
+        /// the item is disabled. The handler's exception, which Mono's BeginInvoke drops, fails the test.
         /// </summary>
         public bool Click(string barItemName)
         {
@@ -137,7 +137,11 @@ namespace MwAccess.Tests.Client
             Assert.True(OnUi(mainForm, () => Field<RibbonControl>("toolbar").Pages.SelectMany(p => p.Groups).Where(g => g.Visible).SelectMany(g => g.ItemLinks).SelectMany(l => linked(l.Item)).Contains(item)), barItemName + " is not on the ribbon.");
             if (!OnUi(mainForm, () => item.Enabled))
                 return false;
-            mainForm.BeginInvoke(new Action(() => item.PerformClick()));
+            Exception thrown = null;
+            mainForm.BeginInvoke(new Action(() => { try { item.PerformClick(); } catch (Exception exception) { thrown = exception; } }));
+            mainForm.BeginInvoke(new Action(() => { })).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(60));
+            if (thrown != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(thrown).Throw();
             return true;
         }
 
