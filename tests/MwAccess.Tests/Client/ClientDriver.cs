@@ -271,7 +271,15 @@ namespace MwAccess.Tests.Client
             {
                 dialogs = new Form[0];
             }
-            foreach (Form form in dialogs.Concat(new[] { findOpenForm("MainForm"), findOpenForm("LoginForm") }))
+            // A modal dialog (the last first) has left its message loop before the windows under it close: the end of a
+            // window closed within that loop (Mono) ends the dialog's loop instead of Main's, and Main never returns.
+            foreach (Form form in Enumerable.Reverse(dialogs).Where(f => f.IsHandleCreated && !f.IsDisposed))
+            {
+                form.BeginInvoke(new Action(() => form.Close()));
+                for (DateTime end = DateTime.UtcNow.AddSeconds(10); form.Modal && !form.IsDisposed && DateTime.UtcNow < end; )
+                    Thread.Sleep(50);
+            }
+            foreach (Form form in new[] { findOpenForm("MainForm"), findOpenForm("LoginForm") })
             {
                 if (form != null && form.IsHandleCreated && !form.IsDisposed)
                     form.BeginInvoke(new Action(() => form.Close()));
