@@ -852,7 +852,7 @@ namespace Norrizo.MwAccess.Client
 
         private void simpleButton_TradeSet_EQ_Underlyings_InsertIndex_Click(object sender, EventArgs e)
         {
-            simpleButton_TradeSet_EQ_Underlyings_Insert__Click(UnderlyingType.EquityIndex);
+            simpleButton_TradeSet_EQ_Underlyings_Insert__Click(UnderlyingType.Index);
         }
 
         private void simpleButton_TradeSet_EQ_Underlyings_Insert__Click(UnderlyingType underlyingType)
