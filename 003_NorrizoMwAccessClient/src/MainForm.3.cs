@@ -845,6 +845,14 @@ namespace Norrizo.MwAccess.Client
             }
         }
 
+        /// <summary>
+        /// The page shows the chosen underlying (its name, ISIN, exchange, currency and area), however it is chosen.
+        /// </summary>
+        public void TextEdit_TradeSet_EQ_Underlying_ReutersCode__BusinessLogic_After()
+        {
+            method_TradeSet_EQ_Underlying__populateGuiFromXml();
+        }
+
         private void simpleButton_TradeSet_EQ_Underlyings_InsertShare_Click(object sender, EventArgs e)
         {
             simpleButton_TradeSet_EQ_Underlyings_Insert__Click(UnderlyingType.Share);

@@ -129,6 +129,8 @@ namespace Norrizo.MwAccess.Client
 		{
 			if (TradeSetManager.Initializing)
 				return;
+			if (mainForm.IsTheProvidedTradeSetManagerTheCurrentlyFocusedOne(TradeSetManager))
+				mainForm.TextEdit_TradeSet_EQ_Underlying_ReutersCode__BusinessLogic_After();
 			if (TradeSetManager.TradeManagers != null)
 			{
 				foreach (TradeManager tradeManager in TradeSetManager.TradeManagers.Values)

@@ -377,6 +377,8 @@ namespace MwAccess.Tests.Client
                 selectEquity.BeginInvoke(new Action(() => ((SimpleButton)field("simpleButton_Select")).PerformClick()));
 
                 Assert.True(client.WaitUntil(mainForm => client.Field<TradeSetManager>("focusedTradeSetManager").EQ_Underlying_ReutersCode.ValueString == ".STOXX50E", 30));
+                // The page shows the chosen underlying.
+                Assert.Equal(new[] { "Euro Stoxx 50", "", "XEUR", "EUR", "EU" }, ClientDriver.OnUi(client.MainWindow, () => new[] { "Name", "Isin", "Exchange", "Currency", "Area" }.Select(f => client.Field<BaseEdit>("textEdit_TradeSet_Underlying" + f).Text).ToArray()));
             }
             finally
             {
