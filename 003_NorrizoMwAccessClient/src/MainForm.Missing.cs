@@ -421,18 +421,47 @@ namespace Norrizo.MwAccess.Client
 		}
 
 		/// <summary>
-		/// Imports a deal sent by UTS as a new trade, on the UI thread.
+		/// Imports a deal sent by UTS as a new trade, on the UI thread: created as Create does (its
+		/// broker trade id generated), then the deal applied as for a trade set (product and
+		/// underlying, counterparties, fees, broker); the trade's rules read the option's own values
+		/// from the deal registered under the trade's id.
 		/// </summary>
 		private void createImportedTrade(UtsDeal utsDeal)
 		{
 			try
 			{
 				log.Info("Import UTS trade " + utsDeal.ReutersCode);
-				TradeManager tradeManager = CreateNewTrade(utsDeal);
-				tradeManager.BuildDocumentTypeInstance(this, null, withControls: false, isNewTrade: true);
 				xtraTabControl_Main.SelectedTabPageIndex = 0;
+				TradeManager tradeManager = CreateNewTrade(utsDeal);
+				TradeIds__UtsDeals.Add(tradeManager.Info__BrokerSpecificIntradayTradeId, utsDeal);
+				tradeManager.DocumentTypeInstance._ProductTypeSelecting_._TradeSetAndTradeState_._NoBrokerTradeIdEditable_.BrokerTradeIdGenerator.Click();
 				gridView_TradeList.FocusedRowHandle = FindRowHandleByDataRow(gridView_TradeList, tradeManager.DataRow);
 				TradeList_FocusedRowChanged();
+
+				_ProductTypeSelecting_ productTypeSelecting = tradeManager.DocumentTypeInstance._ProductTypeSelecting_;
+				Equity.UnderlyingRow underlyingRow = Equity.Underlying.FindByReutersCode(utsDeal.ReutersCode);
+				productTypeSelecting.ProductTypeName.Value = TraderActivity_EQDataSet.ProductType.FindByCode(underlyingRow?.GetShareRows().Length > 0 ? "ESOP" : "EIOP").Name;
+				productTypeSelecting._MasterAgreementSelecting_._EQ_.ReutersCode.Value = utsDeal.ReutersCode;
+				string[] brokerNames = TradeVariability._ProductTypeSelecting_Party__Party__BrokerName.GetBrokerNames(BrokerActivityDataSet);
+				void applyParty(_ProductTypeSelecting_Party__Party_ party, string bankCode, string bankName, string trader, string bic, string recipientNames, decimal? fee, string feeCurrency)
+				{
+					retrieveCounterparty(bankCode, bankName, trader, bic, recipientNames, out TraderActivity_EQ.BankRow bankRow, out string recipientName, out TraderActivity_EQ.LegalEntityRow legalEntityRow);
+					if (bankRow != null)
+						party.BankCode.Value = bankRow.Code;
+					if (legalEntityRow != null)
+						party.LegalEntityBIC.Value = legalEntityRow.BIC;
+					if (!string.IsNullOrEmpty(recipientName) && legalEntityRow?.BIC != null)
+						party.RecipientNames.Value = recipientName;
+					if (trader != null)
+						party.TraderName.Value = trader;
+					if (fee != null)
+						party.FeeAmount.ValueDecimal = fee;
+					party.FeeCurrency.Value = feeCurrency ?? underlyingRow?.ExchangeRow?.CurrencyCode;
+					if (brokerNames != null && brokerNames.Length == 1)
+						party.BrokerName.Value = brokerNames[0];
+				}
+				applyParty(productTypeSelecting._PartyA_._Party_, utsDeal.BuyerBankCode, utsDeal.BuyerBankName, utsDeal.BuyerTrader, utsDeal.BuyerBic, utsDeal.BuyerRecipientNames, utsDeal.BuyerFee, utsDeal.BuyerFeeCurrency);
+				applyParty(productTypeSelecting._PartyB_._Party_, utsDeal.SellerBankCode, utsDeal.SellerBankName, utsDeal.SellerTrader, utsDeal.SellerBic, utsDeal.SellerRecipientNames, utsDeal.SellerFee, utsDeal.SellerFeeCurrency);
 			}
 			catch (Exception exception)
 			{

@@ -7,6 +7,7 @@ using DevExpress.XtraTab;
 using System.Windows.Forms;
 using MwAccess.Tests.Server;
 using Norrizo.MwAccess.Client;
+using Norrizo.MwAccess.MwAccessCommon;
 using Norrizo.MwAccess.TradeVariability;
 using Xunit;
 
@@ -123,6 +124,32 @@ namespace MwAccess.Tests.Client
             {
                 ClientDriver.OnUi(client.MainWindow, () => client.Field<XtraTabControl>("xtraTabControl_Main").SelectedTabPage = client.Field<XtraTabPage>("xtraTabPage_Trades"));
             }
+        }
+
+        [Fact]
+        public void AOneLegDealFromUts_IsImportedAsATradeWithItsBrokerIdProductUnderlyingAndParties()
+        {
+            int before = ClientDriver.OnUi(client.MainWindow, () => client.MainWindow.TradeListTableManager.DataTable.Rows.Count);
+            using (var socket = UtsTcpMessage.ConnectToTcpServer("127.0.0.1", ClientDriver.OnUi(client.MainWindow, () => client.MainWindow.UtsDealProcessor.Port.Value)))
+            {
+                UtsTcpMessage.SendMessage(socket, "<Deal><ReutersCode>.STOXX50E</ReutersCode><DerivativeTypeCode>EC</DerivativeTypeCode><TradePrice>12.5</TradePrice><TradeSize>100</TradeSize>"
+                    + "<Buyer><BankCode>BANKONE</BankCode><Bic>BKONFRPPXXX</Bic><Trader>Alice Martin</Trader></Buyer><Seller><BankCode>BANKTWO</BankCode><Trader>Bob Smith</Trader></Seller>"
+                    + "<TradeLegs><TradeLeg><Rank>1</Rank><DerivativeClassCode>E</DerivativeClassCode><DerivativeTypeCode>C</DerivativeTypeCode><ExpiryDate>2027-03-19</ExpiryDate><Strike>4500</Strike><Multiplier>1</Multiplier></TradeLeg></TradeLegs></Deal>");
+                Assert.Equal("OK", UtsTcpMessage.ReceiveMessage(socket));
+            }
+            Assert.Equal(before + 1, ClientDriver.OnUi(client.MainWindow, () => client.MainWindow.TradeListTableManager.DataTable.Rows.Count));
+            TradeManager trade = client.FocusedTrade();
+            ClientDriver.OnUi(client.MainWindow, () =>
+            {
+                var productTypeSelecting = trade.DocumentTypeInstance._ProductTypeSelecting_;
+                Assert.False(string.IsNullOrEmpty(trade.Info__BrokerTradeId));
+                Assert.Equal("Equity Index Option", productTypeSelecting.ProductTypeName.Value);
+                Assert.Equal(".STOXX50E", productTypeSelecting._MasterAgreementSelecting_._EQ_.ReutersCode.Value);
+                // The option's own values, which its rules read from the deal.
+                Assert.Equal("100 [EC 2027-03-19 4500] @ 12.5", trade.Info__DealDescription);
+                Assert.Equal(new[] { "BKONFRPPXXX", "Alice Martin", "BANKTWO", "Bob Smith" }, new[] { productTypeSelecting._PartyA_._Party_.LegalEntityBIC.Value, productTypeSelecting._PartyA_._Party_.TraderName.Value, productTypeSelecting._PartyB_._Party_.BankCode.Value, productTypeSelecting._PartyB_._Party_.TraderName.Value });
+                return true;
+            });
         }
 
         [Fact]
