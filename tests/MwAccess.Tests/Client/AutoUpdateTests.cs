@@ -15,7 +15,7 @@ using Xunit;
 namespace MwAccess.Tests.Client
 {
     /// <summary>
-    /// The auto-update of the client (issue 10) against the updater stand-in (stubs/AutoUpdaterService), started
+    /// The auto-update of the client against the updater stand-in (stubs/AutoUpdaterService), started
     /// by each test on a folder of versions of its own: the login's version check, and the download of a newer
     /// version by the client's AutoUpdaterManager, whose files are signed with a key the client doesn't hold.
     /// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 namespace MwAccess.Tests.Client
 {
     /// <summary>
-    /// The main window's auto-shutdown timer (issue 9): it closes the window once the server's poll says that the
+    /// The main window's auto-shutdown timer: it closes the window once the server's poll says that the
     /// same login connected elsewhere. It closes the window, so it has a client of its own.
     /// </summary>
     [Collection("MwAccessServer")]

@@ -43,7 +43,7 @@ namespace MwAccess.Tests.Client
     }
 
     /// <summary>
-    /// Show previous (issue 9): the trade list hides the finished trades of previous days until the check button is down.
+    /// Show previous: the trade list hides the finished trades of previous days until the check button is down.
     /// </summary>
     [Collection("MwAccessServer")]
     public class ClientShowPreviousTests : IClassFixture<SignedInClientWithAPreviousTrade>

@@ -7,7 +7,7 @@ using Xunit;
 namespace MwAccess.Tests.Client
 {
     /// <summary>
-    /// The client's start (issue 8), one client as Program.Main runs it: the login window, refused
+    /// The client's start, one client as Program.Main runs it: the login window, refused
     /// logins, then the seeded login on the server that the tests host (server name "Production"
     /// of the tests' server list), the main window with the server's trades and trade sets, and the
     /// disconnection when it closes. The client turns the server's debug mode off for a server

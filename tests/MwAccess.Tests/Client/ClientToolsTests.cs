@@ -13,7 +13,7 @@ using Xunit;
 namespace MwAccess.Tests.Client
 {
     /// <summary>
-    /// The main window's Debug group (issue 10), hidden until Alt+F3: its buttons as the user clicks them
+    /// The main window's Debug group, hidden until Alt+F3: its buttons as the user clicks them
     /// on the ribbon (Submit to MW, MW active deals, NullRef), and the windows they open, on the client of the
     /// class fixture and the server that the tests host.
     /// </summary>

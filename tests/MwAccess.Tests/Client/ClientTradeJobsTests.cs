@@ -14,7 +14,7 @@ using Xunit;
 namespace MwAccess.Tests.Client
 {
     /// <summary>
-    /// The trade jobs of the main window's ribbon (issue 9), run as the user runs them on the client of the
+    /// The trade jobs of the main window's ribbon, run as the user runs them on the client of the
     /// class fixture: a click on the ribbon, values typed into the trade's controls, and the result on the
     /// hosted server (its database, the helper program) and in the trade list.
     /// </summary>

@@ -13,7 +13,7 @@ using Xunit;
 namespace MwAccess.Tests.Client
 {
     /// <summary>
-    /// The legs of a trade set on the main window's "Trade Sets" page (issue 9): the option legs' grid, the swap
+    /// The legs of a trade set on the main window's "Trade Sets" page: the option legs' grid, the swap
     /// tabs' Add/Remove, the Delta-Cross pages, and the legs' trades as the hosted server stores them.
     /// </summary>
     [Collection("MwAccessServer")]

@@ -13,7 +13,7 @@ using Xunit;
 namespace MwAccess.Tests.Client
 {
     /// <summary>
-    /// A trade set and its tabs on the main window's "Trade Sets" page (issue 9): values typed into the tabs'
+    /// A trade set and its tabs on the main window's "Trade Sets" page: values typed into the tabs'
     /// controls and the tabs' buttons, the ribbon's Create, Clone, Save, Delete and Discard, and the result on the
     /// hosted server (its TradeSet table), in the local files and in the trade set list.
     /// </summary>

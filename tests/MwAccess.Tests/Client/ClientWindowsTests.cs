@@ -16,7 +16,7 @@ using Xunit;
 namespace MwAccess.Tests.Client
 {
     /// <summary>
-    /// The dialogs the main window opens from its ribbon (issue 10): History..., Trade history...,
+    /// The dialogs the main window opens from its ribbon: History..., Trade history...,
     /// Refresh's Reload participants... and Master agreements..., About..., each clicked, typed into
     /// and closed on the signed-in client, against the tests' hosted server and its helper program.
     /// </summary>
