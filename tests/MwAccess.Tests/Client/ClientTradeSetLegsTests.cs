@@ -94,47 +94,30 @@ namespace MwAccess.Tests.Client
             });
         }
 
-        [Fact]
-        public void DeltaCrossIndexPage_TickedAndTypedIn_IsKeptOnSave_AndANegativeDeltaIsRefused()
+        [Theory]
+        // 1000 options at 30 % on a future of point value 10 give 30 futures.
+        [InlineData(".STOXX50E", "Index", "Share", "FuturePrice", "30")]
+        // 1000 options of 1 share at 30 % give 300 shares (its own legs' count).
+        [InlineData("SAPG.DE", "Share", "Index", "Price", "300")]
+        public void DeltaCrossPage_TickedAndTypedIn_IsKeptOnSave_AndANegativeDeltaIsRefused(string ric, string kind, string otherKind, string price, string quantity)
         {
             client.OnTradeSetsPage(() =>
             {
-                TradeSetManager tradeSet = tradeSetWithOptionLegs(".STOXX50E");
+                TradeSetManager tradeSet = tradeSetWithOptionLegs(ric);
                 client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Options");
                 client.Type("textEdit_TradeSet_EQ_TradeOption_Quantity", 1000m);
-                Assert.False(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossShare").PageVisible));
-                client.ShowTradeSetPage("xtraTabPage_TradeSet_DeltaCrossIndex");
-                Assert.False(ui(() => client.Field<Control>("textEdit_TradeSet_DeltaIndex_DeltaPercent").Visible));
-                client.Type("checkEdit_TradeSet_DeltaIndex_DeltaCross", true);
-                Assert.True(ui(() => client.Field<Control>("textEdit_TradeSet_DeltaIndex_DeltaPercent").Visible));
-                Assert.Equal("The 'DeltaPercent' must be a positive integer value.", answering(() => client.Type("textEdit_TradeSet_DeltaIndex_DeltaPercent", -5m)));
-                client.Type("textEdit_TradeSet_DeltaIndex_DeltaPercent", 30m);
+                Assert.False(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCross" + otherKind).PageVisible));
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_DeltaCross" + kind);
+                Assert.False(ui(() => client.Field<Control>("textEdit_TradeSet_Delta" + kind + "_DeltaPercent").Visible));
+                client.Type("checkEdit_TradeSet_Delta" + kind + "_DeltaCross", true);
+                Assert.True(ui(() => client.Field<Control>("textEdit_TradeSet_Delta" + kind + "_DeltaPercent").Visible));
+                Assert.Equal("The 'DeltaPercent' must be a positive integer value.", answering(() => client.Type("textEdit_TradeSet_Delta" + kind + "_DeltaPercent", -5m)));
+                client.Type("textEdit_TradeSet_Delta" + kind + "_DeltaPercent", 30m);
+                client.Type("textEdit_TradeSet_Delta" + kind + "_" + price, 150.5m);
 
-                // The first leg's trade carries the delta cross: 1000 options at 30 % on a future of point value 10 give 30 futures.
+                // The first leg's trade carries it.
                 string swbml = save(tradeSet)[0][1];
-                Assert.Contains("<swbQuantity>30</swbQuantity><swbDelta>0.30</swbDelta>", swbml);
-            });
-        }
-
-        [Fact]
-        public void DeltaCrossSharePage_OnAShare_TickedAndTypedIn_IsKeptOnSave_AndANegativeDeltaIsRefused()
-        {
-            client.OnTradeSetsPage(() =>
-            {
-                TradeSetManager tradeSet = tradeSetWithOptionLegs("SAPG.DE");
-                client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Options");
-                client.Type("textEdit_TradeSet_EQ_TradeOption_Quantity", 1000m);
-                Assert.False(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossIndex").PageVisible));
-                client.ShowTradeSetPage("xtraTabPage_TradeSet_DeltaCrossShare");
-                client.Type("checkEdit_TradeSet_DeltaShare_DeltaCross", true);
-                Assert.True(ui(() => client.Field<Control>("textEdit_TradeSet_DeltaShare_DeltaPercent").Visible));
-                Assert.Equal("The 'DeltaPercent' must be a positive integer value.", answering(() => client.Type("textEdit_TradeSet_DeltaShare_DeltaPercent", -5m)));
-                client.Type("textEdit_TradeSet_DeltaShare_DeltaPercent", 30m);
-                client.Type("textEdit_TradeSet_DeltaShare_Price", 150.5m);
-
-                // The first leg's trade carries it: 1000 options of 1 share at 30 % give 300 shares (its own legs' count).
-                string swbml = save(tradeSet)[0][1];
-                Assert.Contains("<amount>150.5</amount></swbPrice><swbQuantity>300</swbQuantity><swbDelta>0.30</swbDelta>", swbml);
+                Assert.Contains("<amount>150.5</amount></swbPrice><swbQuantity>" + quantity + "</swbQuantity><swbDelta>0.30</swbDelta>", swbml);
             });
         }
 
