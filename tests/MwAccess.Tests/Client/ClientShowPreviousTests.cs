@@ -28,8 +28,9 @@ namespace MwAccess.Tests.Client
                 ("CreationDateYear", previousDay.ToString("yyyy")), ("CreationDateMonth", previousDay.ToString("MM")), ("CreationDateDay", previousDay.ToString("dd")) })
                 trade.Info.SelectSingleNode("XML/" + name).InnerText = value;
             MwAccessServerFixture.Execute("INSERT INTO Trade (CreationDate, BrokerageFirmCode, BrokerLoginCode, LocalId, XmlInfo, XmlRecipients, XmlSwbml, TradeState, BrokerTradeId, IsEnabled)"
-                + " VALUES (@Date, @Firm, @Login, 900, @Info, @Recipients, @Swbml, 'AcceptedByBothParties', @BrokerTradeId, 1)",
+                + " VALUES (@Date, @Firm, @Login, @Id, @Info, @Recipients, @Swbml, @State, @BrokerTradeId, @Enabled)",
                 Tuple.Create("@Date", (object)previousDay.ToString("yyyy-MM-dd")), Tuple.Create("@Firm", (object)MwAccessServerFixture.SeededFirm),
+                Tuple.Create("@Id", (object)900), Tuple.Create("@State", (object)"AcceptedByBothParties"), Tuple.Create("@Enabled", (object)1),
                 Tuple.Create("@Login", (object)MwAccessServerFixture.SeededLogin), Tuple.Create("@Info", (object)trade.Info.OuterXml),
                 Tuple.Create("@Recipients", (object)trade.Recipients.OuterXml), Tuple.Create("@Swbml", (object)trade.Swbml.OuterXml),
                 Tuple.Create("@BrokerTradeId", (object)BrokerTradeId));

@@ -156,7 +156,7 @@ namespace MwAccess.Tests.Client
         public void Refresh_ReadsTheServersReferenceDataAgain_ATraderAddedOnTheServerIsOffered()
         {
             const string trader = "Carol Refresh";
-            MwAccessServerFixture.Execute("INSERT INTO Trader (BankCode, Name) VALUES ('BANKTWO', @Name)", Tuple.Create("@Name", (object)trader));
+            MwAccessServerFixture.Execute("INSERT INTO Trader (BankCode, Name) VALUES (@Bank, @Name)", Tuple.Create("@Bank", (object)"BANKTWO"), Tuple.Create("@Name", (object)trader));
             try
             {
                 Assert.False(ClientDriver.OnUi(client.MainWindow, () => client.MainWindow.TraderActivity_EQDataSet.Trader.Any(t => t.Name == trader)));

@@ -75,7 +75,9 @@ namespace MwAccess.Tests.Client
         [Fact]
         public void RecipientSearch_AndRecents_FillTheParty()
         {
-            MwAccessServerFixture.Execute("INSERT INTO FavoriteRecipient (BrokerageFirmCode, TraderName, BankCode, LegalEntityBIC, RecipientName, LastTimeUsed) VALUES ('NORRIZOBRK', 'Bob Smith', 'BANKTWO', 'BKTWGB2LXXX', '[G] Equity Options', '2026-01-02')");
+            MwAccessServerFixture.Execute("INSERT INTO FavoriteRecipient (BrokerageFirmCode, TraderName, BankCode, LegalEntityBIC, RecipientName, LastTimeUsed) VALUES (@Firm, @Trader, @Bank, @Bic, @Recipient, @Used)",
+                Tuple.Create("@Firm", (object)MwAccessServerFixture.SeededFirm), Tuple.Create("@Trader", (object)"Bob Smith"), Tuple.Create("@Bank", (object)"BANKTWO"),
+                Tuple.Create("@Bic", (object)"BKTWGB2LXXX"), Tuple.Create("@Recipient", (object)"[G] Equity Options"), Tuple.Create("@Used", (object)"2026-01-02"));
             try
             {
                 client.OnTradeSetsPage(() =>
@@ -117,7 +119,7 @@ namespace MwAccess.Tests.Client
             }
             finally
             {
-                MwAccessServerFixture.Execute("DELETE FROM FavoriteRecipient WHERE TraderName = 'Bob Smith'");
+                MwAccessServerFixture.Execute("DELETE FROM FavoriteRecipient WHERE TraderName = @Trader", Tuple.Create("@Trader", (object)"Bob Smith"));
             }
         }
 

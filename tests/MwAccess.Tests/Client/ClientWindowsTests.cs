@@ -84,9 +84,11 @@ namespace MwAccess.Tests.Client
         {
             // A trade of the seeded login created on a past day, set aside (not loaded by the main window).
             MwAccessServerFixture.Execute("INSERT INTO Trade (CreationDate, BrokerageFirmCode, BrokerLoginCode, LocalId, XmlInfo, TradeState, BrokerTradeId, DealDescription, PartyABank, PartyAFee, IsEnabled)"
-                + " VALUES ('2026-01-05', @Firm, @Login, 1, '<XML/>', @State, 'D_WINDOW_HISTORY', 'Call 4100 Jun27', 'BANKONE', 75, 0)",
-                Tuple.Create("@Firm", (object)MwAccessServerFixture.SeededFirm), Tuple.Create("@Login", (object)MwAccessServerFixture.SeededLogin),
-                Tuple.Create("@State", (object)TradeStates.ConvertTradeStateToString_Hidden(TradeState.AcceptedByBothParties)));
+                + " VALUES (@Date, @Firm, @Login, @Id, @Info, @State, @BrokerTradeId, @Deal, @Bank, @Fee, @Enabled)",
+                Tuple.Create("@Date", (object)"2026-01-05"), Tuple.Create("@Firm", (object)MwAccessServerFixture.SeededFirm), Tuple.Create("@Login", (object)MwAccessServerFixture.SeededLogin),
+                Tuple.Create("@Id", (object)1), Tuple.Create("@Info", (object)"<XML/>"), Tuple.Create("@State", (object)TradeStates.ConvertTradeStateToString_Hidden(TradeState.AcceptedByBothParties)),
+                Tuple.Create("@BrokerTradeId", (object)"D_WINDOW_HISTORY"), Tuple.Create("@Deal", (object)"Call 4100 Jun27"), Tuple.Create("@Bank", (object)"BANKONE"),
+                Tuple.Create("@Fee", (object)75), Tuple.Create("@Enabled", (object)0));
 
             Form datesForm = openFromRibbon("barButtonItem_History", "HistoryDatesForm");
             ClientDriver.OnUi(datesForm, () =>
@@ -181,7 +183,7 @@ namespace MwAccess.Tests.Client
         public void ReloadParticipants_ReloadsTheChosenParticipantOnTheServer_ThenTheMainWindowsRefreshTakesIt()
         {
             // BANKTWO's recipients are gone from the server's reference data, and the main window's Refresh took that.
-            MwAccessServerFixture.Execute("DELETE FROM Recipient WHERE BankCode = 'BANKTWO'; DELETE FROM MwAccessLogin_Recipient WHERE RecipientBankCode = 'BANKTWO'");
+            MwAccessServerFixture.Execute("DELETE FROM Recipient WHERE BankCode = @Bank; DELETE FROM MwAccessLogin_Recipient WHERE RecipientBankCode = @Bank", Tuple.Create("@Bank", (object)"BANKTWO"));
             Assert.True(client.Click("barButtonItemRefresh"));
             Assert.True(client.WaitUntil(m => m.TraderActivity_EQDataSet.Recipient.Count > 0 && !m.TraderActivity_EQDataSet.Recipient.Any(r => r.BankCode == "BANKTWO"), 30));
 
@@ -222,7 +224,8 @@ namespace MwAccess.Tests.Client
         public void MasterAgreements_ShowsTheAgreementsThePlatformGivesForTheChosenPair_AndTheServerStoresThem()
         {
             // The seeded agreement of the pair carries another date than the platform's: the server updates it.
-            MwAccessServerFixture.Execute("UPDATE SignedAgreement SET AgreementDate = '2015-06-01' WHERE LegalEntityBIC__A = 'BKONFRPPXXX' AND LegalEntityBIC__B = 'BKTWGB2LXXX'");
+            MwAccessServerFixture.Execute("UPDATE SignedAgreement SET AgreementDate = @Date WHERE LegalEntityBIC__A = @A AND LegalEntityBIC__B = @B",
+                Tuple.Create("@Date", (object)"2015-06-01"), Tuple.Create("@A", (object)"BKONFRPPXXX"), Tuple.Create("@B", (object)"BKTWGB2LXXX"));
 
             Form form = openFromRibbon("barButtonMasterAgreement", "MasterAgreementForm");
             try
@@ -316,7 +319,7 @@ namespace MwAccess.Tests.Client
         public void MasterAgreements_WhileTheFirmHasNoLegalEntity_IsRefusedWithTheReason()
         {
             Func<MainForm, string> firmBic = m => m.BrokerActivityDataSet.BrokerageFirm.FindByCode(MwAccessServerFixture.SeededFirm)?["Bic"].ToString();
-            MwAccessServerFixture.Execute("UPDATE BrokerageFirm SET Bic = '' WHERE Code = @Firm", Tuple.Create("@Firm", (object)MwAccessServerFixture.SeededFirm));
+            MwAccessServerFixture.Execute("UPDATE BrokerageFirm SET Bic = @Bic WHERE Code = @Firm", Tuple.Create("@Bic", (object)""), Tuple.Create("@Firm", (object)MwAccessServerFixture.SeededFirm));
             try
             {
                 Assert.True(client.Click("barButtonItemRefresh"));
