@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using MwAccess.Tests.Server;
@@ -123,17 +126,30 @@ namespace MwAccess.Tests.Client
         }
 
         /// <summary>
-        /// Clicks a ribbon item of the main window as the user does, without waiting for its handler
-        /// (which may open a modal dialog); false when the item is disabled.
+        /// Clicks a ribbon item of the main window as the user does (one that a ribbon group links, or a menu or
+        /// drop-down that it links), waiting for its handler only until it returns or opens a modal dialog; false when
+        /// the item is disabled. The handler's exception, which Mono's BeginInvoke drops, fails the test.
         /// </summary>
         public bool Click(string barItemName)
         {
             MainForm mainForm = MainWindow;
-            DevExpress.XtraBars.BarItem item = Field<DevExpress.XtraBars.BarItem>(barItemName);
+            BarItem item = Field<BarItem>(barItemName);
+            Assert.True(OnUi(mainForm, () => Field<RibbonControl>("toolbar").Pages.SelectMany(p => p.Groups).Where(g => g.Visible).SelectMany(g => g.ItemLinks).SelectMany(l => linked(l.Item)).Contains(item)), barItemName + " is not on the ribbon.");
             if (!OnUi(mainForm, () => item.Enabled))
                 return false;
-            mainForm.BeginInvoke(new Action(() => item.PerformClick()));
+            Exception thrown = null;
+            mainForm.BeginInvoke(new Action(() => { try { item.PerformClick(); } catch (Exception exception) { thrown = exception; } }));
+            mainForm.BeginInvoke(new Action(() => { })).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(60));
+            if (thrown != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(thrown).Throw();
             return true;
+        }
+
+        /// <summary>The item and those that its menu or drop-down links.</summary>
+        private static IEnumerable<BarItem> linked(BarItem item)
+        {
+            IEnumerable<LinkPersistInfo> links = item is BarSubItem menu ? menu.LinksPersistInfo : (item as BarButtonItem)?.DropDownControl?.ItemLinks;
+            return new[] { item }.Concat(links?.SelectMany(l => linked(l.Item)) ?? new BarItem[0]);
         }
 
         /// <summary>
@@ -255,7 +271,15 @@ namespace MwAccess.Tests.Client
             {
                 dialogs = new Form[0];
             }
-            foreach (Form form in dialogs.Concat(new[] { findOpenForm("MainForm"), findOpenForm("LoginForm") }))
+            // A modal dialog (the last first) has left its message loop before the windows under it close: the end of a
+            // window closed within that loop (Mono) ends the dialog's loop instead of Main's, and Main never returns.
+            foreach (Form form in Enumerable.Reverse(dialogs).Where(f => f.IsHandleCreated && !f.IsDisposed))
+            {
+                form.BeginInvoke(new Action(() => form.Close()));
+                for (DateTime end = DateTime.UtcNow.AddSeconds(10); form.Modal && !form.IsDisposed && DateTime.UtcNow < end; )
+                    Thread.Sleep(50);
+            }
+            foreach (Form form in new[] { findOpenForm("MainForm"), findOpenForm("LoginForm") })
             {
                 if (form != null && form.IsHandleCreated && !form.IsDisposed)
                     form.BeginInvoke(new Action(() => form.Close()));

@@ -13,7 +13,7 @@ using Xunit;
 namespace MwAccess.Tests.Client
 {
     /// <summary>
-    /// A trade set and its tabs on the main window's "Trade Sets" page (issue 9): values typed into the tabs'
+    /// A trade set and its tabs on the main window's "Trade Sets" page: values typed into the tabs'
     /// controls and the tabs' buttons, the ribbon's Create, Clone, Save, Delete and Discard, and the result on the
     /// hosted server (its TradeSet table), in the local files and in the trade set list.
     /// </summary>
@@ -75,7 +75,9 @@ namespace MwAccess.Tests.Client
         [Fact]
         public void RecipientSearch_AndRecents_FillTheParty()
         {
-            MwAccessServerFixture.Execute("INSERT INTO FavoriteRecipient (BrokerageFirmCode, TraderName, BankCode, LegalEntityBIC, RecipientName, LastTimeUsed) VALUES ('NORRIZOBRK', 'Bob Smith', 'BANKTWO', 'BKTWGB2LXXX', '[G] Equity Options', '2026-01-02')");
+            MwAccessServerFixture.Execute("INSERT INTO FavoriteRecipient (BrokerageFirmCode, TraderName, BankCode, LegalEntityBIC, RecipientName, LastTimeUsed) VALUES (@Firm, @Trader, @Bank, @Bic, @Recipient, @Used)",
+                Tuple.Create("@Firm", (object)MwAccessServerFixture.SeededFirm), Tuple.Create("@Trader", (object)"Bob Smith"), Tuple.Create("@Bank", (object)"BANKTWO"),
+                Tuple.Create("@Bic", (object)"BKTWGB2LXXX"), Tuple.Create("@Recipient", (object)"[G] Equity Options"), Tuple.Create("@Used", (object)"2026-01-02"));
             try
             {
                 client.OnTradeSetsPage(() =>
@@ -117,7 +119,7 @@ namespace MwAccess.Tests.Client
             }
             finally
             {
-                MwAccessServerFixture.Execute("DELETE FROM FavoriteRecipient WHERE TraderName = 'Bob Smith'");
+                MwAccessServerFixture.Execute("DELETE FROM FavoriteRecipient WHERE TraderName = @Trader", Tuple.Create("@Trader", (object)"Bob Smith"));
             }
         }
 
@@ -154,8 +156,8 @@ namespace MwAccess.Tests.Client
                 Assert.Equal("Equity Derivatives", ui(() => tradeSet.MarketName));
                 Assert.Equal(2, ui(() => tradeSet.TradeManagers.Count));
 
-                // Saved with its legs and party A: each leg is saved as a trade of the set, with the party (the set itself is
-                // saved only without legs).
+                // Saved with its legs and party A: each leg is saved as a trade of the set, with the party, and the set with its
+                // legs, strategy and underlying; Discard reads it back so, and its clone gets its legs.
                 client.ShowTradeSetPage("xtraTabPage_TradeSet_Parties");
                 client.Type("comboBoxEdit_TradeSet_Parties_PartyA_BankCode", "BANKONE");
                 client.Type("comboBoxEdit_TradeSet_Parties_PartyA_LegalEntityName", "Bank One Paris");
@@ -165,6 +167,15 @@ namespace MwAccess.Tests.Client
                 client.WaitForTheEndOfTheSave();
                 Assert.Equal(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId), ServerSamples.Field(ClientDriver.StoredTrade(legs[1])[0], "BrokerSpecificIntradayTradeSetId"));
                 Assert.All(legs, id => Assert.Contains("<partyId>BKONFRPPXXX</partyId>", ClientDriver.StoredTrade(id)[1]));
+                string stored = storedInfo(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId));
+                Assert.Equal(new[] { "ACR", ".STOXX50E" }, new[] { ServerSamples.Field(stored, "StrategyCode"), ServerSamples.Field(stored, "EQ/UnderlyingReutersCode") });
+                Assert.Equal(legs.Select(id => id.ToString()), ServerSamples.Xml(stored).SelectNodes("XML/Trades/Trade").Cast<System.Xml.XmlNode>().Select(n => n.InnerText));
+                Assert.True(client.Click("barButtonItem_Discard"));
+                Assert.True(client.WaitUntil(mainForm => tradeSet.EQ_Underlying_ReutersCode.ValueString == ".STOXX50E", 30));
+                int sets = ui(() => client.MainWindow.TradeSetListTableManager.DataTable.Rows.Count);
+                Assert.True(client.Click("barButtonItem_Clone"));
+                Assert.True(client.WaitUntil(mainForm => mainForm.TradeSetListTableManager.DataTable.Rows.Count == sets + 1, 30));
+                Assert.Equal(2, ui(() => client.Field<TradeSetManager>("focusedTradeSetManager").TradeManagers.Count));
             });
         }
 
