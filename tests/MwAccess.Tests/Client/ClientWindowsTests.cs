@@ -211,7 +211,7 @@ namespace MwAccess.Tests.Client
                 Assert.Equal("BKTWGB2LXXX reloaded", ClientDriver.OnUi(form, () => status.Text));
 
                 // Its users (logins and listed users) and groups, as the helper program lists them.
-                Assert.Equal(new[] { "Bob Smith", "Equity Options", "banktwo1" }, MwAccessServerFixture.Column("SELECT Name FROM Recipient WHERE BankCode = 'BANKTWO' ORDER BY Name").ToArray());
+                Assert.Equal(new[] { "Bob Smith", "Equity Options", "banktwo1" }, MwAccessServerFixture.Column("SELECT Name FROM Recipient WHERE BankCode = @Bank ORDER BY Name", Tuple.Create("@Bank", (object)"BANKTWO")).ToArray());
                 Assert.True(client.WaitUntil(m => m.TraderActivity_EQDataSet.Recipient.Count(r => r.BankCode == "BANKTWO") == 3, 30));
             }
             finally
@@ -252,7 +252,8 @@ namespace MwAccess.Tests.Client
                     Thread.Sleep(200);
 
                 Assert.Equal("ISDA2007EuropeanInterdealer" + Environment.NewLine + "(new agreements added to the reference data)", text);
-                Assert.Equal(new[] { "2008-05-14" }, MwAccessServerFixture.Column("SELECT AgreementDate FROM SignedAgreement WHERE LegalEntityBIC__A='BKONFRPPXXX' AND LegalEntityBIC__B='BKTWGB2LXXX' AND DerivativeCode='EOP'"));
+                Assert.Equal(new[] { "2008-05-14" }, MwAccessServerFixture.Column("SELECT AgreementDate FROM SignedAgreement WHERE LegalEntityBIC__A = @A AND LegalEntityBIC__B = @B AND DerivativeCode = @Code",
+                    Tuple.Create("@A", (object)"BKONFRPPXXX"), Tuple.Create("@B", (object)"BKTWGB2LXXX"), Tuple.Create("@Code", (object)"EOP")));
             }
             finally
             {
