@@ -29,7 +29,12 @@ namespace DevExpress.XtraEditors
         public LabelControl()
         {
             AutoSize = true;
-            Appearance.Changed += (s, e) => Invalidate();
+            Appearance.Changed += (s, e) =>
+            {
+                // A shown or hidden image changes the width that AutoSize gives the label.
+                if (AutoSize && Image != Appearance.Image) { Image = Appearance.Image; AutoSize = false; AutoSize = true; }
+                Invalidate();
+            };
         }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -71,7 +76,8 @@ namespace DevExpress.XtraEditors
 
         void SyncAppearance()
         {
-            if (Appearance.ForeColor != Color.Empty && ForeColor != Appearance.ForeColor) ForeColor = Appearance.ForeColor;
+            if (Appearance.ForeColor != Color.Empty && Appearance.Options.UseForeColor) { if (ForeColor != Appearance.ForeColor) ForeColor = Appearance.ForeColor; }
+            else if (Appearance.ForeColor != Color.Empty && ForeColor == Appearance.ForeColor) ResetForeColor();
             if (Appearance.BackColor != Color.Empty && BackColor != Appearance.BackColor) BackColor = Appearance.BackColor;
             if (Appearance.Font != Control.DefaultFont && Font != Appearance.Font) Font = Appearance.Font;
             ContentAlignment align = Appearance.Alignment(ContentAlignment.TopLeft);
@@ -79,6 +85,14 @@ namespace DevExpress.XtraEditors
             if (Image != Appearance.Image) Image = Appearance.Image;
             ContentAlignment imageAlign = ImageAlignToText == ImageAlignToText.RightCenter ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;
             if (ImageAlign != imageAlign) ImageAlign = imageAlign;
+        }
+
+        /// <summary>The text's size, and the image's width beside it.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            Size size = base.GetPreferredSize(proposedSize);
+            if (Appearance.Image != null) size.Width += Appearance.Image.Width + 2;
+            return size;
         }
 
         void FitHeight()

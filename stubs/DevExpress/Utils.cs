@@ -25,7 +25,11 @@ namespace DevExpress.Utils
 
     public class AppearanceOptions
     {
-        public bool UseTextOptions, UseImage, UseForeColor, UseBackColor, UseFont, UseBorderColor;
+        bool useForeColor;
+        internal event EventHandler Changed;
+        public bool UseTextOptions, UseImage, UseBackColor, UseFont, UseBorderColor;
+        /// <summary>Whether the appearance's ForeColor is shown; setting the ForeColor sets it.</summary>
+        public bool UseForeColor { get { return useForeColor; } set { useForeColor = value; Changed?.Invoke(this, EventArgs.Empty); } }
     }
 
     /// <summary>Colours, font and text options of a control or cell part; Font is never null.</summary>
@@ -38,7 +42,9 @@ namespace DevExpress.Utils
         internal event EventHandler Changed;
         void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
 
-        public Color ForeColor { get { return foreColor; } set { foreColor = value; OnChanged(); } }
+        public AppearanceObject() { Options.Changed += (s, e) => OnChanged(); }
+
+        public Color ForeColor { get { return foreColor; } set { foreColor = value; Options.UseForeColor = true; } }
         public Color BackColor { get { return backColor; } set { backColor = value; OnChanged(); } }
         public Color BackColor2 { get { return backColor2; } set { backColor2 = value; OnChanged(); } }
         public Color BorderColor { get { return borderColor; } set { borderColor = value; OnChanged(); } }

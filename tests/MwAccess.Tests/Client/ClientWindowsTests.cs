@@ -383,6 +383,8 @@ namespace MwAccess.Tests.Client
                 Assert.True(client.WaitUntil(mainForm => client.Field<TradeSetManager>("focusedTradeSetManager").EQ_Underlying_ReutersCode.ValueString == ".STOXX50E", 30));
                 // The page shows the chosen underlying.
                 Assert.Equal(new[] { "Euro Stoxx 50", "", "XEUR", "EUR", "EU" }, ClientDriver.OnUi(client.MainWindow, () => new[] { "Name", "Isin", "Exchange", "Currency", "Area" }.Select(f => client.Field<BaseEdit>("textEdit_TradeSet_Underlying" + f).Text).ToArray()));
+                // Their labels no longer show the blue of a missing mandatory value.
+                Assert.True(client.WaitUntil(mainForm => new[] { "Name", "Exchange", "Currency", "Area" }.All(f => client.Field<LabelControl>("labelControl_TradeSet_Underlying" + f).ForeColor != System.Drawing.Color.Blue), 10));
             }
             finally
             {
