@@ -76,8 +76,11 @@ namespace DevExpress.XtraEditors
 
         void SyncAppearance()
         {
-            if (Appearance.ForeColor != Color.Empty && Appearance.Options.UseForeColor) { if (ForeColor != Appearance.ForeColor) ForeColor = Appearance.ForeColor; }
-            else if (Appearance.ForeColor != Color.Empty && ForeColor == Appearance.ForeColor) ResetForeColor();
+            if (Appearance.ForeColor != Color.Empty)
+            {
+                if (!Appearance.Options.UseForeColor) { if (ForeColor == Appearance.ForeColor) ResetForeColor(); }
+                else if (ForeColor != Appearance.ForeColor) ForeColor = Appearance.ForeColor;
+            }
             if (Appearance.BackColor != Color.Empty && BackColor != Appearance.BackColor) BackColor = Appearance.BackColor;
             if (Appearance.Font != Control.DefaultFont && Font != Appearance.Font) Font = Appearance.Font;
             ContentAlignment align = Appearance.Alignment(ContentAlignment.TopLeft);
