@@ -23,6 +23,7 @@ namespace Norrizo.MwAccess.Client
 
 			EQ_TradeEquitySwap__DeleteTrade(tradeEquitySwapToBeDeleted);
 			MainForm.CheckEdit_TradeSet_EQ_Selecting_Includes____Refresh();
+			EQ_DataSet__Save_LegIds_TradeKeys_InInfoXml();
 			UpdateBrokerTradeIdsAndLegIds();
 		}
 

@@ -243,6 +243,7 @@ namespace Norrizo.MwAccess.Client
          this.EQ_TradeDivSwap__DeleteTrade(tradeDivSwapToBeDeleted);
 
          this.MainForm.CheckEdit_TradeSet_EQ_Selecting_Includes____Refresh();
+         this.EQ_DataSet__Save_LegIds_TradeKeys_InInfoXml();
          this.UpdateBrokerTradeIdsAndLegIds();
       }
 

@@ -187,6 +187,7 @@ namespace Norrizo.MwAccess.Client
             EQ_TradeVarSwap__DeleteTrade(tradeVarSwapToBeDeleted);
 
             MainForm.CheckEdit_TradeSet_EQ_Selecting_Includes____Refresh();
+            EQ_DataSet__Save_LegIds_TradeKeys_InInfoXml();
             UpdateBrokerTradeIdsAndLegIds();
         }
         #endregion

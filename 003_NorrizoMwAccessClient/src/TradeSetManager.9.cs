@@ -453,6 +453,7 @@ namespace Norrizo.MwAccess.Client
 
             EQ_TradeOption__DeleteTrade(tradeOptionToBeDeleted);
             MainForm.CheckEdit_TradeSet_EQ_Selecting_Includes____Refresh();
+            this.EQ_DataSet__Save_LegIds_TradeKeys_InInfoXml();
 
             // Broker trade ids and leg ids are refreshed last, after the row is gone and the
             // check-boxes are refreshed.

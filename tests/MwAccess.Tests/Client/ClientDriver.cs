@@ -367,6 +367,21 @@ namespace MwAccess.Tests.Client
             }
         }
 
+        /// <summary>
+        /// The info that the server holds for the trade set of that local id (null when it holds none).
+        /// </summary>
+        public static string StoredTradeSet(string localId)
+        {
+            using (var connection = MwAccessServerFixture.OpenDatabase())
+            using (var command = connection.CreateCommand())
+            {
+                command.CommandText = "SELECT XmlInfo FROM TradeSet WHERE BrokerLoginCode = @Login AND LocalId = @Id AND IsEnabled = 1";
+                command.Parameters.AddWithValue("@Login", MwAccessServerFixture.SeededLogin);
+                command.Parameters.AddWithValue("@Id", localId);
+                return command.ExecuteScalar() as string;
+            }
+        }
+
         //===================================================================== main window editors
 
         /// <summary>

@@ -53,7 +53,7 @@ namespace MwAccess.Tests.Client
         }
 
         [Fact]
-        public void SwapTabs_Add_MakesALegTradeOfTheSet_ItsCellsRefuseANegativeValue_AndRemove_DeletesItFromTheListAndTheServer()
+        public void SwapTabs_Add_MakesALegTradeOfTheSet_ItsCellsRefuseANegativeValue_AndRemove_DeletesItFromTheListTheServerAndTheSetsInfo_SoTheSavedSetClonesAndDeletes()
         {
             var kinds = new[]
             {
@@ -91,6 +91,22 @@ namespace MwAccess.Tests.Client
                     Assert.Null(ClientDriver.StoredTrade(tradeId));
                 }
                 Assert.Equal(trades, ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count));
+
+                // The saved set lists the strategy's legs alone, and so its clone has them and its Delete works.
+                string[] legs = ui(() => tradeSet.TradeManagers.Values.Select(t => t.Info__BrokerSpecificIntradayTradeId.ToString()).ToArray());
+                Assert.Equal(2, legs.Length);
+                Assert.True(client.Click("barButtonItem_Save"));
+                Assert.True(client.WaitUntil(mainForm => listedLegs(ClientDriver.StoredTradeSet(setId)).SequenceEqual(legs), 60));
+                client.WaitForTheEndOfTheSave();
+                int sets = ui(() => client.MainWindow.TradeSetListTableManager.DataTable.Rows.Count);
+                Assert.True(client.Click("barButtonItem_Clone"));
+                Assert.True(client.WaitUntil(mainForm => mainForm.TradeSetListTableManager.DataTable.Rows.Count == sets + 1, 30));
+                Assert.Equal(2, ui(() => client.Field<TradeSetManager>("focusedTradeSetManager").TradeManagers.Count));
+                ui(() => { client.MainWindow.FocusTradeSet(tradeSet); return true; });
+                Assert.True(client.Click("barButtonItem_Delete"));
+                Assert.Contains("Do you really want to delete the Trade Set", client.AnswerMessageBox(DialogResult.Yes, 30));
+                Assert.True(client.WaitUntil(mainForm => mainForm.TradeSetListTableManager.DataTable.Rows.Find(setId) == null, 30));
+                Assert.Null(ClientDriver.StoredTradeSet(setId));
             });
         }
 
@@ -216,6 +232,11 @@ namespace MwAccess.Tests.Client
                     message = client.AnswerMessageBox(DialogResult.OK, 1);
             Assert.True(done);
             return message;
+        }
+
+        private static string[] listedLegs(string info)
+        {
+            return ServerSamples.Xml(info).SelectNodes("XML/Trades/Trade").Cast<System.Xml.XmlNode>().Select(n => n.InnerText).ToArray();
         }
 
         private T ui<T>(Func<T> function)

@@ -167,7 +167,7 @@ namespace MwAccess.Tests.Client
                 client.WaitForTheEndOfTheSave();
                 Assert.Equal(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId), ServerSamples.Field(ClientDriver.StoredTrade(legs[1])[0], "BrokerSpecificIntradayTradeSetId"));
                 Assert.All(legs, id => Assert.Contains("<partyId>BKONFRPPXXX</partyId>", ClientDriver.StoredTrade(id)[1]));
-                string stored = storedInfo(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId));
+                string stored = ClientDriver.StoredTradeSet(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId));
                 Assert.Equal(new[] { "ACR", ".STOXX50E" }, new[] { ServerSamples.Field(stored, "StrategyCode"), ServerSamples.Field(stored, "EQ/UnderlyingReutersCode") });
                 Assert.Equal(legs.Select(id => id.ToString()), ServerSamples.Xml(stored).SelectNodes("XML/Trades/Trade").Cast<System.Xml.XmlNode>().Select(n => n.InnerText));
                 Assert.True(client.Click("barButtonItem_Discard"));
@@ -204,7 +204,7 @@ namespace MwAccess.Tests.Client
                 Assert.True(client.Click("barButtonItem_Delete"));
                 Assert.Contains("Do you really want to delete the Trade Set", client.AnswerMessageBox(DialogResult.Yes, 30));
                 Assert.True(client.WaitUntil(mainForm => mainForm.TradeSetListTableManager.DataTable.Rows.Find(localId) == null, 30));
-                Assert.Null(storedInfo(localId));
+                Assert.Null(ClientDriver.StoredTradeSet(localId));
                 Assert.False(ui(() => client.MainWindow.TradeSetListTableManager.TradeSetManagerDictionary.ContainsKey(localId)));
             });
         }
@@ -268,23 +268,11 @@ namespace MwAccess.Tests.Client
         /// </summary>
         private string save(TradeSetManager tradeSet)
         {
-            string localId = ui(() => tradeSet.BrokerSpecificIntradayTradeSetId), before = storedInfo(localId);
+            string localId = ui(() => tradeSet.BrokerSpecificIntradayTradeSetId), before = ClientDriver.StoredTradeSet(localId);
             Assert.True(client.Click("barButtonItem_Save"));
-            Assert.True(client.WaitUntil(mainForm => storedInfo(localId) != before, 60));
+            Assert.True(client.WaitUntil(mainForm => ClientDriver.StoredTradeSet(localId) != before, 60));
             client.WaitForTheEndOfTheSave();
-            return storedInfo(localId);
-        }
-
-        private static string storedInfo(string localId)
-        {
-            using (var connection = MwAccessServerFixture.OpenDatabase())
-            using (var command = connection.CreateCommand())
-            {
-                command.CommandText = "SELECT XmlInfo FROM TradeSet WHERE BrokerLoginCode = @Login AND LocalId = @Id AND IsEnabled = 1";
-                command.Parameters.AddWithValue("@Login", MwAccessServerFixture.SeededLogin);
-                command.Parameters.AddWithValue("@Id", localId);
-                return command.ExecuteScalar() as string;
-            }
+            return ClientDriver.StoredTradeSet(localId);
         }
     }
 }
