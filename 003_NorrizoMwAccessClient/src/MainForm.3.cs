@@ -846,11 +846,13 @@ namespace Norrizo.MwAccess.Client
         }
 
         /// <summary>
-        /// The page shows the chosen underlying (its name, ISIN, exchange, currency and area), however it is chosen.
+        /// The page shows the chosen underlying (its name, ISIN, exchange, currency and area), however it is chosen, and the
+        /// Selecting page its strategy selectors.
         /// </summary>
         public void TextEdit_TradeSet_EQ_Underlying_ReutersCode__BusinessLogic_After()
         {
             method_TradeSet_EQ_Underlying__populateGuiFromXml();
+            focusedTradeSetManager.EQ_ConfigureSelectingTabGui();
         }
 
         private void simpleButton_TradeSet_EQ_Underlyings_InsertShare_Click(object sender, EventArgs e)

@@ -135,12 +135,15 @@ namespace MwAccess.Tests.Client
                 client.Type("textEdit_TradeSet_EQ_Underlying_ReutersCode", "NOSUCH.PA");
                 client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Selecting");
                 Assert.Null(ui(() => tradeSet.EQ_Underlying_ReutersCode.UnderlyingRow));
+                Assert.False(ui(() => client.Field<Control>("comboBoxEdit_TradeSet_EQ_StrategyName").Visible));
                 Assert.Equal(Color.Blue, header("xtraTabPage_TradeSet_EQ_Underlying"));
                 client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Underlying");
                 client.Type("textEdit_TradeSet_EQ_Underlying_ReutersCode", ".STOXX50E");
                 Assert.Equal("Euro Stoxx 50", ui(() => tradeSet.EQ_Underlying_ReutersCode.UnderlyingRow?.Name));
 
                 client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Selecting");
+                // The underlying known, the page shows its strategy selectors.
+                Assert.True(ui(() => client.Field<Control>("comboBoxEdit_TradeSet_EQ_StrategyName").Visible));
                 client.Type("comboBoxEdit_TradeSet_EQ_DerivativeClass", "American Options");
                 client.Type("comboBoxEdit_TradeSet_EQ_Legs", "2");
                 Assert.Equal(new[] { "(no selection)", "Call ratio" }, ui(() => client.Field<ComboBoxEdit>("comboBoxEdit_TradeSet_EQ_StrategyName").Properties.Items.Cast<object>().ToArray()));
