@@ -321,7 +321,10 @@ namespace Norrizo.MwAccess.Client
 			TradeSetManager.RefreshDescriptionRow();
 			TradeSetManager.TradeSetState__Update();
 			if (mainForm.IsTheProvidedTradeSetManagerTheCurrentlyFocusedOne(TradeSetManager))
+			{
 				mainForm.TradeSetSelectingRefreshState();
+				TradeSetManager.EQ_ConfigureTradeOptionTabGui();
+			}
 		}
 
 		/// <summary>

@@ -163,6 +163,10 @@ namespace MwAccess.Tests.Client
                 Assert.Equal(2, ui(() => tradeSet.TradeManagers.Count));
                 Assert.True(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossIndex").PageVisible));
                 save(tradeSet);
+                // The saved set lists the strategy's 2 legs alone.
+                Assert.Equal(ui(() => tradeSet.TradeManagers.Values.Select(t => t.Info__BrokerSpecificIntradayTradeId.ToString()).ToArray()),
+                    listedLegs(ClientDriver.StoredTradeSet(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId))));
+                Assert.Equal(2, ui(() => tradeSet.TotalNumberOfTrades));
             });
         }
 

@@ -152,6 +152,8 @@ namespace MwAccess.Tests.Client
                 Assert.Equal("ACR", ui(() => tradeSet.EQ_Selecting_StrategyName.DerivativeType?.Code));
                 Assert.Equal(2, ui(() => tradeSet.TradeManagers.Count));
                 Assert.True(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_EQ_Options").PageVisible));
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Options");
+                Assert.True(ui(() => client.Field<Control>("gridControl_TradeSet_EQ_TradeOption").Visible));
 
                 // Another market would delete the legs: the user is asked, and "No" keeps the market and the legs.
                 client.MainWindow.BeginInvoke(new Action(() => client.Field<ComboBoxEdit>("comboBoxEdit_TradeSet_MarketName").EditValue = "(to be developed)"));
