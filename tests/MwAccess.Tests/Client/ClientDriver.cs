@@ -94,6 +94,18 @@ namespace MwAccess.Tests.Client
         }
 
         /// <summary>
+        /// The status of the participants window once it tells of a reload (waits up to 60 s).
+        /// </summary>
+        public static string ReloadedStatus(Form form)
+        {
+            LabelControl status = Find<LabelControl>(form, "labelControl_Status");
+            DateTime end = DateTime.UtcNow.AddSeconds(60);
+            while (DateTime.UtcNow < end && !OnUi(form, () => status.Text).Contains("reloaded"))
+                Thread.Sleep(200);
+            return OnUi(form, () => status.Text);
+        }
+
+        /// <summary>
         /// The trade the main window shows.
         /// </summary>
         public TradeManager FocusedTrade()
@@ -380,6 +392,14 @@ namespace MwAccess.Tests.Client
                 command.Parameters.AddWithValue("@Id", localId);
                 return command.ExecuteScalar() as string;
             }
+        }
+
+        /// <summary>
+        /// The local ids of the trades that a trade set's info lists, in its order.
+        /// </summary>
+        public static string[] ListedTrades(string tradeSetInfo)
+        {
+            return ServerSamples.Xml(tradeSetInfo).SelectNodes("XML/Trades/Trade").Cast<System.Xml.XmlNode>().Select(n => n.InnerText).ToArray();
         }
 
         //===================================================================== main window editors

@@ -131,11 +131,7 @@ namespace MwAccess.Tests.Client
                     ClientDriver.Find<SimpleButton>(form, "simpleButton_Reload").PerformClick();
                     return true;
                 });
-                LabelControl status = ClientDriver.Find<LabelControl>(form, "labelControl_Status");
-                end = DateTime.UtcNow.AddSeconds(60);
-                while (DateTime.UtcNow < end && !ClientDriver.OnUi(form, () => status.Text).Contains("reloaded"))
-                    Thread.Sleep(200);
-                Assert.Equal("BKTWGB2LXXX reloaded", ClientDriver.OnUi(form, () => status.Text));
+                Assert.Equal("BKTWGB2LXXX reloaded", ClientDriver.ReloadedStatus(form));
             }
             finally
             {

@@ -96,7 +96,7 @@ namespace MwAccess.Tests.Client
                 string[] legs = ui(() => tradeSet.TradeManagers.Values.Select(t => t.Info__BrokerSpecificIntradayTradeId.ToString()).ToArray());
                 Assert.Equal(2, legs.Length);
                 Assert.True(client.Click("barButtonItem_Save"));
-                Assert.True(client.WaitUntil(mainForm => listedLegs(ClientDriver.StoredTradeSet(setId)).SequenceEqual(legs), 60));
+                Assert.True(client.WaitUntil(mainForm => ClientDriver.ListedTrades(ClientDriver.StoredTradeSet(setId)).SequenceEqual(legs), 60));
                 client.WaitForTheEndOfTheSave();
                 int sets = ui(() => client.MainWindow.TradeSetListTableManager.DataTable.Rows.Count);
                 Assert.True(client.Click("barButtonItem_Clone"));
@@ -165,7 +165,7 @@ namespace MwAccess.Tests.Client
                 save(tradeSet);
                 // The saved set lists the strategy's 2 legs alone.
                 Assert.Equal(ui(() => tradeSet.TradeManagers.Values.Select(t => t.Info__BrokerSpecificIntradayTradeId.ToString()).ToArray()),
-                    listedLegs(ClientDriver.StoredTradeSet(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId))));
+                    ClientDriver.ListedTrades(ClientDriver.StoredTradeSet(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId))));
                 Assert.Equal(2, ui(() => tradeSet.TotalNumberOfTrades));
             });
         }
@@ -236,11 +236,6 @@ namespace MwAccess.Tests.Client
                     message = client.AnswerMessageBox(DialogResult.OK, 1);
             Assert.True(done);
             return message;
-        }
-
-        private static string[] listedLegs(string info)
-        {
-            return ServerSamples.Xml(info).SelectNodes("XML/Trades/Trade").Cast<System.Xml.XmlNode>().Select(n => n.InnerText).ToArray();
         }
 
         private T ui<T>(Func<T> function)

@@ -174,7 +174,7 @@ namespace MwAccess.Tests.Client
                 Assert.All(legs, id => Assert.Contains("<partyId>BKONFRPPXXX</partyId>", ClientDriver.StoredTrade(id)[1]));
                 string stored = ClientDriver.StoredTradeSet(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId));
                 Assert.Equal(new[] { "ACR", ".STOXX50E" }, new[] { ServerSamples.Field(stored, "StrategyCode"), ServerSamples.Field(stored, "EQ/UnderlyingReutersCode") });
-                Assert.Equal(legs.Select(id => id.ToString()), ServerSamples.Xml(stored).SelectNodes("XML/Trades/Trade").Cast<System.Xml.XmlNode>().Select(n => n.InnerText));
+                Assert.Equal(legs.Select(id => id.ToString()), ClientDriver.ListedTrades(stored));
                 Assert.True(client.Click("barButtonItem_Discard"));
                 Assert.True(client.WaitUntil(mainForm => tradeSet.EQ_Underlying_ReutersCode.ValueString == ".STOXX50E", 30));
                 int sets = ui(() => client.MainWindow.TradeSetListTableManager.DataTable.Rows.Count);
