@@ -131,6 +131,13 @@ namespace Norrizo.MwAccess.Client
 
                 focusedTradeSetManager.EQ_Selecting_StrategyName.Set_Xml_Propagate_BusinessLogic_Gui(null);
 
+                // The strategy's reset takes its legs out of the set; the other legs leave it here.
+                focusedTradeSetManager.EQ_TradeOption__DeleteTrades(false, false);
+                focusedTradeSetManager.EQ_TradeOption__DeleteTrades(false, true);
+                focusedTradeSetManager.EQ_TradeVarSwap__DeleteTrades();
+                focusedTradeSetManager.EQ_TradeDivSwap__DeleteTrades();
+                focusedTradeSetManager.EQ_TradeEquitySwap__DeleteTrades();
+
                 focusedTradeSetManager.EQ_Underlying_ReutersCode.Set_Xml_Propagate_BusinessLogic_Gui(null);
 
                 // Each derivative kind is reset separately before the shared Trade table is
@@ -148,6 +155,7 @@ namespace Norrizo.MwAccess.Client
                 focusedTradeSetManager.EQ_Trades_DataSet.Trade.Clear();
 
                 focusedTradeSetManager.TotalNumberOfTrades__Set_Gui_Trades(null);
+                focusedTradeSetManager.EQ_DataSet__Save_LegIds_TradeKeys_InInfoXml();
 
                 // The new market is stored only after the old trades are gone. The state update
                 // then sees the new market with an empty trade set.

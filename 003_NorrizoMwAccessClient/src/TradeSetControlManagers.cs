@@ -139,7 +139,7 @@ namespace Norrizo.MwAccess.Client
 					if (masterAgreementSelectingEQ == null)
 						continue;
 					TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(mainForm.TradeVariabilityRuleSet._MasterAgreementSelectingEQ.ReutersCode);
-					((TypedPropertyInstance_WithValue)masterAgreementSelectingEQ.ReutersCode).Value = UnderlyingRow?.ReutersCode;
+					((TypedPropertyInstance_WithValue)masterAgreementSelectingEQ.ReutersCode).Value = UnderlyingRow?.ReutersCode ?? "";
 					TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
 				}
 			}
@@ -238,7 +238,8 @@ namespace Norrizo.MwAccess.Client
 	/// <summary>
 	/// The strategy of the trade set (XML/StrategyCode holds the derivative type code; the value
 	/// is its name, marked " (OTC-like)" when the price is typed as a percentage). Choosing a
-	/// strategy for a trade set without legs creates its option legs from the strategy's legs.
+	/// strategy takes the former strategy's legs out of the set; for a trade set then without
+	/// legs, it creates its option legs from the strategy's legs.
 	/// </summary>
 	public class EQ_Selecting_StrategyName : ControlManagerStringWithList
 	{
@@ -316,8 +317,17 @@ namespace Norrizo.MwAccess.Client
 			if (TradeSetManager.Initializing)
 				return;
 			TradeSet_EQ.DerivativeTypeRow derivativeType = DerivativeType;
+			int numberOfLegs = TradeSetManager.TradeManagers?.Count ?? 0;
+			// The former strategy's legs leave the set, as removed legs do.
+			TradeSetManager.EQ_TradeOption__DeleteTrades(true, false);
 			if (derivativeType != null && TradeSetManager.TradeManagers != null && TradeSetManager.TradeManagers.Count == 0)
 				createTheLegsOfTheStrategy(derivativeType);
+			else if (TradeSetManager.TradeManagers != null && TradeSetManager.TradeManagers.Count != numberOfLegs)
+			{
+				TradeSetManager.TotalNumberOfTrades__Set_Gui_Trades(TradeSetManager.EQ_Trades_DataSet.Trade.Count);
+				TradeSetManager.EQ_DataSet__Save_LegIds_TradeKeys_InInfoXml();
+				TradeSetManager.UpdateBrokerTradeIdsAndLegIds();
+			}
 			TradeSetManager.RefreshDescriptionRow();
 			TradeSetManager.TradeSetState__Update();
 			if (mainForm.IsTheProvidedTradeSetManagerTheCurrentlyFocusedOne(TradeSetManager))

@@ -171,6 +171,58 @@ namespace MwAccess.Tests.Client
         }
 
         [Fact]
+        public void AnotherStrategy_ReplacesTheFormerStrategysLegs_AndAMarketChange_TakesEveryLegOutOfTheSet()
+        {
+            client.OnTradeSetsPage(() =>
+            {
+                TradeSetManager tradeSet = tradeSetWithOptionLegs(".STOXX50E");
+                int trades = ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count);
+                Func<string[]> legs = () => ui(() => tradeSet.TradeManagers.Values.Select(t => t.Info__BrokerSpecificIntradayTradeId.ToString()).ToArray());
+                TradeManager[] callRatioLegs = ui(() => tradeSet.TradeManagers.Values.ToArray());
+
+                // "Call": its one leg in place of the 2 legs of "Call ratio", in the set, the trade list, the count and the info.
+                client.Type("comboBoxEdit_TradeSet_EQ_Legs", "1");
+                client.Type("comboBoxEdit_TradeSet_EQ_StrategyName", "Call");
+                Assert.Single(legs());
+                Assert.Empty(ui(() => tradeSet.TradeManagers.Values.Intersect(callRatioLegs)));
+                Assert.Equal(trades - 1, ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count));
+                Assert.Equal(1, ui(() => tradeSet.TotalNumberOfTrades));
+                Assert.Equal(legs(), ui(() => tradeSet.LegIds_BrokerSpecificIntradayTradeIds.Values.Select(id => id.ToString()).ToArray()));
+
+                // With an added leg, another market answered Yes takes every leg out of the set and the trade list.
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_VarSwaps");
+                client.ClickButton("simpleButton_TradeSet_EQ_TradeVarSwap_Add");
+                Assert.Equal(2, legs().Length);
+                changeMarket(tradeSet, "(to be developed)");
+                Assert.Empty(legs());
+                Assert.Equal(trades - 2, ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count));
+
+                // Back on the equity market, a strategy makes its leg again, and the set is saved with it alone.
+                changeMarket(tradeSet, "Equity Derivatives");
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Underlying");
+                client.Type("textEdit_TradeSet_EQ_Underlying_ReutersCode", ".STOXX50E");
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Selecting");
+                client.Type("comboBoxEdit_TradeSet_EQ_DerivativeClass", "American Options");
+                client.Type("comboBoxEdit_TradeSet_EQ_Legs", "1");
+                client.Type("comboBoxEdit_TradeSet_EQ_StrategyName", "Call");
+                Assert.Single(legs());
+                Assert.True(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossIndex").PageVisible));
+                save(tradeSet);
+                Assert.Equal(legs(), ClientDriver.ListedTrades(ClientDriver.StoredTradeSet(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId))));
+            });
+        }
+
+        /// <summary>
+        /// Chooses that market for the (focused) set, answering Yes to the question that the set's trades will be lost.
+        /// </summary>
+        private void changeMarket(TradeSetManager tradeSet, string marketName)
+        {
+            client.MainWindow.BeginInvoke(new Action(() => client.Field<ComboBoxEdit>("comboBoxEdit_TradeSet_MarketName").EditValue = marketName));
+            Assert.Contains("will be definitely deleted", client.AnswerMessageBox(DialogResult.Yes, 30));
+            Assert.True(client.WaitUntil(mainForm => tradeSet.MarketName == marketName, 30));
+        }
+
+        [Fact]
         public void Save_StoresTheLegsTradesWithTheSetsId_AndSend_IsRefusedWhileValuesAreMissing()
         {
             client.OnTradeSetsPage(() =>
