@@ -65,6 +65,9 @@ namespace Norrizo.MwAccess.Client {
 		public DeltaIndex_Index(TradeSetManager tradeSetManager, string xPath, PropertyIdentification propertyIdentification, ControlWrapper controlWrapper) : base(tradeSetManager, xPath, propertyIdentification, controlWrapper) {
 		}
 
+		// The legs' rules give the index's description from the underlying; the set shows it.
+		protected override bool IsGivenToTheLegs { get { return false; } }
+
 		public override void Initialize() {
 			// Skips the base setup when no path is given or the path matches no node in the
 			// package info, so a missing index entry leaves the control uninitialized instead of

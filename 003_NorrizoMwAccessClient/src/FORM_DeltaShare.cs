@@ -98,10 +98,8 @@ namespace Norrizo.MwAccess.Client {
 		protected override void businessLogic_after() {
 			if (TradeSetManager.Initializing) { return; }
 			TradeManager tradeManager = TradeSetManager.FirstTrade();
-			// Only the trade manager is checked for null here. The offshore cross path through the
-			// AEJ node is dereferenced without checks, so every node on that path must exist
-			// whenever a first trade exists.
-			if (tradeManager != null) {
+			// The offshore cross is written only when the first trade's AEJ node carries it.
+			if (tradeManager?.DocumentTypeInstance?.__?._EQ_?._OP_?._SH_?._AEJ_?._DeltaCross_?.OffshoreCross != null) {
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(mainForm.TradeVariabilityRuleSet.__EQ_OP_SH_AEJ_DeltaCross.OffshoreCross);
 				((TypedPropertyInstance_Boolean)tradeManager.DocumentTypeInstance.__._EQ_._OP_._SH_._AEJ_._DeltaCross_.OffshoreCross).ValueBoolean = ValueBoolean;
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;

@@ -115,7 +115,7 @@ namespace MwAccess.Tests.Client
         [InlineData(".STOXX50E", "Index", "Share", "FuturePrice", "30")]
         // 1000 options of 1 share at 30 % give 300 shares (its own legs' count).
         [InlineData("SAPG.DE", "Share", "Index", "Price", "300")]
-        public void DeltaCrossPage_TickedAndTypedIn_IsKeptOnSave_AndANegativeDeltaIsRefused(string ric, string kind, string otherKind, string price, string quantity)
+        public void DeltaCrossPage_TickedAndTypedIn_IsKeptOnSave_AndANegativeDeltaIsRefused_AndUnticked_LeavesTheLeg(string ric, string kind, string otherKind, string price, string quantity)
         {
             client.OnTradeSetsPage(() =>
             {
@@ -134,6 +134,11 @@ namespace MwAccess.Tests.Client
                 // The first leg's trade carries it.
                 string swbml = save(tradeSet)[0][1];
                 Assert.Contains("<amount>150.5</amount></swbPrice><swbQuantity>" + quantity + "</swbQuantity><swbDelta>0.30</swbDelta>", swbml);
+
+                // Unticked, its values leave the page and the first leg.
+                client.Type("checkEdit_TradeSet_Delta" + kind + "_DeltaCross", false);
+                Assert.False(ui(() => client.Field<Control>("textEdit_TradeSet_Delta" + kind + "_DeltaPercent").Visible));
+                Assert.DoesNotContain("<swbDelta>", ui(() => tradeSet.FirstTrade().XmlDocumentDictionary[Norrizo.MwAccess.TradeVariability.TypeOfXmlDocument.Swbml].OuterXml));
             });
         }
 
