@@ -238,8 +238,8 @@ namespace Norrizo.MwAccess.Client
 	/// <summary>
 	/// The strategy of the trade set (XML/StrategyCode holds the derivative type code; the value
 	/// is its name, marked " (OTC-like)" when the price is typed as a percentage). Choosing a
-	/// strategy takes the former strategy's legs out of the set; for a trade set then without
-	/// legs, it creates its option legs from the strategy's legs.
+	/// strategy takes the former strategy's legs out of the set and creates its option legs from
+	/// the strategy's legs, before the legs added on the swap pages.
 	/// </summary>
 	public class EQ_Selecting_StrategyName : ControlManagerStringWithList
 	{
@@ -320,9 +320,9 @@ namespace Norrizo.MwAccess.Client
 			int numberOfLegs = TradeSetManager.TradeManagers?.Count ?? 0;
 			// The former strategy's legs leave the set, as removed legs do.
 			TradeSetManager.EQ_TradeOption__DeleteTrades(true, false);
-			if (derivativeType != null && TradeSetManager.TradeManagers != null && TradeSetManager.TradeManagers.Count == 0)
+			if (derivativeType != null && TradeSetManager.TradeManagers != null)
 				createTheLegsOfTheStrategy(derivativeType);
-			else if (TradeSetManager.TradeManagers != null && TradeSetManager.TradeManagers.Count != numberOfLegs)
+			if (TradeSetManager.TradeManagers != null && TradeSetManager.TradeManagers.Count != numberOfLegs)
 			{
 				TradeSetManager.TotalNumberOfTrades__Set_Gui_Trades(TradeSetManager.EQ_Trades_DataSet.Trade.Count);
 				TradeSetManager.EQ_DataSet__Save_LegIds_TradeKeys_InInfoXml();
@@ -346,10 +346,12 @@ namespace Norrizo.MwAccess.Client
 			TradeSet_EQ.DerivativeTypeLegRow[] legs = derivativeType.GetDerivativeTypeLegRows().OrderBy(l => l.Id).ToArray();
 			if (legs.Length == 0)
 				return;
-			int totalNumberOfLegs = legs.Length;
+			int totalNumberOfLegs = legs.Length + TradeSetManager.TradeManagers.Count;
 			TradeSetManager.TotalNumberOfTrades__Set_Gui_Trades(totalNumberOfLegs);
 			foreach (TradeSet_EQ.DerivativeTypeLegRow leg in legs)
 			{
+				// The strategy's legs come first: the legs added on the swap pages move up.
+				TradeSetManager.ShiftLegIdsStartingFrom_Up(leg.Id);
 				decimal multiplier = 1m;
 				string legDerivativeType = derivativeType.Code;
 				foreach (TradeSet_EQ.DerivativeTypeLegItemRow item in leg.GetDerivativeTypeLegItemRows())

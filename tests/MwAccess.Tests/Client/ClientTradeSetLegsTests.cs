@@ -184,20 +184,22 @@ namespace MwAccess.Tests.Client
                 int trades = ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count);
                 Func<string[]> legs = () => ui(() => tradeSet.TradeManagers.Values.Select(t => t.Info__BrokerSpecificIntradayTradeId.ToString()).ToArray());
                 TradeManager[] callRatioLegs = ui(() => tradeSet.TradeManagers.Values.ToArray());
-
-                // "Call": its one leg in place of the 2 legs of "Call ratio", in the set, the trade list, the count and the info.
-                client.Type("comboBoxEdit_TradeSet_EQ_Legs", "1");
-                client.Type("comboBoxEdit_TradeSet_EQ_StrategyName", "Call");
-                Assert.Single(legs());
-                Assert.Empty(ui(() => tradeSet.TradeManagers.Values.Intersect(callRatioLegs)));
-                Assert.Equal(trades - 1, ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count));
-                Assert.Equal(1, ui(() => tradeSet.TotalNumberOfTrades));
-                Assert.Equal(legs(), ui(() => tradeSet.LegIds_BrokerSpecificIntradayTradeIds.Values.Select(id => id.ToString()).ToArray()));
-
-                // With an added leg, another market answered Yes takes every leg out of the set and the trade list.
                 client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_VarSwaps");
                 client.ClickButton("simpleButton_TradeSet_EQ_TradeVarSwap_Add");
+
+                // "Call": its one leg in place of the 2 legs of "Call ratio", before the added leg, in the set, the trade
+                // list, the count and the info.
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Selecting");
+                client.Type("comboBoxEdit_TradeSet_EQ_Legs", "1");
+                client.Type("comboBoxEdit_TradeSet_EQ_StrategyName", "Call");
                 Assert.Equal(2, legs().Length);
+                Assert.Empty(ui(() => tradeSet.TradeManagers.Values.Intersect(callRatioLegs)));
+                Assert.NotNull(ui(() => tradeSet.TradeManagers[1].DocumentTypeInstance?.__?._EQ_?._OP_));
+                Assert.Equal(trades, ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count));
+                Assert.Equal(2, ui(() => tradeSet.TotalNumberOfTrades));
+                Assert.Equal(legs().OrderBy(id => id), ui(() => tradeSet.LegIds_BrokerSpecificIntradayTradeIds.Values.Select(id => id.ToString()).OrderBy(id => id).ToArray()));
+
+                // Another market answered Yes takes every leg out of the set and the trade list.
                 changeMarket(tradeSet, "(to be developed)");
                 Assert.Empty(legs());
                 Assert.Equal(trades - 2, ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count));
