@@ -323,11 +323,7 @@ namespace Norrizo.MwAccess.Client
 			if (derivativeType != null && TradeSetManager.TradeManagers != null)
 				createTheLegsOfTheStrategy(derivativeType);
 			if (TradeSetManager.TradeManagers != null && TradeSetManager.TradeManagers.Count != numberOfLegs)
-			{
-				TradeSetManager.TotalNumberOfTrades__Set_Gui_Trades(TradeSetManager.EQ_Trades_DataSet.Trade.Count);
-				TradeSetManager.EQ_DataSet__Save_LegIds_TradeKeys_InInfoXml();
-				TradeSetManager.UpdateBrokerTradeIdsAndLegIds();
-			}
+				TradeSetManager.EQ_DataSet__LegsRemoved();
 			TradeSetManager.RefreshDescriptionRow();
 			TradeSetManager.TradeSetState__Update();
 			if (mainForm.IsTheProvidedTradeSetManagerTheCurrentlyFocusedOne(TradeSetManager))

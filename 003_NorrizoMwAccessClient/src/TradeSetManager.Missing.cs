@@ -6,6 +6,16 @@ namespace Norrizo.MwAccess.Client
 	public partial class TradeSetManager : IDisposable
 	{
 		/// <summary>
+		/// After legs left the set: the count, the set's info and the legs' ids from the legs that remain.
+		/// </summary>
+		internal void EQ_DataSet__LegsRemoved()
+		{
+			TotalNumberOfTrades__Set_Gui_Trades(EQ_Trades_DataSet.Trade.Count);
+			EQ_DataSet__Save_LegIds_TradeKeys_InInfoXml();
+			UpdateBrokerTradeIdsAndLegIds();
+		}
+
+		/// <summary>
 		/// A value changed in one leg (BrokerSpecificIntradayTradeId) that the trade set itself
 		/// does not hold is given to the same property of the set's other legs. The change is
 		/// marked as coming from the set (UpdatedPropertyIdentification), so the legs do not send

@@ -307,9 +307,7 @@ namespace Norrizo.MwAccess.Client
 			{
 				// As the removal of an added leg: the count, then the set's info, from the legs that remain.
 				TradeSetManager.EQ_TradeOption__DeleteTrades(false, true);
-				TradeSetManager.TotalNumberOfTrades__Set_Gui_Trades(TradeSetManager.EQ_Trades_DataSet.Trade.Count);
-				TradeSetManager.EQ_DataSet__Save_LegIds_TradeKeys_InInfoXml();
-				TradeSetManager.UpdateBrokerTradeIdsAndLegIds();
+				TradeSetManager.EQ_DataSet__LegsRemoved();
 			}
 			else if (includes && !hasSyntheticLegs)
 				TradeSetManager.EQ_TradeOption__InsertDeltaCrossSyntheticLegs();

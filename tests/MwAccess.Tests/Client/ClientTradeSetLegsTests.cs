@@ -93,7 +93,7 @@ namespace MwAccess.Tests.Client
                 Assert.Equal(trades, ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count));
 
                 // The saved set lists the strategy's legs alone, and so its clone has them and its Delete works.
-                string[] legs = ui(() => tradeSet.TradeManagers.Values.Select(t => t.Info__BrokerSpecificIntradayTradeId.ToString()).ToArray());
+                string[] legs = legTrades(tradeSet);
                 Assert.Equal(2, legs.Length);
                 Assert.True(client.Click("barButtonItem_Save"));
                 Assert.True(client.WaitUntil(mainForm => ClientDriver.ListedTrades(ClientDriver.StoredTradeSet(setId)).SequenceEqual(legs), 60));
@@ -169,7 +169,7 @@ namespace MwAccess.Tests.Client
                 Assert.True(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossIndex").PageVisible));
                 save(tradeSet);
                 // The saved set lists the strategy's 2 legs alone.
-                Assert.Equal(ui(() => tradeSet.TradeManagers.Values.Select(t => t.Info__BrokerSpecificIntradayTradeId.ToString()).ToArray()),
+                Assert.Equal(legTrades(tradeSet),
                     ClientDriver.ListedTrades(ClientDriver.StoredTradeSet(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId))));
                 Assert.Equal(2, ui(() => tradeSet.TotalNumberOfTrades));
             });
@@ -182,7 +182,6 @@ namespace MwAccess.Tests.Client
             {
                 TradeSetManager tradeSet = tradeSetWithOptionLegs(".STOXX50E");
                 int trades = ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count);
-                Func<string[]> legs = () => ui(() => tradeSet.TradeManagers.Values.Select(t => t.Info__BrokerSpecificIntradayTradeId.ToString()).ToArray());
                 TradeManager[] callRatioLegs = ui(() => tradeSet.TradeManagers.Values.ToArray());
                 client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_VarSwaps");
                 client.ClickButton("simpleButton_TradeSet_EQ_TradeVarSwap_Add");
@@ -192,16 +191,16 @@ namespace MwAccess.Tests.Client
                 client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Selecting");
                 client.Type("comboBoxEdit_TradeSet_EQ_Legs", "1");
                 client.Type("comboBoxEdit_TradeSet_EQ_StrategyName", "Call");
-                Assert.Equal(2, legs().Length);
+                Assert.Equal(2, legTrades(tradeSet).Length);
                 Assert.Empty(ui(() => tradeSet.TradeManagers.Values.Intersect(callRatioLegs)));
                 Assert.NotNull(ui(() => tradeSet.TradeManagers[1].DocumentTypeInstance?.__?._EQ_?._OP_));
                 Assert.Equal(trades, ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count));
                 Assert.Equal(2, ui(() => tradeSet.TotalNumberOfTrades));
-                Assert.Equal(legs().OrderBy(id => id), ui(() => tradeSet.LegIds_BrokerSpecificIntradayTradeIds.Values.Select(id => id.ToString()).OrderBy(id => id).ToArray()));
+                Assert.Equal(legTrades(tradeSet).OrderBy(id => id), ui(() => tradeSet.LegIds_BrokerSpecificIntradayTradeIds.Values.Select(id => id.ToString()).OrderBy(id => id).ToArray()));
 
                 // Another market answered Yes takes every leg out of the set and the trade list.
                 changeMarket(tradeSet, "(to be developed)");
-                Assert.Empty(legs());
+                Assert.Empty(legTrades(tradeSet));
                 Assert.Equal(trades - 2, ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count));
 
                 // Back on the equity market, a strategy makes its leg again, and the set is saved with it alone.
@@ -212,10 +211,10 @@ namespace MwAccess.Tests.Client
                 client.Type("comboBoxEdit_TradeSet_EQ_DerivativeClass", "American Options");
                 client.Type("comboBoxEdit_TradeSet_EQ_Legs", "1");
                 client.Type("comboBoxEdit_TradeSet_EQ_StrategyName", "Call");
-                Assert.Single(legs());
+                Assert.Single(legTrades(tradeSet));
                 Assert.True(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossIndex").PageVisible));
                 save(tradeSet);
-                Assert.Equal(legs(), ClientDriver.ListedTrades(ClientDriver.StoredTradeSet(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId))));
+                Assert.Equal(legTrades(tradeSet), ClientDriver.ListedTrades(ClientDriver.StoredTradeSet(ui(() => tradeSet.BrokerSpecificIntradayTradeSetId))));
             });
         }
 
@@ -295,6 +294,14 @@ namespace MwAccess.Tests.Client
                     message = client.AnswerMessageBox(DialogResult.OK, 1);
             Assert.True(done);
             return message;
+        }
+
+        /// <summary>
+        /// The local ids of the set's legs' trades.
+        /// </summary>
+        private string[] legTrades(TradeSetManager tradeSet)
+        {
+            return ui(() => tradeSet.TradeManagers.Values.Select(t => t.Info__BrokerSpecificIntradayTradeId.ToString()).ToArray());
         }
 
         private T ui<T>(Func<T> function)
