@@ -407,6 +407,9 @@ namespace Norrizo.MwAccess.Client
 
             if (checkEdit_TradeSet_EQ_Selecting_IncludesEquitySwapTrades.Checked != tradesCountsByDerivativeTypeName__has__EQUITYSWAP)
                 checkEdit_TradeSet_EQ_Selecting_IncludesEquitySwapTrades.Checked = tradesCountsByDerivativeTypeName__has__EQUITYSWAP;
+
+            // An added or removed leg may be the set's new first leg, whose Delta-Cross pages show.
+            TradeSet_RefreshFirstLegDeltaTabPage();
         }
 
         public void LabelControl_TradeSet_EQ_NumberOfSelectableStrategies__SetValue(int numberOfSelectableStrategies)

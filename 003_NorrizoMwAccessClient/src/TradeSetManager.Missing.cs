@@ -17,13 +17,14 @@ namespace Norrizo.MwAccess.Client
 
 		/// <summary>
 		/// A value changed in one leg (BrokerSpecificIntradayTradeId) that the trade set itself
-		/// does not hold is given to the same property of the set's other legs. The change is
+		/// does not hold is given to the same property of the set's other legs, where the property's
+		/// definition propagates it (IsValuePropagatedToTradeSetLegs). The change is
 		/// marked as coming from the set (UpdatedPropertyIdentification), so the legs do not send
 		/// it back.
 		/// </summary>
 		internal void UpdatePropertyInstanceValuesOfChildTrades(PropertyIdentification propertyIdentification, object propertyInstanceValue, bool isTheSourceLegUpdatedToo)
 		{
-			if (TradeManagers == null)
+			if (TradeManagers == null || !isTheSourceLegUpdatedToo && (propertyIdentification.Property as Property_LabelAndControl)?.IsValuePropagatedToTradeSetLegs != IsValuePropagatedToTradeSetLegs.True)
 				return;
 			foreach (TradeManager tradeManager in TradeManagers.Values)
 			{

@@ -29,6 +29,20 @@ namespace Norrizo.MwAccess.DataSetFactory
                 this.Tables[legTable].Columns["Id"].Expression = "Parent.Id";
                 this.Tables[legTable].Columns["TradeState"].Expression = "Parent.TradeState";
             }
+            // An expression column raises no ColumnChanged, and a leg's Id follows its Trade row's once that row's change
+            // has ended: then the new Id is told to the leg's table, whose handlers write it into the leg's trade.
+            TradeRow movedTrade = null;
+            this.Trade.ColumnChanged += (sender, e) => movedTrade = e.Column == this.Trade.IdColumn ? (TradeRow)e.Row : null;
+            this.Trade.RowChanged += (sender, e) =>
+            {
+                if (e.Row != movedTrade || e.Action != DataRowAction.Change)
+                    return;
+                movedTrade = null;
+                foreach (TradeOptionRow leg in ((TradeRow)e.Row).GetTradeOptionRows()) this.TradeOption.RaiseColumnChanged(leg, "Id");
+                foreach (TradeEquitySwapRow leg in ((TradeRow)e.Row).GetTradeEquitySwapRows()) this.TradeEquitySwap.RaiseColumnChanged(leg, "Id");
+                foreach (TradeDivSwapRow leg in ((TradeRow)e.Row).GetTradeDivSwapRows()) this.TradeDivSwap.RaiseColumnChanged(leg, "Id");
+                foreach (TradeVarSwapRow leg in ((TradeRow)e.Row).GetTradeVarSwapRows()) this.TradeVarSwap.RaiseColumnChanged(leg, "Id");
+            };
         }
 
         public class TradeDataTable : TypedTable<TradeRow>

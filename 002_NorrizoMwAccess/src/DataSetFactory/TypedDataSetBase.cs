@@ -85,6 +85,12 @@ namespace Norrizo.MwAccess.DataSetFactory
             }
         }
 
+        /// <summary>Raises ColumnChanged for the named column of row, as a change of its value does.</summary>
+        internal void RaiseColumnChanged(DataRow row, string columnName)
+        {
+            this.OnColumnChanged(new DataColumnChangeEventArgs(row, this.Columns[columnName], row[columnName]));
+        }
+
         public int Count
         {
             get { return this.Rows.Count; }

@@ -79,6 +79,10 @@ namespace MwAccess.Tests.Client
                     Assert.Equal(100m, ui(() => Convert.ToDecimal(leg[kind.Field])));
                 }
                 Assert.All(save(tradeSet), Assert.NotNull);
+                // Each Add put its leg first and moved the others up: each leg's trade has its own number. The first leg
+                // is a swap, which has no Delta-Cross page.
+                assertStoredLegNumbers(setId, 5);
+                Assert.False(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossIndex").PageVisible));
 
                 foreach (var kind in kinds)
                 {
@@ -91,6 +95,7 @@ namespace MwAccess.Tests.Client
                     Assert.Null(ClientDriver.StoredTrade(tradeId));
                 }
                 Assert.Equal(trades, ui(() => client.MainWindow.TradeListTableManager.DataTable.Rows.Count));
+                Assert.True(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossIndex").PageVisible));
 
                 // The saved set lists the strategy's legs alone, and so its clone has them and its Delete works.
                 string[] legs = legTrades(tradeSet);
@@ -98,6 +103,7 @@ namespace MwAccess.Tests.Client
                 Assert.True(client.Click("barButtonItem_Save"));
                 Assert.True(client.WaitUntil(mainForm => ClientDriver.ListedTrades(ClientDriver.StoredTradeSet(setId)).SequenceEqual(legs), 60));
                 client.WaitForTheEndOfTheSave();
+                assertStoredLegNumbers(setId, 2);
                 int sets = ui(() => client.MainWindow.TradeSetListTableManager.DataTable.Rows.Count);
                 Assert.True(client.Click("barButtonItem_Clone"));
                 Assert.True(client.WaitUntil(mainForm => mainForm.TradeSetListTableManager.DataTable.Rows.Count == sets + 1, 30));
@@ -152,7 +158,8 @@ namespace MwAccess.Tests.Client
                 client.Type("textEdit_TradeSet_EQ_TradeOption_Quantity", 1000m);
                 client.Type("checkEdit_TradeSet_EQ_TradeOption_IncludesDeltaCrossSynthetic", true);
                 Func<TradeSet_EQ_DataSet.TradeOptionRow[]> synthetic = () => ui(() => tradeSet.EQ_Trades_DataSet.TradeOption.Where(r => r.BelongsToDeltaCrossSynthetic).OrderBy(r => r.Id).ToArray());
-                Assert.Equal(new[] { "EC", "EP" }, ui(() => synthetic().Select(r => r.DerivativeType).ToArray()));
+                // With the first leg's exercise (American Options), which the strategy's legs keep.
+                Assert.Equal(new[] { "AC", "AC", "AC", "AP" }, ui(() => tradeSet.EQ_Trades_DataSet.TradeOption.OrderBy(r => r.Id).Select(r => r.DerivativeType).ToArray()));
                 Assert.Equal(4, ui(() => tradeSet.TradeManagers.Count));
                 Assert.False(ui(() => client.Field<XtraTabPage>("xtraTabPage_TradeSet_DeltaCrossIndex").PageVisible));
                 Assert.False(ui(() => client.Field<TextEdit>("textEdit_TradeSet_EQ_TradeOption_DeltaPercent").Properties.ReadOnly));
@@ -302,6 +309,24 @@ namespace MwAccess.Tests.Client
         private string[] legTrades(TradeSetManager tradeSet)
         {
             return ui(() => tradeSet.TradeManagers.Values.Select(t => t.Info__BrokerSpecificIntradayTradeId.ToString()).ToArray());
+        }
+
+        /// <summary>
+        /// The stored set lists that many legs, and each leg's stored trade carries the number that the list gives it;
+        /// the first leg alone has the strategy's comment.
+        /// </summary>
+        private static void assertStoredLegNumbers(string setId, int count)
+        {
+            System.Xml.XmlNodeList listed = ServerSamples.Xml(ClientDriver.StoredTradeSet(setId)).SelectNodes("XML/Trades/Trade");
+            Assert.Equal(count, listed.Count);
+            foreach (System.Xml.XmlNode leg in listed)
+            {
+                string legId = leg.Attributes["LegId"].Value;
+                string[] trade = ClientDriver.StoredTrade(int.Parse(leg.InnerText));
+                Assert.Equal(legId, ServerSamples.Field(trade[0], "TradeSetLegId"));
+                Assert.Contains("<swbBrokerLegId>" + legId + "</swbBrokerLegId>", trade[1]);
+                Assert.Equal(legId == "1", trade[1].Contains("<swbStrategyComment"));
+            }
         }
 
         private T ui<T>(Func<T> function)
