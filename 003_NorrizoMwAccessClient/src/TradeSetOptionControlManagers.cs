@@ -317,7 +317,9 @@ namespace Norrizo.MwAccess.Client
 
 	/// <summary>
 	/// The master agreement of the option legs, chosen among the agreements of the underlying's
-	/// area (legal entity agreements reference data).
+	/// area for the legs' product type (ESOP or EIOP: its derivative, and its underlying type among
+	/// the agreement's document types), once the two parties' legal entities are linked for that
+	/// derivative and area (legal entity agreements reference data).
 	/// </summary>
 	public class EQ_TradeOption_MasterAgreement : ControlManagerStringWithList
 	{
@@ -328,13 +330,19 @@ namespace Norrizo.MwAccess.Client
 		{
 			string areaCode = TradeSetManager.UnderlyingRow?.ExchangeRow?.AreaCode;
 			LegalEntityAgreement legalEntityAgreement = mainForm?.LegalEntityAgreementDataSet;
-			if (legalEntityAgreement == null || areaCode == null)
+			string bicA = TradeSetManager.PartyA_LegalEntityBIC?.ValueString, bicB = TradeSetManager.PartyB_LegalEntityBIC?.ValueString;
+			if (legalEntityAgreement == null || areaCode == null || bicA == null || bicB == null)
 			{
 				items = new string[0];
 				return;
 			}
+			LegalEntityAgreement.ProductTypeRow productType = legalEntityAgreement.ProductType.First(r => r.Code == (TradeSetManager.IsUnderlyingShare ? "ESOP" : "EIOP"));
+			// The parties' link, in either order (as a single trade's _MasterAgreementSelectingTail_).
+			bool partiesLinked = legalEntityAgreement.LEA_LEB_Derivative_Area.FindByLegalEntityBIC__ALegalEntityBIC__BDerivativeCodeAreaCode(bicA, bicB, productType.DerivativeCode, areaCode) != null
+				|| legalEntityAgreement.LEA_LEB_Derivative_Area.FindByLegalEntityBIC__ALegalEntityBIC__BDerivativeCodeAreaCode(bicB, bicA, productType.DerivativeCode, areaCode) != null;
 			items = legalEntityAgreement.MasterAgreement_Derivative_Area
-				.Where(r => r.AreaCode == areaCode)
+				.Where(r => partiesLinked && r.AreaCode == areaCode && r.DerivativeCode == productType.DerivativeCode
+					&& r.GetDocumentTypeRows().Any(d => d.UnderlyingTypeCode == productType.UnderlyingTypeCode))
 				.Select(r => r.MasterAgreementCode)
 				.Distinct().OrderBy(c => c).ToArray();
 		}

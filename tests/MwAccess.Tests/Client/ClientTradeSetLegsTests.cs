@@ -176,6 +176,23 @@ namespace MwAccess.Tests.Client
         }
 
         [Fact]
+        public void OptionsPage_IsdaList_OfAnEuSet_IsThePartiesOptionAgreement_ChosenByItselfOnceBothLegalEntitiesAreGiven()
+        {
+            client.OnTradeSetsPage(() =>
+            {
+                save(tradeSetWithOptionLegs(".STOXX50E"));
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_Parties");
+                client.Type("comboBoxEdit_TradeSet_Parties_PartyA_BankName", "Bank Two");
+                client.Type("comboBoxEdit_TradeSet_Parties_PartyB_BankCode", "BANKONE");
+                client.Type("comboBoxEdit_TradeSet_Parties_PartyB_LegalEntityName", "Bank One Paris");
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Options");
+                ComboBoxEdit isda = ui(() => client.Field<ComboBoxEdit>("comboBoxEdit_TradeSet_EQ_TradeOption_MasterAgreement"));
+                Assert.Equal(new object[] { "ISDA2007EuropeanInterdealer" }, ui(() => isda.Properties.Items.Cast<object>().ToArray()));
+                Assert.Equal("ISDA2007EuropeanInterdealer", ui(() => isda.EditValue));
+            });
+        }
+
+        [Fact]
         public void AnotherStrategy_ReplacesTheFormerStrategysLegs_AndAMarketChange_TakesEveryLegOutOfTheSet()
         {
             client.OnTradeSetsPage(() =>
