@@ -361,7 +361,6 @@ namespace Norrizo.MwAccess.Client
 					multiplier, TradeSetManager.EQ_TradeOption_Quantity.ValueLong, false, true, false, TradeSetManager.BrokerTradeSetId.ValueString);
 			}
 			mainForm.CheckEdit_TradeSet_EQ_Selecting_Includes____Refresh();
-			mainForm.TradeSet_RefreshFirstLegDeltaTabPage();
 			TradeSetManager.EQ_DataSet__Save_LegIds_TradeKeys_InInfoXml();
 			TradeSetManager.UpdateBrokerTradeIdsAndLegIds();
 		}
