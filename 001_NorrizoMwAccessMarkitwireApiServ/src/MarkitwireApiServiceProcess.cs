@@ -33,7 +33,7 @@ namespace Norrizo.MwAccess.MarkitwireApiServiceProxy
                     // Adopts any already running process with the executable's file name, so a
                     // helper started outside this class is reused rather than duplicated. If
                     // several match, only the first is kept.
-                    process = Process.GetProcesses().Where((p) => p.ProcessName == targetProcessName).FirstOrDefault();
+                    process = Process.GetProcessesByName(targetProcessName).FirstOrDefault();
                 }
 
                 if (process != null)
@@ -61,7 +61,7 @@ namespace Norrizo.MwAccess.MarkitwireApiServiceProxy
                 if (process == null)
                 {
                     var targetProcessName = Path.GetFileNameWithoutExtension(MarkitwireApiServicePath);
-                    process = Process.GetProcesses().Where((p) => p.ProcessName == targetProcessName).FirstOrDefault();
+                    process = Process.GetProcessesByName(targetProcessName).FirstOrDefault();
                 }
 
                 // Returns null instead of starting anything; callers must handle a null client.
