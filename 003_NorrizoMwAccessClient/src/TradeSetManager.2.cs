@@ -240,7 +240,8 @@ namespace Norrizo.MwAccess.Client
 						TradeSetUpdater.UpdatedPropertyIdentification = null; // Ending.
 
 						var masterAgreement = EQ_TradeOption_MasterAgreement?.ValueString;
-						if (!string.IsNullOrEmpty(masterAgreement))
+						if (!string.IsNullOrEmpty(masterAgreement)
+							&& tradeManager.DocumentTypeInstance._MasterAgreementSelecting_._Tail_.MasterAgreement.GetItemList()?.Contains(masterAgreement) == true)
 						{
 							((TypedPropertyInstance_WithValue)tradeManager.DocumentTypeInstance._MasterAgreementSelecting_._Tail_.MasterAgreement).Value = EQ_TradeOption_MasterAgreement.ValueString;
 						}

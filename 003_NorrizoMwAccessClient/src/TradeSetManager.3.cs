@@ -509,7 +509,8 @@ namespace Norrizo.MwAccess.Client
 
                this.TradeSetUpdater.UpdatedPropertyIdentification = null;
 
-               if (!string.IsNullOrEmpty(this.EQ_TradeOption_MasterAgreement?.ValueString))
+               if (!string.IsNullOrEmpty(this.EQ_TradeOption_MasterAgreement?.ValueString) &&
+                   tradeManager.DocumentTypeInstance._MasterAgreementSelecting_._Tail_.MasterAgreement.GetItemList()?.Contains(this.EQ_TradeOption_MasterAgreement.ValueString) == true)
                {
                   tradeManager.DocumentTypeInstance._MasterAgreementSelecting_._Tail_.MasterAgreement.Value =
                      this.EQ_TradeOption_MasterAgreement.ValueString;

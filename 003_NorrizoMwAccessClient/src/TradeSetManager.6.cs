@@ -407,7 +407,8 @@ namespace Norrizo.MwAccess.Client
                 TradeCompletingTrigger.SetIsProductTypeNameDefined(legId, true);
 
                 // The Reuters code and master agreement are copied only when a product type was
-                // set and the document has the EQ master-agreement section.
+                // set and the document has the EQ master-agreement section; the Options page's
+                // agreement only when it is in the leg's own list.
                 if (string.IsNullOrEmpty(UnderlyingReutersCode) == false &&
                     newTrade.DocumentTypeInstance._MasterAgreementSelecting_ != null &&
                     newTrade.DocumentTypeInstance._MasterAgreementSelecting_._EQ_ != null)
@@ -416,7 +417,8 @@ namespace Norrizo.MwAccess.Client
                     ((TypedPropertyInstance_WithValue)newTrade.DocumentTypeInstance._MasterAgreementSelecting_._EQ_.ReutersCode).Value = UnderlyingReutersCode;
                     TradeSetUpdater.UpdatedPropertyIdentification = null;
 
-                    if (string.IsNullOrEmpty(EQ_TradeOption_MasterAgreement?.ValueString) == false)
+                    if (string.IsNullOrEmpty(EQ_TradeOption_MasterAgreement?.ValueString) == false &&
+                        newTrade.DocumentTypeInstance._MasterAgreementSelecting_._Tail_.MasterAgreement.GetItemList()?.Contains(EQ_TradeOption_MasterAgreement.ValueString) == true)
                     {
                         ((TypedPropertyInstance_WithValue)newTrade.DocumentTypeInstance._MasterAgreementSelecting_._Tail_.MasterAgreement).Value = EQ_TradeOption_MasterAgreement.ValueString;
                     }

@@ -188,15 +188,43 @@ namespace MwAccess.Tests.Client
             client.OnTradeSetsPage(() =>
             {
                 save(tradeSetWithOptionLegs(".STOXX50E"));
-                client.ShowTradeSetPage("xtraTabPage_TradeSet_Parties");
-                client.Type("comboBoxEdit_TradeSet_Parties_PartyA_BankName", "Bank Two");
-                client.Type("comboBoxEdit_TradeSet_Parties_PartyB_BankCode", "BANKONE");
-                client.Type("comboBoxEdit_TradeSet_Parties_PartyB_LegalEntityName", "Bank One Paris");
+                giveTheEuParties();
                 client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_Options");
                 ComboBoxEdit isda = ui(() => client.Field<ComboBoxEdit>("comboBoxEdit_TradeSet_EQ_TradeOption_MasterAgreement"));
                 Assert.Equal(new object[] { "ISDA2007EuropeanInterdealer" }, ui(() => isda.Properties.Items.Cast<object>().ToArray()));
                 Assert.Equal("ISDA2007EuropeanInterdealer", ui(() => isda.EditValue));
             });
+        }
+
+        [Fact]
+        public void SwapTabs_Add_OnceTheOptionsPagesIsdaIsChosen_GivesTheSwapLegItsOwnProductsAgreement_AndTheOptionLegsKeepTheirs()
+        {
+            client.OnTradeSetsPage(() =>
+            {
+                TradeSetManager tradeSet = tradeSetWithOptionLegs("SAPG.DE");
+                giveTheEuParties();
+                Assert.Equal("ISDA2007EuropeanInterdealer", ui(() => tradeSet.EQ_TradeOption_MasterAgreement.ValueString));
+                foreach (string kind in new[] { "VarSwap", "DivSwap", "EquitySwap" })
+                {
+                    client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_" + kind.Replace("Div", "Dividend").Replace("Swap", "Swaps"));
+                    client.ClickButton("simpleButton_TradeSet_EQ_Trade" + kind + "_Add");
+                }
+                int equitySwap = ui(() => (int)client.Field<GridView>("gridView_TradeSet_EQ_TradeEquitySwap").GetDataRow(0)["BrokerSpecificIntradayTradeId"]);
+                string[][] stored = save(tradeSet);
+                Assert.Equal("EQ_SW_SH_EU_2007", ServerSamples.Field(ClientDriver.StoredTrade(equitySwap)[0], "DocumentTypeCode"));
+                Assert.Equal(2, stored.Count(trade => ServerSamples.Field(trade[0], "DocumentTypeCode") == "EQ_OP_SH_EU_2007"));
+            });
+        }
+
+        /// <summary>
+        /// Gives the set's parties, Bank Two London and Bank One Paris, whose legal entities the reference data link.
+        /// </summary>
+        private void giveTheEuParties()
+        {
+            client.ShowTradeSetPage("xtraTabPage_TradeSet_Parties");
+            client.Type("comboBoxEdit_TradeSet_Parties_PartyA_BankName", "Bank Two");
+            client.Type("comboBoxEdit_TradeSet_Parties_PartyB_BankCode", "BANKONE");
+            client.Type("comboBoxEdit_TradeSet_Parties_PartyB_LegalEntityName", "Bank One Paris");
         }
 
         [Fact]
