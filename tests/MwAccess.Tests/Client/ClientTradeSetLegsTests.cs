@@ -204,9 +204,9 @@ namespace MwAccess.Tests.Client
                 TradeSetManager tradeSet = tradeSetWithOptionLegs("SAPG.DE");
                 giveTheEuParties();
                 Assert.Equal("ISDA2007EuropeanInterdealer", ui(() => tradeSet.EQ_TradeOption_MasterAgreement.ValueString));
-                foreach (string kind in new[] { "VarSwap", "DivSwap", "EquitySwap" })
+                foreach (var (kind, page) in new[] { ("VarSwap", "VarSwaps"), ("DivSwap", "DividendSwaps"), ("EquitySwap", "EquitySwaps") })
                 {
-                    client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_" + kind.Replace("Div", "Dividend").Replace("Swap", "Swaps"));
+                    client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_" + page);
                     client.ClickButton("simpleButton_TradeSet_EQ_Trade" + kind + "_Add");
                 }
                 int equitySwap = ui(() => (int)client.Field<GridView>("gridView_TradeSet_EQ_TradeEquitySwap").GetDataRow(0)["BrokerSpecificIntradayTradeId"]);
