@@ -170,6 +170,7 @@ namespace Norrizo.MwAccess.MarkitwireApiServiceProxy
           for (int tryCount = 3; ; tryCount -- )
           {
             MarkitServiceClient proxy = MarkitwireApiServiceProcess.GetAMarkitServiceClient();
+            Guid? usedSessionId = null;
             try
             {
               // Only the check-and-connect runs under the lock. The task itself runs outside it,
@@ -177,8 +178,8 @@ namespace Norrizo.MwAccess.MarkitwireApiServiceProxy
               // session is missing.
               lock (connectLocker)
               {
-                // A null sessionId means the next attempt must log in first. Every retry branch
-                // below clears it, so each retry gets a new session.
+                // A null sessionId means the next attempt must log in first. The restart and
+                // relogin branches below clear it, so each of those retries gets a new session.
                 if (sessionId == null)
                 {
                   // Once Disconnect or Logout has run, a missing session is never reopened, and
@@ -189,6 +190,7 @@ namespace Norrizo.MwAccess.MarkitwireApiServiceProxy
                   sessionId = proxy.Connect(login, password, markitTimeOutInSecond);
                   log.Info("MarkitServiceWrapper.Connect(" + login + "): Ok");
                 }
+                usedSessionId = sessionId;
               }
               if (logMethod)
                 log.Debug("MarkitServiceWrapper." + methodName + ": enter");
@@ -239,6 +241,12 @@ namespace Norrizo.MwAccess.MarkitwireApiServiceProxy
               {
                 log.Info("MarkitServiceWrapper." + methodName + ": Last Retry Throw " + ex.GetType().Name);
                 throw;
+              }
+              else if (ex is InvalidOperationException && sessionId != usedSessionId)
+              {
+                // The session was reset by another call while this task ran, so retry with the current one.
+                log.Info("MarkitServiceWrapper." + methodName + ": session changed, retry, have catch " + ex.GetType().Name + " : " + ex.Message);
+                continue;
               }
               else if (mustRestartAndRetry(ex))
               {
