@@ -209,12 +209,13 @@ namespace Norrizo.MwAccess.MwAccessCommon.SharedByUtsBrokerAndMwAccess
             return leg;
         }
         /// <summary>
-        /// Wraps an existing node; the node must have a TradeLegs child, or line 729 throws. No
-        /// document is stored by this constructor.
+        /// Wraps an existing node; the node must have a TradeLegs child, or line 729 throws. The
+        /// node's owner document is stored for AddLeg.
         /// </summary>
         public UtsDeal(XmlNode xmlNode_Deal, bool tradeDefVersion)
         {
             this.xmlNode_Deal = xmlNode_Deal;
+            xmlDocument = xmlNode_Deal.OwnerDocument;
             this.tradeDefVersion = tradeDefVersion;
 
             xmlNode_DealTradeLegs = this.xmlNode_Deal.SelectSingleNode("TradeLegs");
@@ -234,16 +235,15 @@ namespace Norrizo.MwAccess.MwAccessCommon.SharedByUtsBrokerAndMwAccess
             }
         }
         /// <summary>
-        /// The copy is built with the same flag, so the class-code prefix is applied again to the
-        /// copy's legs.
+        /// The copy is built with the flag cleared, since the copied legs already carry the
+        /// class-code prefix.
         /// </summary>
         public UtsDeal Clone()
         {
             XmlDocument xmlDocument = new XmlDocument();
-            // Reparses the XML of the Deal's parent. This requires a parent whose content is
-            // exactly one element, otherwise LoadXml fails.
-            xmlDocument.LoadXml(xmlNode_Deal.ParentNode.InnerXml);
-            return new UtsDeal(xmlDocument.DocumentElement, tradeDefVersion);
+            // Reparses the XML of the Deal itself.
+            xmlDocument.LoadXml(xmlNode_Deal.OuterXml);
+            return new UtsDeal(xmlDocument.DocumentElement, false);
         }
     }   //UtsDeal
 
