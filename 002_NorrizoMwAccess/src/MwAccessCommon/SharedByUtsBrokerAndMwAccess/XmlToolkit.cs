@@ -185,8 +185,8 @@ namespace Norrizo.MwAccess.MwAccessCommon.SharedByUtsBrokerAndMwAccess
         /// <param name="elementValue">text value of the node to add</param>
         public static void WriteXmlElement(XmlNode parentXmlNode, string elementName, decimal? elementValue)
         {
-            // Unlike the string overload, this always appends, so writing the same name twice
-            // gives two sibling elements.
+            // Like the string overload, an existing element of that name is replaced rather than
+            // duplicated.
             string stringValue = null;
             if (elementValue != null)
                 stringValue = ((decimal)elementValue).ToString(CultureInfo.InvariantCulture);
@@ -196,7 +196,16 @@ namespace Norrizo.MwAccess.MwAccessCommon.SharedByUtsBrokerAndMwAccess
             // null.
             if (stringValue != null)
                 newNode.InnerText = stringValue;
-            parentXmlNode.AppendChild(newNode);
+            ReplaceOrAppend(parentXmlNode, elementName, newNode);
+        }
+
+        private static void ReplaceOrAppend(XmlNode parentXmlNode, string elementName, XmlNode newNode)
+        {
+            XmlNode oldNode = parentXmlNode.SelectSingleNode(elementName);
+            if (oldNode != null && oldNode.ParentNode != null)
+                oldNode.ParentNode.ReplaceChild(newNode, oldNode);
+            else
+                parentXmlNode.AppendChild(newNode);
         }
         /// <summary>
         /// Simplifies the usage to add a sub node with a value in a xml structure
@@ -212,7 +221,7 @@ namespace Norrizo.MwAccess.MwAccessCommon.SharedByUtsBrokerAndMwAccess
 
             XmlElement newNode = parentXmlNode.OwnerDocument.CreateElement(elementName);
             newNode.InnerText = stringValue;
-            parentXmlNode.AppendChild(newNode);
+            ReplaceOrAppend(parentXmlNode, elementName, newNode);
         }
         /// <summary>
         /// Simplifies the usage to add a sub node with a value in a xml structure
@@ -229,7 +238,7 @@ namespace Norrizo.MwAccess.MwAccessCommon.SharedByUtsBrokerAndMwAccess
 
             XmlElement newNode = parentXmlNode.OwnerDocument.CreateElement(elementName);
             newNode.InnerText = stringValue;
-            parentXmlNode.AppendChild(newNode);
+            ReplaceOrAppend(parentXmlNode, elementName, newNode);
         }
     }
 }
