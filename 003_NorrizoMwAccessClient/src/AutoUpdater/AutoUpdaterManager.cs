@@ -267,7 +267,7 @@ namespace AutoUpdater
                         fileToDownload.Remove(efi);
                         if (path != versionDir)
                         {
-                            File.Copy(fi.FullName, versionDir + @"\" + fi.Name);
+                            File.Copy(fi.FullName, versionDir + @"\" + fi.Name, true);
                         }
                     }
                 }
