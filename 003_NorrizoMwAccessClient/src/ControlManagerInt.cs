@@ -39,7 +39,7 @@ namespace Norrizo.MwAccess.Client
             {
                 // AllowThousands reads back the separators written by
                 // convertValueToXmlNodeInnerText, for example "12,345" becomes 12345.
-                return Int32.Parse(xmlNodeInnerText, NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
+                return Int32.Parse(xmlNodeInnerText, NumberStyles.AllowThousands | NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture);
             }
 
             else
