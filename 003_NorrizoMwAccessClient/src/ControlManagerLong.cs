@@ -88,7 +88,7 @@ namespace Norrizo.MwAccess.Client
             {
                 // AllowThousands is required because the stored text carries the commas written by
                 // convertValueToXmlNodeInnerText.
-                return Int64.Parse(xmlNodeInnerText, NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
+                return Int64.Parse(xmlNodeInnerText, NumberStyles.AllowThousands | NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture);
             }
 
             else
