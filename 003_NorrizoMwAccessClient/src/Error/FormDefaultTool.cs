@@ -247,6 +247,7 @@ namespace Norrizo.MwAccess.Client.Error
             ((System.ComponentModel.ISupportInitialize)(this.panelButtons)).EndInit();
             this.panelButtons.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.panelTool)).EndInit();
+            this.panelTool.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 
