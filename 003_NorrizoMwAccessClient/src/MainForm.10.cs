@@ -295,7 +295,7 @@ namespace Norrizo.MwAccess.Client
                     {
                         tradeSetManager.EQ_TradeOption_Price.Set_Xml_Propagate_BusinessLogic_Gui(utsDeal.TradePrice);
                     }
-                    else if (tradeSetManager.UnderlyingAreaCode == "JP" && tradeSetManager.UnderlyingAreaCode == "AEJ")
+                    else if (tradeSetManager.UnderlyingAreaCode == "JP" || tradeSetManager.UnderlyingAreaCode == "AEJ")
                     {
                         tradeSetManager.EQ_TradeOption_PricePercentage.Set_Xml_Propagate_BusinessLogic_Gui(utsDeal.TradePrice);
                     }
