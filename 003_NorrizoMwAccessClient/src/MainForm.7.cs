@@ -410,14 +410,16 @@ Discard the whole TradeSet?", "Discarding TradeSet", MessageBoxButtons.YesNo, Me
 
       // IsLoadingOrUnloading is kept true around each GUI reset or repopulate; this is the flag
       // the handlers read while the set is being loaded or unloaded.
-      focusedTradeSetManager.IsLoadingOrUnloading= true;
+      if (focusedTradeSetManager == tradeSetManager) {
+        focusedTradeSetManager.IsLoadingOrUnloading= true;
 
-      method_TradeSet_Main__resetGui(false);
-      method_TradeSet_Parties__resetGuiWithoutModifyingXml();
-      comboBoxEdit_TradeSet_MarketName_SelectedIndexChanged_manageTabPages_EQ(false);
-      comboBoxEdit_TradeSet_MarketName_SelectedIndexChanged_manageTabPages_XX(false);
+        method_TradeSet_Main__resetGui(false);
+        method_TradeSet_Parties__resetGuiWithoutModifyingXml();
+        comboBoxEdit_TradeSet_MarketName_SelectedIndexChanged_manageTabPages_EQ(false);
+        comboBoxEdit_TradeSet_MarketName_SelectedIndexChanged_manageTabPages_XX(false);
 
-      focusedTradeSetManager.IsLoadingOrUnloading= false;
+        focusedTradeSetManager.IsLoadingOrUnloading= false;
+      }
 
       // On relit les fichiers du disque qui sert de master à MwAccess
       string tradeSetPath= this.activeTradeSetsDirectoryInfo.FullName + @"\" + tradeSetManager.TradeSetPackage.TradeSetDirectoryName + @"\";
@@ -438,14 +440,16 @@ Discard the whole TradeSet?", "Discarding TradeSet", MessageBoxButtons.YesNo, Me
       DataRow tradeSetRow= TradeSetListTableManager.DataTable.Rows.Find(tradeSetManager.BrokerSpecificIntradayTradeSetId);
       tradeSetManager.PopulateTradeSetListDataRow(tradeSetRow);
 
-      focusedTradeSetManager.IsLoadingOrUnloading= true;
+      if (focusedTradeSetManager == tradeSetManager) {
+        focusedTradeSetManager.IsLoadingOrUnloading= true;
 
-      TradeSet_Main__setupGui(false);
-      TradeSet__refreshMarketTabPagesVisibility(focusedTradeSetManager.MarketName);
-      method_TradeSet_Parties__populateGuiFromXml();
-      method_TradeSet_EQ_Underlying__populateGuiFromXml();
+        TradeSet_Main__setupGui(false);
+        TradeSet__refreshMarketTabPagesVisibility(focusedTradeSetManager.MarketName);
+        method_TradeSet_Parties__populateGuiFromXml();
+        method_TradeSet_EQ_Underlying__populateGuiFromXml();
 
-      focusedTradeSetManager.IsLoadingOrUnloading= false;
+        focusedTradeSetManager.IsLoadingOrUnloading= false;
+      }
 
       xtraTabControl_TradeDescription.SelectedTabPageIndex = 0;
 
@@ -484,6 +488,10 @@ Discard the whole TradeSet?", "Discarding TradeSet", MessageBoxButtons.YesNo, Me
 
     private async Task saveTheFocusedTrade() {
       log.Info("Save the focused trade: " + focusedTradeManager?.ToString());
+      if (focusedTradeManager==null) {
+        MessageBox.Show(this, "There is no selected 'Trade' to perform this 'Save' command. The process aborts.");
+        return;
+      }
 
       if (!focusedTradeManager.Info__BelongsToTradeSet) {
         saveTrade(focusedTradeManager);
