@@ -315,9 +315,6 @@ namespace Norrizo.MwAccess.Client
 					tm.XmlDocumentDictionary = null;
 				}
 
-				// clear the TradeManagers of this tradeset
-				tradeSetManager.TradeManagers.Clear();
-
 				if (refreshedFocusedRow)
 				{
 					// A failure in refreshing the focused row is only logged so the rest of the
@@ -348,6 +345,9 @@ namespace Norrizo.MwAccess.Client
 				{
 					tm.DataRow = null;
 				}
+
+				// clear the TradeManagers of this tradeset
+				tradeSetManager.TradeManagers.Clear();
 			}
 
 			tradeSetManager.TradeManagers = null;
