@@ -31,6 +31,10 @@ namespace Norrizo.MwAccess.Client
             if (reallyFocusedTradeManager == null)
             {
                 log.Error("WithdrawTrade : reallyFocusedTradeManager == null");
+                if (this.focusedTradeManager == null)
+                {
+                    return;
+                }
             }
             else
             {
@@ -38,13 +42,12 @@ namespace Norrizo.MwAccess.Client
                 // so that the withdrawal acts on the row the user sees.
                 if (this.focusedTradeManager != reallyFocusedTradeManager)
                 {
-                    log.Error("WithdrawTrade : this.focusedTradeManager " + this.focusedTradeManager.ToString() + " does not correspond to the actual this.gridView_TradeList.GetFocusedDataRow() "
+                    log.Error("WithdrawTrade : this.focusedTradeManager " + this.focusedTradeManager?.ToString() + " does not correspond to the actual this.gridView_TradeList.GetFocusedDataRow() "
                         + reallyFocusedTradeManager.ToString());
                     this.focusedTradeManager = reallyFocusedTradeManager;
                 }
             }
-            // If the grid has no focused trade and focusedTradeManager is also null, this line
-            // throws NullReferenceException.
+            // If the grid has no focused trade, the cached focusedTradeManager is used as is.
             if (this.focusedTradeManager.Info__BelongsToTradeSet == false)
             {
 
@@ -185,10 +188,17 @@ namespace Norrizo.MwAccess.Client
                                 tradeManager.Info__CreationDate,
                                 tradeManager.Info__BrokerSpecificIntradayTradeId);
                             XmlDocument mwApiConfirmationXmlDocument = new XmlDocument();
-                            // LoadXml throws XmlException if the server returns a plain error
-                            // message instead of XML. The Info document is then not replaced or
-                            // saved.
-                            mwApiConfirmationXmlDocument.LoadXml(mwApiConfirmationXmlStringOrErrorMessage);
+                            // If the server returns a plain error message instead of XML, the
+                            // message is shown and the Info document is not replaced or saved.
+                            try
+                            {
+                                mwApiConfirmationXmlDocument.LoadXml(mwApiConfirmationXmlStringOrErrorMessage);
+                            }
+                            catch (XmlException)
+                            {
+                                MessageBox.Show(mwApiConfirmationXmlStringOrErrorMessage, "Withdraw Trade", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                break;
+                            }
 
                             // The server confirmation replaces the Info document first, so
                             // saveTheInfoXmlDocument persists the post-withdrawal state before
