@@ -24,7 +24,7 @@ namespace Norrizo.MwAccess.Client
             this.repositoryItemTextEdit_TradeSet_EQ_TradeVarSwap_Multiplier.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
             this.repositoryItemTextEdit_TradeSet_EQ_TradeVarSwap_Multiplier.AutoHeight = false;
             this.repositoryItemTextEdit_TradeSet_EQ_TradeVarSwap_Multiplier.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-            this.repositoryItemTextEdit_TradeSet_EQ_TradeVarSwap_Multiplier.Mask.EditMask = "###.###.###.###.##0.00####";
+            this.repositoryItemTextEdit_TradeSet_EQ_TradeVarSwap_Multiplier.Mask.EditMask = "###,###,###,###,##0.00####";
             this.repositoryItemTextEdit_TradeSet_EQ_TradeVarSwap_Multiplier.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
             this.repositoryItemTextEdit_TradeSet_EQ_TradeVarSwap_Multiplier.Mask.UseMaskAsDisplayFormat = true;
             this.repositoryItemTextEdit_TradeSet_EQ_TradeVarSwap_Multiplier.Name = "repositoryItemTextEdit_TradeSet_EQ_TradeVarSwap_Multiplier";
@@ -213,7 +213,7 @@ namespace Norrizo.MwAccess.Client
             this.gridColumn_TradeSet_EQ_TradeDivSwap_Multiplier.VisibleIndex = 4;
             this.gridColumn_TradeSet_EQ_TradeDivSwap_Multiplier.Width = 87;
             this.repositoryItemTextEdit_TradeSet_EQ_TradeDivSwap_Multiplier.AutoHeight = false;
-            this.repositoryItemTextEdit_TradeSet_EQ_TradeDivSwap_Multiplier.Mask.EditMask = "###.###.###.###.##0.00####";
+            this.repositoryItemTextEdit_TradeSet_EQ_TradeDivSwap_Multiplier.Mask.EditMask = "###,###,###,###,##0.00####";
             this.repositoryItemTextEdit_TradeSet_EQ_TradeDivSwap_Multiplier.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
             this.repositoryItemTextEdit_TradeSet_EQ_TradeDivSwap_Multiplier.Mask.UseMaskAsDisplayFormat = true;
             this.repositoryItemTextEdit_TradeSet_EQ_TradeDivSwap_Multiplier.Name = "repositoryItemTextEdit_TradeSet_EQ_TradeDivSwap_Multiplier";
@@ -490,7 +490,7 @@ namespace Norrizo.MwAccess.Client
             this.gridColumn_TradeSet_EQ_TradeEquitySwap_InitialPrice.VisibleIndex = 8;
             this.gridColumn_TradeSet_EQ_TradeEquitySwap_InitialPrice.Width = 87;
             this.repositoryItemTextEdit_TradeSet_EQ_TradeEquitySwap_InitialPrice.AutoHeight = false;
-            this.repositoryItemTextEdit_TradeSet_EQ_TradeEquitySwap_InitialPrice.Mask.EditMask = "###.###.###.###.##0.00####";
+            this.repositoryItemTextEdit_TradeSet_EQ_TradeEquitySwap_InitialPrice.Mask.EditMask = "###,###,###,###,##0.00####";
             this.repositoryItemTextEdit_TradeSet_EQ_TradeEquitySwap_InitialPrice.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
             this.repositoryItemTextEdit_TradeSet_EQ_TradeEquitySwap_InitialPrice.Mask.UseMaskAsDisplayFormat = true;
             this.repositoryItemTextEdit_TradeSet_EQ_TradeEquitySwap_InitialPrice.Name = "repositoryItemTextEdit_TradeSet_EQ_TradeEquitySwap_InitialPrice";
