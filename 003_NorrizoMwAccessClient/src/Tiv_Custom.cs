@@ -533,7 +533,13 @@ namespace Norrizo.MwAccess.Client
         {
             byte[] inpbuffer = new byte[4];
 
-            socket.Receive(inpbuffer, 4, System.Net.Sockets.SocketFlags.None);
+            int headerCount = 0;
+            while (headerCount < 4)
+            {
+                int headerRead = socket.Receive(inpbuffer, headerCount, 4 - headerCount, System.Net.Sockets.SocketFlags.None);
+                if (headerRead == 0) throw new EndOfStreamException("Connection closed while reading the message length.");
+                headerCount += headerRead;
+            }
 
             // Convert from network order, the host might differ in architecture!
             int n = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(inpbuffer, 0));
@@ -554,7 +560,7 @@ namespace Norrizo.MwAccess.Client
                 var inpbuffer2 = new byte[1024];
                 // Take the new bytes on the stream.
                 int nbrbyte = socket.Receive(inpbuffer2, Math.Min(inpbuffer2.Length, n - byteCount), System.Net.Sockets.SocketFlags.None);
-                if (nbrbyte == 0) break;
+                if (nbrbyte == 0) throw new EndOfStreamException("Connection closed after " + byteCount + " of " + n + " bytes.");
                
                 byteCount += nbrbyte;
               
@@ -600,7 +606,15 @@ namespace Norrizo.MwAccess.Client
                                              System.Net.Sockets.ProtocolType.Tcp);
 
                 // Connect to the server.
-                client.Connect(endPoint);
+                try
+                {
+                    client.Connect(endPoint);
+                }
+                catch (System.Net.Sockets.SocketException)
+                {
+                    client.Close();
+                    continue;
+                }
 
                 if (client.Connected) return client;
             }
