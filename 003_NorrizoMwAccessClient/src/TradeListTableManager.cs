@@ -99,13 +99,14 @@ namespace Norrizo.MwAccess.Client
 		public Dictionary<string, TradeManager> TradeManagerDictionary = new Dictionary<string, TradeManager>();
 
 		/// <summary>
-		/// Clears only the grid rows and not TradeManagerDictionary, so calling this twice with the
-		/// same trades makes Dictionary.Add throw on a duplicate key. DocumentTypeInstances are
+		/// Clears the grid rows and TradeManagerDictionary before loading, so the same trades can be
+		/// loaded again. DocumentTypeInstances are
 		/// deferred to EndLoadTrades.
 		/// </summary>
 		public void LoadTrades(List<TradePackage> tradePackages)
 		{
 			this.DataTable.Rows.Clear();
+			this.TradeManagerDictionary.Clear();
 
 			foreach (TradePackage tradePackage in tradePackages)
 			{
