@@ -204,6 +204,10 @@ namespace Norrizo.MwAccess.Client
 				else if (propertyIdentification.ExtensionIdentification.EqualsAndSetIfTrue(ref propertyExtensionIdentification, new ExtensionIdentificationSharedInfo(TradeVaribilityRuleSet._MasterAgreementSelectingEQ_OP_IN.__subscribing__MasterAgreementSelectingTail)))
 				{
 					// May need refresh when sharing other properties, not necessarily Master Agreement
+					if (EQ_TradeOption__findByBrokerSpecificIntradayTradeId() != null && propertyIdentification.Equals(new PropertyIdentification(propertyExtensionIdentification, TradeVaribilityRuleSet._MasterAgreementSelectingTail.MasterAgreement__Displayed_Version__Value_Code)))
+					{
+						EQ_TradeOption_MasterAgreement.Set_Xml_Propagate_BusinessLogic_Gui(propertyInstanceValue);
+					}
 					bAlreadyProcessed = true;
 				}
 				else if (propertyIdentification.ExtensionIdentification.EqualsAndSetIfTrue(ref propertyExtensionIdentification, new ExtensionIdentificationSharedInfo(TradeVaribilityRuleSet._MasterAgreementSelectingEQ_OP_SH.__subscribing__MasterAgreementSelectingTail)))
@@ -343,10 +347,10 @@ namespace Norrizo.MwAccess.Client
 							if (propertyInstanceValue != null)
 							{
 								// Only the first character is replaced and the second, from the
-								// option type, is kept. This relies on DerivativeType already
-								// holding at least two characters.
+								// option type, is kept. When DerivativeType holds no option type
+								// part yet, only the exercise type code is written.
 								var exerciceTypeCode = EQ_TradeOption_Column_DerivativeType__ConvertExerciceTypeNameToExerciceTypeCode((string)propertyInstanceValue);
-								EQ_TradeOptionRow.DerivativeType = exerciceTypeCode + EQ_TradeOptionRow.DerivativeType.Substring(1, 1); // PUT or CALL
+								EQ_TradeOptionRow.DerivativeType = exerciceTypeCode + ((!EQ_TradeOptionRow.IsDerivativeTypeNull() && EQ_TradeOptionRow.DerivativeType.Length > 1) ? EQ_TradeOptionRow.DerivativeType.Substring(1, 1) : ""); // PUT or CALL
 							}
 							else
 							{
@@ -454,7 +458,14 @@ namespace Norrizo.MwAccess.Client
 					{
 						// The expiry date column is refreshed from the GUI-only expiry date of the
 						// exercise type.
-						EQ_TradeOption_Column_ExpiryDate__UpdateDueToAssociatedTradeUpdating((DateTime)propertyInstanceValue);
+						if (propertyInstanceValue != null)
+						{
+							EQ_TradeOption_Column_ExpiryDate__UpdateDueToAssociatedTradeUpdating((DateTime)propertyInstanceValue);
+						}
+						else
+						{
+							EQ_TradeOption__findByBrokerSpecificIntradayTradeId()?.SetExpiryDateNull();
+						}
 
 						bAlreadyProcessed = true;
 					}
