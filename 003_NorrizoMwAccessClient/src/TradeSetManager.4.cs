@@ -37,9 +37,8 @@ namespace Norrizo.MwAccess.Client
 				}
 				if (tradeManager.DocumentTypeInstance.__._EQ_._OP_._JP_._SH_ != null && tradeManager.DocumentTypeInstance.__._EQ_._OP_._JP_._SH_._EquityOptionPercentInput_ != null && tradeManager.DocumentTypeInstance.__._EQ_._OP_._JP_._SH_._EquityOptionPercentInput_.OTC_or_XCH != null)
 				{
-					// The share branch is tagged with the index rule-set entry, the same one used
-					// at 31.
-					this.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(this.tradeVariabilityRuleSet.__EQ_OP_IN_JP_EquityOptionPercentInput.OTC_or_XCH);
+					// The share branch is tagged with the share rule-set entry.
+					this.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(this.tradeVariabilityRuleSet.__EQ_OP_SH_JP_EquityOptionPercentInput.OTC_or_XCH);
 					tradeManager.DocumentTypeInstance.__._EQ_._OP_._JP_._SH_._EquityOptionPercentInput_.OTC_or_XCH.Value = tradeOption.OTC_or_XCH;
 					this.TradeSetUpdater.UpdatedPropertyIdentification = null;
 					return;
