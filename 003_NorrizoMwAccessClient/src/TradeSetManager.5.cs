@@ -85,9 +85,8 @@ namespace Norrizo.MwAccess.Client
         {
             // The price/percentage recompute runs before the re-entrancy guard, so it also happens
             // for rows updated by the cascade below.
-            // Underlying_TrueForShare_FalseForIndex_NullForNotDefined.Value throws if the
-            // underlying type is not defined.
-            if (Underlying_TrueForShare_FalseForIndex_NullForNotDefined.Value && this.IsUnderlyingInAsia == true)
+            // The recompute is skipped while the underlying type is not defined.
+            if (Underlying_TrueForShare_FalseForIndex_NullForNotDefined == true && this.IsUnderlyingInAsia == true)
             {
                 decimal? hedgeLevel = tradeOption.IsHedgeLevelNull() ? null : (decimal?)tradeOption.HedgeLevel;
                 if (this.IsDerivativeTypeOTC)
@@ -110,7 +109,12 @@ namespace Norrizo.MwAccess.Client
                 // value. The guard flag stops each of those writes from cascading again.
                 foreach (TradeSet_EQ_DataSet.TradeOptionRow row in EQ_Trades_DataSet.TradeOption)
                     if (row.Id != tradeOption.Id)
-                        row.HedgeLevel = tradeOption.HedgeLevel;
+                    {
+                        if (tradeOption.IsHedgeLevelNull())
+                            row.SetHedgeLevelNull();
+                        else
+                            row.HedgeLevel = tradeOption.HedgeLevel;
+                    }
 
                 EQ_TradeOption__PerformingBusinessLogic = false;
             }
@@ -320,7 +324,7 @@ namespace Norrizo.MwAccess.Client
                         int creationMonth = Int32.Parse(this.CreationDateMonth, CultureInfo.InvariantCulture);
                         if (expiryDateMonth < creationMonth)
                             return "This 'Month' value must be greater or equal to the month value of the creation date (" + creationMonth.ToString() + ")";
-                        else if (expiryDateMonth == creationMonth)
+                        else if (expiryDateMonth == creationMonth && this.UnderlyingRow != null)
                         {
                             int creationDate = Int32.Parse(this.CreationDateDay, CultureInfo.InvariantCulture);
                             DateTime creationDay = new DateTime(creationYear, creationMonth, creationDate);
@@ -397,7 +401,7 @@ namespace Norrizo.MwAccess.Client
                     // Only a December creation date needs the expiry check: a later month in the
                     // creation year would need a later year, so only December's listed expiry
                     // decides whether the creation year is already used up.
-                    if (creationMonth == 12)
+                    if (creationMonth == 12 && this.UnderlyingRow != null)
                     {
                         int creationDate = Int32.Parse(this.CreationDateDay, CultureInfo.InvariantCulture);
                         DateTime creationDay = new DateTime(creationYear, creationMonth, creationDate);
@@ -482,9 +486,9 @@ namespace Norrizo.MwAccess.Client
 
         public string EQ_TradeVarSwap_Column_Multiplier__ValueChanging_BusinessLogic(TradeSet_EQ_DataSet.TradeVarSwapRow tradeVarSwap, object multiplierObject)
         {
-            // The cast throws if the cell is cleared (null) or not a boxed decimal; there is no
-            // re-entrancy guard here.
-            decimal multiplier = (decimal)multiplierObject;
+            // The cast throws if the value is not a boxed decimal; a cleared cell (null) is
+            // rejected by the check below; there is no re-entrancy guard here.
+            decimal? multiplier = (decimal?)multiplierObject;
             if (multiplier != 1.0M && multiplier != -1.0M)
                 return "As Multipliers are only used to cascade 'Trade Directions' from one leg to the other ones, their possible values are only +1 and -1.";
 
