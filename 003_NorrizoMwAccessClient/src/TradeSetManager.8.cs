@@ -642,12 +642,11 @@ namespace Norrizo.MwAccess.Client {
                     tradeOption.SetNumberOfOptionsNull();
                 }
                 else {
-                    // The signed multiplier is passed here, unlike in the other places that use
-                    // its absolute value.
+                    // The absolute multiplier is passed here, as in the other places.
                     tradeOption.NumberOfOptions
                         = EQ_TradeOption_Formula_NumberOfOptionsLong__Compute(
                             this.EQ_TradeOption_Quantity.ValueLong.Value,
-                            tradeOption.Multiplier,
+                            Math.Abs(tradeOption.Multiplier),
                             out var hasRoundedResult);
                     if (hasRoundedResult) {
                         System.Windows.Forms.MessageBox.Show("For your information, 'Quantity' of leg (Id=" + tradeOption.Id + ") has been rounded.", "Rounding info");
