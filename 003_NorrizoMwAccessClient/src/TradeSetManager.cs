@@ -373,14 +373,14 @@ namespace Norrizo.MwAccess.Client
     /// </summary>
     public string EQ_TradeEquitySwap_Column_LegalEntityADirection__ConvertBuyingTheEquitySwapToDirection(string buyingTheEquitySwapsLegalEntityBIC)
     {
-        // Reverse of the BIC mapping used for the trade: the buyer being party A gives "Pay", any
-        // other non-null BIC gives "Rec".
+        // Reverse of the BIC mapping used for the trade: the buyer being party A gives "Rec", any
+        // other non-null BIC gives "Pay".
         if (buyingTheEquitySwapsLegalEntityBIC == null) return null;
 
         string partyA_LegalEntityBIC = PartyA_LegalEntityBIC.ValueString;
 
-        if (buyingTheEquitySwapsLegalEntityBIC == partyA_LegalEntityBIC) return EQ_TradeEquitySwap_Column_LegalEntityADirection__const_Pay; else
-                                                                         return EQ_TradeEquitySwap_Column_LegalEntityADirection__const_Rec;
+        if (buyingTheEquitySwapsLegalEntityBIC == partyA_LegalEntityBIC) return EQ_TradeEquitySwap_Column_LegalEntityADirection__const_Rec; else
+                                                                         return EQ_TradeEquitySwap_Column_LegalEntityADirection__const_Pay;
     }
 
 
