@@ -138,7 +138,7 @@ namespace Norrizo.MwAccess.Server
             using (SqlCommand command = new SqlCommand("SELECT TOP 1 BrokerageFirmCode FROM MwAccessLogin WHERE Code=@Code;", sqlConnection))
             {
                 command.Parameters.Add(new SqlParameter("@Code", brokerName));
-                string result = (string)command.ExecuteScalar();
+                string result = command.ExecuteScalar() as string;
                 if (string.IsNullOrEmpty(result))
                 {
                     throw new FaultException("No firm code found for '" + brokerName + "' in the Norrizo database.");
