@@ -407,6 +407,7 @@ namespace Norrizo.MwAccess.TradeVariability
 
 		public override void Delete()
 		{
+			returnLeg_return_ReturnType.ValueChangedEvent -= ReturnLeg_return_ReturnType_ValueChangedEvent;
 			returnLeg_return_ReturnType = null;
 
 			this.__EQ_SW_IN_EU_ = null;
@@ -910,6 +911,7 @@ namespace Norrizo.MwAccess.TradeVariability
 
 		public override void Delete()
 		{
+			returnLeg_return_ReturnType.ValueChangedEvent -= ReturnLeg_return_ReturnType_ValueChangedEvent;
 			returnLeg_return_ReturnType = null;
 
 			this.__EQ_SW_IN_JP_2009_ = null;
