@@ -260,10 +260,15 @@ namespace Norrizo.MwAccess.TradeVariability
       if (c == "") { return false; }
       DateTime dateTime = DateTime.ParseExact(c, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
       // Unlike the start date, the valuation date must be strictly later than the creation date.
-      // No check against the start date is made here.
+      // It must also be strictly later than the current observation start date.
       if (dateTime <= DocumentTypeInstance._ProductTypeSelecting_.CreationDate.ValueDate)
       {
         MessageBox.Show("The 'Valuation Date' must be strictly-superior to the 'Creation Date' of this Trade.\nYour editing attempt will be consequently cancelled.");
+        return true;
+      }
+      if (dateTime <= __EQ_VO_ValuationDate_GuiOnly_.__EQ_VO_._ObservationStartDate_GuiOnly_.Date_GuiOnly.ValueDate)
+      {
+        MessageBox.Show("The 'Valuation Date' must be strictly-superior to the 'Start Date' of this Trade.\nYour editing attempt will be consequently cancelled.");
         return true;
       }
       if (dateTime.DayOfWeek == DayOfWeek.Saturday || dateTime.DayOfWeek == DayOfWeek.Sunday)
