@@ -689,8 +689,8 @@ namespace Norrizo.MwAccess.TradeVariability
             Decimal economicalQuantity_decimal;
             Decimal quantity_decimal;
 
-            // If either input is missing, Delta becomes 0.
-            if (economicalQuantity == null)
+            // If either input is missing, or the economical quantity is zero, Delta becomes 0.
+            if (economicalQuantity == null || economicalQuantity.Value == 0)
             {
                 ValueDecimal = 0;
                 return;
