@@ -112,11 +112,13 @@ namespace Norrizo.MwAccess.TradeVariability {
                 return;
             }
             // The old termination date goes into the interim list before it is overwritten.
-            equityInterimValuationDates.DoNotTriggerBusinessLogic = true;
-            equityInterimValuationDates.ValueDataTable.Rows.Add(new object[] {
-                        equityTerminationDate.ValueDate});
-            equityInterimValuationDates.ValueDataTable.AcceptChanges();
-            equityInterimValuationDates.DoNotTriggerBusinessLogic = false;
+            if (equityTerminationDate.ValueDate.HasValue) {
+                equityInterimValuationDates.DoNotTriggerBusinessLogic = true;
+                equityInterimValuationDates.ValueDataTable.Rows.Add(new object[] {
+                            equityTerminationDate.ValueDate});
+                equityInterimValuationDates.ValueDataTable.AcceptChanges();
+                equityInterimValuationDates.DoNotTriggerBusinessLogic = false;
+            }
             // The termination field's own logic is muted so it does not push back into this grid.
             equityTerminationDate.doNotTriggerAnyBusinessLogicWhileModifyingDates = true;
             equityTerminationDate.ValueDate = new Nullable<DateTime>(newDate);
@@ -133,6 +135,12 @@ namespace Norrizo.MwAccess.TradeVariability {
             }
             System.DateTime removedDate = ((System.DateTime)(deletedCellValues[0]));
             Analysis analysis = analyzeAgainstExistingDates(equityTerminationDate.ValueDate.Value);
+            if ((analysis.theDataRowAssociatedToTheBiggestDate == null)) {
+                equityTerminationDate.doNotTriggerAnyBusinessLogicWhileModifyingDates = true;
+                equityTerminationDate.ValueDate = null;
+                equityTerminationDate.doNotTriggerAnyBusinessLogicWhileModifyingDates = false;
+                return;
+            }
             System.DateTime theLatesDate = ((System.DateTime)(analysis.theDataRowAssociatedToTheBiggestDate[0]));
             // If the termination date is still the latest date left, the removed date was interim
             // and is only dropped from the interim list.
