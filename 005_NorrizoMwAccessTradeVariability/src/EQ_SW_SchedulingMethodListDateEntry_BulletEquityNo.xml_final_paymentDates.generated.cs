@@ -72,8 +72,10 @@ namespace Norrizo.MwAccess.TradeVariability {
                 return;
             }
             equityInterimPaymentDates.DoNotTriggerBusinessLogic = true;
-            equityInterimPaymentDates.ValueDataTable.Rows.Add(new object[] {
-                        equityFinalPaymentDate.ValueDate});
+            if (equityFinalPaymentDate.ValueDate.HasValue) {
+                equityInterimPaymentDates.ValueDataTable.Rows.Add(new object[] {
+                            equityFinalPaymentDate.ValueDate});
+            }
             equityInterimPaymentDates.ValueDataTable.AcceptChanges();
             equityInterimPaymentDates.DoNotTriggerBusinessLogic = false;
             equityFinalPaymentDate.DoNotTriggerBusinessLogic = true;
@@ -91,6 +93,12 @@ namespace Norrizo.MwAccess.TradeVariability {
             }
             System.DateTime removedDate = ((System.DateTime)(deletedCellValues[0]));
             Analysis analysis = analyzeAgainstExistingDates(equityFinalPaymentDate.ValueDate.Value);
+            if ((analysis.theDataRowAssociatedToTheBiggestDate == null)) {
+                equityFinalPaymentDate.DoNotTriggerBusinessLogic = true;
+                equityFinalPaymentDate.ValueDate = null;
+                equityFinalPaymentDate.DoNotTriggerBusinessLogic = false;
+                return;
+            }
             System.DateTime theLatesDate = ((System.DateTime)(analysis.theDataRowAssociatedToTheBiggestDate[0]));
             // If the final date is still the latest, the removed date was interim; otherwise the
             // latest remaining date is promoted to final and removed from the interim list.
