@@ -85,6 +85,9 @@ namespace Norrizo.MwAccess.TradeVariability {
                 return;
             }
             System.Data.DataRow r = equityPaymentDates.ValueDataTable.Rows.Find(priorCellValues[0]);
+            if ((r == null)) {
+                return;
+            }
             equityPaymentDates.DoNotTriggerBusinessLogic = true;
             r[0] = updatedDataRow[0];
             equityPaymentDates.ValueDataTable.AcceptChanges();
