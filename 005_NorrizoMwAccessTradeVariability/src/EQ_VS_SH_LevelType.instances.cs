@@ -91,8 +91,8 @@ namespace Norrizo.MwAccess.TradeVariability
 	}
 	
 	/// <summary>
-	/// Instance of the closing-level option for a single-share trade. Its shared-object property is
-	/// not assigned here.
+	/// Instance of the closing-level option for a single-share trade. It owns a shared EQ_VS
+	/// closing-level contributor object.
 	/// </summary>
 	public class __EQ_VS_SH_LevelTypeClosingLevel_ : TypedExtensionInstance, I_ContributorOf__EQ_VS____LevelTypeClosingLevel_
 	{
@@ -105,6 +105,9 @@ namespace Norrizo.MwAccess.TradeVariability
 			__EQ_VS_SH_LevelType_ = __eq_vs_sh_levelType_;
 			__EQ_VS_SH_LevelType_._ClosingLevel_ = this;
 			TypedExtension = RuleSet.__EQ_VS_SH_LevelTypeClosingLevel;
+	
+			// This needs __EQ_VS_SH_LevelType_ to be set first, because __EQ_VS_ walks through it.
+			____LevelTypeClosingLevel_ = new __EQ_VS____LevelTypeClosingLevel_(__EQ_VS_);
 		}
 		public static void Build(__EQ_VS_SH_ __eq_vs_sh_)
 		{
@@ -118,6 +121,8 @@ namespace Norrizo.MwAccess.TradeVariability
 		public override void Delete()
 		{
 	__EQ_VS_SH_ __vbwcopy = __EQ_VS_SH_LevelType_.__EQ_VS_SH_;
+			____LevelTypeClosingLevel_.Delete();
+			____LevelTypeClosingLevel_ = null;
 			TypedExtension = null;
 			__EQ_VS_SH_LevelType_._ClosingLevel_ = null;
 			__EQ_VS_SH_LevelType_ = null;
