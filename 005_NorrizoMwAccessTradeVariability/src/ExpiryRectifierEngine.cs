@@ -11,15 +11,13 @@ namespace Norrizo.MwAccess.TradeVariability
     {
         public static DateTime GetExpiry(string expiryDayInMonthCode, List<DateTime> holiday, int month, int year)
         {
-            // Generates every expiry from the current year through year + 1 with backward holiday
-            // roll, then picks the one in the requested month. A year before the current year, or
-            // after year + 1, never matches.
-            DateTime? expiry = new ExpiryRectifierEngine().GenerateExpirires("", expiryDayInMonthCode, DateTime.Now.Year, year + 1, holiday, -1).Cast<DateTime?>().FirstOrDefault(d => d.Value.Year == year && d.Value.Month == month);
+            // Generates every expiry from the earlier of the current year and the requested year
+            // through year + 1 with backward holiday roll, then picks the one in the requested month.
+            DateTime? expiry = new ExpiryRectifierEngine().GenerateExpirires("", expiryDayInMonthCode, Math.Min(DateTime.Now.Year, year), year + 1, holiday, -1).Cast<DateTime?>().FirstOrDefault(d => d.Value.Year == year && d.Value.Month == month);
 
             if (expiry.HasValue)
                 return expiry.Value;
-            // Fallback for an unknown rule code or a year outside the generated range: the 20th of
-            // the month, without any holiday roll.
+            // Fallback for an unknown rule code: the 20th of the month, without any holiday roll.
             return new DateTime(year, month, 20);
         }
         public static List<DateTime> GenerateExpiryList(string expiryDayInMonthCode, int lowerYear, int higherYear, List<DateTime> holidays)
