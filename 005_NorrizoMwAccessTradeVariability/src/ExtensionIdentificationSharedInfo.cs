@@ -86,9 +86,11 @@ namespace Norrizo.MwAccess.TradeVariability
         /// </summary>
         public override ExtensionIdentification Clone()
         {
-            return new
+            ExtensionIdentificationSharedInfo clone = new
             ExtensionIdentificationSharedInfo
             (sharedInfoExtensionSubscribings);
+            clone.sharedInfoExtension = sharedInfoExtension;
+            return clone;
         }
 
         public void SetSharedInfoExtensionSubscribings
