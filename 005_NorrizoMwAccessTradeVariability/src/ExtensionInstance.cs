@@ -386,9 +386,12 @@ namespace Norrizo.MwAccess.TradeVariability
                     in multiInheritingModeExtension
                     .InheritedModeExtensions__beingTheMultiInheritingExtension)
                     {
-                        // Matches on code prefix; a shorter inherited code makes Substring throw.
+                        // Matches on code prefix; a shorter inherited code never matches.
                         string code =
-                        inheritedExtension.Code.Substring(0, 
+                        inheritedExtension.Code.Length <
+                        commonParentExtension.Code.Length
+                        ? inheritedExtension.Code
+                        : inheritedExtension.Code.Substring(0, 
                         commonParentExtension.Code.Length);
 
                         if (commonParentExtension.Code == code)
