@@ -46,13 +46,14 @@ namespace Norrizo.MwAccess.TradeVariability
 			// Reaches the swap-level return type through the shared swap part, so every agreement
 			// extension reads the same field.
 			returnLeg_return_ReturnType=__EQ_SW_SH_AM_2004_.__EQ_SW_SH_AM_.__EQ_SW_SH_.__EQ_SW_.returnLeg_return_ReturnType;
-			// The handler is never detached in Delete, so the return type field keeps a reference
-			// to this instance after deletion.
+			// The handler is detached in Delete, so the return type field drops its reference
+			// to this instance on deletion.
 			returnLeg_return_ReturnType.ValueChangedEvent+=new EventDelegate(ReturnLeg_return_ReturnType_ValueChangedEvent);
 		}
 
 		public override void Delete()
 		{
+			returnLeg_return_ReturnType.ValueChangedEvent-=new EventDelegate(ReturnLeg_return_ReturnType_ValueChangedEvent);
 			returnLeg_return_ReturnType=null;
 			__EQ_SW_SH_AM_2004_=null;
 			base.Delete();
