@@ -19,12 +19,13 @@ namespace Norrizo.MwAccess.TradeVariability
 			// Path: 2009 instance to the combined instance, then the JP-swap pair, then the swap
 			// part's return type field.
 			returnLeg_return_ReturnType=__EQ_SW_SH_JP_2009_.__EQ_SW_SH_JP_.__EQ_JP_SW_.__EQ_SW_.returnLeg_return_ReturnType;
-			// Never unsubscribed; after Delete the handler would dereference a null field.
+			// Unsubscribed in Delete before the field is cleared.
 			returnLeg_return_ReturnType.ValueChangedEvent+=new EventDelegate(ReturnLeg_return_ReturnType_ValueChangedEvent);
 		}
 
 		public override void Delete()
 		{
+			returnLeg_return_ReturnType.ValueChangedEvent-=new EventDelegate(ReturnLeg_return_ReturnType_ValueChangedEvent);
 			returnLeg_return_ReturnType=null;
 			__EQ_SW_SH_JP_2009_=null;
 			base.Delete();
