@@ -19,12 +19,13 @@ namespace Norrizo.MwAccess.TradeVariability
 			// Path: 2007 instance to the combined instance, then the EU-swap pair, then the swap
 			// part, which holds the return type field.
 			returnLeg_return_ReturnType=__EQ_SW_SH_EU_2007_.__EQ_SW_SH_EU_.__EQ_EU_SW_.__EQ_SW_.returnLeg_return_ReturnType;
-			// The subscription stays after Delete; the handler would then hit a null field.
+			// The subscription is removed in Delete, before the field is cleared.
 			returnLeg_return_ReturnType.ValueChangedEvent+=new EventDelegate(ReturnLeg_return_ReturnType_ValueChangedEvent);
 		}
 
 		public override void Delete()
 		{
+			returnLeg_return_ReturnType.ValueChangedEvent-=new EventDelegate(ReturnLeg_return_ReturnType_ValueChangedEvent);
 			returnLeg_return_ReturnType=null;
 			__EQ_SW_SH_EU_2007_=null;
 			base.Delete();
