@@ -114,6 +114,7 @@ public class __EQ_OP_SH_AEJ_OptionSubType__OptionSubType : TypedPropertyInstance
     else if (this.optionSubTypeValue == "quanto" || this.optionSubTypeValue == "crossCurrency" || this.optionSubTypeValue == "composite")
     {
       _EQ_OP_SH_AEJ_.HasFxFeature.ValueBoolean = true;
+      _EQ_OP_SH_AEJ_FxFeature_ = _EQ_OP_SH_AEJ_._FxFeature_;
       _EQ_OP_SH_AEJ_._FxFeature_.OptionSubType.Value = this.optionSubTypeValue;
       settlementCurrency.Value = "USD";
       if (this.optionSubTypeValue == "quanto" || this.optionSubTypeValue == "crossCurrency")
