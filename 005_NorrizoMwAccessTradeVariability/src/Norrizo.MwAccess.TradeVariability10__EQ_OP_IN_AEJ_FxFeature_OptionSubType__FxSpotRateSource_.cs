@@ -70,6 +70,7 @@ namespace Norrizo.MwAccess.TradeVariability
          if (_FxDetails_ != null)  {  fxSpotRateSource.ResetTypedVariables(null);  }
          
          fxSpotRateSource.Delete();   fxSpotRateSource = null;   // delete if optional; if not, just lose reference
+         FxDetails.Delete();   FxDetails = null;
          TypedExtension = null;
          __EQ_OP_IN_AEJ_FxFeature_OptionSubType_._FxSpotRateSource_ = null;
          __EQ_OP_IN_AEJ_FxFeature_OptionSubType_ = null;
