@@ -306,10 +306,14 @@ namespace Norrizo.MwAccess.TradeVariability
                 if (columnDataType == typeof(DateTime))
                 {
                     {
-                        if (inputFormat == null)
+                        if (xmlNodeInnerText == "")
                         {
-                            // A DateTime cell has no empty-text case here, so empty text makes
-                            // Parse throw.
+                            newCellValue = null;
+                        }
+                        else if (inputFormat == null)
+                        {
+                            // Empty text is handled above, so Parse only receives non-empty
+                            // text.
                             newCellValue = DateTime.Parse(xmlNodeInnerText, CultureInfo.InvariantCulture);
                         }
                         else
@@ -349,7 +353,10 @@ namespace Norrizo.MwAccess.TradeVariability
                         // into "12".
                         inputFormat = inputFormat.Replace("0", "");
                         inputFormat = inputFormat.Replace("#", "");
-                        xmlNodeInnerText = xmlNodeInnerText.Replace(inputFormat, "");
+                        if (inputFormat != "")
+                        {
+                            xmlNodeInnerText = xmlNodeInnerText.Replace(inputFormat, "");
+                        }
                     }
                     newCellValue = long.Parse(xmlNodeInnerText, CultureInfo.InvariantCulture);
                 }
@@ -374,8 +381,14 @@ namespace Norrizo.MwAccess.TradeVariability
             //The following call to DataTable.Rows.Add(newRow) raises the RowChanged event which has to be 
             //muted so that the reading process does not rewrite the XML document.
             isReadingXml = true;
-            DataTable.Rows.Add(newRow);
-            isReadingXml = false;
+            try
+            {
+                DataTable.Rows.Add(newRow);
+            }
+            finally
+            {
+                isReadingXml = false;
+            }
         }
 
         public void DeleteAllRows()
