@@ -108,9 +108,16 @@ namespace Norrizo.MwAccess.TradeVariability
                 }
 
                 PropertyIdentification propertyIdentification = this.PropertyXmlAdapterTypeInstance.PropertyXmlAdapterInstance.PropertyInstance.PropertyIdentification;
-                // Add throws ArgumentException if this property is already registered under the
-                // parent.
-                this.PropertyXmlAdapterTypeInstance.ParentPropertyXmlAdapterTypeInstance.ChildPropertyXmlAdapterTypeInstances.Add(propertyIdentification, (PropertyXmlAdapterTypeInstance)this.PropertyXmlAdapterTypeInstance);
+                // If this property is already registered under the parent, the registration is
+                // overwritten.
+                if (this.PropertyXmlAdapterTypeInstance.ParentPropertyXmlAdapterTypeInstance.ChildPropertyXmlAdapterTypeInstances.ContainsKey(propertyIdentification) == false)
+                {
+                    this.PropertyXmlAdapterTypeInstance.ParentPropertyXmlAdapterTypeInstance.ChildPropertyXmlAdapterTypeInstances.Add(propertyIdentification, (PropertyXmlAdapterTypeInstance)this.PropertyXmlAdapterTypeInstance);
+                }
+                else
+                {
+                    this.PropertyXmlAdapterTypeInstance.ParentPropertyXmlAdapterTypeInstance.ChildPropertyXmlAdapterTypeInstances[propertyIdentification] = (PropertyXmlAdapterTypeInstance)this.PropertyXmlAdapterTypeInstance;
+                }
 
             }
             else if ((value == "true") && (xmlNode != null))
