@@ -99,12 +99,12 @@ namespace Norrizo.MwAccess.TradeVariability
                     // The new element is created together with its fixed child, so the select
                     // above finds it on the next write.
                     this.PropertyXmlAdapterTypeInstance.XmlNode = this.PropertyXmlAdapterTypeInstance.createXmlElementwithFixedChildElement(this.parentXmlNode, this.childXmlNodeName, this.XmlValueExtractor.FixedChildElementName, this.XmlValueExtractor.FixedChildElementValue);
-                }
 
-                PropertyIdentification propertyIdentification = this.PropertyXmlAdapterTypeInstance.PropertyXmlAdapterInstance.PropertyInstance.PropertyIdentification;
-                // The property is registered even when no node was created, and Add throws if it
-                // is already registered.
-                this.PropertyXmlAdapterTypeInstance.ParentPropertyXmlAdapterTypeInstance.ChildPropertyXmlAdapterTypeInstances.Add(propertyIdentification, (PropertyXmlAdapterTypeInstance)this.PropertyXmlAdapterTypeInstance);
+                    PropertyIdentification propertyIdentification = this.PropertyXmlAdapterTypeInstance.PropertyXmlAdapterInstance.PropertyInstance.PropertyIdentification;
+                    // The property is registered only when the node was created, and an existing
+                    // registration is overwritten.
+                    this.PropertyXmlAdapterTypeInstance.ParentPropertyXmlAdapterTypeInstance.ChildPropertyXmlAdapterTypeInstances[propertyIdentification] = (PropertyXmlAdapterTypeInstance)this.PropertyXmlAdapterTypeInstance;
+                }
 
             }
             else if ((value == "true") && (xmlNode != null))
