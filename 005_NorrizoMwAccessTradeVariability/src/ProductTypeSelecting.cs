@@ -415,6 +415,7 @@ namespace Norrizo.MwAccess.TradeVariability
 	      case "EQ_SW_IN":	 _MasterAgreementSelectingEQ_SW_IN_.Build(_ProductTypeSelecting_);    break;
 	      case "EQ_VO_SH":	 _MasterAgreementSelectingEQ_VO_SH_.Build(_ProductTypeSelecting_);    break;
 	      case "EQ_VO_IN":	 _MasterAgreementSelectingEQ_VO_IN_.Build(_ProductTypeSelecting_);    break;
+	      case null:	 break;
 
 	      default: throw new NotSupportedException("Unexpected value for MasterAgreementSelectingModeCodeValue ("
 		                                               + MasterAgreementSelectingModeCodeValue + ").");
