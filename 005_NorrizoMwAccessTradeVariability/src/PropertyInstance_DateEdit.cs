@@ -119,6 +119,7 @@ namespace Norrizo.MwAccess.TradeVariability
 			// null so it can still be called when no control exists.
 			dateEdit.Dispose();
 			dateEdit = null;
+			editorButton = null;
 
 		}
 
