@@ -177,13 +177,18 @@ namespace Norrizo.MwAccess.TradeVariability
                         GroupingXmlNode = createChildXmlNode(ParentXmlNode, groupingXmlNodeName, null, null);
                         ((XmlElement)GroupingXmlNode).IsEmpty = true;
                     }
+                    else
+                    {
+                        Tokens__Dictionary_Of_Codes__XmlNodes = new SortedDictionary<string, SortedDictionary<string, XmlNode>>();
+                        return;
+                    }
                 }
             }
             else
                 GroupingXmlNode = ParentXmlNode;
 
-            // ToList snapshots let entries be removed during the loop. A code is dropped only when
-            // no element of its token's name exists at all; the check does not match on the code.
+            // ToList snapshots let entries be removed during the loop. A code is dropped when no
+            // element of its token's name exists or its recorded element is no longer in the group.
             foreach (var kvp_1 in Tokens__Dictionary_Of_Codes__XmlNodes.ToList())
             {
                 var token = kvp_1.Key;
@@ -203,7 +208,7 @@ namespace Norrizo.MwAccess.TradeVariability
                     else
                         newXmlNode = GroupingXmlNode.SelectSingleNode(xmlNodeName_withOrWithoutNamespace);
 
-                    if (newXmlNode == null)
+                    if (newXmlNode == null || xmlNode == null || xmlNode.ParentNode != GroupingXmlNode)
                     {
                         codes__xmlNodes[code] = null;
                         codes__xmlNodes.Remove(code);
@@ -349,9 +354,9 @@ namespace Norrizo.MwAccess.TradeVariability
                 string token = itemToVerify.Token;
                 string code = itemToVerify.Code;
 
-                // The name passed to createChildXmlNode is the selection form, which carries the
-                // "n:" prefix when a namespace manager is set.
-                XmlNode xmlNode = createChildXmlNode(GroupingXmlNode, tokens__xmlNodeNames_withOrWithoutNamespace[token], code, null);
+                // The name passed to createChildXmlNode is the plain element name, without the
+                // "n:" selection prefix.
+                XmlNode xmlNode = createChildXmlNode(GroupingXmlNode, getXmlNodeName(token), code, null);
 
                 if (!Tokens__Dictionary_Of_Codes__XmlNodes.ContainsKey(token))
                     Tokens__Dictionary_Of_Codes__XmlNodes[token] = new SortedDictionary<string, XmlNode>();
