@@ -67,7 +67,7 @@ namespace Norrizo.MwAccess.TradeVariability {
                         // When the cell is the row node itself, as in a single-column row, there
                         // is no child to remove.
                         if (rowXmlNode.Name != cellXmlNode.Name) { // It implies (XmlAdaptingInfo.RowXmlNodeName != null) && (this.XmlAdaptingInfo.GridDescriptionsOfChildXmlNodesOfRowXmLElement == null)
-                            rowXmlNode.RemoveChild(cellXmlNode);
+                            if (cellXmlNode.ParentNode == rowXmlNode) { rowXmlNode.RemoveChild(cellXmlNode); }
                         }
                     }
                     CellXmlNodes[rowKey][columnName] = null;
@@ -126,6 +126,7 @@ namespace Norrizo.MwAccess.TradeVariability {
             }
 
 
+            if (this.RowsXmlNode == null) { return; }
             if (namespacedRowXmlNodeName != null) { // to say that it is not a DataTableTypeOfProperty_DataGrid
                 XmlNodeList xmlNodeList;
                 if (this.TypeOfXmlDocument == TypeOfXmlDocument.FileSystemObject) {
@@ -188,20 +189,20 @@ namespace Norrizo.MwAccess.TradeVariability {
                             if (gridDescriptionOfChildXmlNodeOfRowXmLElement.XmlElementIdOrNullIfXmlAttribute.HasValue) {
                                 // Element lookups here always use the "n:" prefix and the
                                 // namespace manager, whatever the document type.
-                                XmlElement childXmlElement = (XmlElement)parentXmlElement.SelectSingleNode("n:" + gridDescriptionOfChildXmlNodeOfRowXmLElement.Name, XmlNamespaceManager);
+                                XmlElement childXmlElement = parentXmlElement == null ? null : (XmlElement)parentXmlElement.SelectSingleNode("n:" + gridDescriptionOfChildXmlNodeOfRowXmLElement.Name, XmlNamespaceManager);
                                 xmlElementsByIds.Add(gridDescriptionOfChildXmlNodeOfRowXmLElement.XmlElementIdOrNullIfXmlAttribute.Value, childXmlElement);
                                 cellXmlNode = childXmlElement;
                                 if ((gridDescriptionOfChildXmlNodeOfRowXmLElement.AssociatedColumnNameIfAny != null) && (gridDescriptionOfChildXmlNodeOfRowXmLElement.AssociatedColumnNameIfAny == keyColumnName)) {
-                                    currentRowsKey = childXmlElement.InnerText;
+                                    currentRowsKey = childXmlElement?.InnerText;
                                 }
                             } else {
-                                XmlAttribute xmlAttribute = parentXmlElement.GetAttributeNode(gridDescriptionOfChildXmlNodeOfRowXmLElement.Name);
+                                XmlAttribute xmlAttribute = parentXmlElement?.GetAttributeNode(gridDescriptionOfChildXmlNodeOfRowXmLElement.Name);
                                 cellXmlNode = xmlAttribute;
                                 if ((gridDescriptionOfChildXmlNodeOfRowXmLElement.AssociatedColumnNameIfAny != null) && (gridDescriptionOfChildXmlNodeOfRowXmLElement.AssociatedColumnNameIfAny == keyColumnName)) {
-                                    currentRowsKey = xmlAttribute.Value;
+                                    currentRowsKey = xmlAttribute?.Value;
                                 }
                             }
-                            if (gridDescriptionOfChildXmlNodeOfRowXmLElement.AssociatedColumnNameIfAny != null) {
+                            if (gridDescriptionOfChildXmlNodeOfRowXmLElement.AssociatedColumnNameIfAny != null && cellXmlNode != null) {
                                 if (gridDescriptionOfChildXmlNodeOfRowXmLElement.AssociatedColumnNameIfAny != keyColumnName) {
                                     DataTableColumnDescription dataTableColumnDescription_AssociatedToTheCurrentChildXmlNode = null;
                                     foreach (DataTableColumnDescription dataTableColumnDescription in PropertyInstance.Property.DataTableColumnDescriptions) {
@@ -212,7 +213,7 @@ namespace Norrizo.MwAccess.TradeVariability {
                                     }
                                     if (dataTableColumnDescription_AssociatedToTheCurrentChildXmlNode == null) { throw new ApplicationException("Unable to find the DataTableColumnDescription associated to the ColumnName: '" + gridDescriptionOfChildXmlNodeOfRowXmLElement.AssociatedColumnNameIfAny + "'."); ; }
                                 }
-                                // Each described node bound to a column is indexed by that column
+                                // Each present described node bound to a column is indexed by that column
                                 // name. Nodes with no column are walked only so they can act as
                                 // parents.
                                 currentRowsCellXmlNodes.Add(gridDescriptionOfChildXmlNodeOfRowXmLElement.AssociatedColumnNameIfAny, cellXmlNode);
@@ -406,7 +407,7 @@ namespace Norrizo.MwAccess.TradeVariability {
                         }
                     }
                     else {
-                        if (cellValue == null && cellValue == "") { throw new Exception("DeleteRow() must be used."); }
+                        if (cellValue == null || cellValue == "") { throw new Exception("DeleteRow() must be used."); }
                         CellXmlNodes[currentOrPriorRowKey][currentColumnName].InnerText = cellValue;
                         // Renaming the key moves both dictionary entries to the new key before the
                         // node is repositioned. insertXmlNodeAtItsPosition looks up the new key in
@@ -416,20 +417,21 @@ namespace Norrizo.MwAccess.TradeVariability {
                         CellXmlNodes[cellValue] = CellXmlNodes[currentOrPriorRowKey];
                         CellXmlNodes.Remove(currentOrPriorRowKey);
                         XmlNode rowXmlNode = RowXmlNodes[cellValue];
-                        // The row node is taken out and a deep clone is put back at the position
-                        // of the new key, so the document stays in key order. Every cell reference
-                        // must then be remapped onto the clone's children, since the old cell
-                        // nodes left the document with the old row.
-                        XmlNode clonedRowXmlNode = rowXmlNode.CloneNode(true);
+                        // The row node is taken out and put back at the position of the new key,
+                        // so the document stays in key order. The same node is moved, so the cell
+                        // references stay valid.
+                        XmlNode clonedRowXmlNode = rowXmlNode;
                         this.RowsXmlNode.RemoveChild(rowXmlNode);
                         insertXmlNodeAtItsPosition(cellValue, clonedRowXmlNode);
                         RowXmlNodes[cellValue] = clonedRowXmlNode;
                         // Cells are keyed by element name here. This matches the column names only
                         // because, without grid descriptions, each cell element is named after its
                         // column.
-                        foreach(XmlNode cellXmlNode in clonedRowXmlNode.ChildNodes) {
-                            string columnName = cellXmlNode.Name;
-                            CellXmlNodes[cellValue][columnName] = cellXmlNode;
+                        if (XmlAdaptingInfo.GridDescriptionsOfChildXmlNodesOfRowXmLElement == null) {
+                            foreach(XmlNode cellXmlNode in clonedRowXmlNode.ChildNodes) {
+                                string columnName = cellXmlNode.Name;
+                                CellXmlNodes[cellValue][columnName] = cellXmlNode;
+                            }
                         }
                     }
                 }
@@ -450,6 +452,7 @@ namespace Norrizo.MwAccess.TradeVariability {
                         this.RowsXmlNode.RemoveChild(cellXmlNode);
                         insertXmlNodeAtItsPosition(cellValue, clonedRowXmlNode);
                         RowXmlNodes[cellValue] = clonedRowXmlNode;
+                        CellXmlNodes[cellValue][currentColumnName] = clonedRowXmlNode;
                     }
                 }
             }
@@ -536,7 +539,7 @@ namespace Norrizo.MwAccess.TradeVariability {
             XmlNode rowXmlNode = RowXmlNodes[currentRowKey];
             if (XmlAdaptingInfo.ChildXmlNodeName != null) {
                 foreach (XmlNode cellXmlNode in CellXmlNodes[currentRowKey].Values.ToList()) {
-                    if (cellXmlNode.Name != rowXmlNode.Name) { rowXmlNode.RemoveChild(cellXmlNode); }
+                    if (cellXmlNode.Name != rowXmlNode.Name && cellXmlNode.ParentNode == rowXmlNode) { rowXmlNode.RemoveChild(cellXmlNode); }
                     // Cell entries are removed by node name, which matches the column name only
                     // when cells are named after their columns.
                     CellXmlNodes[currentRowKey].Remove(cellXmlNode.Name);
