@@ -101,7 +101,7 @@ namespace Norrizo.MwAccess.TradeVariability
             }
 
             // A "there / not there" property whose node is absent has nothing to detach. Every
-            // other kind always goes through DeleteChildFromParent, which throws if the parent
+            // other kind always goes through DeleteChildFromParent, which returns early if the parent
             // node is null.
             if (!xmlValueExtractorInstanceIsXmlValueExtractor_ThereNotThere || XmlNode != null)
             {
@@ -237,22 +237,19 @@ namespace Norrizo.MwAccess.TradeVariability
                         {
                             bool hasTheAppropriateAttributes = true;
 
-                            // An attribute that is not in the wanted set is ignored, and a wanted
-                            // value that is null or empty matches any value. The first node that
-                            // matches is used.
-                            foreach (XmlAttribute xmlAttribute in childXmlNodeUnderSelection.Attributes)
+                            // An attribute that is not in the wanted set is ignored, every wanted
+                            // attribute must be present, and a wanted value that is null or empty
+                            // matches any value. The first node that matches is used.
+                            foreach (KeyValuePair<string, string> wantedAttribute in XmlAdaptingInfo.ChildXmlNodeAttributes)
                             {
-                                string xmlAttributeName = xmlAttribute.Name;
-                                string xmlAttributeValue = xmlAttribute.Value;
+                                XmlAttribute xmlAttribute = childXmlNodeUnderSelection.Attributes[wantedAttribute.Key];
+                                string xmlAttributeValueFromIndex = wantedAttribute.Value;
 
-                                if (XmlAdaptingInfo.ChildXmlNodeAttributes.ContainsKey(xmlAttributeName))
+                                if (xmlAttribute == null ||
+                                    (!string.IsNullOrEmpty(xmlAttributeValueFromIndex) && xmlAttribute.Value != xmlAttributeValueFromIndex))
                                 {
-                                    string xmlAttributeValueFromIndex = XmlAdaptingInfo.ChildXmlNodeAttributes[xmlAttributeName];
-                                    if (!string.IsNullOrEmpty(xmlAttributeValueFromIndex) && xmlAttributeValue != xmlAttributeValueFromIndex)
-                                    {
-                                        hasTheAppropriateAttributes = false;
-                                        break;
-                                    }
+                                    hasTheAppropriateAttributes = false;
+                                    break;
                                 }
                             }
 
@@ -267,7 +264,7 @@ namespace Norrizo.MwAccess.TradeVariability
                 }
                 else
                 {
-                    XmlNode = ParentXmlNode.SelectSingleNode(XmlAdaptingInfo.ChildXmlNodeName);
+                    XmlNode = selectChildXmlNode(ParentXmlNode, XmlAdaptingInfo.ChildXmlNodeName, XmlAdaptingInfo.ChildXmlNodeAttributes, null);
                 }
 
                 if (XmlNode == null)
@@ -319,7 +316,11 @@ namespace Norrizo.MwAccess.TradeVariability
 
         public override void WriteValue(string value)
         {
-            // Throws NullReferenceException if SetXmlNode ended early with a null extractor.
+            // Nothing is written when SetXmlNode ended early for an existing trade.
+            if (XmlValueExtractorInstance == null && XmlNode == null && !PropertyXmlAdapterInstance.PropertyInstance.ExtensionInstance.DocumentTypeInstance.IsNewTrade)
+            {
+                return;
+            }
             XmlValueExtractorInstance.WriteXmlNode(value);
         }
 
@@ -494,9 +495,10 @@ namespace Norrizo.MwAccess.TradeVariability
             // it is implemented a property but without XML adasper or without XML adapter at all
             if (parentXmlNode == null)
             {
-                // Throws instead of logging, so Delete fails for a chained property whose parent
+                // Logs and returns, so Delete still completes for a chained property whose parent
                 // node is missing.
-                throw new Exception("The parent XmlNode is null.");
+                log.Error("The parent XmlNode is null.");
+                return;
             }
 
             // It seems to be an error or a sane result when we reload an incomplete confimation message. This condition 
