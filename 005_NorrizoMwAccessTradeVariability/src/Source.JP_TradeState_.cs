@@ -41,6 +41,8 @@ namespace Norrizo.MwAccess.TradeVariability
 		public override void Delete()
 		{
 			TypedExtension = null;
+			if ( _ProductTypeSelecting_ != null && _ProductTypeSelecting_._TradeState_ == this )
+				_ProductTypeSelecting_._TradeState_ = null;
 			_ProductTypeSelecting_ = null;
 			base.Delete();
 		}
