@@ -566,11 +566,11 @@ namespace Norrizo.MwAccess.TradeVariability
                 string value=Value;
                 if(value=="American")
                 {
-                    var adjustableDate = __EQ_OP_._ExerciceType_._American_._ExpiryDate_._UnadjustedDate_._ComboAndLocation_._AdjustableDate_XmlOnly_ComboAndLocation_;
+                    var adjustableDate = __EQ_OP_._ExerciceType_._American_._ExpiryDate_._UnadjustedDate_._ComboAndLocation_?._AdjustableDate_XmlOnly_ComboAndLocation_;
                 }
                 else if (value == "European")
                 {
-                    var adjustableDate = __EQ_OP_._ExerciceType_._European_._ExpiryDate_._UnadjustedDate_._ComboAndLocation_._AdjustableDate_XmlOnly_ComboAndLocation_;
+                    var adjustableDate = __EQ_OP_._ExerciceType_._European_._ExpiryDate_._UnadjustedDate_._ComboAndLocation_?._AdjustableDate_XmlOnly_ComboAndLocation_;
                 }
             }
         }
