@@ -781,7 +781,7 @@ namespace Norrizo.MwAccess.TradeVariability.Typed.Forms
         private void comboBoxEdit_ExchangeName_SelectedValueChanged(object sender, EventArgs e)
         {
             string exchangeName = (string)this.comboBoxEdit_ExchangeName.SelectedItem;
-            if (exchangeName != "")
+            if (!string.IsNullOrEmpty(exchangeName))
             {
                 string exchangeCode = exchangeNames_exchangeCodes[exchangeName];
                 Equity.ExchangeRow exchangeRow = this.equity.Exchange.FindByCode(exchangeCode);
