@@ -234,6 +234,7 @@ namespace Norrizo.MwAccess.TradeVariability
 
 		public override void Delete()
 		{
+			returnLeg_return_ReturnType.ValueChangedEvent -= new EventDelegate(ReturnLeg_return_ReturnType_ValueChangedEvent);
 			returnLeg_return_ReturnType = null;
 
 			this.__EQ_SW_SH_EU_2009_ = null;
@@ -413,6 +414,7 @@ namespace Norrizo.MwAccess.TradeVariability
 
 		public override void Delete()
 		{
+			returnLeg_return_ReturnType.ValueChangedEvent -= new EventDelegate(ReturnLeg_return_ReturnType_ValueChangedEvent);
 			returnLeg_return_ReturnType = null;
 
 			this.__EQ_SW_SH_AM_2009_ = null;
@@ -553,6 +555,7 @@ namespace Norrizo.MwAccess.TradeVariability
 
 		public override void Delete()
 		{
+			returnLeg_return_ReturnType.ValueChangedEvent -= new EventDelegate(ReturnLeg_return_ReturnType_ValueChangedEvent);
 			returnLeg_return_ReturnType = null;
 
 			this.__EQ_SW_SH_AEJ_2009_ = null;
@@ -694,6 +697,7 @@ namespace Norrizo.MwAccess.TradeVariability
 
 		public override void Delete()
 		{
+			returnLeg_return_ReturnType.ValueChangedEvent -= new EventDelegate(ReturnLeg_return_ReturnType_ValueChangedEvent);
 			returnLeg_return_ReturnType = null;
 
 			this.__EQ_SW_SH_AEJ_2008_ = null;
