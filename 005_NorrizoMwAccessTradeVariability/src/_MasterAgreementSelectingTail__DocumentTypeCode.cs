@@ -224,13 +224,13 @@ namespace Norrizo.MwAccess.TradeVariability
 				case "EQ_VO_SH_AM_NONE": { __EQ_VO_SH_AM_NONE_.Build(_MasterAgreementSelectingTail_); break; }
 				case "EQ_VO_SH_JP_NONE": { __EQ_VO_SH_JP_NONE_.Build(_MasterAgreementSelectingTail_); break; }
 				case "EQ_VO_SH_AEJ_NONE": { __EQ_VO_SH_AEJ_NONE_.Build(_MasterAgreementSelectingTail_); break; }
-				case "EQ_VO_SH_EMEA_NONE": { __EQ_VO_SH_AEJ_NONE_.Build(_MasterAgreementSelectingTail_); break; }
+				case "EQ_VO_SH_EMEA_NONE": { __EQ_VO_SH_EMEA_NONE_.Build(_MasterAgreementSelectingTail_); break; }
 
 				case "EQ_VO_IN_EU_NONE": { __EQ_VO_IN_EU_NONE_.Build(_MasterAgreementSelectingTail_); break; }
 				case "EQ_VO_IN_AM_NONE": { __EQ_VO_IN_AM_NONE_.Build(_MasterAgreementSelectingTail_); break; }
 				case "EQ_VO_IN_JP_NONE": { __EQ_VO_IN_JP_NONE_.Build(_MasterAgreementSelectingTail_); break; }
 				case "EQ_VO_IN_AEJ_NONE": { __EQ_VO_IN_AEJ_NONE_.Build(_MasterAgreementSelectingTail_); break; }
-				case "EQ_VO_IN_EMEA_NONE": { __EQ_VO_IN_AEJ_NONE_.Build(_MasterAgreementSelectingTail_); break; }
+				case "EQ_VO_IN_EMEA_NONE": { __EQ_VO_IN_EMEA_NONE_.Build(_MasterAgreementSelectingTail_); break; }
 				#endregion
 
 				default:
@@ -264,11 +264,18 @@ namespace Norrizo.MwAccess.TradeVariability
 				DocumentTypeInstance.__._EQ_._VS_._IN_?.FuturesPriceValuation?.InitializeValue();
 			}
 
-			// Pre-fill needs a broker intraday trade id; ValueInteger.Value throws when that id is
-			// empty. Without any imported deals, or with no deal for this id, only the GUI resets
+			// Pre-fill needs a broker intraday trade id; when that id is empty the pre-fill is
+			// skipped. Without any imported deals, or with no deal for this id, only the GUI resets
 			// above take effect.
-			long brokerSpecificIntradayTradeId =
-				DocumentTypeInstance._ProductTypeSelecting_.BrokerSpecificIntradayTradeId.ValueInteger.Value;
+			var brokerSpecificIntradayTradeIdValue =
+				DocumentTypeInstance._ProductTypeSelecting_.BrokerSpecificIntradayTradeId.ValueInteger;
+
+			if (brokerSpecificIntradayTradeIdValue == null)
+			{
+				return;
+			}
+
+			long brokerSpecificIntradayTradeId = brokerSpecificIntradayTradeIdValue.Value;
 
 			if (DocumentTypeInstance.TradeIds__UtsDeals.Count != 0)
 			{
