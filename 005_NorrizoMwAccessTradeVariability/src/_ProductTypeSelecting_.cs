@@ -413,7 +413,7 @@ namespace Norrizo.MwAccess.TradeVariability
 			string partyA_LegalEntityBIC_Value = this._PartyA_._Party_.LegalEntityBIC.Value;
 			string partyB_LegalEntityBIC_Value = this._PartyB_._Party_.LegalEntityBIC.Value;
 
-			if (this.ProductType.Code == "EISW" || this.ProductType.Code == "ESSW")
+			if (this.ProductType != null && (this.ProductType.Code == "EISW" || this.ProductType.Code == "ESSW"))
 			{
 				partyA_LegalEntityBIC_Value = null;
 			}
@@ -437,7 +437,7 @@ namespace Norrizo.MwAccess.TradeVariability
 
 			string partyA_LegalEntityName_Value = this._PartyA_._Party_.LegalEntityName.Value;
 			string partyB_LegalEntityName_Value = this._PartyB_._Party_.LegalEntityName.Value;
-			if (this.ProductType.Code == "EISW" || this.ProductType.Code == "ESSW")
+			if (this.ProductType != null && (this.ProductType.Code == "EISW" || this.ProductType.Code == "ESSW"))
 			{
 				partyA_LegalEntityName_Value = null;
 			}
@@ -456,8 +456,8 @@ namespace Norrizo.MwAccess.TradeVariability
 		}
 
 		/// <summary>
-		/// Can be null; the three properties below then return null. The Already... methods, by
-		/// contrast, read its Code without checking for null.
+		/// Can be null; the three properties below then return null. The Already... methods then
+		/// keep party A in their lists.
 		/// </summary>
 		public Norrizo.MwAccess.DataSetFactory.LegalEntityAgreement.ProductTypeRow ProductType;
 
