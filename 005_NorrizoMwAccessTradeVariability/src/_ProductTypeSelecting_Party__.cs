@@ -89,12 +89,13 @@ namespace Norrizo.MwAccess.TradeVariability {
       }
 
     /// <summary>
-    /// Recovers the trader name from text before " @ ". The first row with that name is taken, so
-    /// two favourites sharing a trader name always resolve to the first.
+    /// Recovers the trader name from text before " @ " and the bank code from text after it. The
+    /// row matching both is taken, so two favourites sharing a trader name stay distinct.
     /// </summary>
     public override void Click(string menu) {
       var traderName=menu.Substring(0,menu.IndexOf(" @ "));
-      var favoriteRecipientRow=BrokerActivityDataSet.FavoriteRecipient.Rows.Cast<FavoriteRecipientRow>().First(r => r.TraderName==traderName);
+      var bankCode=menu.Substring(menu.IndexOf(" @ ")+3);
+      var favoriteRecipientRow=BrokerActivityDataSet.FavoriteRecipient.Rows.Cast<FavoriteRecipientRow>().First(r => r.TraderName==traderName && r.BankCode==bankCode);
 
       var partyInstance = this._ProductTypeSelecting_Party__._Party_;
 
