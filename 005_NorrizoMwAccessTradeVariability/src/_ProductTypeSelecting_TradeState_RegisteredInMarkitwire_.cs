@@ -58,12 +58,13 @@ namespace Norrizo.MwAccess.TradeVariability
 		}
 
 		/// <summary>
-		/// Of the three properties created in the constructor, only MarkitwireTradeId is deleted
-		/// here. AcceptedByPartyA and AcceptedByPartyB stay referenced after Delete.
+		/// All three properties created in the constructor are deleted here.
 		/// </summary>
 		public override void Delete()
 		{
 			MarkitwireTradeId.Delete(); MarkitwireTradeId = null;
+			AcceptedByPartyA.Delete(); AcceptedByPartyA = null;
+			AcceptedByPartyB.Delete(); AcceptedByPartyB = null;
 			TypedExtension = null;
 			// The ancestor chain is deleted first, and this level's slot on the parent is cleared
 			// afterward.
