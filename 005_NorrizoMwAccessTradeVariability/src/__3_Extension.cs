@@ -162,7 +162,8 @@ namespace Norrizo.MwAccess.TradeVariability
 
                     // We consider the MonoInheriting relationship.
                     foreach (MonoInheritingModeExtension MonoInheritingModeExtension in extension.EnumarateMonoInheritingModeExtensions__beingTheInheritedExtension())
-                        subsidingExtension.Add(MonoInheritingModeExtension);
+                        if (MonoInheritingModeExtension != null)
+                            subsidingExtension.Add(MonoInheritingModeExtension);
 
                     // We consider the MultiInheriting relationship.
                     if (extension is ModeExtension)
