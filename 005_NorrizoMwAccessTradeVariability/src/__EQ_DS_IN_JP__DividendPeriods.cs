@@ -101,13 +101,13 @@ namespace Norrizo.MwAccess.TradeVariability
             // ...& "PaymentDate_FixedLegs"...
             DateTime newValuationDate=(DateTime)updatedDividendPeriodRow["ValuationDate"];
             DateTime priorValuationDate=(DateTime)priorCellValues[COLUMN_ID_ValuationDate];
-            // Both payment dates roll forward from the period end date by the configured number of
+            // Both payment dates roll forward from the valuation date by the configured number of
             // working days, skipping the master agreement's holidays, with "F" as the roll mode.
             // They are recomputed only when the valuation date changes.
             if (newValuationDate != priorValuationDate)
             {
-                updatedDividendPeriodRow["PaymentDate_Dividends"] = SeveralWorkingDaysJumper.Compute(newEndDate, (int)__EQ_DS_IN_JP_.PaymentDelayInWorkingDays_Dividends.ValueInteger, "F", DocumentTypeInstance._MasterAgreementSelecting_._EQ_.HolidayDays);
-                updatedDividendPeriodRow["PaymentDate_FixedLegs"] = SeveralWorkingDaysJumper.Compute(newEndDate, (int)__EQ_DS_IN_JP_.PaymentDelayInWorkingDays_FixedLegs.ValueInteger, "F", DocumentTypeInstance._MasterAgreementSelecting_._EQ_.HolidayDays);
+                updatedDividendPeriodRow["PaymentDate_Dividends"] = SeveralWorkingDaysJumper.Compute(newValuationDate, (int)__EQ_DS_IN_JP_.PaymentDelayInWorkingDays_Dividends.ValueInteger, "F", DocumentTypeInstance._MasterAgreementSelecting_._EQ_.HolidayDays);
+                updatedDividendPeriodRow["PaymentDate_FixedLegs"] = SeveralWorkingDaysJumper.Compute(newValuationDate, (int)__EQ_DS_IN_JP_.PaymentDelayInWorkingDays_FixedLegs.ValueInteger, "F", DocumentTypeInstance._MasterAgreementSelecting_._EQ_.HolidayDays);
             }
             // ...& "FixedAmount"...
             decimal? newFixedStrike= (updatedDividendPeriodRow["FixedStrike"] != DBNull.Value ? (decimal?)(decimal)updatedDividendPeriodRow["FixedStrike"] : null);
