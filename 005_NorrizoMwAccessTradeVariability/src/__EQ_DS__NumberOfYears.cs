@@ -242,7 +242,7 @@ namespace Norrizo.MwAccess.TradeVariability
             int     paymentDelayInWorkingDays;
 
             bool dsIndex__OR__null = __EQ_DS_._IN_ != null && __EQ_DS_._IN_._JP_ != null;
-            bool dsEquity__OR__null = __EQ_DS_._EU_ != null;
+            bool dsEquity__OR__null = !dsIndex__OR__null && __EQ_DS_._EU_ != null;
 
             if (dsIndex__OR__null)
             {
@@ -286,6 +286,8 @@ namespace Norrizo.MwAccess.TradeVariability
 
 
             // Initialization of dividend periods data
+            while (dividendPeriods.Rows.Count > 1)
+                dividendPeriods.Rows.RemoveAt(dividendPeriods.Rows.Count - 1);
             DataRow row = (dividendPeriods.Rows.Count == 0)
                 ? dividendPeriods.NewRow()
                 : dividendPeriods.Rows[0];
