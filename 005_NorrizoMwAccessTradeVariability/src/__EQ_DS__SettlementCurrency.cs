@@ -40,7 +40,7 @@ namespace Norrizo.MwAccess.TradeVariability
                 "DKK",
                 "EUR",
                 "GBP",
-                "HKG",
+                "HKD",
                 "JPY",
                 "NOK",
                 "NZD",
