@@ -135,9 +135,9 @@ namespace Norrizo.MwAccess.TradeVariability
 			string exerciseType;
 			// American is checked before European; if neither exercise style is present the type
 			// shows "Op" and no option type letter is added.
-			if (__eq_op_._ExerciceType_._American_ != null)
+			if (__eq_op_._ExerciceType_ != null && __eq_op_._ExerciceType_._American_ != null)
 				exerciseType = "A";
-			else if (__eq_op_._ExerciceType_._European_ != null)
+			else if (__eq_op_._ExerciceType_ != null && __eq_op_._ExerciceType_._European_ != null)
 				exerciseType = "E";
 			else
 				exerciseType = "Op";
@@ -146,7 +146,7 @@ namespace Norrizo.MwAccess.TradeVariability
 			{
 				// Only the first character of the option type is used; a null option type shows
 				// "?".
-				if (__eq_op_.OptionType.Value != null)
+				if (!string.IsNullOrEmpty(__eq_op_.OptionType.Value))
 					exerciseType += __eq_op_.OptionType.Value.Substring(0, 1);
 				else
 					exerciseType += "?";
