@@ -26,6 +26,8 @@ namespace Norrizo.MwAccess.TradeVariability
         /// </summary>
         public override void Delete()
         {
+            this._AdjustableDate_XmlOnly_NotApplicable_.Delete();
+            this._AdjustableDate_XmlOnly_NotApplicable_ = null;
             this.TypedExtension = null;
             this.__EQ_OP_ExerciceTypeEuropean_ExpiryDate_UnadjustedDate_ = null;
             base.Delete();
