@@ -155,12 +155,13 @@ namespace Norrizo.MwAccess.TradeVariability
 
         #region Delete
         /// <summary>
-        /// Unlike the dated variants, this neither clears the parent's link nor deletes the parent
+        /// Unlike the dated variants, this clears the parent's link but does not delete the parent
         /// instance.
         /// </summary>
         public override void Delete()
         {
             TypedExtension = null;
+            __EQ_OP_IN_AM_._DeltaCross_ = null; __EQ_OP_IN_AM_ = null;
             base.Delete();
         }
         #endregion
