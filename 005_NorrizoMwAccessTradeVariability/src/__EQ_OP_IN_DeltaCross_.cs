@@ -92,16 +92,23 @@ namespace Norrizo.MwAccess.TradeVariability
 		public override bool BeforeChanging(object oldValue, object newValue)
 		{
 			// Returning true refuses the edit. An empty entry is refused here so that the
-			// Decimal.Parse below never sees an empty string.
+			// parse below never sees an empty string.
 			if ((string) newValue == "")
 			{
 				System.Windows.Forms.MessageBox.Show("The value of 'Quantity' must not let undefined.\n\n" +
 													 "=> You will have to press the 'Escape' key to restore the last correct value.");
 				return true;
 			}
-			// Zero is accepted and only negatives are refused. Text that is not a number makes
-			// Decimal.Parse throw, because nothing above catches it.
-			if (Decimal.Parse((string) newValue, System.Globalization.CultureInfo.InvariantCulture) < 0)
+			// Zero is accepted and only negatives are refused. Text that is not a number is
+			// refused as well.
+			decimal ParsedQuantity;
+			if (!Decimal.TryParse((string) newValue, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out ParsedQuantity))
+			{
+				System.Windows.Forms.MessageBox.Show("The value of 'Quantity' must be a number.\n\n" +
+													 "=> You will have to press the 'Escape' key to restore the last correct value.");
+				return true;
+			}
+			if (ParsedQuantity < 0)
 			{
 				System.Windows.Forms.MessageBox.Show("The value of 'Quantity' must be positive.\n\n" +
 													 "=> You will have to press the 'Escape' key to restore the last correct value.");
@@ -145,7 +152,7 @@ namespace Norrizo.MwAccess.TradeVariability
 			Norrizo.MwAccess.DataSetFactory.Equity.IndexRow _IndexRow = DocumentTypeInstance.Equity.Index.FindByReutersCode(DocumentTypeInstance._MasterAgreementSelecting_._EQ_.ReutersCode.Value);
 			// Unlike the other guards, a missing point value leaves the quantity unchanged instead
 			// of zeroing it.
-			if (_IndexRow.IsFuturePointValueNull())
+			if (_IndexRow == null || _IndexRow.IsFuturePointValueNull())
 			{
 				return;
 			}
@@ -174,7 +181,7 @@ namespace Norrizo.MwAccess.TradeVariability
 	}
 
 	/// <summary>
-	/// Delta as a percentage. It is held internally as a fraction: ProcessGuiValue divides by 100
+	/// Delta as a percentage. The XML holds it as a fraction: ProcessGuiValue divides by 100
 	/// and ProcessXmlValue multiplies by 100.
 	/// </summary>
 	public class __EQ_OP_IN_DeltaCross__DeltaInPercent : TypedPropertyInstance_Decimal
@@ -219,7 +226,14 @@ namespace Norrizo.MwAccess.TradeVariability
 													 "=> You will have to press the 'Escape' key to restore the last correct value.");
 				return true;
 			}
-			if (Decimal.Parse((string) newValue, System.Globalization.CultureInfo.InvariantCulture) < 0)
+			decimal ParsedDelta;
+			if (!Decimal.TryParse((string) newValue, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out ParsedDelta))
+			{
+				System.Windows.Forms.MessageBox.Show("The value of 'Delta (%)' must be a number.\n\n" +
+													 "=> You will have to press the 'Escape' key to restore the last correct value.");
+				return true;
+			}
+			if (ParsedDelta < 0)
 			{
 				System.Windows.Forms.MessageBox.Show("The value of 'Delta (%)' must be positive.\n\n" +
 													 "=> You will have to press the 'Escape' key to restore the last correct value.");
@@ -250,7 +264,7 @@ namespace Norrizo.MwAccess.TradeVariability
 			long? AffectedQuantity = __EQ_OP_IN_DeltaCross_.Quantity.ValueInteger;
 
 			Norrizo.MwAccess.DataSetFactory.Equity.IndexRow _IndexRow = DocumentTypeInstance.Equity.Index.FindByReutersCode(DocumentTypeInstance._MasterAgreementSelecting_._EQ_.ReutersCode.Value);
-			if (_IndexRow.IsFuturePointValueNull())
+			if (_IndexRow == null || _IndexRow.IsFuturePointValueNull())
 			{
 				return;
 			}
