@@ -50,6 +50,7 @@ namespace Norrizo.MwAccess.TradeVariability
 		public override  void ResetTypedVariables (string managedModePropertySelectedExtensionCode)
 		{
 			__EQ_OP_SH_AEJ_DeltaCross_._OffshoreCross_.Delete();
+			__EQ_OP_SH_AEJ_DeltaCross_._OffshoreCross_ = null;
 		}
 		/// <summary>
 		/// Creating the child is enough; its constructor registers itself in the owner's
