@@ -304,14 +304,20 @@ namespace Norrizo.MwAccess.TradeVariability
     {
       __EQ_SW_IN_DeltaCross_    = _eq_sw_in_DeltaCross_;
       reutersCode = DocumentTypeInstance._MasterAgreementSelecting_._EQ_.ReutersCode;
-      reutersCode.ValueChangedEvent += InitializeValue;
+      reutersCode.ValueChangedEvent += onReutersCodeChanged;
     }
     public override void Delete()
     {
-      reutersCode.ValueChangedEvent -= InitializeValue;
+      reutersCode.ValueChangedEvent -= onReutersCodeChanged;
       reutersCode = null;
       __EQ_SW_IN_DeltaCross_ = null;
       base.Delete();
+    }
+
+    private void onReutersCodeChanged()
+    {
+      InitializeItemList();
+      InitializeValue();
     }
 
     public override void InitializeItemList()
