@@ -40,7 +40,7 @@ namespace Norrizo.MwAccess.TradeVariability
             // The only editable payment-offset field; it goes on the Dividends tab and writes the
             // number of days.
             dividendConditions_dividendPaymentDate_paymentDateOffset_periodMultiplier = new Property_TextEdit_Integer(this, "dividendConditions_dividendPaymentDate_paymentDateOffset_periodMultiplier", "Cur.Bus.Days aft. Div.Val.Dat."
-            , new PropertyXmlAdapter(new XmlAdaptingInfo[] { new XmlAdaptingInfo_InsertAsFirst(TypeOfXmlDocument.Swbml, dividendConditions_dividendPaymentDate_paymentDateOffset, "periodMultiplier", "DividendValuationDate", new XmlAttributeDefinition_None(), new XmlValueExtractor_NodeValue()) })
+            , new PropertyXmlAdapter(new XmlAdaptingInfo[] { new XmlAdaptingInfo_InsertAsFirst(TypeOfXmlDocument.Swbml, dividendConditions_dividendPaymentDate_paymentDateOffset, "periodMultiplier", new XmlValueExtractor_NodeValue()) })
             , new PropertyControlLayout_TopLeft(RuleSet.__EQ_SW._tab__Dividends)
             , IsValuePropagatedToTradeSetLegs.False);
 
