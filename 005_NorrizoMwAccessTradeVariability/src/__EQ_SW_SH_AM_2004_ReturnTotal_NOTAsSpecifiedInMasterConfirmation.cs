@@ -45,7 +45,7 @@ namespace Norrizo.MwAccess.TradeVariability
 			/// <gendoc>
 			/// <<generated_constructor>>
 				returnLeg_return_dividendConditions_dividendPaymentDate_dividendDateReference= new Property_WithoutControl_WithoutValue(this, "returnLeg_return_dividendConditions_dividendPaymentDate_dividendDateReference",
-					new PropertyXmlAdapter(new XmlAdaptingInfo_AfterSibling(TypeOfXmlDocument.Swbml, __EQ_SW_SH_AM_2004_ReturnTotal.RuleSet.__EQ_SW_ReturnTotal.returnLeg_return_dividendConditions, "dividendDateReference", "RelatedDates.ReturnPaymentDates to {DealDate}", new XmlAttributeDefinition_None(), __EQ_SW_SH_AM_2004_ReturnTotal.RuleSet.__EQ_SW_ReturnTotal.returnLeg_return_dividendConditions_dividendPaymentDate, null))
+					new PropertyXmlAdapter(new XmlAdaptingInfo_InsertAsFirst(TypeOfXmlDocument.Swbml, __EQ_SW_SH_AM_2004_ReturnTotal.IsNOTAsSpecifiedInMasterConfirmation, "dividendDateReference", "RelatedDates.ReturnPaymentDates to {DealDate}", new XmlAttributeDefinition_None()))
 					
 				);
 			/// </<generated_constructor>>
