@@ -79,16 +79,17 @@ namespace Norrizo.MwAccess.TradeVariability
 				return false; 
 			}
 
-			// Non-empty text that is not an invariant-culture number throws here instead of
-			// showing the message.
-			decimal decimalValue = Decimal.Parse((string)newValue,CultureInfo.InvariantCulture);
+			// Non-empty text that is not an invariant-culture number is rejected with the
+			// message below.
+			decimal decimalValue;
+			bool parsed = Decimal.TryParse((string)newValue, NumberStyles.Number, CultureInfo.InvariantCulture, out decimalValue);
 
-			if ((decimalValue >= 0) && (decimalValue < 1000))
+			if (parsed && (decimalValue >= 0) && (decimalValue < 1000))
 			{
 				return false;
 			}
 
-			// Out-of-range values show this message and return true.
+			// Unparseable or out-of-range values show this message and return true.
 			MessageBox.Show("The value must be between 0% and 1000%.");
 			return true;
 		}
