@@ -136,6 +136,11 @@ namespace Norrizo.MwAccess.TradeVariability
           break;
       }
 
+      if (!__EQ_SW_.returnLeg_effectiveDate_adjustableDate_UnadjustedDate.ValueDate.HasValue)
+      {
+        return;
+      }
+
       DateTime effectiveDate = __EQ_SW_.returnLeg_effectiveDate_adjustableDate_UnadjustedDate.ValueDate.Value;
 
       List<DateTime> holidayDays = __EQ_SW_._MasterAgreementSelecting_EQ_.HolidayDays;
