@@ -169,7 +169,7 @@ namespace Norrizo.MwAccess.TradeVariability
 
         // Keeps the last valuation date equal to the termination date, without setting off the
         // table's own logic.
-        if (hasSchedulingMethodListDateEntry_BulletEquityNo)
+        if (hasSchedulingMethodListDateEntry_BulletEquityNo && ValueDate != null)
         {
           if (equityValuationDates.ValueDataTable.Rows.Count == 0)
           {
@@ -196,14 +196,21 @@ namespace Norrizo.MwAccess.TradeVariability
               }
             }
 
-            // The date already exists: a later row beyond it is removed, so that date becomes the
+            // The date already exists: later rows beyond it are removed, so that date becomes the
             // last.
             if (equalDataRow != null)
             {
               if ((DateTime)equalDataRow[0] != (DateTime)maximumDataRow[0]) // i.e., equalDataRow is not the last row
               {
                 equityValuationDates.DoNotTriggerBusinessLogic = true;
-                equityValuationDates.ValueDataTable.Rows.Remove(maximumDataRow);
+                for (int i = equityValuationDates.ValueDataTable.Rows.Count - 1; i >= 0; i--)
+                {
+                  DataRow laterDataRow = equityValuationDates.ValueDataTable.Rows[i];
+                  if ((DateTime)laterDataRow[0] > (DateTime)equalDataRow[0])
+                  {
+                    equityValuationDates.ValueDataTable.Rows.Remove(laterDataRow);
+                  }
+                }
                 equityValuationDates.ValueDataTable.AcceptChanges();
                 equityValuationDates.DoNotTriggerBusinessLogic = false;
               }
