@@ -202,6 +202,18 @@ namespace Norrizo.MwAccess.TradeVariability
             SettlementCurrency.Delete();
             SettlementCurrency = null;
 
+            NumberOfDays.Delete();
+            NumberOfDays = null;
+
+            NumberOfWeekEndDays.Delete();
+            NumberOfWeekEndDays = null;
+
+            NumberOfHolidays.Delete();
+            NumberOfHolidays = null;
+
+            NumberOfWorkingDays.Delete();
+            NumberOfWorkingDays = null;
+
             HolidayDates.Delete();
             HolidayDates = null;
 
