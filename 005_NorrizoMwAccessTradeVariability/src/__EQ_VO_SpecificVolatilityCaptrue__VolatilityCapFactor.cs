@@ -37,8 +37,13 @@ namespace Norrizo.MwAccess.TradeVariability {
 				MessageBox.Show("The 'Volatility Strike Cap Multiplier' can not be empty.", "Input error", MessageBoxButtons.OK);
 				return true;
 			}
-			// Text that is not a number makes Decimal.Parse throw here rather than show a message.
-			if (Decimal.Parse(newValueString) <= 0.0m) {
+			// Text that is not a number is rejected with a message.
+			decimal parsedValue;
+			if (!Decimal.TryParse(newValueString, out parsedValue)) {
+				MessageBox.Show("The 'Volatility Strike Cap Multiplier' must be a number.", "Input error", MessageBoxButtons.OK);
+				return true;
+			}
+			if (parsedValue <= 0.0m) {
 				MessageBox.Show("The 'Volatility Strike Cap Multiplier' must be strictly positive.", "Input error", MessageBoxButtons.OK);
 				return true;
 			}
