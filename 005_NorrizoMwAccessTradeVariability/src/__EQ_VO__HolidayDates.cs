@@ -34,7 +34,7 @@ public class __EQ_VO__HolidayDates : TypedPropertyInstance_DataTable
 	public override void InitializeValueWhileLoading()
 	{
 		DateTime? startDate = this.__EQ_VO_._ObservationStartDate_GuiOnly_.Date_GuiOnly.ValueDate;
-		DateTime? endDate = this.__EQ_VO_._ValuationDate_GuiOnly_.Date_GuiOnly.ValueDate;
+		DateTime? endDate = this.__EQ_VO_._ValuationDate_GuiOnly_?.Date_GuiOnly.ValueDate;
 		// Without both the observation start and the valuation date there is no period, so the
 		// table is left untouched.
 		if ((startDate == null) || (endDate == null)) return;
