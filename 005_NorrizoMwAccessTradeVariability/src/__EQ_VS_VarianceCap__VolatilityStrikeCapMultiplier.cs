@@ -63,8 +63,18 @@ namespace Norrizo.MwAccess.TradeVariability
 				return true;
 			}
 
-			// decimal.Parse uses the current culture and throws on text that is not a number.
-			decimal multiplier = decimal.Parse(newValueString);
+			// decimal.TryParse uses the current culture and rejects text that is not a number.
+			decimal multiplier;
+			if ( !decimal.TryParse(newValueString, out multiplier) )
+			{
+				MessageBox.Show
+				(
+					"The 'Volatility Strike Cap Multiplier' must be a number.",
+					"Input error",
+					MessageBoxButtons.OK
+				);
+				return true;
+			}
 
 			if ( multiplier <= 0.000000000000M ) 
 			{
