@@ -51,6 +51,7 @@ namespace Norrizo.MwAccess.TradeVariability
         public override void ValueChanged_OccuringInTheGui()
         {
             __EQ_VS_.TradeDirectionDiagram.Compute();
+            fillLegalEntityNameFromBIC();
 
             // Sets the selling entity BIC to the opposite of this value, which keeps buyer and
             // seller on different parties.
