@@ -33,7 +33,7 @@ namespace Norrizo.MwAccess.TradeVariability
             decimal? vegaNotionalAmount = __EQ_VS_.VegaNotionalAmount.ValueDecimal;
             decimal? volatilityStrike = __EQ_VS_.VolatilityStrike.ValueDecimal;
 
-            if (vegaNotionalAmount != null && volatilityStrike != null)
+            if (vegaNotionalAmount != null && volatilityStrike != null && volatilityStrike != 0)
             {
                 ValueDecimal = Math.Round((decimal)vegaNotionalAmount / (decimal)volatilityStrike / 2, 2, MidpointRounding.AwayFromZero);
             }
