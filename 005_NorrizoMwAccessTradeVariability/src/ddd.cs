@@ -347,11 +347,11 @@ namespace Norrizo.MwAccess.TradeVariability
 			ValueChanged_WhileLoadingFromXml();
 			if(ValueBoolean)
 			{
-				// Assumes the intraday trade id is set; if it is null, .Value throws.
-				long brokerSpecificIntradayTradeId = DocumentTypeInstance._ProductTypeSelecting_.BrokerSpecificIntradayTradeId.ValueInteger!.Value;
-				if(DocumentTypeInstance.TradeIds__UtsDeals.ContainsKey(brokerSpecificIntradayTradeId))
+				// Nothing is copied when the intraday trade id is not set.
+				long? brokerSpecificIntradayTradeId = DocumentTypeInstance._ProductTypeSelecting_.BrokerSpecificIntradayTradeId.ValueInteger;
+				if(brokerSpecificIntradayTradeId is not null && DocumentTypeInstance.TradeIds__UtsDeals.ContainsKey(brokerSpecificIntradayTradeId.Value))
 				{
-					var utsDeal = DocumentTypeInstance.TradeIds__UtsDeals[brokerSpecificIntradayTradeId];
+					var utsDeal = DocumentTypeInstance.TradeIds__UtsDeals[brokerSpecificIntradayTradeId.Value];
 					if (utsDeal.ReferencePrice is not null)
 						__EQ_OP_SH_._DeltaCross_!.PriceAmount.ValueDecimal = utsDeal.ReferencePrice;
 				}
@@ -407,6 +407,7 @@ namespace Norrizo.MwAccess.TradeVariability
 			// are echoed.
 			if (settlementType.Value == "Election")
 				set_defaultSettlementMethod();
+			Value = settlementType.Value == "Election" ? defaultSettlementMethod!.Value : settlementType.Value;
 		}
 
 		public override void Delete()
