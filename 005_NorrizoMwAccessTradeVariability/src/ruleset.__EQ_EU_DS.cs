@@ -550,7 +550,11 @@ namespace Norrizo.MwAccess.TradeVariability
             {
                 // Keeps the fixed payment amount in step with the period. Find uses the table's
                 // primary key and returns null if no payment matches.
-                __EQ_EU_DS_.FixedPayments.ValueDataTable.Rows.Find(updatedDividendPeriodRow["PeriodId"])["Amount"] = updatedDividendPeriodRow["FixedAmount"];
+                var fixedPaymentRow = __EQ_EU_DS_.FixedPayments.ValueDataTable.Rows.Find(updatedDividendPeriodRow["PeriodId"]);
+                if (fixedPaymentRow != null)
+                {
+                    fixedPaymentRow["Amount"] = updatedDividendPeriodRow["FixedAmount"];
+                }
             }
 
         }
