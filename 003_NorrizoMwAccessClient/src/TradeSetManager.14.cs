@@ -96,9 +96,9 @@ namespace Norrizo.MwAccess.Client
                     else if (propertyIdentification.Equals(new PropertyIdentification(caseExtensionIdentification, ruleSet.__EQ_OP.ExerciceType)))
                     {
                         string ameOrEur = EQ_TradeOption_Column_DerivativeType__ConvertExerciceTypeNameToExerciceTypeCode((string)proposedValue);
-                        // Keeps the current call/put character, which requires DerivativeType to
-                        // hold at least two characters.
-                        string callOrPut = tradeOptionRow.DerivativeType.Substring(1, 1);
+                        // Keeps the current call/put character; without one yet, only the exercise
+                        // type code is checked.
+                        string callOrPut = (!tradeOptionRow.IsDerivativeTypeNull() && tradeOptionRow.DerivativeType.Length > 1) ? tradeOptionRow.DerivativeType.Substring(1, 1) : "";
                         errorMessage = this.EQ_TradeOption_Column_DerivativeType__ValueChanging_BusinessLogic(tradeOptionRow, ameOrEur + callOrPut);
                     }
                     else
@@ -120,7 +120,7 @@ namespace Norrizo.MwAccess.Client
                     // Its other properties pass with the null message left by the helper.
                     if (propertyIdentification.Equals(new PropertyIdentification(caseExtensionIdentification, ruleSet.__EQ_OP_ExerciceType.ExpiryDate_GuiOnly)))
                     {
-                        errorMessage = this.EQ_TradeOption_Column_ExpiryDate__CheckDueToAssociatedTradeUpdating((DateTime)proposedValue);
+                        errorMessage = this.EQ_TradeOption_Column_ExpiryDate__CheckDueToAssociatedTradeUpdating((DateTime?)proposedValue);
                     }
                 }
 

@@ -191,7 +191,7 @@ namespace Norrizo.MwAccess.Client {
         /// Validates that date with the same rules as a grid edit. It returns null when no leg
         /// matches or when the value is accepted, and an error message otherwise.
         /// </summary>
-        public string EQ_TradeOption_Column_ExpiryDate__CheckDueToAssociatedTradeUpdating(DateTime expiryDate) {
+        public string EQ_TradeOption_Column_ExpiryDate__CheckDueToAssociatedTradeUpdating(DateTime? expiryDate) {
             var tradeOption = EQ_TradeOption__findByBrokerSpecificIntradayTradeId();
             if (tradeOption != null) {
                 return EQ_TradeOption_Column_ExpiryDate__ValueChanging_BusinessLogic(tradeOption, expiryDate);
