@@ -75,6 +75,7 @@ namespace Norrizo.MwAccess.Client
 		public void LoadTradeSets(List<TradeSetPackage> tradeSetPackages)
 		{
 			this.DataTable.Rows.Clear();
+			this.TradeSetManagerDictionary.Clear();
 			foreach (TradeSetPackage tradeSetPackage in tradeSetPackages)
 			{
 				try
