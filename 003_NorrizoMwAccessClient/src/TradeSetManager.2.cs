@@ -505,9 +505,9 @@ namespace Norrizo.MwAccess.Client
 
 		public string EQ_TradeDivSwap_Column_Multiplier__ValueChanging_BusinessLogic(TradeSet_EQ_DataSet.TradeDivSwapRow tradeDivSwap, object multiplierObject)
 		{
-			// Cast directly from object, so a null or non-decimal value throws. Only exactly +1
-			// and -1 pass.
-			decimal multiplier = (decimal)multiplierObject;
+			// Cast directly from object, so a non-decimal value throws; a cleared cell (null) is
+			// rejected below. Only exactly +1 and -1 pass.
+			decimal? multiplier = (decimal?)multiplierObject;
 			if (multiplier != decimal.One && multiplier != decimal.MinusOne)
 			{
 				return "As Multipliers are only used to cascade 'Trade Directions' from one leg to the other ones, their possible values are only +1 and -1."; ;
