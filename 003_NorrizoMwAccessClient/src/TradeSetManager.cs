@@ -263,9 +263,9 @@ namespace Norrizo.MwAccess.Client
    /// </summary>
    public string EQ_TradeEquitySwap_Column_Multiplier__ValueChanging_BusinessLogic(TradeSet_EQ_DataSet.TradeEquitySwapRow tradeEquitySwap, object multiplierObject)
    {
-      // The unboxing cast requires a boxed decimal; a null or a value of another type throws here
-      // instead of returning a message.
-      decimal multiplier = (decimal)multiplierObject;
+      // The unboxing cast requires a boxed decimal; a value of another type throws here, and a
+      // cleared cell (null) is refused by the check below.
+      decimal? multiplier = (decimal?)multiplierObject;
 
       // Only +1 and -1 are accepted, so a Multiplier only carries a sign used to flip the
       // direction between legs. The zero-Multiplier branches elsewhere handle rows whose value did
