@@ -603,7 +603,7 @@ namespace Norrizo.MwAccess.Client
                         {
                             return "This 'Month' value must be greater or equal to the month value of the creation date (" + intCreationDateMonth + ")";
                         }
-                        else if (intExpiryDateMonth == intCreationDateMonth)
+                        else if (intExpiryDateMonth == intCreationDateMonth && UnderlyingRow != null)
                         {
                             // In the creation month, the month is valid only if the exchange
                             // expiry day, after holiday adjustment, falls on or after the creation
