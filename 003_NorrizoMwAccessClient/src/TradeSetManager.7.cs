@@ -164,7 +164,7 @@ namespace Norrizo.MwAccess.Client
                     // Only December is checked, since the month entered is not known here. For a
                     // creation month of December, every month of that year is the creation month
                     // or earlier.
-                    if (creationDateMonth == 12)
+                    if (creationDateMonth == 12 && UnderlyingRow != null)
                     {
                         int creationDateDay = int.Parse(CreationDateDay, CultureInfo.InvariantCulture);
 
