@@ -216,6 +216,26 @@ namespace MwAccess.Tests.Client
             });
         }
 
+        [Fact]
+        public void SwapTabs_ShowAVarianceSwapsMultiplierAndAnEquitySwapsInitialPrice_WithTheirGroupsAndDecimals()
+        {
+            client.OnTradeSetsPage(() =>
+            {
+                tradeSetWithOptionLegs(".STOXX50E");
+                foreach (var (kind, page, field, typed, shown) in new[] { ("VarSwap", "VarSwaps", "Multiplier", "-1", "-1.00"), ("EquitySwap", "EquitySwaps", "InitialPrice", "1234.5", "1,234.50") })
+                {
+                    client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_" + page);
+                    client.ClickButton("simpleButton_TradeSet_EQ_Trade" + kind + "_Add");
+                    Assert.Null(typeInCell("gridView_TradeSet_EQ_Trade" + kind, 0, field, typed));
+                    Assert.Equal(shown, ui(() =>
+                    {
+                        DataGridView grid = client.Field<GridView>("gridView_TradeSet_EQ_Trade" + kind).GridControl.Controls.OfType<DataGridView>().Single();
+                        return grid.Rows[0].Cells[grid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == field).Index].FormattedValue;
+                    }));
+                }
+            });
+        }
+
         /// <summary>
         /// Gives the set's parties, Bank Two London and Bank One Paris, whose legal entities the reference data link.
         /// </summary>
