@@ -134,11 +134,9 @@ namespace Norrizo.MwAccess.TradeVariability
         }
         #endregion
 
-        /// <summary>
-        /// The ValueChanged handler is not removed here. Only the field reference is cleared.
-        /// </summary>
         public override void Delete()
         {
+            returnLeg_return_ReturnType.ValueChangedEvent -= ReturnLeg_return_ReturnType_ValueChangedEvent;
             returnLeg_return_ReturnType = null;
             __EQ_SW_IN_AEJ_2005_ = null;
             base.Delete();
