@@ -100,6 +100,9 @@ namespace Norrizo.MwAccess.TradeVariability {
             // The row is looked up by its old date, since that is still its key in the combined
             // grid.
             System.Data.DataRow r = equityValuationDates.ValueDataTable.Rows.Find(priorCellValues[0]);
+            if ((r == null)) {
+                return;
+            }
             equityValuationDates.DoNotTriggerBusinessLogic = true;
             r[0] = updatedDataRow[0];
             equityValuationDates.ValueDataTable.AcceptChanges();
