@@ -253,6 +253,7 @@ namespace Norrizo.MwAccess.TradeVariability
                 // Turning the FX feature on first lets the FX sub-type below be set to the same
                 // code.
                 HasFxFeature.ValueBoolean = true;
+                _FxFeature_ = __eq_op_sh_aej._FxFeature_;
 
                 _FxFeature_.OptionSubType.Value = optionSubTypeValue;
 
