@@ -14,6 +14,7 @@ namespace MwAccess.Tests.TradeVariability
 		[Theory]
 		[InlineData("Equity Share Option", "TOTF.PA", "EQ_OP_SH_EU_2007", "equityOptionTransactionSupplement")]
 		[InlineData("Equity Index Option", ".SPX", "EQ_OP_IN_AM_2009", "equityOptionTransactionSupplement")]
+		[InlineData("Equity Index Option", ".HSI", "EQ_OP_IN_AEJ_2008", "equityOptionTransactionSupplement")]
 		[InlineData("Equity Share Option", "7203.T", "EQ_OP_SH_JP_2008", "equityOptionTransactionSupplement")]
 		[InlineData("Equity Share Option", "0005.HK", "EQ_OP_SH_AEJ_2008", "equityOptionTransactionSupplement")]
 		[InlineData("Equity Share Option", "VOD.L", "EQ_OP_SH_EMEA_2010", "equityOptionTransactionSupplement")]
