@@ -96,5 +96,17 @@ namespace MwAccess.Tests.TradeVariability
 			Assert.Equal(d(end1), trade.SwbmlText(DividendLeg + "dividendPeriod[@id='d1']/unadjustedEndDate"));
 			Assert.Equal("p2", trade.SwbmlNode(FixedLeg + "fixedPayment[2]/paymentDate/dateRelativeTo").Attributes["href"].Value);
 		}
+
+		[Fact]
+		public void ANewDividendSwap_CreatedInAnEarlierYear_StartsOnThatYearsThirdFridayOfDecember()
+		{
+			var (trade, instance) = TradeDocuments.New(new ReferenceData(), "Index Dividend Swap", ".STOXX50E", 2023);
+			__EQ_DS_ dividendSwap = instance.__._EQ_._DS_;
+
+			dividendSwap.NumberOfYears.ValueInteger = 1;
+
+			Assert.Equal(new DateTime(2023, 12, 15), dividendSwap.StartOn.ValueDate);
+			Assert.Equal(new DateTime(2024, 12, 20), dividendSwap.EndOn.ValueDate);
+		}
 	}
 }
