@@ -60,6 +60,20 @@ namespace MwAccess.Tests.TradeVariability
 		}
 
 		[Fact]
+		public void TheDeltaCrossQuantity_OfATradeWithoutOptions_GivesADeltaOfZero()
+		{
+			TradeDocuments trade = Saved();
+			DocumentTypeInstance instance = trade.Build();
+			__EQ_OP_SH_ shareOption = instance.__._EQ_._OP_._SH_;
+			shareOption.__EQ_OP_.EconomicalQuantity.ValueInteger = 0;
+			shareOption.DeltaCross.ValueBoolean = true;
+
+			shareOption._DeltaCross_.Quantity.ValueInteger = 300;
+
+			Assert.Equal(0m, shareOption._DeltaCross_.DeltaInPercent.ValueDecimal);
+		}
+
+		[Fact]
 		public void ChangingTheProductTypeOnceAnUnderlyingIsChosen_IsRefused()
 		{
 			TradeDocuments trade = Saved();
