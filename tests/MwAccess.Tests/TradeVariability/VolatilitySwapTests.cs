@@ -43,6 +43,22 @@ namespace MwAccess.Tests.TradeVariability
 		}
 
 		[Fact]
+		public void AValuationDateNotAfterTheObservationStart_IsRefused()
+		{
+			TradeDocuments trade = Saved();
+			DocumentTypeInstance instance = trade.Build();
+			__EQ_VO_ volatilitySwap = instance.__._EQ_._VO_;
+			volatilitySwap._ObservationStartDate_GuiOnly_.Date_GuiOnly.ValueDate = new DateTime(2024, 6, 14);
+			using (RuleMessages messages = new RuleMessages())
+			{
+				var valuationDate = volatilitySwap._ValuationDate_GuiOnly_.Date_GuiOnly;
+				Assert.True(valuationDate.BeforeChanging("2024-12-20", "2024-06-14"));
+				Assert.False(valuationDate.BeforeChanging("2024-12-20", "2024-06-21"));
+				Assert.Single(messages);
+			}
+		}
+
+		[Fact]
 		public void ANonPositiveCapFactor_IsRefused()
 		{
 			TradeDocuments trade = Saved();
