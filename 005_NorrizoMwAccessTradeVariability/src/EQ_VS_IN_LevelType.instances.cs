@@ -64,8 +64,8 @@ namespace Norrizo.MwAccess.TradeVariability
 	}
 	
 	/// <summary>
-	/// Instance of the closing-level option for an index trade. Its shared-object property is not
-	/// assigned here, so it stays null unless someone sets it from outside.
+	/// Instance of the closing-level option for an index trade. It owns a shared EQ_VS
+	/// closing-level contributor object.
 	/// </summary>
 	public class __EQ_VS_IN_LevelTypeClosingLevel_ : TypedExtensionInstance, I_ContributorOf__EQ_VS____LevelTypeClosingLevel_
 	{
@@ -78,6 +78,10 @@ namespace Norrizo.MwAccess.TradeVariability
 			__EQ_VS_IN_LevelType_ = __eq_vs_in_levelType_;
 			__EQ_VS_IN_LevelType_._ClosingLevel_ = this;
 			TypedExtension = RuleSet.__EQ_VS_IN_LevelTypeClosingLevel;
+	
+			// This must come after __EQ_VS_IN_LevelType_ is assigned, because the __EQ_VS_ getter
+			// walks through that field.
+			____LevelTypeClosingLevel_ = new __EQ_VS____LevelTypeClosingLevel_(__EQ_VS_);
 		}
 		/// <summary>
 		/// Creates the LevelType_ parent, then this option inside it. Calling it twice replaces the
@@ -93,6 +97,8 @@ namespace Norrizo.MwAccess.TradeVariability
 		/// </summary>
 		public override void Delete()
 		{
+			____LevelTypeClosingLevel_.Delete();
+			____LevelTypeClosingLevel_ = null;
 			TypedExtension = null;
 			__EQ_VS_IN_LevelType_._ClosingLevel_ = null;
 			__EQ_VS_IN_LevelType_ = null;
