@@ -57,8 +57,8 @@ namespace Norrizo.MwAccess.TradeVariability
     }
 
     /// <summary>
-    /// Returns true to reject the edit. Empty input and negative input are refused, while zero
-    /// passes.
+    /// Returns true to reject the edit. Empty, non-numeric and negative input are refused, while
+    /// zero passes.
     /// </summary>
     public override bool BeforeChanging(object oldValue, object newValue)
     {
@@ -67,7 +67,13 @@ namespace Norrizo.MwAccess.TradeVariability
         System.Windows.Forms.MessageBox.Show( "The value of 'Payment delay' must not let undefined.\n\n=> You will have to press the 'Escape' key to restore the last correct value." );
         return true;
       }
-      if( long.Parse( (string) newValue, CultureInfo.InvariantCulture ) < 0 )
+      long parsedValue;
+      if( !long.TryParse( (string) newValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out parsedValue ) )
+      {
+        System.Windows.Forms.MessageBox.Show( "The value of 'Payment delay' must be a whole number.\n\n=> You will have to press the 'Escape' key to restore the last correct value." );
+        return true;
+      }
+      if( parsedValue < 0 )
       {
         System.Windows.Forms.MessageBox.Show( "The value of 'Payment delay' must be positive.\n\n=> You will have to press the 'Escape' key to restore the last correct value." );
         return true;
