@@ -274,15 +274,13 @@ namespace Norrizo.MwAccess.TradeVariability
 				ValueChanged_WhileLoadingFromXml();
 				if (this.ValueBoolean)
 				{
-					// The id is read through .Value with no HasValue check, so this line assumes
-					// the product selector always carries a broker intraday trade id once delta
-					// cross is switched on.
-					long broker_trade_id = this.DocumentTypeInstance._ProductTypeSelecting_.BrokerSpecificIntradayTradeId.ValueInteger.Value;
+					// Nothing is copied when the intraday trade id is not set.
+					long? broker_trade_id = this.DocumentTypeInstance._ProductTypeSelecting_.BrokerSpecificIntradayTradeId.ValueInteger;
 					// A trade id with no matching broker deal leaves the delta cross price
 					// untouched instead of clearing it.
-					if (this.DocumentTypeInstance.TradeIds__UtsDeals.ContainsKey(broker_trade_id))
+					if (broker_trade_id != null && this.DocumentTypeInstance.TradeIds__UtsDeals.ContainsKey(broker_trade_id.Value))
 					{
-						UtsDeal uts_deal = this.DocumentTypeInstance.TradeIds__UtsDeals[broker_trade_id];
+						UtsDeal uts_deal = this.DocumentTypeInstance.TradeIds__UtsDeals[broker_trade_id.Value];
 						// A deal without a reference price also leaves whatever price the user
 						// already typed in the delta cross section.
 						if (uts_deal.ReferencePrice.HasValue)
