@@ -108,5 +108,21 @@ namespace MwAccess.Tests.TradeVariability
 			Assert.Equal(new DateTime(2023, 12, 15), dividendSwap.StartOn.ValueDate);
 			Assert.Equal(new DateTime(2024, 12, 20), dividendSwap.EndOn.ValueDate);
 		}
+
+		[Fact]
+		public void AValuationDateMovedInTheGridOfAJapaneseIndexSwap_MovesItsPaymentDates_ThreeWorkingDaysAfterIt()
+		{
+			var (_, instance) = TradeDocuments.New(new ReferenceData(), "Index Dividend Swap", ".N225", year);
+			__EQ_DS_ dividendSwap = instance.__._EQ_._DS_;
+			dividendSwap.NumberOfYears.ValueInteger = 1;
+			System.Data.DataRow period = dividendSwap._IN_._JP_.DividendPeriods.ValueDataTable.Rows[0];
+			DateTime monday = ((DateTime)period["EndDate"]).AddDays(7);
+			monday = monday.AddDays(((int)DayOfWeek.Monday - (int)monday.DayOfWeek + 7) % 7);
+
+			period["ValuationDate"] = monday;
+
+			Assert.Equal(monday.AddDays(3), period["PaymentDate_Dividends"]);
+			Assert.Equal(monday.AddDays(3), period["PaymentDate_FixedLegs"]);
+		}
 	}
 }
