@@ -28,6 +28,7 @@ namespace MwAccess.Tests.TradeVariability
 		[InlineData("Index Dividend Swap", ".N225", "EQ_DS_IN_JP_2008", "dividendSwapTransactionSupplement")]
 		[InlineData("Equity Index Volatility Swap", ".STOXX50E", "EQ_VO_IN_EU_NONE", "swVolatilitySwapTransactionSupplement")]
 		[InlineData("Equity Share Volatility Swap", "IBM.N", "EQ_VO_SH_AM_NONE", "swVolatilitySwapTransactionSupplement")]
+		[InlineData("Equity Share Volatility Swap", "VOD.L", "EQ_VO_SH_EMEA_NONE", "swVolatilitySwapTransactionSupplement")]
 		public void ANewTrade_GetsItsDocumentTypeAndProduct_AndReloadsUnchanged(string productType, string ric, string documentTypeCode, string supplement)
 		{
 			using (RuleMessages messages = new RuleMessages())
