@@ -148,9 +148,11 @@ namespace Norrizo.MwAccess.TradeVariability {
 
 
         /// <summary>
-        /// Only the references are dropped here.
+        /// The shared child is deleted, then the references are dropped.
         /// </summary>
         public override void Delete() {
+            this._AdjustableDate_XmlOnly_NotApplicable_.Delete();
+            this._AdjustableDate_XmlOnly_NotApplicable_ = null;
             this.TypedExtension = null;
             this.__EQ_OP_ExerciceTypeAmerican_ExpiryDate_UnadjustedDate_ = null;
             base.Delete();
