@@ -148,9 +148,11 @@ namespace Norrizo.MwAccess.TradeVariability {
 
 
         /// <summary>
-        /// Only the references are cleared before the base cleanup.
+        /// The shared child is deleted, then the references are cleared before the base cleanup.
         /// </summary>
         public override void Delete() {
+            this._AdjustableDate_XmlOnly_NotApplicable_.Delete();
+            this._AdjustableDate_XmlOnly_NotApplicable_ = null;
             this.TypedExtension = null;
             this.__EQ_OP_ExerciceTypeAmerican_CommencementDate_UnadjustedDate_ = null;
             base.Delete();
