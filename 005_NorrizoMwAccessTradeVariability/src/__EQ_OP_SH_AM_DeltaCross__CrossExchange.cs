@@ -32,6 +32,7 @@ namespace Norrizo.MwAccess.TradeVariability
 		public override  void ResetTypedVariables (string managedModePropertySelectedExtensionCode)
 		{
 			__EQ_OP_SH_AM_DeltaCross_._CrossExchange_.Delete();
+			__EQ_OP_SH_AM_DeltaCross_._CrossExchange_ = null;
 		}
 		/// <summary>
 		/// Creating the child is enough; its constructor registers itself in the owner's
