@@ -45,6 +45,7 @@ namespace Norrizo.MwAccess.TradeVariability {
             this.CrossExchange.Delete();
             this.CrossExchange = null;
             this.TypedExtension = null;
+            this.__EQ_SW_SH_AM_._DeltaCross_ = null;
             base.Delete();
         }
     }
@@ -73,6 +74,7 @@ namespace Norrizo.MwAccess.TradeVariability {
         public override void ResetTypedVariables(string managedModePropertySelectedExtensionCode)
         {
             this.__EQ_SW_SH_AM_DeltaCross_._CrossExchange_.Delete();
+            this.__EQ_SW_SH_AM_DeltaCross_._CrossExchange_ = null;
         }
         
         public override void SetTypedVariables()
