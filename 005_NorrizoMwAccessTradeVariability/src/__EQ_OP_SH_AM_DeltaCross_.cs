@@ -57,6 +57,7 @@ namespace Norrizo.MwAccess.TradeVariability
 			CrossExchange.Delete();
 			CrossExchange = null;
 			TypedExtension = null;
+			__EQ_OP_SH_AM_._DeltaCross_ = null;
 			base.Delete();
 		}
 	}
