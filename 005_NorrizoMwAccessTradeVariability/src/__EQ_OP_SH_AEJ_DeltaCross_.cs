@@ -57,6 +57,7 @@ namespace Norrizo.MwAccess.TradeVariability
 			OffshoreCross.Delete();
 			OffshoreCross = null;
 			TypedExtension = null;
+			__EQ_OP_SH_AEJ_._DeltaCross_ = null;
 			base.Delete();
 		}
 	}
