@@ -67,9 +67,9 @@ namespace Norrizo.MwAccess.TradeVariability
 		public override bool BeforeChanging(object oldValue, object newValue)
 		{
 			if (string.IsNullOrEmpty((string)newValue)) return false;
-			// Parsing throws on text that is not a number in invariant culture.
-			var temp = decimal.Parse((string)newValue, CultureInfo.InvariantCulture);
-			if (temp >= 0 && temp < 1000) return false;
+			// Text that is not a number in invariant culture is rejected with the message below.
+			decimal temp;
+			if (decimal.TryParse((string)newValue, NumberStyles.Number, CultureInfo.InvariantCulture, out temp) && temp >= 0 && temp < 1000) return false;
 			MessageBox.Show("The value must be between 0% and 1000%.");
 			return true;
 		}
