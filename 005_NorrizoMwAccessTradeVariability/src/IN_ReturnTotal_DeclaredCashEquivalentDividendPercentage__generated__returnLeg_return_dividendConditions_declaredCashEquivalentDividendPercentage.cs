@@ -57,10 +57,10 @@ namespace Norrizo.MwAccess.TradeVariability
             {
                 return false;
             }
-            decimal value = decimal.Parse((string)newValue, CultureInfo.InvariantCulture);
-            // The accepted range is 0 up to but excluding 1000. Any other value shows the message
-            // and returns true.
-            if (value >= decimal.Zero && value < 1000)
+            decimal value;
+            // The accepted range is 0 up to but excluding 1000. Any other value, or text that is
+            // not a number, shows the message and returns true.
+            if (decimal.TryParse((string)newValue, NumberStyles.Number, CultureInfo.InvariantCulture, out value) && value >= decimal.Zero && value < 1000)
             {
                 return false;
             }
