@@ -95,9 +95,7 @@ namespace Norrizo.MwAccess.TradeVariability
         #region Delete
         /// <summary>
         /// Children are deleted before TypedExtension and the parent link are cleared, because
-        /// child Delete methods may still reach back through this instance. NumberOfDays,
-        /// NumberOfWeekEndDays, NumberOfHolidays and NumberOfWorkingDays are created in the
-        /// constructor but are not deleted here.
+        /// child Delete methods may still reach back through this instance.
         /// </summary>
         public override void Delete()
         {
@@ -122,6 +120,10 @@ namespace Norrizo.MwAccess.TradeVariability
             ExpectedN.Delete(); ExpectedN = null;
             NonStandardN.Delete(); NonStandardN = null;
             PeriodMultiplier.Delete(); PeriodMultiplier = null;
+            NumberOfDays.Delete(); NumberOfDays = null;
+            NumberOfWeekEndDays.Delete(); NumberOfWeekEndDays = null;
+            NumberOfHolidays.Delete(); NumberOfHolidays = null;
+            NumberOfWorkingDays.Delete(); NumberOfWorkingDays = null;
             HolidayDates.Delete(); HolidayDates = null;
             DealDescription.Delete(); DealDescription = null;
             TradeDirectionDiagram.Delete(); TradeDirectionDiagram = null;
