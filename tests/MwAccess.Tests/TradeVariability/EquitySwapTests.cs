@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Norrizo.MwAccess.TradeVariability;
 using Xunit;
 
@@ -95,6 +96,23 @@ namespace MwAccess.Tests.TradeVariability
 
 			Assert.Equal(new DateTime(2026, 3, 16), equitySwap.returnLeg_terminationDate_adjustableDate_UnadjustedDate.ValueDate);
 			Assert.Equal("2026-03-16", trade.SwbmlText(ReturnLeg + "terminationDate/adjustableDate/unadjustedDate"));
+		}
+
+		[Fact]
+		public void ATerminationDateOnAnEarlierValuationDate_DropsEveryLaterValuationDate()
+		{
+			TradeDocuments trade = Saved();
+			DocumentTypeInstance instance = trade.Build();
+			__EQ_SW_ equitySwap = instance.__._EQ_._SW_;
+			var valuationDates = equitySwap._SchedulingMethod_._ListDateEntry_._BulletEquityNo_.EquityValuationDates__GuiOnly;
+			foreach (DateTime date in new[] { new DateTime(2024, 6, 17), new DateTime(2024, 9, 16), new DateTime(2024, 12, 16) })
+				valuationDates.ValueDataTable.Rows.Add(new object[] { date });
+			valuationDates.ValueDataTable.AcceptChanges();
+
+			equitySwap.returnLeg_terminationDate_adjustableDate_UnadjustedDate.ValueDate = new DateTime(2024, 9, 16);
+
+			Assert.Equal(new[] { new DateTime(2024, 6, 17), new DateTime(2024, 9, 16) },
+				valuationDates.ValueDataTable.Rows.Cast<System.Data.DataRow>().Select(row => (DateTime)row[0]).OrderBy(date => date));
 		}
 
 		[Fact]
