@@ -316,6 +316,7 @@ namespace Norrizo.MwAccess.TradeVariability
 				// When a trade is built or loaded already in "Election" mode, the subscription is
 				// set up here, because no change event will fire for it.
 				if (this.settlementType.Value == "Election") this.set_defaultSettlementMethod();
+				this.Value = this.settlementType.Value == "Election" ? this.defaultSettlementMethod.Value : this.settlementType.Value;
 			}
 
 			public override void Delete()
