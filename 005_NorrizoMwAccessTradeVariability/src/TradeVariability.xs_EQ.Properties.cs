@@ -47,6 +47,7 @@ namespace Norrizo.MwAccess.TradeVariability
                 // The trade direction diagram is recomputed before the opposite BIC is updated,
                 // which runs in that order on every GUI change of the buyer BIC.
                 this.__EQ_VO_.TradeDirectionDiagram.Compute();
+                fillLegalEntityNameFromBIC();
                 // The seller BIC is set to the opposite party of the chosen buyer BIC, keeping
                 // buyer and seller on different parties.
                 this.DocumentTypeInstance._ProductTypeSelecting_.UpdateTheOppositeLegalEntityBICPropertyWithTheOppositeValueOfTheProvidedValue(Value, this.__EQ_VO_.LegalEntitySellingTheVarSwaps.PropertyInstance);
