@@ -134,7 +134,11 @@ namespace Norrizo.MwAccess.TradeVariability
             decimal? priorFixedAmount= (priorCellValues[COLUMN_ID_FixedAmount] != DBNull.Value ? (decimal?)(decimal)priorCellValues[COLUMN_ID_FixedAmount] : null);
             if (newFixedAmount != priorFixedAmount)
             {
-                __EQ_DS_IN_JP_.FixedPayments.ValueDataTable.Rows.Find(updatedDividendPeriodRow["PeriodId"])["Amount"]=updatedDividendPeriodRow["FixedAmount"];
+                DataRow fixedPaymentRow=__EQ_DS_IN_JP_.FixedPayments.ValueDataTable.Rows.Find(updatedDividendPeriodRow["PeriodId"]);
+                if (fixedPaymentRow != null)
+                {
+                    fixedPaymentRow["Amount"]=updatedDividendPeriodRow["FixedAmount"];
+                }
             }
             // "PeriodMultiplier_FixedLegs"...
             long? newPeriodMultiplier_FixedLegs= (updatedDividendPeriodRow["periodMultiplier_FixedLegs"] != DBNull.Value ? (long?)(long)updatedDividendPeriodRow["periodMultiplier_FixedLegs"] : null);
