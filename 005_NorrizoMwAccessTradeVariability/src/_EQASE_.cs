@@ -126,6 +126,7 @@ namespace Norrizo.MwAccess.TradeVariability
 		public override void ResetTypedVariables(String managedModePropertySelectedExtensionCode)
 		{
 			__EQ_SW_SH_AEJ_DeltaCross_._OffshoreCross_.Delete();
+			__EQ_SW_SH_AEJ_DeltaCross_._OffshoreCross_ = null;
 		}
 
 		/// <summary>
