@@ -74,7 +74,7 @@ namespace Norrizo.MwAccess.TradeVariability
     }
 
     /// <summary>
-    /// Returning true rejects the edit; empty and negative values are refused.
+    /// Returning true rejects the edit; empty, non-numeric and negative values are refused.
     /// </summary>
     public override bool BeforeChanging(object oldValue, object newValue)
     {
@@ -85,8 +85,15 @@ namespace Norrizo.MwAccess.TradeVariability
         return true;
       }
 
-      // Parsed as long, so text that is not a whole number throws here instead of being rejected.
-      if (long.Parse((string)newValue, CultureInfo.InvariantCulture) < 0)
+      long parsedValue;
+      if (!long.TryParse((string)newValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out parsedValue))
+      {
+        MessageBox.Show("The value of 'Default Payment Date Offset' must be a whole number.\n\n=> You will have to press the 'Escape' key to restore the last correct value.");
+
+        return true;
+      }
+
+      if (parsedValue < 0)
       {
         MessageBox.Show("The value of 'Default Payment Date Offset' must be positive.\n\n=> You will have to press the 'Escape' key to restore the last correct value.");
 
