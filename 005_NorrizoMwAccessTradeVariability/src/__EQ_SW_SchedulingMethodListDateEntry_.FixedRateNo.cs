@@ -504,14 +504,19 @@ public class __EQ_SW_SchedulingMethodListDateEntry_FixedRateNo__info_data_intere
 		// cannot be undefined :
 		if ((string)newValue == "")
 		{
-			// An empty value is rejected before parsing, because long.Parse would throw on it.
+			// An empty value is rejected before parsing, with a message of its own.
 			MessageBox.Show("The value of 'Interest Payment-to-Fixing date offset' must not let undefined.\n\n=> You will have to press the 'Escape' key to restore the last correct value.");
 			return true;
 		}
 
 		// Invariant culture so the sign and digits parse the same on every locale; zero and
 		// negatives are accepted, for example -2 passes and 3 is rejected.
-		long propertyValue = long.Parse((string)newValue, CultureInfo.InvariantCulture);
+		long propertyValue;
+		if (!long.TryParse((string)newValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out propertyValue))
+		{
+			MessageBox.Show("The value of 'Interest Payment-to-Fixing date offset' must be a whole number.\n\n=> You will have to press the 'Escape' key to restore the last correct value.");
+			return true;
+		}
 		if (propertyValue > 0)
 		{
 			MessageBox.Show("The value of 'Interest Payment-to-Fixing date offset' must be negative.\n\n=> You will have to press the 'Escape' key to restore the last correct value.");
