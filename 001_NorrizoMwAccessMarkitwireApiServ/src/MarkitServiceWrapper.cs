@@ -29,7 +29,7 @@ namespace Norrizo.MwAccess.MarkitwireApiServiceProxy
 
 
         private Guid? sessionId;
-        private volatile bool isDiposed;
+        private volatile bool isDisposed;
         private object connectLocker = new object();
 
         private delegate object MSTask(MarkitServiceClient proxy);
@@ -40,7 +40,7 @@ namespace Norrizo.MwAccess.MarkitwireApiServiceProxy
           {
             // Set before the disconnect attempt, so the wrapper stays closed even if the
             // disconnect fails or no host client is available.
-            isDiposed = true;
+            isDisposed = true;
             if (sessionId != null)
             {
               // This uses a client that does not restart the host, because shutting down should
@@ -81,7 +81,7 @@ namespace Norrizo.MwAccess.MarkitwireApiServiceProxy
           {
             // This is set first so that any execute call running at the same time will refuse to
             // open a new session.
-            isDiposed = true;
+            isDisposed = true;
             MarkitServiceClient proxy = MarkitwireApiServiceProcess.GetMarkitServiceClientWithoutRestarting();
             if (proxy == null)
               return;
@@ -183,7 +183,7 @@ namespace Norrizo.MwAccess.MarkitwireApiServiceProxy
                 {
                   // Once Disconnect or Logout has run, a missing session is never reopened, and
                   // every later call fails with this exception.
-                  if (isDiposed)
+                  if (isDisposed)
                     throw new ApplicationException("Markitwire Session closed.");
                   log.Info("MarkitServiceWrapper.Connect(" + login + "): start");
                   sessionId = proxy.Connect(login, password, markitTimeOutInSecond);

@@ -238,10 +238,10 @@ namespace Norrizo.MwAccess.Client {
       tradeSetPackage_InfoXmlDocument.SelectSingleNode("XML/MwAccessTradeSetModificationId").InnerText= "";
       // Spécifique des TradeSet : mise à jour des "Trades" avec les BrokerSpecificIntradayTradeId qui viennent d'être clonés
       foreach (XmlNode node in tradeSetPackage_InfoXmlDocument.SelectSingleNode("XML/Trades").SelectNodes("Trade")) {
-        int origineBrokerSpecificIntradayTradeId= Convert.ToInt32(node.InnerText, CultureInfo.InvariantCulture  );
+        int originalBrokerSpecificIntradayTradeId= Convert.ToInt32(node.InnerText, CultureInfo.InvariantCulture  );
         // Every trade listed in the set's info.xml must have been cloned just above, or the
         // indexer throws KeyNotFoundException and the new set directory is left half written.
-        int newBrokerSpecificIntradayTradeId= dictionary[origineBrokerSpecificIntradayTradeId];
+        int newBrokerSpecificIntradayTradeId= dictionary[originalBrokerSpecificIntradayTradeId];
         node.InnerText= newBrokerSpecificIntradayTradeId.ToString(CultureInfo.InvariantCulture);
       }
 

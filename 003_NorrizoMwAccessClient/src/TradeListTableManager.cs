@@ -469,9 +469,9 @@ namespace Norrizo.MwAccess.Client
 			get
 			{
 				// A missing or unparseable value reads as false instead of throwing.
-				string accepteddByPartyAToString = this.TradePackage.Info.SelectSingleNode(XPath__Info__AcceptedByPartyA).InnerText;
+				string acceptedByPartyAToString = this.TradePackage.Info.SelectSingleNode(XPath__Info__AcceptedByPartyA).InnerText;
 				bool acceptedByPartyA = false;
-				bool boolParseSucceeded = Boolean.TryParse(accepteddByPartyAToString, out acceptedByPartyA);
+				bool boolParseSucceeded = Boolean.TryParse(acceptedByPartyAToString, out acceptedByPartyA);
 				return acceptedByPartyA;
 			}
 			set
@@ -485,9 +485,9 @@ namespace Norrizo.MwAccess.Client
 		{
 			get
 			{
-				string accepteddByPartyBToString = this.TradePackage.Info.SelectSingleNode(XPath__Info__AcceptedByPartyB).InnerText;
+				string acceptedByPartyBToString = this.TradePackage.Info.SelectSingleNode(XPath__Info__AcceptedByPartyB).InnerText;
 				bool acceptedByPartyB = false;
-				bool boolParseSucceeded = Boolean.TryParse(accepteddByPartyBToString, out acceptedByPartyB);
+				bool boolParseSucceeded = Boolean.TryParse(acceptedByPartyBToString, out acceptedByPartyB);
 				return acceptedByPartyB;
 			}
 			set

@@ -553,8 +553,8 @@ namespace Norrizo.MwAccess.Client
         {
             if (buyingTheVarSwapsLegalEntityBIC != null)
             { 
-                string partyALeglEntityBIC = this.PartyA_LegalEntityBIC.ValueString;
-                if (buyingTheVarSwapsLegalEntityBIC == partyALeglEntityBIC)
+                string partyALegalEntityBIC = this.PartyA_LegalEntityBIC.ValueString;
+                if (buyingTheVarSwapsLegalEntityBIC == partyALegalEntityBIC)
                     return "Buys";
                 else
                     return "Sells";

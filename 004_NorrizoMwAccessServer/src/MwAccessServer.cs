@@ -2501,9 +2501,9 @@ namespace Norrizo.MwAccess.Server
         {
             if (dir == "")
             {
-                DirectoryContent rrrr = new DirectoryContent();
-                rrrr.Folders = new string[] { "Log" };
-                return rrrr;
+                DirectoryContent rootContent = new DirectoryContent();
+                rootContent.Folders = new string[] { "Log" };
+                return rootContent;
             }
 
             VirtualDirectory vdir = new VirtualDirectory(dir);

@@ -665,14 +665,14 @@ namespace Norrizo.MwAccess.Server
         /// IsTerminated=0, so once a save passes terminated=true, later saves for that trade match
         /// no row and change nothing.
         /// </summary>
-        public void SaveActiveTrade(ClientSession clientSession, int brokerSpecificIntradayTradeId, TradeInfo tradeInfo, string xmlRecipeint, string xmlSwbml, bool terminated)
+        public void SaveActiveTrade(ClientSession clientSession, int brokerSpecificIntradayTradeId, TradeInfo tradeInfo, string xmlRecipient, string xmlSwbml, bool terminated)
         {
             TradeReader tradeReader = null;
             // Bank, trader, fee and size columns are re-derived only when both documents are
             // supplied. With either one missing, those columns keep their stored values.
-            if(!string.IsNullOrEmpty(xmlRecipeint) && !string.IsNullOrEmpty(xmlSwbml))
+            if(!string.IsNullOrEmpty(xmlRecipient) && !string.IsNullOrEmpty(xmlSwbml))
             {
-                tradeReader = new TradeReader(xmlRecipeint, xmlSwbml);
+                tradeReader = new TradeReader(xmlRecipient, xmlSwbml);
             }
             using (SqlConnection sqlConnection = new SqlConnection(sqlConnectionString))
             { 
@@ -684,7 +684,7 @@ namespace Norrizo.MwAccess.Server
                 // An empty or null recipients or SWBML argument leaves that column as stored
                 // instead of blanking it. The SET clause and the parameter list use the same test,
                 // so every placeholder gets exactly one parameter.
-                if (!string.IsNullOrEmpty(xmlRecipeint))
+                if (!string.IsNullOrEmpty(xmlRecipient))
                 {
                     sql += ", XmlRecipients=@XmlRecipients";
 
@@ -717,9 +717,9 @@ namespace Norrizo.MwAccess.Server
                     // This must stay in step with the SQL built above. A placeholder without a
                     // parameter makes SQL Server reject the command, and an extra parameter is
                     // ignored.
-                    if (!string.IsNullOrEmpty(xmlRecipeint))
+                    if (!string.IsNullOrEmpty(xmlRecipient))
                     {
-                        sqlCommand.Parameters.Add(new SqlParameter("@XmlRecipients", System.Data.SqlDbType.NVarChar, -1)).Value = xmlRecipeint;
+                        sqlCommand.Parameters.Add(new SqlParameter("@XmlRecipients", System.Data.SqlDbType.NVarChar, -1)).Value = xmlRecipient;
                     }
                     if (!string.IsNullOrEmpty(xmlSwbml))
                     {

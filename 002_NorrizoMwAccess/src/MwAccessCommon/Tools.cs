@@ -381,14 +381,14 @@ namespace Norrizo.MwAccess.MwAccessCommon
             {
                 // Environment.OSVersion can differ from the registry, so both are shown when they
                 // disagree.
-                bool osVersionMissmatch = Environment.OSVersion.Version != GetOSVersionFromRegistry();
+                bool osVersionMismatch = Environment.OSVersion.Version != GetOSVersionFromRegistry();
 
                 systemInfo.Append("System Information " + Environment.NewLine);
                 systemInfo.Append("---------------------------- " + Environment.NewLine);
                 systemInfo.AppendFormat("  Platform = {0} " + Environment.NewLine, Environment.OSVersion.Platform.ToString());
                 systemInfo.AppendFormat("  Operating system = {0} " + Environment.NewLine, GetWindowsName());
                 systemInfo.AppendFormat("  ServicePack = {0} " + Environment.NewLine, GetWindowsServicePackVersion());
-                systemInfo.AppendFormat("  Version = {0} {1} " + Environment.NewLine, GetOSVersionFromRegistry().ToString(), osVersionMissmatch ? "(Env.OSVersion = " + Environment.OSVersion.VersionString + ")" : "");
+                systemInfo.AppendFormat("  Version = {0} {1} " + Environment.NewLine, GetOSVersionFromRegistry().ToString(), osVersionMismatch ? "(Env.OSVersion = " + Environment.OSVersion.VersionString + ")" : "");
 
 
                 using (ManagementObjectSearcher objSearcher1 = new ManagementObjectSearcher("SELECT Name FROM Win32_Processor"))
@@ -526,18 +526,18 @@ namespace Norrizo.MwAccess.MwAccessCommon
         {
             try
             {
-                StringBuilder netFramworkInfo = new StringBuilder();
+                StringBuilder netFrameworkInfo = new StringBuilder();
 
-                netFramworkInfo.Append("Framework .NET Information" + Environment.NewLine);
-                netFramworkInfo.Append("--------------------------" + Environment.NewLine);
+                netFrameworkInfo.Append("Framework .NET Information" + Environment.NewLine);
+                netFrameworkInfo.Append("--------------------------" + Environment.NewLine);
                 // A failing registry read gives an empty list here, not an exception.
                 foreach (string net in GetNetVersionsFromRegistry())
                 {
-                    netFramworkInfo.Append("  " + net + Environment.NewLine);
+                    netFrameworkInfo.Append("  " + net + Environment.NewLine);
                 }
-                netFramworkInfo.Append("  Currenct CLR: " + Environment.Version?.ToString() + Environment.NewLine);
+                netFrameworkInfo.Append("  Currenct CLR: " + Environment.Version?.ToString() + Environment.NewLine);
 
-                return netFramworkInfo.ToString();
+                return netFrameworkInfo.ToString();
             }
             catch (System.Exception)
             {
