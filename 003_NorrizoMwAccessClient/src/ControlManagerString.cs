@@ -34,7 +34,7 @@ namespace Norrizo.MwAccess.Client
 				this.TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(
 					new ExtensionIdentificationSharedInfo(new SharedInfoExtensionSubscribing[] { this.mainForm.TradeVariabilityRuleSet._ProductTypeSelecting_PartyA.__subscribing__Party }), 
 					this.mainForm.TradeVariabilityRuleSet._Party.FeeCurrency);
-				((TypedPropertyInstance_WithValue)tradeManager.DocumentTypeInstance._ProductTypeSelecting_._PartyA_._Party_.FeeCurrency).Value = this.ValueString;
+				tradeManager.DocumentTypeInstance._ProductTypeSelecting_._PartyA_._Party_.FeeCurrency.Value = this.ValueString;
 				this.TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
 			}
 

@@ -18,7 +18,7 @@ namespace Norrizo.MwAccess.Client {
 				// mark right after. A later write must not be attributed to this property, so keep
 				// the set and the reset paired around the assignment.
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(mainForm.TradeVariabilityRuleSet.__EQ_OP_IN_DeltaCross.Quantity);
-				((TypedPropertyInstance_Integer)TradeSetManager.FirstTrade().DocumentTypeInstance.__._EQ_._OP_._IN_._DeltaCross_.Quantity).ValueInteger = ValueLong;
+				TradeSetManager.FirstTrade().DocumentTypeInstance.__._EQ_._OP_._IN_._DeltaCross_.Quantity.ValueInteger = ValueLong;
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
 			}
 			mainForm.TradeSetOptionDeltaRefreshState();
@@ -53,7 +53,7 @@ namespace Norrizo.MwAccess.Client {
 			// the hedge node is.
 			if (TradeSetManager.FirstTrade()?.DocumentTypeInstance?.__?._EQ_?._OP_?._IN_?._DeltaCross_ != null) {
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(mainForm.TradeVariabilityRuleSet.__EQ_OP_IN_DeltaCross.DeltaInPercent);
-				((TypedPropertyInstance_Decimal)TradeSetManager.FirstTrade().DocumentTypeInstance.__._EQ_._OP_._IN_._DeltaCross_.DeltaInPercent).ValueDecimal = ValueDecimal;
+				TradeSetManager.FirstTrade().DocumentTypeInstance.__._EQ_._OP_._IN_._DeltaCross_.DeltaInPercent.ValueDecimal = ValueDecimal;
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
 			}
 			mainForm.TradeSetOptionDeltaRefreshState();
@@ -113,7 +113,7 @@ namespace Norrizo.MwAccess.Client {
 			if (TradeSetManager.Initializing) { return; }
 			if (TradeSetManager.FirstTrade()?.DocumentTypeInstance?.__?._EQ_?._OP_?._IN_?._DeltaCross_?.Maturity != null) {
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(mainForm.TradeVariabilityRuleSet.__EQ_OP_IN_DeltaCross.Maturity);
-				((TypedPropertyInstance_WithValue)TradeSetManager.FirstTrade().DocumentTypeInstance.__._EQ_._OP_._IN_._DeltaCross_.Maturity).Value = ValueString;
+				TradeSetManager.FirstTrade().DocumentTypeInstance.__._EQ_._OP_._IN_._DeltaCross_.Maturity.Value = ValueString;
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
 			}
 			// This handler does not refresh the option delta state, unlike the other value
@@ -145,7 +145,7 @@ namespace Norrizo.MwAccess.Client {
 			if (TradeSetManager.Initializing) { return; }
 			if (TradeSetManager.FirstTrade()?.DocumentTypeInstance?.__?._EQ_?._OP_?._IN_?._DeltaCross_?.BuyerPartyReference != null) {
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(mainForm.TradeVariabilityRuleSet.__EQ_OP_IN_DeltaCross.BuyerPartyReference);
-				((TypedPropertyInstance_WithValue)TradeSetManager.FirstTrade().DocumentTypeInstance.__._EQ_._OP_._IN_._DeltaCross_.BuyerPartyReference).Value = ValueString;
+				TradeSetManager.FirstTrade().DocumentTypeInstance.__._EQ_._OP_._IN_._DeltaCross_.BuyerPartyReference.Value = ValueString;
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
 			}
 			mainForm.TradeSetOptionDeltaRefreshState();
@@ -194,7 +194,7 @@ namespace Norrizo.MwAccess.Client {
 			// fields above may already be cleared even though the flag is not stored.
 			if (tradeManager?.DocumentTypeInstance?.__?._EQ_?._OP_?._IN_?.DeltaCross == null) { return; }
 			TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(mainForm.TradeVariabilityRuleSet.__EQ_OP_IN.DeltaCross);
-			((TypedPropertyInstance_Boolean)tradeManager.DocumentTypeInstance.__._EQ_._OP_._IN_.DeltaCross).ValueBoolean = ValueBoolean;
+			tradeManager.DocumentTypeInstance.__._EQ_._OP_._IN_.DeltaCross.ValueBoolean = ValueBoolean;
 			TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
 			// Lists are rebuilt after the flag is stored, so the buyer and maturity choices
 			// reflect the current parties and underlying.

@@ -30,7 +30,7 @@ namespace Norrizo.MwAccess.Client
 				// trade's price is set, and is cleared right after so later updates are not tagged
 				// with it.
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(mainForm.TradeVariabilityRuleSet.__EQ_OP_IN_DeltaCross.PriceAmount);
-				((TypedPropertyInstance_Decimal)firstTradeManager.DocumentTypeInstance.__._EQ_._OP_._IN_._DeltaCross_.PriceAmount).ValueDecimal = ValueDecimal;
+				firstTradeManager.DocumentTypeInstance.__._EQ_._OP_._IN_._DeltaCross_.PriceAmount.ValueDecimal = ValueDecimal;
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
 			}
 

@@ -17,7 +17,7 @@ namespace Norrizo.MwAccess.Client {
 				// when the price node is missing and nothing is written.
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(mainForm.TradeVariabilityRuleSet.__EQ_OP_SH_DeltaCross.PriceAmount);
 				if (tradeManager?.DocumentTypeInstance?.__?._EQ_?._OP_?._SH_?._DeltaCross_?.PriceAmount != null) {
-					((TypedPropertyInstance_Decimal)tradeManager.DocumentTypeInstance.__._EQ_._OP_._SH_._DeltaCross_.PriceAmount).ValueDecimal = ValueDecimal;
+					tradeManager.DocumentTypeInstance.__._EQ_._OP_._SH_._DeltaCross_.PriceAmount.ValueDecimal = ValueDecimal;
 				}
 
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
@@ -39,7 +39,7 @@ namespace Norrizo.MwAccess.Client {
 				// The quantity is written only when its node exists; the refresh calls below still
 				// run when it does not.
 				if (tradeManager?.DocumentTypeInstance?.__?._EQ_?._OP_?._SH_?._DeltaCross_?.Quantity != null) {
-					((TypedPropertyInstance_Integer)tradeManager.DocumentTypeInstance.__._EQ_._OP_._SH_._DeltaCross_.Quantity).ValueInteger = ValueLong;
+					tradeManager.DocumentTypeInstance.__._EQ_._OP_._SH_._DeltaCross_.Quantity.ValueInteger = ValueLong;
 				}
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
 			}
@@ -74,7 +74,7 @@ namespace Norrizo.MwAccess.Client {
 				// A missing percent node skips the write silently; the mark set above is still
 				// cleared afterwards.
 				if (tradeManager?.DocumentTypeInstance?.__?._EQ_?._OP_?._SH_?._DeltaCross_?.DeltaInPercent != null) {
-					((TypedPropertyInstance_Decimal)tradeManager.DocumentTypeInstance.__._EQ_._OP_._SH_._DeltaCross_.DeltaInPercent).ValueDecimal = ValueDecimal;
+					tradeManager.DocumentTypeInstance.__._EQ_._OP_._SH_._DeltaCross_.DeltaInPercent.ValueDecimal = ValueDecimal;
 				}
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
 			}
@@ -101,7 +101,7 @@ namespace Norrizo.MwAccess.Client {
 			// The offshore cross is written only when the first trade's AEJ node carries it.
 			if (tradeManager?.DocumentTypeInstance?.__?._EQ_?._OP_?._SH_?._AEJ_?._DeltaCross_?.OffshoreCross != null) {
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(mainForm.TradeVariabilityRuleSet.__EQ_OP_SH_AEJ_DeltaCross.OffshoreCross);
-				((TypedPropertyInstance_Boolean)tradeManager.DocumentTypeInstance.__._EQ_._OP_._SH_._AEJ_._DeltaCross_.OffshoreCross).ValueBoolean = ValueBoolean;
+				tradeManager.DocumentTypeInstance.__._EQ_._OP_._SH_._AEJ_._DeltaCross_.OffshoreCross.ValueBoolean = ValueBoolean;
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
 			}
 			TradeSetManager.TradeSetState__Update();
@@ -132,7 +132,7 @@ namespace Norrizo.MwAccess.Client {
 			// already run.
 			if (tradeManager?.DocumentTypeInstance?.__?._EQ_?._OP_?._SH_?.DeltaCross == null) { return; }
 			TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(mainForm.TradeVariabilityRuleSet.__EQ_OP_SH.DeltaCross);
-			((TypedPropertyInstance_Boolean)tradeManager.DocumentTypeInstance.__._EQ_._OP_._SH_.DeltaCross).ValueBoolean = ValueBoolean;
+			tradeManager.DocumentTypeInstance.__._EQ_._OP_._SH_.DeltaCross.ValueBoolean = ValueBoolean;
 			TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
 			// Only the buyer list is rebuilt here; the share hedge has no maturity list to
 			// recompute.
@@ -168,7 +168,7 @@ namespace Norrizo.MwAccess.Client {
 			if (tradeManager != null) {
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(mainForm.TradeVariabilityRuleSet.__EQ_OP_SH_DeltaCross.BuyerPartyReference);
 				if (tradeManager?.DocumentTypeInstance?.__?._EQ_?._OP_?._SH_?._DeltaCross_?.BuyerPartyReference != null) {
-					((TypedPropertyInstance_WithValue)tradeManager.DocumentTypeInstance.__._EQ_._OP_._SH_._DeltaCross_.BuyerPartyReference).Value = ValueString;
+					tradeManager.DocumentTypeInstance.__._EQ_._OP_._SH_._DeltaCross_.BuyerPartyReference.Value = ValueString;
 				}
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
 			}

@@ -172,7 +172,7 @@ namespace Norrizo.MwAccess.Client {
       // new TradeManager.
       if (dateWasModified ) {
         DocumentTypeInstance documentTypeInstance= newTradeManager.DocumentTypeInstance;
-        string productTypeName= ((TypedPropertyInstance_WithValue<string>)documentTypeInstance._ProductTypeSelecting_.ProductTypeName).Value;
+        string productTypeName= documentTypeInstance._ProductTypeSelecting_.ProductTypeName.Value;
         if (productTypeName== "Equity Share Option" || productTypeName== "Equity Index Option" ) {
           documentTypeInstance.__._EQ_._OP_._PaymentDate_._UnadjustedDate.UnadjustedDate.Compute(true);  // Si la date de cotation à été modifiée, il faut recalculer la date de paiement.
         }
@@ -331,7 +331,7 @@ Discard the whole TradeSet?", "Discarding TradeSet", MessageBoxButtons.YesNo, Me
           return;
         }
 
-        string brokerSpecificIntradayTradeSetId= ((TypedPropertyInstance_WithValue<string>)focusedTradeManager.DocumentTypeInstance._ProductTypeSelecting_._TradeSetAndTradeState_._Yes_.BrokerSpecificIntradayTradeSetId).Value;
+        string brokerSpecificIntradayTradeSetId= focusedTradeManager.DocumentTypeInstance._ProductTypeSelecting_._TradeSetAndTradeState_._Yes_.BrokerSpecificIntradayTradeSetId.Value;
         TradeSetManager tradeSetManager= TradeSetListTableManager.TradeSetManagerDictionary[brokerSpecificIntradayTradeSetId];
         this.discardAnyTradeSetChange(tradeSetManager);
       }
@@ -489,7 +489,7 @@ Discard the whole TradeSet?", "Discarding TradeSet", MessageBoxButtons.YesNo, Me
         saveTrade(focusedTradeManager);
       }
       else {
-        var brokerSpecificIntradayTradeSetId= ((TypedPropertyInstance_WithValue<string>)focusedTradeManager.DocumentTypeInstance._ProductTypeSelecting_._TradeSetAndTradeState_._Yes_.BrokerSpecificIntradayTradeSetId).Value;
+        var brokerSpecificIntradayTradeSetId= focusedTradeManager.DocumentTypeInstance._ProductTypeSelecting_._TradeSetAndTradeState_._Yes_.BrokerSpecificIntradayTradeSetId.Value;
         TradeSetManager tradeSetManager= TradeSetListTableManager.TradeSetManagerDictionary[brokerSpecificIntradayTradeSetId];
         await saveTradeSetTrades(tradeSetManager);
       }
@@ -520,7 +520,7 @@ Discard the whole TradeSet?", "Discarding TradeSet", MessageBoxButtons.YesNo, Me
       // A trade that has never been saved moves to TradeEnteredByUser before being packaged, and
       // goes through CreateTrade instead of SaveTrade.
       if (tradeState== TradeState.NoTrade) {
-        ((TypedPropertyInstance_WithValue<string>)_productTypeSelecting_.TradeState).Value= TradeStates.ConvertTradeStateToString_Hidden(TradeState.TradeEnteredByUser);
+        _productTypeSelecting_.TradeState.Value= TradeStates.ConvertTradeStateToString_Hidden(TradeState.TradeEnteredByUser);
 
         tradePackageInfoXmlDocument_String= mwAccessServer.CreateTrade(clientSession, tradeManager.Info__BrokerSpecificIntradayTradeId, tradeManager.ToPackage(true));
       }
@@ -693,7 +693,7 @@ Discard the whole TradeSet?", "Discarding TradeSet", MessageBoxButtons.YesNo, Me
       }
 
       // sauver aussi le tradeSetManager parent
-      var brokerSpecificIntradayTradeSetId= ((TypedPropertyInstance_WithValue<string>)tradeManager.DocumentTypeInstance._ProductTypeSelecting_._TradeSetAndTradeState_._Yes_.BrokerSpecificIntradayTradeSetId).Value;
+      var brokerSpecificIntradayTradeSetId= tradeManager.DocumentTypeInstance._ProductTypeSelecting_._TradeSetAndTradeState_._Yes_.BrokerSpecificIntradayTradeSetId.Value;
 
       // A set missing from the dictionary is skipped on purpose: the trade is saved while the set
       // is not.

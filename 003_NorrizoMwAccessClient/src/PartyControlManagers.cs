@@ -173,8 +173,8 @@ namespace Norrizo.MwAccess.Client
                     new ExtensionIdentificationSharedInfo(new SharedInfoExtensionSubscribing[] { mainForm.TradeVariabilityRuleSet._ProductTypeSelecting_PartyA.__subscribing__Party }),
                     mainForm.TradeVariabilityRuleSet._Party.FeeAmount);
 
-                ((TypedPropertyInstance_Decimal)tradeManager.DocumentTypeInstance
-                    ._ProductTypeSelecting_._PartyA_._Party_.FeeAmount).ValueDecimal = this.ValueDecimal;
+                tradeManager.DocumentTypeInstance
+                    ._ProductTypeSelecting_._PartyA_._Party_.FeeAmount.ValueDecimal = this.ValueDecimal;
 
                 this.TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
             }
@@ -197,8 +197,8 @@ namespace Norrizo.MwAccess.Client
             {
                 TradeSet_EQ_DataSet.TradeRow tradeRow = this.TradeSetManager.EQ_Trades_DataSet.Trade[0];
                 TradeManager tradeManager = this.TradeSetManager.TradeManagers[tradeRow.Id];
-                ((TypedPropertyInstance_WithValue)tradeManager.DocumentTypeInstance
-                    ._ProductTypeSelecting_._PartyB_._Party_.FeeCurrency).Value = this.ValueString;
+                tradeManager.DocumentTypeInstance
+                    ._ProductTypeSelecting_._PartyB_._Party_.FeeCurrency.Value = this.ValueString;
 
             }
 
@@ -219,8 +219,8 @@ namespace Norrizo.MwAccess.Client
             {                
                 TradeSet_EQ_DataSet.TradeRow tradeRow = this.TradeSetManager.EQ_Trades_DataSet.Trade[0];
                 TradeManager tradeManager = this.TradeSetManager.TradeManagers[tradeRow.Id];
-                ((TypedPropertyInstance_Decimal)tradeManager.DocumentTypeInstance
-                    ._ProductTypeSelecting_._PartyB_._Party_.FeeAmount).ValueDecimal = this.ValueDecimal;
+                tradeManager.DocumentTypeInstance
+                    ._ProductTypeSelecting_._PartyB_._Party_.FeeAmount.ValueDecimal = this.ValueDecimal;
 
             }
 

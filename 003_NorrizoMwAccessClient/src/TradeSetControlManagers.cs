@@ -42,7 +42,7 @@ namespace Norrizo.MwAccess.Client
 				if (yes == null)
 					continue;
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(mainForm.TradeVariabilityRuleSet._ProductTypeSelecting_TradeSetAndTradeStateYes.BrokerTradeId);
-				((TypedPropertyInstance_WithValue)yes.BrokerTradeId).Value = ValueString;
+				yes.BrokerTradeId.Value = ValueString;
 				TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
 			}
 			TradeSetManager.RefreshDescriptionRow();
@@ -74,7 +74,7 @@ namespace Norrizo.MwAccess.Client
 					if (party == null)
 						continue;
 					TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = PropertyIdentification;
-					((TypedPropertyInstance_WithValue)party.BrokerName).Value = ValueString;
+					party.BrokerName.Value = ValueString;
 					TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
 				}
 			}
@@ -139,7 +139,7 @@ namespace Norrizo.MwAccess.Client
 					if (masterAgreementSelectingEQ == null)
 						continue;
 					TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(mainForm.TradeVariabilityRuleSet._MasterAgreementSelectingEQ.ReutersCode);
-					((TypedPropertyInstance_WithValue)masterAgreementSelectingEQ.ReutersCode).Value = UnderlyingRow?.ReutersCode ?? "";
+					masterAgreementSelectingEQ.ReutersCode.Value = UnderlyingRow?.ReutersCode ?? "";
 					TradeSetManager.TradeSetUpdater.UpdatedPropertyIdentification = null;
 				}
 			}

@@ -87,7 +87,7 @@ namespace Norrizo.MwAccess.Client
 				// The same bracket is used for every document write in this file.
 				TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet._ProductTypeSelecting_TradeSetAndTradeStateYes.BrokerLegId); // Imminent.
 
-				((TypedPropertyInstance_Integer)tradeManager.DocumentTypeInstance._ProductTypeSelecting_._TradeSetAndTradeState_._Yes_.BrokerLegId)
+				(tradeManager.DocumentTypeInstance._ProductTypeSelecting_._TradeSetAndTradeState_._Yes_.BrokerLegId)
 					.ValueInteger = (int)value;
 
 				TradeSetUpdater.UpdatedPropertyIdentification = null; // Ending.
@@ -222,7 +222,7 @@ namespace Norrizo.MwAccess.Client
 			if (productTypeName != null)
 			{
 				TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet._ProductTypeSelecting.ProductTypeName); // Imminent.
-				((TypedPropertyInstance_WithValue)tradeManager.DocumentTypeInstance._ProductTypeSelecting_.ProductTypeName).Value = productTypeName;
+				tradeManager.DocumentTypeInstance._ProductTypeSelecting_.ProductTypeName.Value = productTypeName;
 
 				TradeSetUpdater.UpdatedPropertyIdentification = null; // Ending.
 				TradeCompletingTrigger.SetIsProductTypeNameDefined(legId, true);
@@ -236,14 +236,14 @@ namespace Norrizo.MwAccess.Client
 						&& tradeManager.DocumentTypeInstance._MasterAgreementSelecting_._EQ_ != null)
 					{
 						TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet._MasterAgreementSelectingEQ.ReutersCode); // Imminent.
-						((TypedPropertyInstance_WithValue)tradeManager.DocumentTypeInstance._MasterAgreementSelecting_._EQ_.ReutersCode).Value = UnderlyingReutersCode;
+						tradeManager.DocumentTypeInstance._MasterAgreementSelecting_._EQ_.ReutersCode.Value = UnderlyingReutersCode;
 						TradeSetUpdater.UpdatedPropertyIdentification = null; // Ending.
 
 						var masterAgreement = EQ_TradeOption_MasterAgreement?.ValueString;
 						if (!string.IsNullOrEmpty(masterAgreement)
 							&& tradeManager.DocumentTypeInstance._MasterAgreementSelecting_._Tail_.MasterAgreement.GetItemList()?.Contains(masterAgreement) == true)
 						{
-							((TypedPropertyInstance_WithValue)tradeManager.DocumentTypeInstance._MasterAgreementSelecting_._Tail_.MasterAgreement).Value = EQ_TradeOption_MasterAgreement.ValueString;
+							tradeManager.DocumentTypeInstance._MasterAgreementSelecting_._Tail_.MasterAgreement.Value = EQ_TradeOption_MasterAgreement.ValueString;
 						}
 					}
 				}
@@ -276,13 +276,13 @@ namespace Norrizo.MwAccess.Client
 			{
 				case "_PRS":
 					TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet.__EQ_SW.returnLeg_return_ReturnType); // Imminent.
-					((TypedPropertyInstance_WithValue)tradeManager.DocumentTypeInstance.__._EQ_._SW_.returnLeg_return_ReturnType).Value = "Price";
+					tradeManager.DocumentTypeInstance.__._EQ_._SW_.returnLeg_return_ReturnType.Value = "Price";
 					TradeSetUpdater.UpdatedPropertyIdentification = null; // Ending.
 					break;
 
 				case "_TRSB":
 					TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet.__EQ_SW.BulletEquity); // Imminent.
-					((TypedPropertyInstance_WithValue)tradeManager.DocumentTypeInstance.__._EQ_._SW_.BulletEquity).Value = "Yes";
+					tradeManager.DocumentTypeInstance.__._EQ_._SW_.BulletEquity.Value = "Yes";
 					TradeSetUpdater.UpdatedPropertyIdentification = null; // Ending.
 					break;
 
@@ -420,7 +420,7 @@ namespace Norrizo.MwAccess.Client
 			long? numberOfYears = EQ_TradeDivSwap_Column_NumberOfYears__AdaptValueToCorrespondingValueInTheTrade(tradeDivSwap);
 
 			TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet.__EQ_DS.NumberOfYears); // Imminent.
-			((TypedPropertyInstance_Integer)tradeManager.DocumentTypeInstance.__._EQ_._DS_.NumberOfYears).ValueInteger = numberOfYears;
+			tradeManager.DocumentTypeInstance.__._EQ_._DS_.NumberOfYears.ValueInteger = numberOfYears;
 			TradeSetUpdater.UpdatedPropertyIdentification = null; // Ending.
 		}
 
@@ -453,13 +453,13 @@ namespace Norrizo.MwAccess.Client
 			if (tradeManager.DocumentTypeInstance.__._EQ_._DS_._SH_ != null)
 			{
 				TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet.__EQ_DS_SH.NumberOfShares_GuiOnly); // Imminent.
-				((TypedPropertyInstance_Integer)tradeManager.DocumentTypeInstance.__._EQ_._DS_._SH_.NumberOfShares_GuiOnly).ValueInteger = numberOfUnits;
+				tradeManager.DocumentTypeInstance.__._EQ_._DS_._SH_.NumberOfShares_GuiOnly.ValueInteger = numberOfUnits;
 				TradeSetUpdater.UpdatedPropertyIdentification = null; // Ending.
 			}
 			else if (tradeManager.DocumentTypeInstance.__._EQ_._DS_._IN_ != null)
 			{
 				TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet.__EQ_DS_IN.NumberOfBaskets_GuiOnly); // Imminent.
-				((TypedPropertyInstance_Integer)tradeManager.DocumentTypeInstance.__._EQ_._DS_._IN_.NumberOfBaskets_GuiOnly).ValueInteger = numberOfUnits;
+				tradeManager.DocumentTypeInstance.__._EQ_._DS_._IN_.NumberOfBaskets_GuiOnly.ValueInteger = numberOfUnits;
 				TradeSetUpdater.UpdatedPropertyIdentification = null; // Ending.
 			}
 		}
@@ -549,7 +549,7 @@ namespace Norrizo.MwAccess.Client
 			var legalEntityALegalEntityBIC = EQ_TradeDivSwap_Column_LegalEntityADirection__AdaptValueToCorrespondingValueInTheTrade(tradeDivSwap);
 
 			TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet.__EQ_DS.LEPayingVariableUpcomingDividends); // Imminent.
-			((TypedPropertyInstance_WithValue)tradeManager.DocumentTypeInstance.__._EQ_._DS_.LEPayingVariableUpcomingDividends).Value = legalEntityALegalEntityBIC;
+			tradeManager.DocumentTypeInstance.__._EQ_._DS_.LEPayingVariableUpcomingDividends.Value = legalEntityALegalEntityBIC;
 			TradeSetUpdater.UpdatedPropertyIdentification = null; // Ending.
 		}
 

@@ -25,22 +25,22 @@ namespace Norrizo.MwAccess.Client
             // UpdatedPropertyIdentification to the property being written, assign the value, then
             // clear it. The updater can only link a change to its property while the field is set.
             // Clearing it stops a later, unrelated write from being credited to this property.
-            TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification((Property)tradeVariabilityRuleSet._ProductTypeSelecting.BelongsToTradeSet);
-            ((TypedPropertyInstance_WithValue)tradeManager.DocumentTypeInstance._ProductTypeSelecting_.BelongsToTradeSet).Value = "Yes";
+            TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet._ProductTypeSelecting.BelongsToTradeSet);
+            tradeManager.DocumentTypeInstance._ProductTypeSelecting_.BelongsToTradeSet.Value = "Yes";
             TradeSetUpdater.UpdatedPropertyIdentification = null;
 
             _ProductTypeSelecting_TradeSetAndTradeStateYes_ ptsyTradeSetAndTradeStateYes = tradeManager.DocumentTypeInstance._ProductTypeSelecting_._TradeSetAndTradeState_._Yes_;
 
             TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet._ProductTypeSelecting_TradeSetAndTradeStateYes.TotalLegs);
-            ((TypedPropertyInstance_Integer)ptsyTradeSetAndTradeStateYes.TotalLegs).ValueInteger = totalNumberOfLegs;
+            ptsyTradeSetAndTradeStateYes.TotalLegs.ValueInteger = totalNumberOfLegs;
             TradeSetUpdater.UpdatedPropertyIdentification = null;
 
             TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet._ProductTypeSelecting_TradeSetAndTradeStateYes.BrokerLegId);
-            ((TypedPropertyInstance_Integer)ptsyTradeSetAndTradeStateYes.BrokerLegId).ValueInteger = legId;
+            ptsyTradeSetAndTradeStateYes.BrokerLegId.ValueInteger = legId;
             TradeSetUpdater.UpdatedPropertyIdentification = null;
 
             TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet._ProductTypeSelecting_TradeSetAndTradeStateYes.BrokerSpecificIntradayTradeSetId);
-            ((TypedPropertyInstance_WithValue)ptsyTradeSetAndTradeStateYes.BrokerSpecificIntradayTradeSetId).Value = BrokerSpecificIntradayTradeSetId;
+            ptsyTradeSetAndTradeStateYes.BrokerSpecificIntradayTradeSetId.Value = BrokerSpecificIntradayTradeSetId;
             TradeSetUpdater.UpdatedPropertyIdentification = null;
 
             // The strategy-first-leg section is not always present in the document. The default
@@ -48,7 +48,7 @@ namespace Norrizo.MwAccess.Client
             if (ptsyTradeSetAndTradeStateYes._StrategyFirstLeg_ != null)
             {
                 TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet._ProductTypeSelecting_TradeSetAndTradeStateYes_StrategyFirstLeg.StrategyComment);
-                ((TypedPropertyInstance_WithValue)ptsyTradeSetAndTradeStateYes._StrategyFirstLeg_.StrategyComment).Value = "(type any comment here)";
+                ptsyTradeSetAndTradeStateYes._StrategyFirstLeg_.StrategyComment.Value = "(type any comment here)";
 
                 TradeSetUpdater.UpdatedPropertyIdentification = null;
             }
@@ -58,7 +58,7 @@ namespace Norrizo.MwAccess.Client
             if (!String.IsNullOrEmpty(brokerTradeSetId))
             {
                 TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet._ProductTypeSelecting_TradeSetAndTradeStateYes.BrokerTradeId);
-                ((TypedPropertyInstance_WithValue)ptsyTradeSetAndTradeStateYes.BrokerTradeId).Value = brokerTradeSetId;
+                ptsyTradeSetAndTradeStateYes.BrokerTradeId.Value = brokerTradeSetId;
                 TradeSetUpdater.UpdatedPropertyIdentification = null;
             }
 
@@ -73,19 +73,19 @@ namespace Norrizo.MwAccess.Client
             if (PartyA_BankCode.Value != null)
             {
                 TradeSetUpdater.UpdatedPropertyIdentification     = new PropertyIdentification(eiPartyA, tradeVariabilityRuleSet._Party.BankCode);
-                ((TypedPropertyInstance_WithValue)partyA.BankCode).Value = PartyA_BankCode.ValueString;
+                partyA.BankCode.Value = PartyA_BankCode.ValueString;
                 TradeSetUpdater.UpdatedPropertyIdentification     = null;
 
                 if (PartyA_LegalEntityBIC.Value != null)
                 {
                     TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(eiPartyA, tradeVariabilityRuleSet._Party.LegalEntityBIC);
-                    ((TypedPropertyInstance_WithValue)partyA.LegalEntityBIC).Value = PartyA_LegalEntityBIC.ValueString;
+                    partyA.LegalEntityBIC.Value = PartyA_LegalEntityBIC.ValueString;
                     TradeSetUpdater.UpdatedPropertyIdentification = null;
                 }
                 if (PartyA_RecipientNames.Value != null)
                 {
                     TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(eiPartyA, tradeVariabilityRuleSet._Party.RecipientNames);
-                    ((TypedPropertyInstance_WithValue)partyA.RecipientNames).Value = PartyA_RecipientNames.ValueString;
+                    partyA.RecipientNames.Value = PartyA_RecipientNames.ValueString;
                     TradeSetUpdater.UpdatedPropertyIdentification = null;
                 }
             }
@@ -94,19 +94,19 @@ namespace Norrizo.MwAccess.Client
             if (PartyA_TraderName.Value != null)
             {
                 TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(eiPartyA, tradeVariabilityRuleSet._Party.TraderName);
-                ((TypedPropertyInstance_WithValue)partyA.TraderName).Value = PartyA_TraderName.ValueString;
+                partyA.TraderName.Value = PartyA_TraderName.ValueString;
                 TradeSetUpdater.UpdatedPropertyIdentification = null;
             }
             if (PartyA_BrokerName.Value != null)
             {
                 TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(eiPartyA, tradeVariabilityRuleSet._Party.BrokerName);
-                ((TypedPropertyInstance_WithValue)partyA.BrokerName).Value = PartyA_BrokerName.ValueString;
+                partyA.BrokerName.Value = PartyA_BrokerName.ValueString;
                 TradeSetUpdater.UpdatedPropertyIdentification = null;
             }
             if (PartyA_FeeCurrency.Value != null)
             {
                 TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(eiPartyA, tradeVariabilityRuleSet._Party.FeeCurrency);
-                ((TypedPropertyInstance_WithValue)partyA.FeeCurrency).Value = PartyA_FeeCurrency.ValueString;
+                partyA.FeeCurrency.Value = PartyA_FeeCurrency.ValueString;
                 TradeSetUpdater.UpdatedPropertyIdentification = null;
             }
             if (PartyA_FeeAmount.Value != null)
@@ -116,11 +116,11 @@ namespace Norrizo.MwAccess.Client
                 // so the fee is counted once for the whole trade set.
                 if (legId == 1)
                 {
-                    ((TypedPropertyInstance_Decimal)partyA.FeeAmount).ValueDecimal = PartyA_FeeAmount.ValueDecimal;
+                    partyA.FeeAmount.ValueDecimal = PartyA_FeeAmount.ValueDecimal;
                 }
                 else
                 {
-                    ((TypedPropertyInstance_Decimal)partyA.FeeAmount).ValueDecimal = Decimal.Zero;
+                    partyA.FeeAmount.ValueDecimal = Decimal.Zero;
                 }
                 TradeSetUpdater.UpdatedPropertyIdentification = null;
             }
@@ -130,10 +130,10 @@ namespace Norrizo.MwAccess.Client
             {
                 // This is only a fallback for the case where the block above did not run; a fee
                 // already set on a later leg is left as it is.
-                if (((TypedPropertyInstance_Decimal)partyA.FeeAmount).ValueDecimal == null)
+                if (partyA.FeeAmount.ValueDecimal == null)
                 {
                     TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(eiPartyA, tradeVariabilityRuleSet._Party.FeeAmount);
-                    ((TypedPropertyInstance_Decimal)partyA.FeeAmount).ValueDecimal = Decimal.Zero;
+                    partyA.FeeAmount.ValueDecimal = Decimal.Zero;
                     TradeSetUpdater.UpdatedPropertyIdentification = null;
                 }
             }
@@ -148,38 +148,38 @@ namespace Norrizo.MwAccess.Client
             if (PartyB_BankCode.Value != null)
             {
                 TradeSetUpdater.UpdatedPropertyIdentification     = new PropertyIdentification(eiPartyB, tradeVariabilityRuleSet._Party.BankCode);
-                ((TypedPropertyInstance_WithValue)partyB.BankCode).Value = PartyB_BankCode.ValueString;
+                partyB.BankCode.Value = PartyB_BankCode.ValueString;
                 TradeSetUpdater.UpdatedPropertyIdentification     = null;
 
                 if (PartyB_LegalEntityBIC.Value != null)
                 {
                     TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(eiPartyB, tradeVariabilityRuleSet._Party.LegalEntityBIC);
-                    ((TypedPropertyInstance_WithValue)partyB.LegalEntityBIC).Value = PartyB_LegalEntityBIC.ValueString;
+                    partyB.LegalEntityBIC.Value = PartyB_LegalEntityBIC.ValueString;
                     TradeSetUpdater.UpdatedPropertyIdentification = null;
                 }
                 if (PartyB_RecipientNames.Value != null)
                 {
                     TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(eiPartyB, tradeVariabilityRuleSet._Party.RecipientNames);
-                    ((TypedPropertyInstance_WithValue)partyB.RecipientNames).Value = PartyB_RecipientNames.ValueString;
+                    partyB.RecipientNames.Value = PartyB_RecipientNames.ValueString;
                     TradeSetUpdater.UpdatedPropertyIdentification = null;
                 }
             }
             if (PartyB_TraderName.Value != null)
             {
                 TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(eiPartyB, tradeVariabilityRuleSet._Party.TraderName);
-                ((TypedPropertyInstance_WithValue)partyB.TraderName).Value = PartyB_TraderName.ValueString;
+                partyB.TraderName.Value = PartyB_TraderName.ValueString;
                 TradeSetUpdater.UpdatedPropertyIdentification = null;
             }
             if (PartyB_BrokerName.Value != null)
             {
                 TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(eiPartyB, tradeVariabilityRuleSet._Party.BrokerName);
-                ((TypedPropertyInstance_WithValue)partyB.BrokerName).Value = PartyB_BrokerName.ValueString;
+                partyB.BrokerName.Value = PartyB_BrokerName.ValueString;
                 TradeSetUpdater.UpdatedPropertyIdentification = null;
             }
             if (PartyB_FeeCurrency.Value != null)
             {
                 TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(eiPartyB, tradeVariabilityRuleSet._Party.FeeCurrency);
-                ((TypedPropertyInstance_WithValue)partyB.FeeCurrency).Value = PartyB_FeeCurrency.ValueString;
+                partyB.FeeCurrency.Value = PartyB_FeeCurrency.ValueString;
                 TradeSetUpdater.UpdatedPropertyIdentification = null;
             }
             if (PartyB_FeeAmount.Value != null)
@@ -189,11 +189,11 @@ namespace Norrizo.MwAccess.Client
                 // legs get zero, so the fee is not counted again for each leg.
                 if (legId == 1)
                 {
-                    ((TypedPropertyInstance_Decimal)partyB.FeeAmount).ValueDecimal = PartyB_FeeAmount.ValueDecimal;
+                    partyB.FeeAmount.ValueDecimal = PartyB_FeeAmount.ValueDecimal;
                 }
                 else
                 {
-                    ((TypedPropertyInstance_Decimal)partyB.FeeAmount).ValueDecimal = Decimal.Zero;
+                    partyB.FeeAmount.ValueDecimal = Decimal.Zero;
                 }
                 TradeSetUpdater.UpdatedPropertyIdentification = null;
             }
@@ -201,10 +201,10 @@ namespace Norrizo.MwAccess.Client
             // empty one, even when the form has no party B fee.
             if (legId != 1)
             {
-                if (((TypedPropertyInstance_Decimal)partyB.FeeAmount).ValueDecimal == null)
+                if (partyB.FeeAmount.ValueDecimal == null)
                 {
                     TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(eiPartyB, tradeVariabilityRuleSet._Party.FeeAmount);
-                    ((TypedPropertyInstance_Decimal)partyB.FeeAmount).ValueDecimal = Decimal.Zero;
+                    partyB.FeeAmount.ValueDecimal = Decimal.Zero;
                     TradeSetUpdater.UpdatedPropertyIdentification = null;
                 }
             }
@@ -373,7 +373,7 @@ namespace Norrizo.MwAccess.Client
                     #region IdColumn
 
                     TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(ruleSet._ProductTypeSelecting_TradeSetAndTradeStateYes.BrokerLegId);
-                    ((TypedPropertyInstance_Integer)tradeManager.DocumentTypeInstance._ProductTypeSelecting_._TradeSetAndTradeState_._Yes_.BrokerLegId).ValueInteger = (Int32)x;
+                    tradeManager.DocumentTypeInstance._ProductTypeSelecting_._TradeSetAndTradeState_._Yes_.BrokerLegId.ValueInteger = (Int32)x;
                     TradeSetUpdater.UpdatedPropertyIdentification = null;
                     #endregion
                 }
@@ -695,7 +695,7 @@ namespace Norrizo.MwAccess.Client
                     return tradeManager.DocumentTypeInstance.__._EQ_._OP_._IN_._JP_._EquityOptionPercentInput_._EquityOptionPercentInput_;
                 }
 
-                ((TypedPropertyInstance_Boolean)tradeManager.DocumentTypeInstance.__._EQ_._OP_._IN_._JP_.EquityOptionPercentInput).ValueBoolean = true;
+                tradeManager.DocumentTypeInstance.__._EQ_._OP_._IN_._JP_.EquityOptionPercentInput.ValueBoolean = true;
                 return tradeManager.DocumentTypeInstance.__._EQ_._OP_._IN_._JP_._EquityOptionPercentInput_._EquityOptionPercentInput_;
             }
 

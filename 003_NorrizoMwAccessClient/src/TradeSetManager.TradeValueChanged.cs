@@ -318,7 +318,7 @@ namespace Norrizo.MwAccess.Client
 								var optionTypeCode = EQ_TradeOption_Column_DerivativeType__ConvertOptionTypeNameToOptionTypeCode((string)propertyInstanceValue);
 								// The exercise type is read from this leg's trade manager
 								// document, not from the grid row.
-								var exerciceTypeCode = ((TypedPropertyInstance_WithValue)TradeManagers[EQ_TradeOptionRow.Id].DocumentTypeInstance.__._EQ_._OP_.ExerciceType).Value;
+								var exerciceTypeCode = TradeManagers[EQ_TradeOptionRow.Id].DocumentTypeInstance.__._EQ_._OP_.ExerciceType.Value;
 								string derivativeType;
 								if (exerciceTypeCode != null)
 								{

@@ -401,7 +401,7 @@ namespace Norrizo.MwAccess.Client
             if (productTypeName != null)
             {
                 TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet._ProductTypeSelecting.ProductTypeName);
-                ((TypedPropertyInstance_WithValue)newTrade.DocumentTypeInstance._ProductTypeSelecting_.ProductTypeName).Value = productTypeName;
+                newTrade.DocumentTypeInstance._ProductTypeSelecting_.ProductTypeName.Value = productTypeName;
                 TradeSetUpdater.UpdatedPropertyIdentification = null;
 
                 TradeCompletingTrigger.SetIsProductTypeNameDefined(legId, true);
@@ -414,13 +414,13 @@ namespace Norrizo.MwAccess.Client
                     newTrade.DocumentTypeInstance._MasterAgreementSelecting_._EQ_ != null)
                 {
                     TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet._MasterAgreementSelectingEQ.ReutersCode);
-                    ((TypedPropertyInstance_WithValue)newTrade.DocumentTypeInstance._MasterAgreementSelecting_._EQ_.ReutersCode).Value = UnderlyingReutersCode;
+                    newTrade.DocumentTypeInstance._MasterAgreementSelecting_._EQ_.ReutersCode.Value = UnderlyingReutersCode;
                     TradeSetUpdater.UpdatedPropertyIdentification = null;
 
                     if (string.IsNullOrEmpty(EQ_TradeOption_MasterAgreement?.ValueString) == false &&
                         newTrade.DocumentTypeInstance._MasterAgreementSelecting_._Tail_.MasterAgreement.GetItemList()?.Contains(EQ_TradeOption_MasterAgreement.ValueString) == true)
                     {
-                        ((TypedPropertyInstance_WithValue)newTrade.DocumentTypeInstance._MasterAgreementSelecting_._Tail_.MasterAgreement).Value = EQ_TradeOption_MasterAgreement.ValueString;
+                        newTrade.DocumentTypeInstance._MasterAgreementSelecting_._Tail_.MasterAgreement.Value = EQ_TradeOption_MasterAgreement.ValueString;
                     }
                 }
             }
