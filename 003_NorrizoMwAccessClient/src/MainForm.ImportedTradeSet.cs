@@ -251,7 +251,7 @@ namespace Norrizo.MwAccess.Client
                     else
                     {
                         tradeSetManager.DeltaIndex_DeltaCross.Set_Xml_Propagate_BusinessLogic_Gui(true);
-                        tradeSetManager.DeltaIndex_DeltaPercent.Set_Xml_Propagate_BusinessLogic_Gui((decimal)Math.Abs((decimal)utsDeal.DeltaPercent));
+                        tradeSetManager.DeltaIndex_DeltaPercent.Set_Xml_Propagate_BusinessLogic_Gui(Math.Abs((decimal)utsDeal.DeltaPercent));
                         if (utsDeal.ReferencePrice != null)
                         {
                             tradeSetManager.DeltaIndex_Price.Set_Xml_Propagate_BusinessLogic_Gui((decimal)utsDeal.ReferencePrice);

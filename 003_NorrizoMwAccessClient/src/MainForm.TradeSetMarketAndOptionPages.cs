@@ -174,7 +174,7 @@ namespace Norrizo.MwAccess.Client
             // set's count out of the shared edit box.
             if (IsTheProvidedTradeSetManagerTheCurrentlyFocusedOne(tradeSetManager))
             {
-                textEdit_TradeSet_TotalNumberOfTrades.EditValue = (object)tradeSetManager.TotalNumberOfTrades;
+                textEdit_TradeSet_TotalNumberOfTrades.EditValue = tradeSetManager.TotalNumberOfTrades;
             }
         }
 
@@ -184,7 +184,7 @@ namespace Norrizo.MwAccess.Client
             // writes the displayed state.
             if (IsTheProvidedTradeSetManagerTheCurrentlyFocusedOne(tradeSetManager))
             {
-                textEdit_TradeSet_TradeState.EditValue = (object)TradeStates.ConvertTradeStateToString_Displayed(tradeSetManager.TradeSetState);
+                textEdit_TradeSet_TradeState.EditValue = TradeStates.ConvertTradeStateToString_Displayed(tradeSetManager.TradeSetState);
             }
         }
 

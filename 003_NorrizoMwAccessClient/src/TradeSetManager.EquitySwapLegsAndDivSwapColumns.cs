@@ -327,7 +327,7 @@ namespace Norrizo.MwAccess.Client
 			int legId = tradeEquitySwapRow.Id;
 			var tradeRow = tradeEquitySwapRow.TradeRow;
 
-			((DataRow)tradeRow).Delete();
+			tradeRow.Delete();
 			EQ_Trades_DataSet.Trade.RemoveTradeRow(tradeRow);
 
 			var tradeManager = TradeManagers[legId];

@@ -700,7 +700,7 @@ namespace Norrizo.MwAccess.Client
 
                     if (!tradeOption.IsStrikeNull())
                     {
-                        if (eq_TradeOption_DeltaCrossSyntheticStrike__cachedValue != (decimal)tradeOption.Strike)
+                        if (eq_TradeOption_DeltaCrossSyntheticStrike__cachedValue != tradeOption.Strike)
                         {
                             // Business logic on the synthetic strike is switched off while its
                             // value is set, so the change reaches the XML, the propagation and the

@@ -618,7 +618,7 @@ namespace Norrizo.MwAccess.Client
 
         private void BrokerName__initialize()
         {
-            this.brokerName__private = (string)this.TradeSetPackage.Info.SelectSingleNode(TradeSetManager.BrokerName__XPath)
+            this.brokerName__private = this.TradeSetPackage.Info.SelectSingleNode(TradeSetManager.BrokerName__XPath)
                 .InnerText;
         }
 
@@ -640,7 +640,7 @@ namespace Norrizo.MwAccess.Client
 
         private void BrokerSpecificIntradayTradeSetId__initialize()
         {
-            this.BrokerSpecificIntradayTradeSetId__private = (string)this.TradeSetPackage.Info.SelectSingleNode(TradeSetManager.BrokerSpecificIntradayTradeSetId__XPath)
+            this.BrokerSpecificIntradayTradeSetId__private = this.TradeSetPackage.Info.SelectSingleNode(TradeSetManager.BrokerSpecificIntradayTradeSetId__XPath)
                 .InnerText;
         }
 
@@ -701,7 +701,7 @@ namespace Norrizo.MwAccess.Client
 
         private void CreationDateDay__initialize()
         {
-            this.CreationDateDay__private = (string)this.TradeSetPackage.Info.SelectSingleNode(TradeSetManager.CreationDateDay__XPath)
+            this.CreationDateDay__private = this.TradeSetPackage.Info.SelectSingleNode(TradeSetManager.CreationDateDay__XPath)
                 .InnerText;
         }
 
@@ -723,7 +723,7 @@ namespace Norrizo.MwAccess.Client
 
         private void CreationDateMonth__initialize()
         {
-            this.CreationDateMonth__private = (string)this.TradeSetPackage.Info.SelectSingleNode(TradeSetManager.CreationDateMonth__XPath)
+            this.CreationDateMonth__private = this.TradeSetPackage.Info.SelectSingleNode(TradeSetManager.CreationDateMonth__XPath)
                 .InnerText;
         }
 
