@@ -595,10 +595,10 @@ namespace Norrizo.MwAccess.Client
 				tradeManager.XmlDocumentDictionary[TypeOfXmlDocument.Info] = responseXmlDocument;				
 				this.saveTheInfoXmlDocument(tradeManager);
 
-				// Retry happens only once per send (retry < 1), only for error code -579, and only
+				// Retry happens only once per send (retry < SEND_TO_MARKITWIRE_MAX_RETRY), only for error code -579, and only
 				// when the error text parses as a premium payment mismatch of at most 0.01; any
 				// other error falls through to the normal error handling below.
-				if (reply.HasError && retry < 1 && reply.ErrorCode == -579 && IsRoundingError(reply.MarkitwireError, out var paymentAmount1, out var paymentAmount2))
+				if (reply.HasError && retry < SEND_TO_MARKITWIRE_MAX_RETRY && reply.ErrorCode == -579 && IsRoundingError(reply.MarkitwireError, out var paymentAmount1, out var paymentAmount2))
 				{
 					log.Info($"Show retry message box for trade {tradeManager.Info__BrokerSpecificIntradayTradeId}");
 					var result = MessageBox.Show(
