@@ -358,21 +358,21 @@ namespace Norrizo.MwAccess.Client
         // ============================================================================================================================
         //  
         //   Price (of the last  leg) = Post_Computed_Price_ContributionSum
-        public static decimal EQ_TradeOption_Formula_PricePerOption_OfTheLastLeg__Compute(decimal tradeSetPrice_, decimal? postComputedPrice_ContributionSum, decimal multiplierOfTheLastLeg, decimal? currentPricePerOption_OfTheLastLeg)
+        public static decimal EQ_TradeOption_Formula_PricePerOption_OfTheLastLeg__Compute(decimal tradeSetPrice, decimal? postComputedPrice_ContributionSum, decimal multiplierOfTheLastLeg, decimal? currentPricePerOption_OfTheLastLeg)
         {
             if (postComputedPrice_ContributionSum.HasValue)
             {
                 // For example, trade set price 10, contribution sum 7 and last-leg multiplier 2
                 // give 1.5. With a current price of 4 the result is 5.5. A zero multiplier throws
                 // DivideByZeroException.
-                decimal price = (tradeSetPrice_ - postComputedPrice_ContributionSum.Value) / multiplierOfTheLastLeg;
+                decimal price = (tradeSetPrice - postComputedPrice_ContributionSum.Value) / multiplierOfTheLastLeg;
                 if (currentPricePerOption_OfTheLastLeg.HasValue) price = price + currentPricePerOption_OfTheLastLeg.Value;
                 return Math.Round(price, 6, MidpointRounding.AwayFromZero);
             }
             else
             {
                 // With no contribution sum, the whole trade set price is returned unchanged.
-                return tradeSetPrice_;
+                return tradeSetPrice;
             }
         }
 
@@ -381,10 +381,10 @@ namespace Norrizo.MwAccess.Client
         //   A       =      P      * Hedge Level
         // ======   ================ 
         //        D           100
-        public static decimal EQ_TradeOption_Formula_FromPercentage__Compute(decimal hedgeLevelOrImpliedLevel, decimal _Percentage)
+        public static decimal EQ_TradeOption_Formula_FromPercentage__Compute(decimal hedgeLevelOrImpliedLevel, decimal percentage)
         {
             // For example, a percentage of 25 on a level of 200 gives 50.
-            return Math.Round(_Percentage * hedgeLevelOrImpliedLevel / 100.0m, 6, MidpointRounding.AwayFromZero);
+            return Math.Round(percentage * hedgeLevelOrImpliedLevel / 100.0m, 6, MidpointRounding.AwayFromZero);
         }
 
         // Hedge Level       = Given
@@ -392,11 +392,11 @@ namespace Norrizo.MwAccess.Client
         //   P     = A * 100
         // =======  ========== 
         //    D     Hedge Level
-        public static decimal EQ_TradeOption_Formula_ToPercentage__Compute(decimal hedgeLevelOrImpliedLevel, decimal c)
+        public static decimal EQ_TradeOption_Formula_ToPercentage__Compute(decimal hedgeLevelOrImpliedLevel, decimal amount)
         {
             // For example, an amount of 50 on a level of 200 gives 25 percent. A zero level throws
             // DivideByZeroException.
-            return Math.Round(c / hedgeLevelOrImpliedLevel * 100.0m, 6, MidpointRounding.AwayFromZero);
+            return Math.Round(amount / hedgeLevelOrImpliedLevel * 100.0m, 6, MidpointRounding.AwayFromZero);
         }
 
         // if (IsUnderlyingShare) =>  HedgeLevel
