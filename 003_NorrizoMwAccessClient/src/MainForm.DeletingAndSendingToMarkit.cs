@@ -444,8 +444,7 @@ namespace Norrizo.MwAccess.Client
 				maxId = Math.Max(tradeSetId.Value, maxId);
 			}
 
-			string tradeSetIdString = TradeSetId.ConvertIntValueToTradeSetId(maxId + 1).ToString();
-			return tradeSetIdString;
+			return TradeSetId.ConvertIntValueToTradeSetId(maxId + 1).ToString();
 		}
 
 		//##########################################################################################################################

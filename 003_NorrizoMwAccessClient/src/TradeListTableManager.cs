@@ -531,8 +531,7 @@ namespace Norrizo.MwAccess.Client
 		/// </summary>
 		public string BuildKey()
 		{
-			string brokerSpecificIntradayTradeIdToString = this.Info__BrokerSpecificIntradayTradeId.ToString().PadLeft(3, '0');
-			return brokerSpecificIntradayTradeIdToString;
+			return this.Info__BrokerSpecificIntradayTradeId.ToString().PadLeft(3, '0');
 		}
 
 		public static string BuildKey(DataRow dataRow)

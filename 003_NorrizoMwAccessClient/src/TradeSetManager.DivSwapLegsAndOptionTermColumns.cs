@@ -424,8 +424,7 @@ namespace Norrizo.MwAccess.Client
       {
          var tradeState =
             TradeStates.ConvertStringToTradeState_Displayed(tradeDivSwap.TradeState);
-         var isReadOnly = TradeStates.ComputeIsReadOnlyFromTradeState(tradeState);
-         return isReadOnly;
+         return TradeStates.ComputeIsReadOnlyFromTradeState(tradeState);
       }
 
       #region Create/Delete Trades
@@ -626,8 +625,7 @@ namespace Norrizo.MwAccess.Client
       {
          // A null FX stays null, and a null rate is then written into the document's FxFeature as
          // well.
-         var fx = tradeOption.IsFXNull() ? null : (decimal?)tradeOption.FX;
-         return fx;
+         return tradeOption.IsFXNull() ? null : (decimal?)tradeOption.FX;
       }
 
       void EQ_TradeOption_Column_FX__valueChanged_TradeAdapting(

@@ -842,8 +842,7 @@ namespace Norrizo.MwAccess.Client
         {
             if (TradeManagers == null) return null;
             // This returns the leg with the lowest TradeSetLegId, or null when no legs exist.
-            TradeManager firstTradeLegTradeManager = TradeManagers.Values.OrderBy(t => t.Info__TradeSetLegId).FirstOrDefault();
-            return firstTradeLegTradeManager;
+            return TradeManagers.Values.OrderBy(t => t.Info__TradeSetLegId).FirstOrDefault();
         }
 
         public TradeManager FindTradeFromIntradayTradeId(long brokerSpecificIntradayTradeId)
@@ -851,8 +850,7 @@ namespace Norrizo.MwAccess.Client
             // Convert.ToInt32 throws OverflowException for ids outside the int range. When no
             // trade has the id, the result is null.
             var brokerSpecificIntradayTradeId_value_int = Convert.ToInt32(brokerSpecificIntradayTradeId);
-            TradeManager firstTradeLegTradeManager = TradeManagers.Values.Where(t => t.Info__BrokerSpecificIntradayTradeId == brokerSpecificIntradayTradeId_value_int).FirstOrDefault();
-            return firstTradeLegTradeManager;
+            return TradeManagers.Values.Where(t => t.Info__BrokerSpecificIntradayTradeId == brokerSpecificIntradayTradeId_value_int).FirstOrDefault();
         }
     }
 
