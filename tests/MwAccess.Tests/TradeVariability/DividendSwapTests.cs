@@ -21,10 +21,10 @@ namespace MwAccess.Tests.TradeVariability
 			return first.AddDays(((int)DayOfWeek.Friday - (int)first.DayOfWeek + 7) % 7 + 14);
 		}
 
-		internal static string d(DateTime date) => date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+		internal static string xmlDate(DateTime date) => date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
 
 		static string period(int id, DateTime periodStart, DateTime periodEnd, string fixedStrike) =>
-			"<dividendPeriod id='d" + id + "'><unadjustedStartDate>" + d(periodStart) + "</unadjustedStartDate><unadjustedEndDate id='e" + id + "'>" + d(periodEnd) + "</unadjustedEndDate>" +
+			"<dividendPeriod id='d" + id + "'><unadjustedStartDate>" + xmlDate(periodStart) + "</unadjustedStartDate><unadjustedEndDate id='e" + id + "'>" + xmlDate(periodEnd) + "</unadjustedEndDate>" +
 			"<dateAdjustments><businessDayConvention>NotApplicable</businessDayConvention></dateAdjustments><fixedStrike>" + fixedStrike + "</fixedStrike>" +
 			"<paymentDate id='p" + id + "'><relativeDate><periodMultiplier>3</periodMultiplier><period>D</period><businessDayConvention>FOLLOWING</businessDayConvention>" +
 			"<dateRelativeTo href='e" + id + "'/></relativeDate></paymentDate></dividendPeriod>";
@@ -65,7 +65,7 @@ namespace MwAccess.Tests.TradeVariability
 
 			dividendSwap._EU_.DividendPeriods.ValueDataTable.Rows[1]["EndDate"] = newEnd;
 
-			Assert.Equal(d(newEnd), trade.SwbmlText(DividendLeg + "dividendPeriod[@id='d2']/unadjustedEndDate"));
+			Assert.Equal(xmlDate(newEnd), trade.SwbmlText(DividendLeg + "dividendPeriod[@id='d2']/unadjustedEndDate"));
 			Assert.Equal(newEnd, dividendSwap.EndOn.ValueDate);
 		}
 
@@ -93,7 +93,7 @@ namespace MwAccess.Tests.TradeVariability
 
 			Assert.Equal(start, dividendSwap.StartOn.ValueDate);
 			Assert.Equal(end2, dividendSwap.EndOn.ValueDate);
-			Assert.Equal(d(end1), trade.SwbmlText(DividendLeg + "dividendPeriod[@id='d1']/unadjustedEndDate"));
+			Assert.Equal(xmlDate(end1), trade.SwbmlText(DividendLeg + "dividendPeriod[@id='d1']/unadjustedEndDate"));
 			Assert.Equal("p2", trade.SwbmlNode(FixedLeg + "fixedPayment[2]/paymentDate/dateRelativeTo").Attributes["href"].Value);
 		}
 	}

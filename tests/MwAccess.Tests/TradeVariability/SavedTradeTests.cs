@@ -34,7 +34,7 @@ namespace MwAccess.Tests.TradeVariability
 				"_SW_.returnLeg_effectiveDate_adjustableDate_UnadjustedDate=2024-03-15", "_SW_.returnLeg_terminationDate_adjustableDate_UnadjustedDate=2025-03-17",
 				"_SW_.returnLeg_return_ReturnType=Total", "_SW_.interestLeg_interestCalculation_DayCountFraction=ACT/360", "_SW_.SchedulingMethod=ListDateEntry" } },
 			new object[] { "DividendSwap", ".STOXX50E", "EQ_DS_IN_EU_2006", new[] { "_DS_._EU_.DividendPeriods.ValueDataTable.Rows.Count=2", "_DS_.NumberOfYears=2",
-				"_DS_.StartOn=" + DividendSwapTests.d(DividendSwapTests.start), "_DS_.EndOn=" + DividendSwapTests.d(DividendSwapTests.end2),
+				"_DS_.StartOn=" + DividendSwapTests.xmlDate(DividendSwapTests.start), "_DS_.EndOn=" + DividendSwapTests.xmlDate(DividendSwapTests.end2),
 				"_DS_._EU_.PaymentDelayInWorkingDays=3", "_DS_.SettlementCurrency=EUR" } },
 			new object[] { "VarianceSwap", ".STOXX50E", "EQ_VS_IN_EU_2007", new[] { "_VS_.VolatilityStrike.ValueDecimal=20", "_VS_.VarianceStrikePrice.ValueDecimal=400",
 				"_VS_.VegaNotionalAmount.ValueDecimal=100000", "_VS_.VarianceAmountValue.ValueDecimal=2500", "_VS_.VarianceAmountCurrency=EUR" } },
