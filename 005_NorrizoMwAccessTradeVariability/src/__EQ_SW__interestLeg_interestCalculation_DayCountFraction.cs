@@ -35,12 +35,12 @@ namespace Norrizo.MwAccess.TradeVariability
         /// </summary>
         string areaCodeOfCurrency(string currency)
         {
-            var ii = DocumentTypeInstance.Equity.Currency.FindByCode(currency);
-            var e = ii.GetExchangeRows().FirstOrDefault();
-            if (e == null)
+            var currencyRow = DocumentTypeInstance.Equity.Currency.FindByCode(currency);
+            var exchangeRow = currencyRow.GetExchangeRows().FirstOrDefault();
+            if (exchangeRow == null)
                 return "";
 
-            return e.AreaCode;
+            return exchangeRow.AreaCode;
         }
 
         /// <summary>

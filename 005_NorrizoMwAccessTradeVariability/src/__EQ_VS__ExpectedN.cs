@@ -400,69 +400,69 @@ namespace Norrizo.MwAccess.TradeVariability
 		/// </summary>
 		public void Compute()
 		{
-			var vsd = this.__EQ_VS_;
+			var varianceSwap = this.__EQ_VS_;
 
 
-			string notionalFixedLegCurrency;
+			string vegaNotional;
 
-			notionalFixedLegCurrency = vsd.VegaNotionalAmount.Value;
-			if (notionalFixedLegCurrency == "")
+			vegaNotional = varianceSwap.VegaNotionalAmount.Value;
+			if (vegaNotional == "")
 			{
-				notionalFixedLegCurrency = "VegaNotional";
+				vegaNotional = "VegaNotional";
 			}
 
 
-			string cp;
+			string expiry;
 
-			if (vsd._ValuationDate_GuiOnly_ != null)
+			if (varianceSwap._ValuationDate_GuiOnly_ != null)
 			{
-				cp = vsd._ValuationDate_GuiOnly_.Date_GuiOnly.Value;
-				if (cp == "")
+				expiry = varianceSwap._ValuationDate_GuiOnly_.Date_GuiOnly.Value;
+				if (expiry == "")
 				{
-                    cp = "Xp";
+                    expiry = "Xp";
 				}
 			}
 			else
 			{
-				cp = "Xp";
+				expiry = "Xp";
 			}
 
-			string floatingLegCurrency;
+			string volatilityStrike;
 
-			floatingLegCurrency = vsd.VolatilityStrike.Value;
-			if (floatingLegCurrency == "")
+			volatilityStrike = varianceSwap.VolatilityStrike.Value;
+			if (volatilityStrike == "")
 			{
-				floatingLegCurrency = "VolK";
+				volatilityStrike = "VolK";
 			}
 
-			string capM;
-			if (vsd._Contributor__of__EQ_VS_VarianceCap != null)
+			string capMultiplier;
+			if (varianceSwap._Contributor__of__EQ_VS_VarianceCap != null)
 			{
-				var capv = vsd._Contributor__of__EQ_VS_VarianceCap._VarianceCap_;
-				capM = capv.VolatilityStrikeCapMultiplier.Value;
+				var varianceCap = varianceSwap._Contributor__of__EQ_VS_VarianceCap._VarianceCap_;
+				capMultiplier = varianceCap.VolatilityStrikeCapMultiplier.Value;
 			}
 			else
 			{
-				capM = null;
+				capMultiplier = null;
 			}
 
 
 			string dealDescription = "";
 
-			dealDescription += notionalFixedLegCurrency;
+			dealDescription += vegaNotional;
 			dealDescription += " [VS ";
-			dealDescription += cp;
+			dealDescription += expiry;
 			dealDescription += " ";
-			dealDescription += floatingLegCurrency;
+			dealDescription += volatilityStrike;
 
-			if (capM != null)
+			if (capMultiplier != null)
 			{
-				dealDescription += " Cap=" + capM;
+				dealDescription += " Cap=" + capMultiplier;
 			}
 
 			dealDescription += "]";
 
-			vsd.DealDescription.Value = dealDescription;
+			varianceSwap.DealDescription.Value = dealDescription;
 		}
 	}
 
