@@ -1,319 +1,397 @@
+#pragma warning disable 108, 109
+
 using System;
-using System.Security.Cryptography;
-using System.Windows.Forms;
-using Norrizo.MwAccess.MwAccessCommon;
-using Norrizo.MwAccess.DataSetFactory;
+using System.Xml.XPath;
+using System.Xml.Xsl;
+using System.Data.SqlClient;
+
 namespace Norrizo.MwAccess.TradeVariability
 {
-    /// <summary>
-    /// Boolean flag that mirrors the FxDetails item list. True means a specified rate source, false
-    /// means the master confirmation applies. The two are kept in step by the handlers below.
-    /// </summary>
-    public class __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource__fxSpotRateSource : TypedPropertyInstance_Boolean
+public class __EQ_OP_SH_AEJ_FxFeature
+    : BaseSupplementExtensionOptional
+{
+    public __EQ_OP_SH_AEJ __EQ_OP_SH_AEJ;
+    public Property_TextEdit_Decimal ReferenceFxRate;
+    public Property_WithoutControl_WithoutValue swbNotional;
+    public Property_TextEdit_String NotionalCurrency;
+    public Property_TextEdit_Decimal NotionalAmount;
+    public Property_WithoutControl_String ReferenceCurrency;
+    public Property_WithoutControl_ItemList_Constant OptionSubType;
+    public __EQ_OP_SH_AEJ_FxFeature_OptionSubType _OptionSubType;
+    public __EQ_OP_SH_AEJ_FxFeature(RuleSet dataStorage)
+            : base(dataStorage, "EQ_OP_SH_AEJ_FxFeature",
+                   dataStorage.__EQ_OP_SH_AEJ, "FxFeature", dataStorage.__EQ_OP_SH_AEJ.HasFxFeature)
     {
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_ __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_;
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource__fxSpotRateSource(__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_ __eq_op_sh_aej_fxDetails_optionSubType__fxSpotRateSource_)
-        : base(__eq_op_sh_aej_fxDetails_optionSubType__fxSpotRateSource_, __eq_op_sh_aej_fxDetails_optionSubType__fxSpotRateSource_.TypedExtension.fxSpotRateSource)
+        __EQ_OP_SH_AEJ= dataStorage.__EQ_OP_SH_AEJ;
+        __EQ_OP_SH_AEJ._FxFeature= this;
+
+        // The reference FX rate is written as the first child of the equity option details in the
+        // Swbml document. Its control is placed relative to whichever cash settlement currency is
+        // active.
+        ReferenceFxRate= new Property_TextEdit_Decimal(this, "ReferenceFxRate", ("FX"), new PropertyXmlAdapter(
+
+                new XmlAdaptingInfo_InsertAsFirst(TypeOfXmlDocument.Swbml, RuleSet._MasterAgreementSelectingEQ_OP.swbEquityOptionDetails, "swbReferenceFXRate", new XmlValueExtractor_NodeValue())
+            ), new PropertyControlLayout_RelativeToSeveralUps(RuleSet.__EQ_OP.SettlementType, new PropertyIdentification[]{new PropertyIdentification(new ExtensionIdentificationSharedInfo(RuleSet.__EQ_OP_SettlementTypeElection_DefaultSettlementMethodCash.__subscribing__SettlementCash), RuleSet._SettlementCash.SettlementCurrency), new PropertyIdentification(new ExtensionIdentificationSharedInfo(RuleSet.__EQ_OP_SettlementTypeCash.__subscribing__SettlementCash), RuleSet._SettlementCash.SettlementCurrency)}), IsValuePropagatedToTradeSetLegs.False);
+
+        swbNotional= new Property_WithoutControl_WithoutValue(this, "swbNotional");
+
+        NotionalCurrency= new Property_TextEdit_String(this, "NotionalCurrency", ("Notional Currency"), null, new PropertyControlLayout_CashFlowCurrency());
+
+        // The notional control is laid out next to the option entitlement.
+        NotionalAmount= new Property_TextEdit_Decimal(this, "NotionalAmount", "Notional", null, new PropertyControlLayout_RelativeToUp(RuleSet.__EQ_OP_SH.OptionEntitlement));
+
+        ReferenceCurrency= new Property_WithoutControl_String(this, "ReferenceCurrency", new PropertyXmlAdapter(
+
+                 new XmlAdaptingInfo_InsertAsFirst(TypeOfXmlDocument.Swbml, __EQ_OP_SH_AEJ.HasFxFeature, "referenceCurrency", new XmlValueExtractor_NodeValue())
+            ));
+
+        // The sub-type is stored as an element name placed after referenceCurrency. Only "quanto"
+        // carries the true flag in the extractor's second array.
+        OptionSubType= new Property_WithoutControl_ItemList_Constant(this, "OptionSubType", new PropertyXmlAdapter(
+
+                 new XmlAdaptingInfo_AfterSibling(TypeOfXmlDocument.Swbml, __EQ_OP_SH_AEJ.HasFxFeature, "{#}", ReferenceCurrency, new XmlValueExtractor_NodeName(new[]{"quanto", "crossCurrency", "composite"}, new[]{true, false, false}))
+            ), new[]{"quanto", "crossCurrency", "composite"}, (string)null, IsValuePropagatedToTradeSetLegs.False);
+    }
+}
+public class __EQ_OP_SH_AEJ_FxFeature_
+    : TypedExtensionInstance
+{
+    public __EQ_OP_SH_AEJ_ __EQ_OP_SH_AEJ_;
+    public __EQ_OP_SH_AEJ_FxFeature TypedExtension;
+    public __EQ_OP_SH_AEJ_FxFeature__ReferenceFxRate ReferenceFxRate;
+    public __EQ_OP_SH_AEJ_FxFeature__NotionalCurrency NotionalCurrency;
+    public __EQ_OP_SH_AEJ_FxFeature__NotionalAmount NotionalAmount;
+    public __EQ_OP_SH_AEJ_FxFeature__ReferenceCurrency ReferenceCurrency;
+    public __EQ_OP_SH_AEJ_FxFeature__OptionSubType OptionSubType;
+    public __EQ_OP_SH_AEJ_FxFeature_OptionSubType_ _OptionSubType_;
+    public __EQ_OP_SH_AEJ_FxFeature_(__EQ_OP_SH_AEJ_ __eq_op_sh_aej_)
+            : base(__eq_op_sh_aej_, __eq_op_sh_aej_.RuleSet.__EQ_OP_SH_AEJ_FxFeature)
+    {
+        __EQ_OP_SH_AEJ_= __eq_op_sh_aej_;
+        __EQ_OP_SH_AEJ_._FxFeature_= this;
+
+        TypedExtension= RuleSet.__EQ_OP_SH_AEJ_FxFeature;
+
+        ReferenceFxRate= new __EQ_OP_SH_AEJ_FxFeature__ReferenceFxRate(this);
+
+        NotionalCurrency= new __EQ_OP_SH_AEJ_FxFeature__NotionalCurrency(this);
+
+        NotionalAmount= new __EQ_OP_SH_AEJ_FxFeature__NotionalAmount(this);
+
+        ReferenceCurrency= new __EQ_OP_SH_AEJ_FxFeature__ReferenceCurrency(this);
+
+        OptionSubType= new __EQ_OP_SH_AEJ_FxFeature__OptionSubType(this);
+        // The sub-type instance is built only when a sub-type value exists and none has been built
+        // yet. This stops a rebuild from creating a second one.
+        if(OptionSubType.Value!= null
+           && _OptionSubType_== null)
+            OptionSubType.SetTypedVariables();
+    }
+    public override void Delete()
+    {
+        // The built sub-type must be torn down while OptionSubType still holds its value.
+        // ResetTypedVariables selects the instance to delete from that value.
+        if(OptionSubType.Value!= null
+           && _OptionSubType_!= null)
+            OptionSubType.ResetTypedVariables(OptionSubType.Value);
+        // Children are deleted in the reverse order of their construction in the constructor.
+        OptionSubType.Delete();
+        OptionSubType= null;
+
+        ReferenceCurrency.Delete();
+        ReferenceCurrency= null;
+
+        NotionalAmount.Delete();
+        NotionalAmount= null;
+
+        NotionalCurrency.Delete();
+        NotionalCurrency= null;
+
+        ReferenceFxRate.Delete();
+        ReferenceFxRate= null;
+
+        TypedExtension= null;
+
+        // The back-link on the parent is cleared before the reference is dropped. This leaves the
+        // parent without a dangling pointer to a deleted instance.
+        __EQ_OP_SH_AEJ_._FxFeature_= null;
+        __EQ_OP_SH_AEJ_= null;
+
+        base.Delete();
+    }
+}
+public class __EQ_OP_SH_AEJ_FxFeature__ReferenceFxRate
+    : TypedPropertyInstance_Decimal
+{
+    public __EQ_OP_SH_AEJ_FxFeature_ __EQ_OP_SH_AEJ_FxFeature_;
+    public __EQ_OP_SH_AEJ_FxFeature__ReferenceFxRate(__EQ_OP_SH_AEJ_FxFeature_ __eq_op_sh_aej_fxFeature_)
+            : base(__eq_op_sh_aej_fxFeature_, __eq_op_sh_aej_fxFeature_.TypedExtension.ReferenceFxRate)
+    {
+        __EQ_OP_SH_AEJ_FxFeature_= __eq_op_sh_aej_fxFeature_;
+    }
+    public override void Delete()
+    {
+        __EQ_OP_SH_AEJ_FxFeature_= null;
+        base.Delete();
+    }
+    public override void ValueChanged_OccuringInTheGui()
+    {
+        var __eq_op_sh_aej_fxFeature_= __EQ_OP_SH_AEJ_FxFeature_;
+        var __eq_op_= __eq_op_sh_aej_fxFeature_.__EQ_OP_SH_AEJ_.__EQ_OP_SH_.__EQ_OP_;
+
+        // Strike is repriced from its percentage before the notional and count are adjusted. The
+        // price per option is repriced after them, so it sees the updated values.
+        __EQ_OP_EquityOptionPercentInput__RelatingToHedgeLevel.ComputePriceOrPricePercentage(__eq_op_sh_aej_fxFeature_.__EQ_OP_SH_AEJ_._EquityOptionPercentInput_.StrikePercentage, __eq_op_sh_aej_fxFeature_.__EQ_OP_SH_AEJ_.__EQ_OP_SH_.__EQ_OP_.StrikePrice, __EQ_OP_SH_AEJ_FxFeature_.__EQ_OP_SH_AEJ_.__EQ_AEJ_OP_.OTC_or_XCH.Value, true, true);
+        var numberOfOptions= __eq_op_.NumberOfOptions;
+        var notionalAmount= __eq_op_sh_aej_fxFeature_.NotionalAmount;
+        // Nothing is derived when both the count and the notional are empty.
+        if(numberOfOptions.ValueInteger!= null
+           || notionalAmount.ValueDecimal!= null)
         {
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_ = __eq_op_sh_aej_fxDetails_optionSubType__fxSpotRateSource_;
+            // A known count wins. The notional is recomputed unless only the notional is filled,
+            // in which case the count is derived from it.
+            if(numberOfOptions.ValueInteger!= null
+               && notionalAmount.ValueDecimal== null) notionalAmount.Compute();
+            else if(numberOfOptions.ValueInteger== null
+                    && notionalAmount.ValueDecimal!= null) notionalAmount.UpdateTheNumberOfOptions();
+            else notionalAmount.Compute();
         }
-        /// <summary>
-        /// Drops the back-reference before the base delete, so a deleted property no longer reaches
-        /// its parent instance.
-        /// </summary>
-        public override void Delete()
-        {
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_ = null;
-            base.Delete();
-        }
-        /// <summary>
-        /// Runs while loading from XML. It maps the stored boolean back onto the list value so the
-        /// GUI shows the loaded state. It does not create or delete the details extension here.
-        /// </summary>
-        public override void ValueChanged_WhileLoadingFromXml()
-        {
-            if (this.ValueBoolean)
-            {
-                this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_.FxDetails.Value = "SpecifiedSource";
-            }
-            else
-            {
-                this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_.FxDetails.Value = "AsPerMasterConfirmation";
-            }
-        }
-        /// <summary>
-        /// When the flag is reset, the whole FxDetails extension instance is deleted together with
-        /// its rate source, page, time and business center properties.
-        /// </summary>
-        public override void ResetTypedVariables(string managedModePropertySelectedExtensionCode)
-        {
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_._FxDetails_.Delete();
-        }
-        /// <summary>
-        /// Constructing the details instance registers it on the parent through _FxDetails_. That
-        /// is why the result is not kept here.
-        /// </summary>
-        public override void SetTypedVariables()
-        {
-            new __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_(this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_);
-        }
+        __EQ_OP_EquityOptionPercentInput__RelatingToHedgeLevel.ComputePriceOrPricePercentage(__eq_op_sh_aej_fxFeature_.__EQ_OP_SH_AEJ_._EquityOptionPercentInput_.PricePerOptionPercentage, __eq_op_sh_aej_fxFeature_.__EQ_OP_SH_AEJ_.__EQ_OP_SH_.__EQ_OP_.PricePerOptionValue, __EQ_OP_SH_AEJ_FxFeature_.__EQ_OP_SH_AEJ_.__EQ_AEJ_OP_.OTC_or_XCH.Value, true, true);
+    }
+}
+public class __EQ_OP_SH_AEJ_FxFeature__NotionalAmount
+    : TypedPropertyInstance_Decimal
+{
+    public __EQ_OP_SH_AEJ_FxFeature_ __EQ_OP_SH_AEJ_FxFeature_;
+    __EQ_OP__NumberOfOptions numberOfOptions;
+    __EQ_OP_SH__OptionEntitlement optionEntitlement;
+    __EQ_OP_SH_EquityOptionPercentInput__HedgeLevel hedgeLevel;
+    bool isMyProcessing;
+    public __EQ_OP_SH_AEJ_FxFeature__NotionalAmount(__EQ_OP_SH_AEJ_FxFeature_ __eq_op_sh_aej_fxFeature_)
+            : base(__eq_op_sh_aej_fxFeature_, __eq_op_sh_aej_fxFeature_.TypedExtension.NotionalAmount)
+    {
+        __EQ_OP_SH_AEJ_FxFeature_= __eq_op_sh_aej_fxFeature_;
+
+        numberOfOptions= __EQ_OP_SH_AEJ_FxFeature_.__EQ_OP_SH_AEJ_.__EQ_OP_SH_.__EQ_OP_.NumberOfOptions;
+        // Any change to the count, the entitlement or the hedge level recomputes the notional. The
+        // handlers are removed in Delete.
+        numberOfOptions.ValueChangedEvent+= Compute;
+
+        optionEntitlement= __EQ_OP_SH_AEJ_FxFeature_.__EQ_OP_SH_AEJ_.__EQ_OP_SH_.OptionEntitlement;
+        optionEntitlement.ValueChangedEvent+= Compute;
+
+        hedgeLevel= __EQ_OP_SH_AEJ_FxFeature_.__EQ_OP_SH_AEJ_.__EQ_OP_SH_._EquityOptionPercentInput_.HedgeLevel;
+        hedgeLevel.ValueChangedEvent+= Compute;
+    }
+    public override void Delete()
+    {
+        // Unsubscribing stops the shared count, entitlement and hedge level properties from
+        // calling Compute on a deleted instance.
+        hedgeLevel.ValueChangedEvent-= Compute;
+        hedgeLevel= null;
+
+        optionEntitlement.ValueChangedEvent-= Compute;
+        optionEntitlement= null;
+
+        numberOfOptions.ValueChangedEvent-= Compute;
+        numberOfOptions= null;
+
+        __EQ_OP_SH_AEJ_FxFeature_= null;
+
+        base.Delete();
     }
     /// <summary>
-    /// Item list that drives the fxSpotRateSource flag from the GUI. Only the two listed values and
-    /// null are accepted.
+    /// A notional typed in the grid drives the number of options, not the other way round.
     /// </summary>
-    public class __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource__FxDetails : TypedPropertyInstance_ItemList_Constant
+    public override void ValueChanged_OccuringInTheGui()
     {
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_ __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_;
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource__FxDetails(__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_ __eq_op_sh_aej_fxDetails_optionSubType__fxSpotRateSource_)
-        : base(__eq_op_sh_aej_fxDetails_optionSubType__fxSpotRateSource_, __eq_op_sh_aej_fxDetails_optionSubType__fxSpotRateSource_.TypedExtension.FxDetails)
+        UpdateTheNumberOfOptions();
+    }
+    public void UpdateTheNumberOfOptions()
+    {
+        // Writing numberOfOptions raises its ValueChangedEvent, and that event is wired to
+        // Compute. This flag stops Compute from rewriting the notional while the count is still
+        // being derived from it.
+        if(isMyProcessing==true) return; isMyProcessing= true;
+
+        var __eq_op_sh_aej_fxFeature_= __EQ_OP_SH_AEJ_FxFeature_;
+        var hedgeLevel= __eq_op_sh_aej_fxFeature_.__EQ_OP_SH_AEJ_.__EQ_OP_SH_._EquityOptionPercentInput_.HedgeLevel.ValueDecimal;
+        var referenceFxRate= __eq_op_sh_aej_fxFeature_.ReferenceFxRate.ValueDecimal;
+        var notionalAmount= ValueDecimal;
+        var optionEntitlement= __eq_op_sh_aej_fxFeature_.__EQ_OP_SH_AEJ_.__EQ_OP_SH_.OptionEntitlement.ValueInteger;
+
+        // A null or zero hedge level, or a null or zero entitlement, would give a null or a
+        // division by zero. In either case the count is cleared instead. The decimal constructed
+        // here equals zero.
+        if(notionalAmount!= null
+           && hedgeLevel!= null && hedgeLevel!= (new decimal(0, 0, 0, false, 1))
+           && referenceFxRate!= null
+           && optionEntitlement!= null && optionEntitlement!= 0)
         {
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_ = __eq_op_sh_aej_fxDetails_optionSubType__fxSpotRateSource_;
+            // Recomputing the count rounds half away from zero and keeps no decimals. Example:
+            // 40000 / 50 * 1.25 / 1 = 1000 options. This is the inverse of Compute, so the two
+            // stay consistent.
+            var optionNumber= Math.Round((notionalAmount.Value/hedgeLevel.Value*referenceFxRate.Value)/Convert.ToDecimal(optionEntitlement.Value), MidpointRounding.AwayFromZero);
+            numberOfOptions.ValueInteger= Convert.ToInt64(optionNumber);
         }
-        public override void Delete()
-        {
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_ = null;
-            base.Delete();
-        }
-        /// <summary>
-        /// A null selection counts the same as AsPerMasterConfirmation, so clearing the list turns
-        /// the flag off.
-        /// </summary>
-        public override void ValueChanged_OccuringInTheGui()
-        {
-            switch (this.Value)
-            {
-                case "AsPerMasterConfirmation":
-                    {
-                        this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_.fxSpotRateSource.ValueBoolean = false;
-                        break;
-                    }
-                case "SpecifiedSource":
-                    {
-                        this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_.fxSpotRateSource.ValueBoolean = true;
-                        break;
-                    }
-                case null:
-                    {
-                        this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_.fxSpotRateSource.ValueBoolean = false;
-                        break;
-                    }
-                // Any other list value throws. Adding a new list item needs a case here first.
-                default:
-                    {
-                        throw new Exception("Unexpected 'FxDetails' Property Value (" + this.Value + ").");
-                    }
-            }
-        }
-        /// <summary>
-        /// Builds the FxDetails instance, which attaches itself to the parent during construction.
-        /// </summary>
-        public override void SetTypedVariables()
-        {
-            new __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_(this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_);
-        }
+        else numberOfOptions.Value= "";
+
+        isMyProcessing= false;
+    }
+    public void Compute()
+    {
+        // The same flag blocks UpdateTheNumberOfOptions while the notional is being written here.
+        // The flag is only cleared at the end, so an exception in between leaves both methods
+        // returning early from then on.
+        if(isMyProcessing==true) return; isMyProcessing= true;
+
+        var __eq_op_sh_aej_fxFeature_= __EQ_OP_SH_AEJ_FxFeature_;
+        var hedgeLevel= __eq_op_sh_aej_fxFeature_.__EQ_OP_SH_AEJ_.__EQ_OP_SH_._EquityOptionPercentInput_.HedgeLevel.ValueDecimal;
+        var referenceFxRate= __eq_op_sh_aej_fxFeature_.ReferenceFxRate.ValueDecimal;
+        var optionNumber= numberOfOptions.ValueInteger;
+        var optionEntitlement= __eq_op_sh_aej_fxFeature_.__EQ_OP_SH_AEJ_.__EQ_OP_SH_.OptionEntitlement.ValueInteger;
+
+        // A null or zero FX rate is refused because it is the divisor. Entitlement is not checked
+        // for zero, so a zero entitlement gives a notional of 0.00.
+        if(optionNumber!= null
+           && hedgeLevel!= null
+           && referenceFxRate!= null && referenceFxRate!= (new decimal(0, 0, 0, false, 1))
+           && optionEntitlement!= null)
+            ValueDecimal= Math.Round(Convert.ToDecimal(optionNumber.Value)/referenceFxRate.Value*hedgeLevel.Value*Convert.ToDecimal(optionEntitlement.Value), 2, MidpointRounding.AwayFromZero);
+        else ValueDecimal= null;
+
+        isMyProcessing= false;
+    }
+}
+public class __EQ_OP_SH_AEJ_FxFeature__NotionalCurrency
+    : TypedPropertyInstance_String
+{
+    public __EQ_OP_SH_AEJ_FxFeature_ __EQ_OP_SH_AEJ_FxFeature_;
+    public __EQ_OP_SH_AEJ_FxFeature__NotionalCurrency(__EQ_OP_SH_AEJ_FxFeature_ __eq_op_sh_aej_fxFeature_)
+            : base(__eq_op_sh_aej_fxFeature_, __eq_op_sh_aej_fxFeature_.TypedExtension.NotionalCurrency)
+    {
+        __EQ_OP_SH_AEJ_FxFeature_= __eq_op_sh_aej_fxFeature_;
+    }
+    public override void Delete()
+    {
+        __EQ_OP_SH_AEJ_FxFeature_= null;
+        base.Delete();
+    }
+    public override void InitializeValue()
+    {
+        // A new or loaded notional currency always starts as "USD", whatever was chosen before.
+        Value= "USD";
+    }
+    public override void InitializeValueWhileLoading()
+    {
+        Value= "USD";
+    }
+}
+public class __EQ_OP_SH_AEJ_FxFeature__ReferenceCurrency
+    : TypedPropertyInstance_String
+{
+    public __EQ_OP_SH_AEJ_FxFeature_ __EQ_OP_SH_AEJ_FxFeature_;
+    public __EQ_OP_SH_AEJ_FxFeature__ReferenceCurrency(__EQ_OP_SH_AEJ_FxFeature_ __eq_op_sh_aej_fxDetails_)
+            : base(__eq_op_sh_aej_fxDetails_, __eq_op_sh_aej_fxDetails_.TypedExtension.ReferenceCurrency)
+    {
+        __EQ_OP_SH_AEJ_FxFeature_= __eq_op_sh_aej_fxDetails_;
+    }
+    public override void Delete()
+    {
+        __EQ_OP_SH_AEJ_FxFeature_= null;
+        base.Delete();
+    }
+    public override void InitializeValue()
+    {
+        // A new reference currency copies the currency code of the selected master agreement's EQ
+        // section.
+        Value= DocumentTypeInstance._MasterAgreementSelecting_._EQ_.CurrencyCode.Value;
+    }
+}
+public class __EQ_OP_SH_AEJ_FxFeature__OptionSubType
+    : TypedPropertyInstance_ItemList_Constant
+{
+    public __EQ_OP_SH_AEJ_FxFeature_ __EQ_OP_SH_AEJ_FxFeature_;
+    public __EQ_OP_SH_AEJ_FxFeature__OptionSubType(__EQ_OP_SH_AEJ_FxFeature_ __eq_op_sh_aej_fxDetails_)
+            : base(__eq_op_sh_aej_fxDetails_, __eq_op_sh_aej_fxDetails_.TypedExtension.OptionSubType)
+    {
+        __EQ_OP_SH_AEJ_FxFeature_= __eq_op_sh_aej_fxDetails_;
+    }
+    public override void Delete ()
+    {
+        __EQ_OP_SH_AEJ_FxFeature_= null;
+        base.Delete();
     }
     /// <summary>
-    /// Static definition of the optional FxDetails supplement, hung under the fxSpotRateSource
-    /// flag. It declares where each field is written in the Swbml document.
+    /// The code passed in is the previous value. It selects which of the three instances to delete,
+    /// and null means none was built. Any other code throws.
     /// </summary>
-    public class __EQ_OP_SH_AEJ_FxFeature_OptionSubType_FxSpotRateSource_FxDetails : BaseSupplementExtensionOptional
+    public override void ResetTypedVariables(string managedModePropertySelectedExtensionCode)
     {
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType_FxSpotRateSource _FxSpotRateSource;
-        public Property_WithoutControl_WithoutValue primaryRateSource;
-        public Property_TextEdit_String RateSource;
-        public Property_TextEdit_String RateSourcePage;
-        public Property_WithoutControl_WithoutValue fixingTime;
-        public Property_TextEdit_String HourMinuteTime;
-        public Property_TextEdit_String BusinessCenter;
-        public Property_WithoutControl_Boolean initialized;
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType_FxSpotRateSource_FxDetails(RuleSet datastorage)
-        : base(datastorage, "__EQ_OP_SH_AEJ_FxFeature_OptionSubType_FxSpotRateSource_FxDetails", datastorage.__EQ_OP_SH_AEJ_FxFeature_OptionSubType_FxSpotRateSource, "__EQ_OP_SH_AEJ_FxFeature_OptionSubType_FxSpotRateSource_FxDetails", datastorage.__EQ_OP_SH_AEJ_FxFeature_OptionSubType_FxSpotRateSource.fxSpotRateSource)
+        switch(managedModePropertySelectedExtensionCode)
         {
-            this._FxSpotRateSource = datastorage.__EQ_OP_SH_AEJ_FxFeature_OptionSubType_FxSpotRateSource;
-            // primaryRateSource is inserted as the first child of fxSpotRateSource. rateSource and
-            // rateSourcePage are placed inside it.
-            this.primaryRateSource = new Property_WithoutControl_WithoutValue(this, "primaryRateSource", new PropertyXmlAdapter(new XmlAdaptingInfo_InsertAsFirst(TypeOfXmlDocument.Swbml, this._FxSpotRateSource.fxSpotRateSource, "primaryRateSource")));
-            this.RateSource = new Property_TextEdit_String(this, "RateSource", "Rate Source", new PropertyXmlAdapter(new XmlAdaptingInfo_InsertAsFirst(TypeOfXmlDocument.Swbml, this.primaryRateSource, "rateSource", new XmlValueExtractor_NodeValue())), new PropertyControlLayout_RelativeToUp(_FxSpotRateSource.FxDetails), null, true, IsValuePropagatedToTradeSetLegs.False);
-            // rateSourcePage is written after rateSource and carries the rateSourcePageScheme
-            // attribute. The XML order follows this sibling chain, so RateSource must be defined
-            // before it.
-            this.RateSourcePage = new Property_TextEdit_String(this, "RateSourcePage", "Rate Source Page", new PropertyXmlAdapter(new XmlAdaptingInfo_AfterSibling(TypeOfXmlDocument.Swbml, this.primaryRateSource, "rateSourcePage", new XmlAttributeDefinition_Unique("rateSourcePageScheme", "http://www.swapswire.com/spec/2006/rate-source-page-1-0"), RateSource, new XmlValueExtractor_NodeValue())), new PropertyControlLayout_RelativeToUp(RateSource), null, true, IsValuePropagatedToTradeSetLegs.False);
-            // fixingTime follows primaryRateSource. hourMinuteTime goes first inside it, and
-            // businessCenter comes after hourMinuteTime.
-            this.fixingTime = new Property_WithoutControl_WithoutValue(this, "fixingTime", new PropertyXmlAdapter(new XmlAdaptingInfo_AfterSibling(TypeOfXmlDocument.Swbml, this._FxSpotRateSource.fxSpotRateSource, "fixingTime", this.primaryRateSource)));
-            this.HourMinuteTime = new Property_TextEdit_String(this, "HourMinuteTime", "Timing", new PropertyXmlAdapter(new XmlAdaptingInfo_InsertAsFirst(TypeOfXmlDocument.Swbml, this.fixingTime, "hourMinuteTime", new XmlValueExtractor_NodeValue())), new PropertyControlLayout_RelativeToUp(RateSourcePage), null, true, IsValuePropagatedToTradeSetLegs.False);
-            this.BusinessCenter = new Property_TextEdit_String(this, "BusinessCenter", "Business Center", new PropertyXmlAdapter(new XmlAdaptingInfo_AfterSibling(TypeOfXmlDocument.Swbml, this.fixingTime, "businessCenter", this.HourMinuteTime, new XmlValueExtractor_NodeValue())), new PropertyControlLayout_RelativeToUp(HourMinuteTime), null, true, IsValuePropagatedToTradeSetLegs.False);
-            // initialized has no control and no XML adapter. Its InitializeValue fills the other
-            // fields with defaults.
-            this.initialized = new Property_WithoutControl_Boolean(this, "initialized", null, IsValuePropagatedToTradeSetLegs.False);
-        }
+        case null:
+            break;
+        case "quanto":
+            __EQ_OP_SH_AEJ_FxFeature_._OptionSubType_._quanto_.Delete();
+            break;
+        case "crossCurrency":
+            __EQ_OP_SH_AEJ_FxFeature_._OptionSubType_._crossCurrency_.Delete();
+            break;
+        case "composite":
+            __EQ_OP_SH_AEJ_FxFeature_._OptionSubType_._composite_.Delete();
+            break;
+        default: throw(new Exception("Unexpected OptionSubType = '"+ managedModePropertySelectedExtensionCode+"'."));  }
     }
     /// <summary>
-    /// Runtime instance of the FxDetails supplement. It registers itself on the parent as
-    /// _FxDetails_ and creates one typed property per field.
+    /// Builds the instance matching the current value. Null builds nothing, and an unknown value
+    /// throws.
     /// </summary>
-    public class __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ : TypedExtensionInstance
+    public override void SetTypedVariables ()
     {
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_ __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_;
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType_FxSpotRateSource_FxDetails TypedExtension;
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__RateSource RateSource;
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__RateSourcePage RateSourcePage;
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__HourMinuteTime HourMinuteTime;
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__BusinessCenter BusinessCenter;
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__initialized initiazed;
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_(__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_ __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_)
-         : base(__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_, __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_.RuleSet.__EQ_OP_SH_AEJ_FxFeature_OptionSubType_FxSpotRateSource_FxDetails)
+        var value= Value;
+        switch(value)
         {
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_ = __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_;
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_._FxDetails_ = this;
-            this.TypedExtension = this.RuleSet.__EQ_OP_SH_AEJ_FxFeature_OptionSubType_FxSpotRateSource_FxDetails;
-            this.RateSource = new __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__RateSource(this);
-            this.RateSourcePage = new __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__RateSourcePage(this);
-            this.HourMinuteTime = new __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__HourMinuteTime(this);
-            this.BusinessCenter = new __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__BusinessCenter(this);
-            this.initiazed = new __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__initialized(this);
-        }
-        /// <summary>
-        /// Children are deleted in the reverse order of creation, and then the references are
-        /// cleared before the base delete.
-        /// </summary>
-        public override void Delete()
-        {
-            this.initiazed.Delete();
-            this.initiazed = null;
-            this.BusinessCenter.Delete();
-            this.BusinessCenter = null;
-            this.HourMinuteTime.Delete();
-            this.HourMinuteTime = null;
-            this.RateSourcePage.Delete();
-            this.RateSourcePage = null;
-            this.RateSource.Delete();
-            this.RateSource = null;
-            this.TypedExtension = null;
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_ = null;
-            base.Delete();
-        }
+        case null:
+            break;
+        case "quanto":
+            __EQ_OP_SH_AEJ_FxFeature_OptionSubTypequanto_.Build(__EQ_OP_SH_AEJ_FxFeature_);
+            break;
+        case "crossCurrency":
+            __EQ_OP_SH_AEJ_FxFeature_OptionSubTypecrossCurrency_.Build(__EQ_OP_SH_AEJ_FxFeature_);
+            break;
+        case "composite":
+            __EQ_OP_SH_AEJ_FxFeature_OptionSubTypecomposite_.Build(__EQ_OP_SH_AEJ_FxFeature_);
+            break;
+        default: throw(new Exception("Unexpected DefaultSettlementMethod = '"+ value+"'."));  }
     }
-    public class __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__RateSource : TypedPropertyInstance_String
+    /// <summary>
+    /// While loading from XML, the value is mirrored to the OptionSubType of the parent AEJ
+    /// sub-type instance, when that instance exists.
+    /// </summary>
+    public override void ValueChanged_WhileLoadingFromXml()
     {
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_;
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__RateSource(__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ __eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_)
-            : base(__eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_, __eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_.TypedExtension.RateSource)
-        {
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ = __eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_;
-        }
-        public override void Delete()
-        {
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ = null;
-            base.Delete();
-        }
+        if(__EQ_OP_SH_AEJ_FxFeature_.__EQ_OP_SH_AEJ_._OptionSubType_!= null)
+            __EQ_OP_SH_AEJ_FxFeature_.__EQ_OP_SH_AEJ_._OptionSubType_.OptionSubType.Value= Value;
     }
-    public class __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__RateSourcePage : TypedPropertyInstance_String
+}
+public class __EQ_OP_SH_AEJ_FxFeature_OptionSubType
+    : BaseSupplementExtensionOptional
+{
+    public __EQ_OP_SH_AEJ_FxFeature __EQ_OP_SH_AEJ_FxFeature;
+    public __EQ_OP_SH_AEJ_FxFeature_OptionSubTypequanto _quanto;
+    public __EQ_OP_SH_AEJ_FxFeature_OptionSubTypecrossCurrency _crossCurrency;
+    public __EQ_OP_SH_AEJ_FxFeature_OptionSubTypecomposite _composite;
+    /// <summary>
+    /// The sub-type extension hangs under the FX feature and is keyed by its OptionSubType
+    /// property. All three variants register themselves on it.
+    /// </summary>
+    public __EQ_OP_SH_AEJ_FxFeature_OptionSubType(RuleSet dataStorage)
+            : base(dataStorage, "EQ_OP_SH_AEJ_FxFeature_OptionSubType",
+                   dataStorage.__EQ_OP_SH_AEJ_FxFeature, "OptionSubType",dataStorage.__EQ_OP_SH_AEJ_FxFeature.OptionSubType)
     {
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_;
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__RateSourcePage(__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ __eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_)
-            : base(__eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_, __eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_.TypedExtension.RateSourcePage)
-        {
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ = __eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_;
-        }
-        public override void Delete()
-        {
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ = null;
-            base.Delete();
-        }
+        __EQ_OP_SH_AEJ_FxFeature= dataStorage.__EQ_OP_SH_AEJ_FxFeature;
+        __EQ_OP_SH_AEJ_FxFeature._OptionSubType= this;
     }
-    public class __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__HourMinuteTime : TypedPropertyInstance_String
-    {
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_;
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__HourMinuteTime(__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ __eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_)
-            : base(__eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_, __eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_.TypedExtension.HourMinuteTime)
-        {
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ = __eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_;
-        }
-        public override void Delete()
-        {
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ = null;
-            base.Delete();
-        }
-    }
-    public class __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__BusinessCenter : TypedPropertyInstance_String
-    {
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_;
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__BusinessCenter(__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ __eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_)
-            : base(__eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_, __eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_.TypedExtension.BusinessCenter)
-        {
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ = __eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_;
-        }
-        public override void Delete()
-        {
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ = null;
-            base.Delete();
-        }
-    }
-    public class __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__initialized : TypedPropertyInstance_Boolean
-    {
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_;
-        public __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails__initialized(__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ __eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_)
-            : base(__eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_, __eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_.TypedExtension.initialized)
-        {
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ = __eQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_;
-        }
-        public override void Delete()
-        {
-            this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ = null;
-            base.Delete();
-        }
-        /// <summary>
-        /// Fills the defaults from the reference currency. RateSource is always "Reuters" and the
-        /// page is the currency code plus "=". For example, HKD gives page "HKD=", time 16:30:00
-        /// and business center HKHK.
-        /// </summary>
-        public override void InitializeValue()
-        {
-            __EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_ typedExtensionInstance = this.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_FxDetails_;
-            string exchangeCode = typedExtensionInstance.__EQ_OP_SH_AEJ_FxFeature_OptionSubType__FxSpotRateSource_.__EQ_OP_SH_AEJ_FxFeature_OptionSubType_.__EQ_OP_SH_AEJ_FxFeature_.ReferenceCurrency.Value;
-            typedExtensionInstance.RateSource.Value = "Reuters";
-            typedExtensionInstance.RateSourcePage.Value = exchangeCode + "=";
-            // Only the five listed currencies are supported. Any other value, null included,
-            // throws. RateSource and RateSourcePage have already been set when that happens.
-            switch (exchangeCode)
-            {
-                case "HKD":
-                    {
-                        typedExtensionInstance.HourMinuteTime.Value = "16:30:00";
-                        typedExtensionInstance.BusinessCenter.Value = "HKHK";
-                        break;
-                    }
-                case "SGD":
-                    {
-                        typedExtensionInstance.HourMinuteTime.Value = "hh:mm:ss";
-                        typedExtensionInstance.BusinessCenter.Value = "SGxx";
-                        break;
-                    }
-                case "KRW":
-                    {
-                        typedExtensionInstance.HourMinuteTime.Value = "14:45:00";
-                        typedExtensionInstance.BusinessCenter.Value = "KRSE";
-                        break;
-                    }
-                case "TWD":
-                    {
-                        typedExtensionInstance.HourMinuteTime.Value = "14:30:00";
-                        typedExtensionInstance.BusinessCenter.Value = "TWTA";
-                        break;
-                    }
-                case "INR":
-                    {
-                        typedExtensionInstance.HourMinuteTime.Value = "15:15:00";
-                        typedExtensionInstance.BusinessCenter.Value = "INMU";
-                        break;
-                    }
-                default:
-                    {
-                        throw new Exception("Unexpected ExchangeCode Value (" + exchangeCode + ").");
-                    }
-            }
-        }
-    }
+}
 }
