@@ -11,7 +11,7 @@ namespace MwAccess.Tests.TradeVariability
 	/// </summary>
 	public class DividendSwapTests
 	{
-		// The expiry calendar of the rules starts with the current year, so the periods are laid out from it.
+		// The expiry calendar of the rules starts with the year the trade is created in, this year here, so the periods are laid out from it.
 		static readonly int year = DateTime.Today.Year;
 		internal static readonly DateTime start = thirdFriday(year), end1 = thirdFriday(year + 1), end2 = thirdFriday(year + 2);
 
