@@ -274,15 +274,22 @@ namespace MwAccess.Tests.Client
         /// </summary>
         public void CloseAll()
         {
-            Form[] dialogs;
-            try
+            // One reading of the open windows before any closes: a window closing on the UI thread while they are read
+            // from here changes the collection, and a main window missed then was never closed.
+            Form[] forms = null;
+            for (int i = 0; forms == null && i < 20; i++)
             {
-                dialogs = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name != "MainForm" && f.GetType().Name != "LoginForm").ToArray();
+                try
+                {
+                    forms = Application.OpenForms.Cast<Form>().ToArray();
+                }
+                catch (InvalidOperationException)
+                {
+                    Thread.Sleep(50);
+                }
             }
-            catch (InvalidOperationException)
-            {
-                dialogs = new Form[0];
-            }
+            forms = forms ?? new Form[0];
+            Form[] dialogs = forms.Where(f => f.GetType().Name != "MainForm" && f.GetType().Name != "LoginForm").ToArray();
             // A modal dialog (the last first) has left its message loop before the windows under it close: the end of a
             // window closed within that loop (Mono) ends the dialog's loop instead of Main's, and Main never returns.
             foreach (Form form in Enumerable.Reverse(dialogs).Where(f => f.IsHandleCreated && !f.IsDisposed))
@@ -291,9 +298,9 @@ namespace MwAccess.Tests.Client
                 for (DateTime end = DateTime.UtcNow.AddSeconds(10); form.Modal && !form.IsDisposed && DateTime.UtcNow < end; )
                     Thread.Sleep(50);
             }
-            foreach (Form form in new[] { findOpenForm("MainForm"), findOpenForm("LoginForm") })
+            foreach (Form form in forms.Where(f => f.GetType().Name == "MainForm" || f.GetType().Name == "LoginForm"))
             {
-                if (form != null && form.IsHandleCreated && !form.IsDisposed)
+                if (form.IsHandleCreated && !form.IsDisposed)
                     form.BeginInvoke(new Action(() => form.Close()));
             }
             // The main window asks before it closes when a failed test left a trade unsaved.
