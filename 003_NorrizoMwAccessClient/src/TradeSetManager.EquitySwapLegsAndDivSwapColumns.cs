@@ -87,7 +87,7 @@ namespace Norrizo.MwAccess.Client
 				// The same bracket is used for every document write in this file.
 				TradeSetUpdater.UpdatedPropertyIdentification = new PropertyIdentification(tradeVariabilityRuleSet._ProductTypeSelecting_TradeSetAndTradeStateYes.BrokerLegId); // Imminent.
 
-				(tradeManager.DocumentTypeInstance._ProductTypeSelecting_._TradeSetAndTradeState_._Yes_.BrokerLegId)
+				tradeManager.DocumentTypeInstance._ProductTypeSelecting_._TradeSetAndTradeState_._Yes_.BrokerLegId
 					.ValueInteger = (int)value;
 
 				TradeSetUpdater.UpdatedPropertyIdentification = null; // Ending.
