@@ -1709,7 +1709,7 @@ namespace Norrizo.MwAccess.TradeVariability
 				) ,
 				new PropertyIdentification(
 					new ExtensionIdentificationSharedInfo(
-						this.__EQ_VS_SH_EU_2005.__subscribing__EQ_VS_SH_AllDividends
+						this.__EQ_VS_SH_EU_2007.__subscribing__EQ_VS_SH_AllDividends
 					),
 					this.__EQ_VS_SH_AllDividends.BooleanValue
 				)

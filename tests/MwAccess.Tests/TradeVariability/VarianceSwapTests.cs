@@ -1,10 +1,13 @@
 using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 using Norrizo.MwAccess.TradeVariability;
 using Xunit;
 
 namespace MwAccess.Tests.TradeVariability
 {
-	/// <summary>An index variance swap (EU, 2007 agreement) read from, and written back to, its SWBML.</summary>
+	/// <summary>An index variance swap (EU, 2007 agreement) read from, and written back to, its SWBML; a new share one laid out on its tabs.</summary>
 	public class VarianceSwapTests
 	{
 		internal const string Product =
@@ -54,6 +57,29 @@ namespace MwAccess.Tests.TradeVariability
 				Assert.True(instance.__._EQ_._VS_.VolatilityStrike.BeforeChanging("20", "0"));
 				Assert.False(instance.__._EQ_._VS_.VolatilityStrike.BeforeChanging("20", "18"));
 				Assert.Single(messages);
+			}
+		}
+
+		[Fact]
+		public void ANewEuropeanShareVarianceSwap_ShowsItsWorkingDaysToSettlementBelowItsAllDividendsBox()
+		{
+			XtraForm window = new XtraForm();
+			XtraTabControl tabs = new XtraTabControl { Dock = DockStyle.Fill };
+			window.Controls.Add(tabs);
+			window.Show();
+			using (window)
+			{
+				TradeDocuments trade = new TradeDocuments(new ReferenceData(), "Saved_NeverSentYet");
+				DocumentTypeInstance instance = trade.Build(isNewTrade: true, form: window, tabControl: tabs);
+				instance._ProductTypeSelecting_.ProductTypeName.Value = "Share Variance Swap";
+				instance._ProductTypeSelecting_._MasterAgreementSelecting_._EQ_.ReutersCode.Value = "TOTF.PA";
+				__EQ_VS_ varianceSwap = instance.__._EQ_._VS_;
+				Control allDividends = ((PropertyInstance_LabelAndControl)varianceSwap._SH_._AllDividends_.BooleanValue.PropertyInstance).ControlWithValue;
+				Control periodMultiplier = ((PropertyInstance_LabelAndControl)varianceSwap.PeriodMultiplier.PropertyInstance).ControlWithValue;
+
+				Assert.Equal("EQ_VS_SH_EU_2007", trade.InfoText("DocumentTypeCode"));
+				Assert.Equal(allDividends.Left, periodMultiplier.Left);
+				Assert.True(periodMultiplier.Top >= allDividends.Bottom, "Work. Days to Settl. at " + periodMultiplier.Top + ", All Dividends at " + allDividends.Top + "-" + allDividends.Bottom);
 			}
 		}
 	}
