@@ -864,7 +864,7 @@ namespace Norrizo.MwAccess.Client
 					var EQ_TradeDivSwapRow = EQ_TradeDivSwap__findByBrokerSpecificIntradayTradeId();
 					if (EQ_TradeDivSwapRow != null)
 					{
-						if (propertyIdentification.Equals(new PropertyIdentification(propertyExtensionIdentification, TradeVaribilityRuleSet.__EQ_OP.LegalEntityBuyingTheOptions)))
+						if (propertyIdentification.Equals(new PropertyIdentification(propertyExtensionIdentification, TradeVaribilityRuleSet.__EQ_DS.LEPayingVariableUpcomingDividends)))
 						{
 							// A null direction clears legal entity A's direction on the dividend
 							// swap row.

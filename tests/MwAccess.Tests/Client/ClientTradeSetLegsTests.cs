@@ -236,6 +236,32 @@ namespace MwAccess.Tests.Client
             });
         }
 
+        [Fact]
+        public void DivSwapLeg_ItsUpcomingDividendsPayerChosenOnItsTradesPage_GivesTheSetsGridItsDirection()
+        {
+            client.OnTradeSetsPage(() =>
+            {
+                TradeSetManager tradeSet = tradeSetWithOptionLegs(".STOXX50E");
+                giveTheEuParties();
+                client.ShowTradeSetPage("xtraTabPage_TradeSet_EQ_DividendSwaps");
+                client.ClickButton("simpleButton_TradeSet_EQ_TradeDivSwap_Add");
+                TradeSet_EQ_DataSet.TradeDivSwapRow leg = ui(() => (TradeSet_EQ_DataSet.TradeDivSwapRow)client.Field<GridView>("gridView_TradeSet_EQ_TradeDivSwap").GetDataRow(0));
+                TradeManager trade = ui(() => tradeSet.TradeManagers[leg.Id]);
+
+                // The leg's trade, clicked in the trade list, is shown on the Trades page; party B pays its upcoming dividends.
+                Assert.Same(trade, ui(() =>
+                {
+                    client.Field<XtraTabControl>("xtraTabControl_Main").SelectedTabPage = client.Field<XtraTabPage>("xtraTabPage_Trades");
+                    DataTable listed = client.MainWindow.TradeListTableManager.DataTable;
+                    GridView list = client.Field<GridView>("gridView_TradeList");
+                    list.FocusedRowHandle = list.GetRowHandle(listed.Rows.IndexOf(listed.Rows.Find(leg.BrokerSpecificIntradayTradeId)));
+                    return client.Field<TradeManager>("focusedTradeManager");
+                }));
+                client.TypeIn(trade.DocumentTypeInstance.__._EQ_._DS_.LEPayingVariableUpcomingDividends, ui(() => tradeSet.PartyB_LegalEntityBIC.ValueString));
+                Assert.Equal("Rec", ui(() => leg.IsLegalEntityADirectionNull() ? null : leg.LegalEntityADirection));
+            });
+        }
+
         /// <summary>
         /// Gives the set's parties, Bank Two London and Bank One Paris, whose legal entities the reference data link.
         /// </summary>
