@@ -44,13 +44,11 @@ namespace Norrizo.MwAccess.Client
         {
             if (value != null)
             {
-                // The branch tests the field this.value while the parameter is what gets formatted
-                // in the Decimal case, so both must hold the same kind of object.
-                if (this.value is String)
+                if (value is String)
                 {
                     // Text that does not parse is stored as the empty string, the same text a null
                     // value produces.
-                    Decimal? valueDecimal = Tools.TryParse((String)this.value);
+                    Decimal? valueDecimal = Tools.TryParse((String)value);
 
                     if(  ! valueDecimal.HasValue)
                     {
@@ -63,14 +61,14 @@ namespace Norrizo.MwAccess.Client
                     }
                 }
 
-                else if (this.value is Decimal)
+                else if (value is Decimal)
                 {
                     return ((Decimal)value).ToString("#,###,###,###,###,###0.00####",  CultureInfo.InvariantCulture);
                 }
 
                 else
                 {
-                    throw new NotImplementedException(this.value.GetType().Name);
+                    throw new NotImplementedException(value.GetType().Name);
                 }
             }
      
