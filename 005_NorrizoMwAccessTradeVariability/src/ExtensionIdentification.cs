@@ -69,7 +69,7 @@ namespace Norrizo.MwAccess.TradeVariability
                 return new ExtensionIdentificationSupplement((ISupplementExtension)extension, sharedInfoExtensionSubscribings);
             else
             if (extension is ISharedInfoExtension)
-                return new ExtensionIdentificationSharedInfo(sharedInfoExtensionSubscribings);
+                return new ExtensionIdentificationSharedInfo((ISharedInfoExtension)extension) { sharedInfoExtensionSubscribings = sharedInfoExtensionSubscribings };
             else
                 throw new NotImplementedException($"Unexpected type of extension ({extension.ToString()}).");
         }

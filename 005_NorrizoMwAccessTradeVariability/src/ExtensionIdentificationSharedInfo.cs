@@ -9,14 +9,14 @@ namespace Norrizo.MwAccess.TradeVariability
         sharedInfoExtensionSubscribings;
 
         /// <summary>
-        /// When subscribings were given, the extension is taken from the first subscribing and the
-        /// field set by the other constructor is ignored.
+        /// When subscribings were given without the extension, the extension is taken from the
+        /// first subscribing.
         /// </summary>
         public ISharedInfoExtension SharedInfoExtension
         {
             get
             {
-                if (sharedInfoExtensionSubscribings != null)
+                if (sharedInfoExtensionSubscribings != null && sharedInfoExtension == null)
                 {
                     return sharedInfoExtensionSubscribings[0]
                     .SharedInfoExtension;

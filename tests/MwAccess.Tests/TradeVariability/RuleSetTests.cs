@@ -33,5 +33,19 @@ namespace MwAccess.Tests.TradeVariability
 			}
 			Assert.True(ruleSet.Extensions.Count >= 380, "only " + ruleSet.Extensions.Count + " extensions");
 		}
+
+		[Fact]
+		public void TheKeysOfTwoSharedInfoExtensions_MadeWithTheSameSubscriptions_KeepTheirOwnExtension()
+		{
+			RuleSet ruleSet = TradeVariabilityFixture.RuleSet;
+			SharedInfoExtensionSubscribing[] subscriptions = { ruleSet.__EQ_OP_SettlementTypeCash.__subscribing__SettlementCash };
+
+			ExtensionIdentification cash = ExtensionIdentification.New(ruleSet._SettlementCash, subscriptions);
+			ExtensionIdentification physical = ExtensionIdentification.New(ruleSet._SettlementPhysical, subscriptions);
+
+			Assert.Same(ruleSet._SettlementPhysical, physical.Extension);
+			Assert.NotEqual(cash, physical);
+			Assert.NotEqual(cash.ToKey(), physical.ToKey());
+		}
 	}
 }
