@@ -31,9 +31,9 @@ namespace Norrizo.MwAccess.TradeVariability
                 // One identification shared info is created per subscribing in the tail, each
                 // wrapping a single subscribing.
                 new ExtensionIdentificationSharedInfo(new SharedInfoExtensionSubscribing[] { sharedInfoExtensionSubscribing });
-                selectingProperty=MasterAgreementSelectingTailExtension.Properties["DocumentTypeCode"];
-                PropertySelectedBaseExtension.RegisterInTheSelectingProperty(selectingProperty, this);
             }
+            selectingProperty=MasterAgreementSelectingTailExtension.Properties["DocumentTypeCode"];
+            PropertySelectedBaseExtension.RegisterInTheSelectingProperty(selectingProperty, this);
         }
 
         public Dictionary<string, MonoInheritingModeDocumentTypeExtension> MonoInheritingModeExtensions__beingTheInheritedExtension
