@@ -15,7 +15,7 @@ namespace Norrizo.MwAccess.TradeVariability
 		#region Constructors and Finalizers
 
 		/// <summary>
-		/// Editor for a time field shown as hh:mm:ss text; values go in and out as strings.
+		/// Editor for a time field shown as HH:mm:ss text; values go in and out as strings.
 		/// </summary>
 		public PropertyInstance_TimeEdit(
 			ExtensionInstance extensionInstance,
@@ -58,9 +58,9 @@ namespace Norrizo.MwAccess.TradeVariability
 				new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo),
 				new DevExpress.XtraEditors.Controls.EditorButton()
 			});
-			// In the mask, hh is the 12-hour form, so text such as "15:30:00" is displayed and
-			// read back as "03:30:00".
-			this.timeEdit.Properties.Mask.EditMask = "hh:mm:ss";
+			// In the mask, HH is the 24-hour form of the value's HH:mm:ss text, so "15:30:00" is
+			// displayed and read back as it is.
+			this.timeEdit.Properties.Mask.EditMask = "HH:mm:ss";
 			this.timeEdit.Properties.Mask.UseMaskAsDisplayFormat = true;
 			this.timeEdit.Validated += new System.EventHandler(controlValueChanged);
 			// Only validation is hooked here, so a change is checked and reported when focus
