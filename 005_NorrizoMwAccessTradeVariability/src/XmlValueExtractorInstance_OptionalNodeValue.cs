@@ -89,6 +89,13 @@ namespace Norrizo.MwAccess.TradeVariability
         public override void WriteXmlNode(string value)
         {
 
+            // When the document must stay unchanged the write is skipped quietly, as the other
+            // extractors do.
+            if (this.PropertyXmlAdapterTypeInstance.XmlMustRemainUnchanged)
+            {
+                return;
+            }
+
             this.PropertyXmlAdapterTypeInstance.ParentXmlNode = this.PropertyXmlAdapterTypeInstance.ParentPropertyXmlAdapterTypeInstance.XmlNode;
 
             XmlNode xmlNode = PropertyXmlAdapterTypeInstance_NodeChaining.selectChildXmlNode(this.parentXmlNode, this.childXmlNodeName, this.childXmlNodeAttributes, this.xmlNamespaceManager);
@@ -125,8 +132,6 @@ namespace Norrizo.MwAccess.TradeVariability
                 else
                 {
 
-                    // XmlMustRemainUnchanged is not checked in this method, so the node is
-                    // created, updated or deleted whatever its setting.
                     if (xmlNode == null)
                     {
 

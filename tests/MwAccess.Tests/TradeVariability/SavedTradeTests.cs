@@ -72,5 +72,25 @@ namespace MwAccess.Tests.TradeVariability
 
 			Assert.Equal(value, trade.SwbmlText(node));
 		}
+
+		[Fact]
+		public void ValuesWrittenBackWhileATradeLoads_LeaveItsXmlAsItIs()
+		{
+			// While a trade loads, the rules write back a value its XML lacks (PropertyInstance_WithValue.DisplayXmlInGui):
+			// the XML must stay as it was read, whatever node holds the value.
+			void whileLoading(DocumentTypeInstance loading, object propertyInstance, string value)
+			{
+				loading.IsTheTradeLoadingOrUnloading = true;
+				((PropertyInstance)propertyInstance).PropertyXmlAdapterInstance.WriteValue(value);
+				loading.IsTheTradeLoadingOrUnloading = false;
+			}
+
+			// An optional node (the UTI) is not created.
+			TradeDocuments option = OptionTests.Saved();
+			DocumentTypeInstance instance = option.Build();
+			string swbml = option.Swbml.OuterXml;
+			whileLoading(instance, instance._ProductTypeSelecting_._MasterAgreementSelecting_.Uti.PropertyInstance, "UTI0001");
+			Assert.Equal(swbml, option.Swbml.OuterXml);
+		}
 	}
 }
