@@ -221,8 +221,9 @@ namespace Norrizo.MwAccess.TradeVariability
                 // throws here.
                 string xmlNodeName = this.PropertyXmlAdapterTypeInstance.XmlNode.Name;
 
-                // the Xml Node has already been written before: do nothing
-                if (xmlNodeName == currentChildXmlNodeName)
+                // the Xml Node has already been written before, or the document must stay
+                // unchanged: do nothing
+                if (xmlNodeName == currentChildXmlNodeName || this.PropertyXmlAdapterTypeInstance.XmlMustRemainUnchanged)
                 {
                     return;
                 }

@@ -91,6 +91,17 @@ namespace MwAccess.Tests.TradeVariability
 			string swbml = option.Swbml.OuterXml;
 			whileLoading(instance, instance._ProductTypeSelecting_._MasterAgreementSelecting_.Uti.PropertyInstance, "UTI0001");
 			Assert.Equal(swbml, option.Swbml.OuterXml);
+
+			// A node named by its value (the FX feature's sub-type) stays, and stays the one a later edit renames.
+			var (aej, aejInstance) = TradeDocuments.New(new ReferenceData(), "Equity Share Option", "0005.HK");
+			__EQ_OP_SH_AEJ_ shareOption = aejInstance.__._EQ_._OP_._SH_._AEJ_;
+			shareOption.HasFxFeature.ValueBoolean = true;
+			shareOption._FxFeature_.OptionSubType.Value = "quanto";
+			whileLoading(aejInstance, shareOption._FxFeature_.OptionSubType.PropertyInstance, "crossCurrency");
+			Assert.NotNull(aej.SwbmlNode(OptionTests.Supplement + "fxFeature/quanto"));
+			shareOption._FxFeature_.OptionSubType.Value = "composite";
+			Assert.Null(aej.SwbmlNode(OptionTests.Supplement + "fxFeature/quanto"));
+			Assert.NotNull(aej.SwbmlNode(OptionTests.Supplement + "fxFeature/composite"));
 		}
 	}
 }
