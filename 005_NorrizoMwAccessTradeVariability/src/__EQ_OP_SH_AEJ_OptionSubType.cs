@@ -93,6 +93,8 @@ public class __EQ_OP_SH_AEJ_OptionSubType__OptionSubType : TypedPropertyInstance
   public override void ValueChanged_OccuringInTheGui()
   {
     this.ValueChanged_WhileLoadingFromXml();
+    // An empty choice changes nothing here either.
+    if (this.optionSubTypeValue == "") return;
     __EQ_OP_SH_AEJ_ _EQ_OP_SH_AEJ_ = this.__EQ_OP_SH_AEJ_OptionSubType_.__EQ_OP_SH_AEJ_;
     __EQ_OP_SH_EquityOptionPercentInput_ _EquityOptionPercentInput_ = _EQ_OP_SH_AEJ_._EquityOptionPercentInput_;
     __EQ_OP_ _EQ_OP_ = _EQ_OP_SH_AEJ_.__EQ_OP_SH_.__EQ_OP_;

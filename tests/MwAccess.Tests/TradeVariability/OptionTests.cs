@@ -73,6 +73,21 @@ namespace MwAccess.Tests.TradeVariability
 			Assert.Equal(0m, shareOption._DeltaCross_.DeltaInPercent.ValueDecimal);
 		}
 
+		[Theory]
+		[InlineData("Equity Share Option", "0005.HK")]
+		public void AnEmptiedOptionSubType_OfACashSettledAsianOption_LeavesItsSettlementCurrency(string productType, string ric)
+		{
+			var (_, instance) = TradeDocuments.New(new ReferenceData(), productType, ric, DateTime.Today.Year);
+			__EQ_OP_ option = instance.__._EQ_._OP_;
+			TypedPropertyInstance_WithValue optionSubType = option._SH_ != null
+				? (TypedPropertyInstance_WithValue)option._SH_._AEJ_._OptionSubType_.OptionSubType
+				: option._IN_._AEJ_._OptionSubType_.OptionSubType;
+
+			optionSubType.Value = "";
+
+			Assert.Equal("USD", option._SettlementType_._SettlementCash_.SettlementCurrency.Value);
+		}
+
 		[Fact]
 		public void ChangingTheProductTypeOnceAnUnderlyingIsChosen_IsRefused()
 		{
