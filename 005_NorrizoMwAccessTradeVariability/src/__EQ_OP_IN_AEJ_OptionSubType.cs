@@ -210,6 +210,9 @@ namespace Norrizo.MwAccess.TradeVariability
             // Refreshes the cached value, settlement currency and equity currency before they are
             // used below.
             ValueChanged_WhileLoadingFromXml();
+            // An empty value changes nothing here either.
+            if (optionSubTypeValue == "")
+                return;
             #endregion
 
             #region Recuperations

@@ -75,6 +75,7 @@ namespace MwAccess.Tests.TradeVariability
 
 		[Theory]
 		[InlineData("Equity Share Option", "0005.HK")]
+		[InlineData("Equity Index Option", ".HSI")]
 		public void AnEmptiedOptionSubType_OfACashSettledAsianOption_LeavesItsSettlementCurrency(string productType, string ric)
 		{
 			var (_, instance) = TradeDocuments.New(new ReferenceData(), productType, ric, DateTime.Today.Year);
