@@ -89,8 +89,9 @@ public override void ValueChanged_OccuringInTheGui()
 	// price.
 	if(isComputing) return;
 
-	// A user edit to the rate recomputes the net price from it.
+	// A user edit to the rate recomputes the net price from it, then the notional from that price.
 	__EQ_SW_FX_.__EQ_SW_.returnLeg_rateOfReturn_initialPrice_netPrice_Amount.Compute();
+	__EQ_SW_FX_.__EQ_SW_.returnLeg_notional_notionalAmount_Amount.Compute();
 }/*</TYPE>*/
 /*</GROUP>*/
 }/*</TYPE>*/

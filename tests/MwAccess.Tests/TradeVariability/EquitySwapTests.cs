@@ -85,6 +85,24 @@ namespace MwAccess.Tests.TradeVariability
 		}
 
 		[Fact]
+		public void AnFxRateEdit_RecomputesTheNetPriceAndTheNotional()
+		{
+			TradeDocuments trade = Saved();
+			DocumentTypeInstance instance = trade.Build();
+			__EQ_SW_ equitySwap = instance.__._EQ_._SW_;
+			equitySwap.returnLeg_rateOfReturn_initialPrice_netPrice_HasFX.ValueBoolean = true;
+			equitySwap._FX_.FXRate.ValueDecimal = 1.15m;
+			equitySwap._FX_.InitialUnderlyingPrice.ValueDecimal = 115m;
+
+			// 115 / 1.25 = 92, times 20000 shares.
+			equitySwap._FX_.FXRate.ValueDecimal = 1.25m;
+
+			Assert.Equal(92m, equitySwap.returnLeg_rateOfReturn_initialPrice_netPrice_Amount.ValueDecimal);
+			Assert.Equal(1840000m, equitySwap.returnLeg_notional_notionalAmount_Amount.ValueDecimal);
+			Assert.Equal(1840000m, decimal.Parse(trade.SwbmlText(ReturnLeg + "notional/notionalAmount/amount"), System.Globalization.CultureInfo.InvariantCulture));
+		}
+
+		[Fact]
 		public void ATenor_GivesTheTerminationDateOnAWorkingDay()
 		{
 			TradeDocuments trade = Saved();
