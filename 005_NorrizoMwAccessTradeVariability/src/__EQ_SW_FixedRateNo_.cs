@@ -135,8 +135,10 @@ namespace Norrizo.MwAccess.TradeVariability {
         //Delete method
         public override void Delete() {
 
-            // The handler added to currency.ValueChangedEvent is never removed here, so the
-            // currency property keeps a reference to this instance after Delete.
+            // The handler is removed, so the currency property keeps no reference to this
+            // instance after Delete.
+            currency.ValueChangedEvent -= Currency_ValueChangedEvent;
+            currency = null;
             __EQ_SW_FixedRateNo_ = null;
 
             base.Delete();

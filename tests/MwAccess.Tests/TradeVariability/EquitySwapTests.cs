@@ -103,6 +103,19 @@ namespace MwAccess.Tests.TradeVariability
 		}
 
 		[Fact]
+		public void ACurrencyChangedAfterAFixedRateIsChosen_SetsTheNotionalCurrency()
+		{
+			TradeDocuments trade = Saved();
+			DocumentTypeInstance instance = trade.Build();
+			__EQ_SW_ equitySwap = instance.__._EQ_._SW_;
+			equitySwap.FixedRate.Value = "Yes";
+
+			equitySwap.returnLeg_rateOfReturn_initialPrice_netPrice_Currency.Value = "USD";
+
+			Assert.Equal("USD", trade.SwbmlText(ReturnLeg + "notional/notionalAmount/currency"));
+		}
+
+		[Fact]
 		public void ATenor_GivesTheTerminationDateOnAWorkingDay()
 		{
 			TradeDocuments trade = Saved();
