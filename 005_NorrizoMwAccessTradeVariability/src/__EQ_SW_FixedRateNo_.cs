@@ -157,13 +157,14 @@ namespace Norrizo.MwAccess.TradeVariability {
             var areaCode = __EQ_SW_FixedRateNo_.__EQ_SW_FixedRate_.__EQ_SW_.FindInterestLegRateAreaCodeFromUnderlyingArea();
 
             // The row is looked up by the pair (area, currency), and the indexes come from its
-            // parent index set. If no row matches, acRow is null and the loop below throws.
+            // parent index set. If no row matches, the list is empty.
             Area_CurrencyRow acRow = DocumentTypeInstance.InterestLegRateDataSet.Area_Currency.FindByAreaCodeCurrencyCode(areaCode, currencyCode);
 
             var itemList = new List<string>();
-            foreach (FloatingRateIndexSet_FloatingRateIndexRow flr in acRow.FloatingRateIndexSetRowParent.GetFloatingRateIndexSet_FloatingRateIndexRows()) {
-                itemList.Add(flr.FloatingRateIndexCode);
-            }
+            if (acRow != null)
+                foreach (FloatingRateIndexSet_FloatingRateIndexRow flr in acRow.FloatingRateIndexSetRowParent.GetFloatingRateIndexSet_FloatingRateIndexRows()) {
+                    itemList.Add(flr.FloatingRateIndexCode);
+                }
 
             SetItemList(itemList.ToArray());
         }
@@ -191,8 +192,9 @@ namespace Norrizo.MwAccess.TradeVariability {
 
         public override void InitializeValue() {
             // The first index in the list becomes the default, so the list must be filled before
-            // this runs and must not be empty.
-            Value = GetItemList()[0];
+            // this runs; an empty list leaves the value unset.
+            if (GetItemList().Length > 0)
+                Value = GetItemList()[0];
         }
     }
 

@@ -116,6 +116,21 @@ namespace MwAccess.Tests.TradeVariability
 		}
 
 		[Fact]
+		public void ANewSwapInACurrencyWithoutRatesInItsArea_OffersNoFloatingRateIndex()
+		{
+			ReferenceData data = new ReferenceData();
+			data.InterestLegRate.Area_Currency.FindByAreaCodeCurrencyCode("EU", "EUR").Delete();
+			data.InterestLegRate.AcceptChanges();
+
+			var (trade, instance) = TradeDocuments.New(data, "Equity Share Swap", "TOTF.PA");
+
+			Assert.Equal("EQ_SW_SH_EU_2009", trade.InfoText("DocumentTypeCode"));
+			var floatingRateIndex = instance.__._EQ_._SW_._FixedRate_._No_.interestLeg_interestCalculation_FloatingRateIndex;
+			Assert.Empty(floatingRateIndex.GetItemList());
+			Assert.Null(floatingRateIndex.Value);
+		}
+
+		[Fact]
 		public void ATenor_GivesTheTerminationDateOnAWorkingDay()
 		{
 			TradeDocuments trade = Saved();
