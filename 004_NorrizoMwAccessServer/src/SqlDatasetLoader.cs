@@ -216,12 +216,16 @@ namespace Norrizo.MwAccess.Server
                 using (SqlConnection connection = new SqlConnection(this.sqlConnectionString))
                 {
                     connection.Open();
+                    // One transaction for every table and the version: a failing update leaves the
+                    // database as it was (the transaction is rolled back when disposed uncommitted).
+                    using var transaction = connection.BeginTransaction();
                     // Order is important because of foreign key constraints.
                     foreach (DataTable table in Tools.ParenthoodSort(dataSet).Reverse()) // Delete first => Child first
                     {
                         // The adapter is rebuilt for each pass because the builder needs a select
                         // that matches the table.
                         SqlDataAdapter adapter = getAdapter(connection, clientSession, table, false);
+                        adapter.SelectCommand.Transaction = transaction; // The builder's commands take it from here.
                         DataTable deletedRows = table.GetChanges(DataRowState.Deleted);
 
                         if (deletedRows != null)
@@ -233,6 +237,7 @@ namespace Norrizo.MwAccess.Server
                     foreach (DataTable table in Tools.ParenthoodSort(dataSet)) // Add remaining => Parent first
                     {
                         SqlDataAdapter adapter = getAdapter(connection, clientSession, table, false);
+                        adapter.SelectCommand.Transaction = transaction;
                         DataTable addedRows = table.GetChanges(DataRowState.Added);
 
                         if (addedRows != null)
@@ -259,10 +264,12 @@ namespace Norrizo.MwAccess.Server
                     string column = quoteIdentifier(filename);
                     // Every client that holds this file sees a new version and reloads it on its
                     // next request.
-                    using (SqlCommand command = new SqlCommand("UPDATE FileVersion SET " + column + " = " + column + " + 1;", connection))
+                    using (SqlCommand command = new SqlCommand("UPDATE FileVersion SET " + column + " = " + column + " + 1;", connection, transaction))
                     {
                         command.ExecuteNonQuery();
                     }
+
+                    transaction.Commit();
                 }
             }
         }

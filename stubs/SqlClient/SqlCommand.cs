@@ -18,7 +18,22 @@ namespace SqlClientStandIn
             inner = new SqliteCommand(SqlTranslator.Translate(commandText, out outputVariable), connection.Inner);
         }
 
+        public SqlCommand(string commandText, SqlConnection connection, SqlTransaction transaction) : this(commandText, connection)
+        {
+            Transaction = transaction;
+        }
+
+        internal SqliteCommand Inner { get { return inner; } }
+
         public string CommandText { get; private set; }
+
+        public SqlTransaction Transaction
+        {
+            get { return transaction; }
+            set { transaction = value; inner.Transaction = value?.Inner; }
+        }
+
+        private SqlTransaction transaction;
 
         public SqlParameterCollection Parameters { get; } = new SqlParameterCollection();
 

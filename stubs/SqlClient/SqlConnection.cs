@@ -24,6 +24,11 @@ namespace SqlClientStandIn
             Inner.Open();
         }
 
+        public SqlTransaction BeginTransaction()
+        {
+            return new SqlTransaction(Inner.BeginTransaction());
+        }
+
         public void Close()
         {
             Inner.Close();

@@ -13,9 +13,11 @@ namespace SqlClientStandIn
 
         public SqlDataAdapter(string selectCommandText, SqlConnection selectConnection)
         {
-            string outputVariable;
-            Inner = new SqliteDataAdapter(new SqliteCommand(SqlTranslator.Translate(selectCommandText, out outputVariable), selectConnection.Inner));
+            SelectCommand = new SqlCommand(selectCommandText, selectConnection);
+            Inner = new SqliteDataAdapter(SelectCommand.Inner);
         }
+
+        public SqlCommand SelectCommand { get; private set; }
 
         public int Fill(DataTable dataTable) { return Inner.Fill(dataTable); }
 

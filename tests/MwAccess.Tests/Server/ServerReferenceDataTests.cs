@@ -115,6 +115,41 @@ namespace MwAccess.Tests.Server
             Assert.Equal(int.Parse(before) + 1, int.Parse(service.GetLoginPackageDelta(session, new LoginDeltaRequest()).TraderActivityPackage.Version));
         }
 
+        [Fact]
+        public void CleanMwAccessLogin_BankFromUnknownBanks_ThatTheDatabaseRefusesPartway_LeavesEveryLinkAndTheVersionAsTheyWere()
+        {
+            // Links of bankone1 to both banks, so the seeded login's links stay as the case above expects them.
+            Tuple<string, object> login = Tuple.Create("@Login", (object)"bankone1");
+            ClientSession bankOne = MwAccessServerFixture.Connect(service, "bankone1", "bankone1pwd").ClientSession;
+            foreach (string[] link in new[] { new[] { "BANKONE", "EQD Desk", "BKONFRPPXXX" }, new[] { "BANKTWO", "Equity Options", "BKTWGB2LXXX" } })
+            {
+                Tuple<string, object> bank = Tuple.Create("@Bank", (object)link[0]);
+                MwAccessServerFixture.Execute("INSERT INTO MwAccessLogin_Bank VALUES (@Login, @Bank)", login, bank);
+                MwAccessServerFixture.Execute("INSERT INTO MwAccessLogin_Recipient VALUES (@Login, @Bank, @Recipient)", login, bank, Tuple.Create("@Recipient", (object)link[1]));
+                MwAccessServerFixture.Execute("INSERT INTO MwAccessLogin_Bank_LegalEntity VALUES (@Login, @Bank, @Bic)", login, bank, Tuple.Create("@Bic", (object)link[2]));
+            }
+            string[] banks = { "BANKONE", "BANKTWO" };
+            string before = service.GetLoginPackageDelta(session, new LoginDeltaRequest()).TraderActivityPackage.Version;
+
+            // The database refuses to drop the login's bank links, the last table written (children first).
+            MwAccessServerFixture.Execute("CREATE TRIGGER RefuseBankLink BEFORE DELETE ON MwAccessLogin_Bank WHEN old.MwAccessLoginCode='bankone1' BEGIN SELECT RAISE(ABORT, 'refused'); END");
+            try
+            {
+                Assert.Throws<FaultException>(() => service.CleanMwAccessLogin_BankFromUnknownBanks(bankOne, new List<Participant> { new Participant { BankCode = "BANKONE", BankName = "Bank One" } }));
+
+                Assert.Equal(banks, MwAccessServerFixture.Column("SELECT BankCode FROM MwAccessLogin_Bank WHERE MwAccessLoginCode=@Login ORDER BY BankCode", login));
+                Assert.Equal(banks, MwAccessServerFixture.Column("SELECT DISTINCT RecipientBankCode FROM MwAccessLogin_Recipient WHERE MwAccessLoginCode=@Login ORDER BY RecipientBankCode", login));
+                Assert.Equal(banks, MwAccessServerFixture.Column("SELECT DISTINCT BankCode FROM MwAccessLogin_Bank_LegalEntity WHERE MwAccessLoginCode=@Login ORDER BY BankCode", login));
+                Assert.Equal(before, service.GetLoginPackageDelta(session, new LoginDeltaRequest()).TraderActivityPackage.Version);
+            }
+            finally
+            {
+                MwAccessServerFixture.Execute("DROP TRIGGER RefuseBankLink");
+                foreach (string table in new[] { "MwAccessLogin_Bank", "MwAccessLogin_Recipient", "MwAccessLogin_Bank_LegalEntity" })
+                    MwAccessServerFixture.Execute("DELETE FROM " + table + " WHERE MwAccessLoginCode=@Login", login);
+            }
+        }
+
         private BrokerActivity.FavoriteRecipientRow newFavourite(BrokerActivity dataSet, string trader, string bank, string recipient)
         {
             BrokerActivity.FavoriteRecipientRow row = dataSet.FavoriteRecipient.NewFavoriteRecipientRow();
