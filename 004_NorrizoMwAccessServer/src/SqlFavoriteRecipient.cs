@@ -43,6 +43,11 @@ namespace Norrizo.MwAccess.Server
                 }
 
                 SqlDataAdapter adapter = new SqlDataAdapter("SELECT * FROM FavoriteRecipient WHERE BrokerageFirmCode='" + firmCode.Replace("'", "''") + "'", sqlConnection);
+                // The deletions, the new rows and the version land together or not at all (the
+                // transaction is rolled back when disposed uncommitted); the builder's commands
+                // take it from the select.
+                using var transaction = sqlConnection.BeginTransaction();
+                adapter.SelectCommand.Transaction = transaction;
                 SqlCommandBuilder build = new SqlCommandBuilder(adapter); // Necessary to use adapter.Update()
                 DataTable favoriteRecipientTableDb = new DataTable();
                 adapter.Fill(favoriteRecipientTableDb);
@@ -90,10 +95,12 @@ namespace Norrizo.MwAccess.Server
 
                 // Favourites are loaded as part of BrokerActivity, so that counter is increased to
                 // make clients reload.
-                using (SqlCommand command = new SqlCommand("UPDATE FileVersion SET BrokerActivity = BrokerActivity + 1;", sqlConnection))
+                using (SqlCommand command = new SqlCommand("UPDATE FileVersion SET BrokerActivity = BrokerActivity + 1;", sqlConnection, transaction))
                 {
                     command.ExecuteNonQuery();
                 }
+
+                transaction.Commit();
             }
         }
     }

@@ -90,6 +90,29 @@ namespace MwAccess.Tests.Server
         }
 
         [Fact]
+        public void SaveFavoriteRecipient_ThatTheDatabaseRefusesPartway_KeepsTheFormerFavourites()
+        {
+            BrokerActivity favourites = new BrokerActivity();
+            favourites.FavoriteRecipient.Rows.Add(newFavourite(favourites, "Alice Martin", "BANKONE", "EQD Desk"));
+            service.SaveFavoriteRecipient(session, xml(favourites));
+            BrokerActivity replaced = new BrokerActivity();
+            replaced.FavoriteRecipient.Rows.Add(newFavourite(replaced, "Bob Smith", "BANKTWO", "Equity Options"));
+
+            // The database refuses the new favourite's row, written after the former one is deleted.
+            MwAccessServerFixture.Execute("CREATE TRIGGER RefuseFavourite BEFORE INSERT ON FavoriteRecipient WHEN new.TraderName='Bob Smith' BEGIN SELECT RAISE(ABORT, 'refused'); END");
+            try
+            {
+                Assert.Throws<FaultException>(() => service.SaveFavoriteRecipient(session, xml(replaced)));
+            }
+            finally
+            {
+                MwAccessServerFixture.Execute("DROP TRIGGER RefuseFavourite");
+            }
+
+            Assert.Equal(new[] { "Alice Martin" }, MwAccessServerFixture.Column("SELECT TraderName FROM FavoriteRecipient WHERE BrokerageFirmCode=@Firm", Tuple.Create("@Firm", (object)MwAccessServerFixture.SeededFirm)));
+        }
+
+        [Fact]
         public void SaveFavoriteRecipient_OfAnotherFirm_IsRefused()
         {
             BrokerActivity favourites = new BrokerActivity();
