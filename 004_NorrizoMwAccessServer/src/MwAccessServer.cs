@@ -726,7 +726,7 @@ namespace Norrizo.MwAccess.Server
         {
             lock (getUserLocker(clientSession))
             {
-                TradeInfo info = sqlTrade.GetActiveTradeInfo(clientSession, brokerSpecificIntradayTradeId);
+                TradeInfo info = sqlTrade.GetActiveTradeInfo_UTS(clientSession, brokerSpecificIntradayTradeId, tradeDate);
                 if (info != null)
                 {
                     TradeState state = TradeStates.ConvertStringToTradeState_Hidden(info.TradeState);
@@ -1198,11 +1198,11 @@ namespace Norrizo.MwAccess.Server
                     throw;
                 }
 
-                TradeInfo info = sqlTrade.GetActiveTradeInfo(clientSession, brokerSpecificIntradayTradeId);
+                TradeInfo info = sqlTrade.GetActiveTradeInfo_UTS(clientSession, brokerSpecificIntradayTradeId, tradeDate);
                 info.TradeState = TradeStates.ConvertTradeStateToString_Hidden(TradeState.ST_Withdrawn_Announced);
                 info.AcceptedByPartyA = "false";
                 info.AcceptedByPartyB = "false";
-                sqlTrade.SaveActiveTrade(clientSession, brokerSpecificIntradayTradeId, info, null, null, false);
+                sqlTrade.SaveActiveTrade_UTS(clientSession, brokerSpecificIntradayTradeId, info, null, null, false);
                 SendTradeStateNotificationMail(clientSession, info, null, null);
 
                 return info.InfoXmlDocument.InnerXml;
@@ -1252,9 +1252,9 @@ namespace Norrizo.MwAccess.Server
                     throw ex;
                 }
 
-                TradeInfo info = sqlTrade.GetActiveTradeInfo(clientSession, brokerSpecificIntradayTradeId);
+                TradeInfo info = sqlTrade.GetActiveTradeInfo_UTS(clientSession, brokerSpecificIntradayTradeId, tradeDate);
                 info.TradeState = TradeStates.ConvertTradeStateToString_Hidden(TradeState.ST_Terminate_Announced);
-                sqlTrade.SaveActiveTrade(clientSession, brokerSpecificIntradayTradeId, info, null, null, false);
+                sqlTrade.SaveActiveTrade_UTS(clientSession, brokerSpecificIntradayTradeId, info, null, null, false);
 
                 return info.InfoXmlDocument.InnerXml;
             }

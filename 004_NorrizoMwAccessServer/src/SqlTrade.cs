@@ -952,7 +952,7 @@ namespace Norrizo.MwAccess.Server
         /// <summary>
         /// Soft delete: the row is kept with IsEnabled=0, so it disappears from GetLoginTrades but
         /// still appears in the _UTS listings and the history. Only open trades are affected, and
-        /// the match is by LocalId on any creation date.
+        /// the match is by LocalId on the creation date tradeDate, in the stored date format.
         /// </summary>
         public void DeleteTrade(ClientSession clientSession, string tradeDate, int brokerSpecificIntradayTradeId)
         {
@@ -964,12 +964,13 @@ namespace Norrizo.MwAccess.Server
 
                 string sql = "UPDATE Trade SET IsEnabled=0 ";
                 sql += @" WHERE ";
-                sql += @"  BrokerageFirmCode=@BrokerageFirmCode AND BrokerLoginCode=@BrokerLoginCode AND LocalId=@LocalId AND IsTerminated=0;";
+                sql += @"  BrokerageFirmCode=@BrokerageFirmCode AND BrokerLoginCode=@BrokerLoginCode AND LocalId=@LocalId AND IsTerminated=0 AND CreationDate=@CreationDate;";
                 using (SqlCommand sqlCommand = new SqlCommand(sql, sqlConnection))
                 {
                     sqlCommand.Parameters.Add(new SqlParameter("@BrokerageFirmCode", firmCode));
                     sqlCommand.Parameters.Add(new SqlParameter("@BrokerLoginCode", clientSession.BrokerName));
                     sqlCommand.Parameters.Add(new SqlParameter("@LocalId", brokerSpecificIntradayTradeId));
+                    sqlCommand.Parameters.Add(new SqlParameter("@CreationDate", tradeDate));
                     sqlCommand.ExecuteNonQuery();
                 }
             }

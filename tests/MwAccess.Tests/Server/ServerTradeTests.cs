@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using MwAccess.Tests.MarkitwireApi;
 using Norrizo.MwAccess.MwAccessCommon;
 using Norrizo.MwAccess.TradeVariability;
 using Xunit;
@@ -81,6 +82,31 @@ namespace MwAccess.Tests.Server
             Assert.DoesNotContain(service.GetLoginPackageDelta(session, new LoginDeltaRequest()).TradePackages, t => t.TradeDirectoryName == "#" + localId.ToString("000"));
             HistoryTrade deleted = service.GetHistory(session, ServerSamples.OperationDate, ServerSamples.OperationDate).Single(h => h.BrokerTradeId == "D_DELETE");
             Assert.False(deleted.IsEnabled);
+        }
+
+        [Fact]
+        public void DeleteTrade_OfASentTrade_WhoseLocalIdAnOpenTradeOfTheDayBeforeHasToo_EndsTodaysTradeAndDealAlone()
+        {
+            int localId = nextLocalId();
+            string brokerTradeId = HelperProgramTests.NewBrokerTradeId("SAME_ID");
+            SendTradeReply sent = HelperProgramTests.CreateAndSend(service, session, HelperProgramTests.Trade(localId, brokerTradeId));
+            Assert.False(sent.HasError, sent.MarkitwireError);
+            // Local ids count per day: an open trade of the day before under the same id (made today, then moved to its day).
+            string yesterday = DateTime.ParseExact(ServerSamples.OperationDate, "yyyy-MM-dd", null).AddDays(-1).ToString("yyyy-MM-dd");
+            TradePackage dayBefore = ServerSamples.Trade(localId, "D_DAY_BEFORE");
+            dayBefore.Info.SelectSingleNode("XML/CreationDateDay").InnerText = yesterday.Substring(8);
+            dayBefore.Info.SelectSingleNode("XML/CreationDateMonth").InnerText = yesterday.Substring(5, 2);
+            dayBefore.Info.SelectSingleNode("XML/CreationDateYear").InnerText = yesterday.Substring(0, 4);
+            string dayBeforeInfo = service.CreateTrade(session, localId, dayBefore);
+            Tuple<string, object> date = Tuple.Create("@Date", (object)yesterday), id = Tuple.Create("@Id", (object)localId);
+            MwAccessServerFixture.Execute("UPDATE Trade SET CreationDate=@Date WHERE BrokerTradeId='D_DAY_BEFORE'", date);
+
+            service.DeleteTrade(session, ServerSamples.OperationDate, localId);
+
+            Assert.DoesNotContain(brokerTradeId, service.GetActiveDeals(session));
+            Assert.False(service.GetHistory(session, ServerSamples.OperationDate, ServerSamples.OperationDate).Single(h => h.BrokerTradeId == brokerTradeId).IsEnabled);
+            Assert.True(service.GetHistory(session, yesterday, yesterday).Single(h => h.BrokerTradeId == "D_DAY_BEFORE").IsEnabled);
+            Assert.Equal(dayBeforeInfo, MwAccessServerFixture.Column("SELECT XmlInfo FROM Trade WHERE CreationDate=@Date AND LocalId=@Id AND BrokerLoginCode='broker1'", date, id).Single());
         }
 
         [Fact]
