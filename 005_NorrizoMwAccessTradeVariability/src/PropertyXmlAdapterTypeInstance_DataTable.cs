@@ -25,8 +25,11 @@ namespace Norrizo.MwAccess.TradeVariability {
                 columnNames.Add(dataTableColumnDescription.ColumnName);
             }
             ColumnXmlNodeNames = columnNames.ToArray();
+            // Only a document with a namespace manager (Swbml, Swdml) takes the "n:" prefix; the
+            // manager itself is set later, by SetXmlDocument.
+            bool isWithoutNamespaceManager = PropertyXmlAdapterInstance.PropertyInstance.ExtensionInstance.XmlDocumentPackages[TypeOfXmlDocument].XmlNamespaceManager == null;
             if (XmlAdaptingInfo.RowXmlNodeName != null) {
-                if (TypeOfXmlDocument == TypeOfXmlDocument.FileSystemObject) {
+                if (isWithoutNamespaceManager) {
                     namespacedRowXmlNodeName = XmlAdaptingInfo.RowXmlNodeName;
                 }
                 else {
@@ -38,7 +41,7 @@ namespace Norrizo.MwAccess.TradeVariability {
             }
             List<string> namespacedColumnXmlNodeNames_asList = new List<string>();
             foreach (string columnName in ColumnXmlNodeNames) {
-                if (TypeOfXmlDocument == TypeOfXmlDocument.FileSystemObject) {
+                if (isWithoutNamespaceManager) {
                     namespacedColumnXmlNodeNames_asList.Add(columnName);
                 }
                 else {
@@ -106,7 +109,7 @@ namespace Norrizo.MwAccess.TradeVariability {
 
             // Without a container node name, the rows sit directly under the parent node.
             if (XmlAdaptingInfo.ChildXmlNodeName != null) {
-                if (this.XmlAdaptingInfo.TypeOfXmlDocument == TypeOfXmlDocument.FileSystemObject) {
+                if (this.XmlNamespaceManager == null) {
                     this.RowsXmlNode = this.ParentXmlNode.SelectSingleNode(this.XmlAdaptingInfo.ChildXmlNodeName);
                 }
                 else {

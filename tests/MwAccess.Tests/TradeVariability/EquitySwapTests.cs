@@ -70,6 +70,65 @@ namespace MwAccess.Tests.TradeVariability
 			return trade;
 		}
 
+		/// <summary>
+		/// A saved parameter-driven swap, as the program wrote it while that scheduling method could still be chosen: its
+		/// interim valuation dates run periodically, its interim payments follow them, and its Info data keeps the
+		/// schedule dates its grids show.
+		/// </summary>
+		static TradeDocuments savedParameterDriven()
+		{
+			const string centers = "<businessCenters><businessCenter>FRPA</businessCenter></businessCenters>";
+			string relativeDate(string name, string multiplier, string dayType, string convention, string businessCenters, string relativeTo) =>
+				"<" + name + "><periodMultiplier>" + multiplier + "</periodMultiplier><period>D</period><dayType>" + dayType + "</dayType><businessDayConvention>" +
+				convention + "</businessDayConvention>" + businessCenters + "<dateRelativeTo href='" + relativeTo + "' /></" + name + ">";
+			string periodicDates(string dayType, string start, string end, string rollConvention, string businessCenters) =>
+				"<periodicDates><calculationStartDate>" + relativeDate("relativeDate", "0", dayType, "NotApplicable", "", start) + "</calculationStartDate><calculationEndDate>" +
+				relativeDate("relativeDate", "0", dayType, "NotApplicable", "", end) + "</calculationEndDate><calculationPeriodFrequency><periodMultiplier>3</periodMultiplier>" +
+				"<period>M</period><rollConvention>" + rollConvention + "</rollConvention></calculationPeriodFrequency><calculationPeriodDatesAdjustments>" +
+				"<businessDayConvention>FOLLOWING</businessDayConvention>" + businessCenters + "</calculationPeriodDatesAdjustments></periodicDates>";
+			string dates(string name, params string[] unadjustedDates) => "<" + name + ">" + string.Concat(unadjustedDates.Select(date => "<unadjustedDate>" + date + "</unadjustedDate>")) +
+				"<dateAdjustments><businessDayConvention>NotApplicable</businessDayConvention></dateAdjustments></" + name + ">";
+			string product = Product
+				.Replace("<resetRelativeTo>CalculationPeriodStartDate</resetRelativeTo><fixingDates><adjustableDates><dateAdjustments><businessDayConvention>PRECEDING</businessDayConvention>" +
+					centers + "</dateAdjustments></adjustableDates></fixingDates>", "<resetFrequency><periodMultiplier>3</periodMultiplier><period>M</period></resetFrequency><fixingDates>" +
+					relativeDate("relativeDate", "-2", "CurrencyBusiness", "PRECEDING", centers, "interestLegPaymentDates") + "</fixingDates>")
+				.Replace("<interestLegPaymentDates id='interestLegPaymentDates'><adjustableDates><dateAdjustments><businessDayConvention>FOLLOWING</businessDayConvention>" + centers +
+					"</dateAdjustments></adjustableDates>", "<interestLegPaymentDates id='interestLegPaymentDates'>" +
+					periodicDates("CurrencyBusiness", "interestEffectiveDate", "interestTerminationDate", "NONE", centers))
+				.Replace("<adjustableDates><dateAdjustments><businessDayConvention>FOLLOWING</businessDayConvention></dateAdjustments></adjustableDates></valuationDates>",
+					periodicDates("ExchangeBusiness", "equityEffectiveDate", "equityEffectiveDate", "15", "") + "</valuationDates>")
+				.Replace("<paymentDatesInterim><adjustableDates><dateAdjustments><businessDayConvention>FOLLOWING</businessDayConvention>" + centers +
+					"</dateAdjustments></adjustableDates></paymentDatesInterim>",
+					"<paymentDatesInterim>" + relativeDate("relativeDates", "3", "CurrencyBusiness", "FOLLOWING", centers, "interimValuationDate") + "</paymentDatesInterim>")
+				.Replace("<paymentDateFinal><adjustableDate><unadjustedDate>2025-03-20</unadjustedDate><dateAdjustments><businessDayConvention>FOLLOWING</businessDayConvention>" +
+					centers + "</dateAdjustments></adjustableDate></paymentDateFinal>",
+					"<paymentDateFinal>" + relativeDate("relativeDate", "3", "CurrencyBusiness", "FOLLOWING", centers, "finalValuationDate") + "</paymentDateFinal>");
+			TradeDocuments trade = TradeDocuments.Saved(new ReferenceData(), "Equity Share Swap", "EQ_SW_SH_EU_2009", "ISDA2009SWEU", "TOTF.PA",
+				product, Details.Replace("ListDateEntry", "ParameterDriven"),
+				"<swbBulletIndicator>false</swbBulletIndicator><swbPaymentDateOffset>3</swbPaymentDateOffset><swbScheduleDates>" +
+				dates("swbValuationDatesInterim", "2024-06-17", "2024-09-16", "2024-12-16") + dates("swbEquityLegPaymentDates", "2024-06-20", "2024-09-19", "2024-12-19") +
+				dates("swbFixingDates", "2024-03-13", "2024-06-13", "2024-09-12", "2024-12-12") + dates("swbInterestLegPaymentDates", "2024-06-17", "2024-09-16", "2024-12-16") +
+				"</swbScheduleDates>");
+			trade.Info.SelectSingleNode("XML/EQ_SW_EquityLegPeriodicity").InnerText = "3m";
+			trade.Info.SelectSingleNode("XML/EQ_SW_MonetaryDesignatedMatutity").InnerText = "3m";
+			return trade;
+		}
+
+		[Fact]
+		public void ASavedParameterDrivenSwap_ShowsTheScheduleDatesOfItsInfoData()
+		{
+			TradeDocuments trade = savedParameterDriven();
+			string info = trade.Info.OuterXml;
+
+			DocumentTypeInstance instance = trade.Build();
+
+			var parameterDriven = instance.__._EQ_._SW_._SchedulingMethod_._ParameterDriven_;
+			Assert.Equal(new[] { new DateTime(2024, 6, 17), new DateTime(2024, 9, 16), new DateTime(2024, 12, 16) },
+				parameterDriven.swbEquitySwapDetails_swbScheduleDates_swbValuationDatesInterim.ValueDataTable.Rows.Cast<System.Data.DataRow>().Select(row => (DateTime)row[0]));
+			Assert.Equal(4, parameterDriven.swbEquitySwapDetails_swbScheduleDates_swbFixingDates.ValueDataTable.Rows.Count);
+			Assert.Equal(info, trade.Info.OuterXml);
+		}
+
 		[Fact]
 		public void TheNotional_IsTheInitialPriceTimesTheNumberOfShares()
 		{
