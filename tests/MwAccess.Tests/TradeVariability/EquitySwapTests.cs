@@ -130,6 +130,22 @@ namespace MwAccess.Tests.TradeVariability
 		}
 
 		[Fact]
+		public void ABulletEquityTurnedBackToNo_RunsTheInterimValuationsFromTheEffectiveDateToTheFinalValuationDate()
+		{
+			TradeDocuments trade = savedParameterDriven();
+			DocumentTypeInstance instance = trade.Build();
+			__EQ_SW_ equitySwap = instance.__._EQ_._SW_;
+
+			// The loaded trade keeps its XML as it was saved; the interim schedule is written anew when bullet equity goes back to No.
+			equitySwap.BulletEquity.Value = "Yes";
+			equitySwap.BulletEquity.Value = "No";
+
+			string periodicDates = ReturnLeg + "rateOfReturn/valuationPriceInterim/valuationRules/valuationDates/periodicDates/";
+			Assert.Equal("equityEffectiveDate", trade.SwbmlNode(periodicDates + "calculationStartDate/relativeDate/dateRelativeTo").Attributes["href"].Value);
+			Assert.Equal("finalValuationDate", trade.SwbmlNode(periodicDates + "calculationEndDate/relativeDate/dateRelativeTo").Attributes["href"].Value);
+		}
+
+		[Fact]
 		public void TheNotional_IsTheInitialPriceTimesTheNumberOfShares()
 		{
 			TradeDocuments trade = Saved();
