@@ -306,6 +306,14 @@ namespace MwAccess.Tests.Client
             // The main window asks before it closes when a failed test left a trade unsaved.
             for (int i = 0; i < 20 && !ended.WaitOne(0); i++)
                 AnswerMessageBox(DialogResult.Yes, 1);
+            // Under Mono the end of the message loop that the main window's close asks for is at times lost while another
+            // window of the client (the hidden master agreement window) stays open; it is asked for again from that window.
+            if (!ended.WaitOne(5000))
+            {
+                Form live = null;
+                try { live = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsHandleCreated && !f.IsDisposed); } catch (InvalidOperationException) { }
+                live?.BeginInvoke(new Action(Application.ExitThread));
+            }
         }
 
         //===================================================================== trades
