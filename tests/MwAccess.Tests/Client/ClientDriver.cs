@@ -309,11 +309,7 @@ namespace MwAccess.Tests.Client
             // Under Mono the end of the message loop that the main window's close asks for is at times lost while another
             // window of the client (the hidden master agreement window) stays open; it is asked for again from that window.
             if (!ended.WaitOne(5000))
-            {
-                Form live = null;
-                try { live = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsHandleCreated && !f.IsDisposed); } catch (InvalidOperationException) { }
-                live?.BeginInvoke(new Action(Application.ExitThread));
-            }
+                forms.FirstOrDefault(f => f.IsHandleCreated && !f.IsDisposed)?.BeginInvoke(new Action(Application.ExitThread));
         }
 
         //===================================================================== trades
